@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using Synelix.Framework;
+using Synelix.Database;
+using Synelix.Enterprise;
+using Synelix.Report;
+using Game.Foundation.Database;
+using Province.CYSAVEX.GameEntry.Database;
+using Province.CYSAVEX.GameManage.Database;
+
+namespace Province.CYSAVEX.GameEntry.Business
+{
+    public class EntryStat_Athlete_Delegation_EventModule : EntryStatChildModule
+    {
+        public EntryStat_Athlete_Delegation_EventModule()
+        {
+            HasChild = false;
+
+            Caption = GameEntryIntf.EntryStat_Athlete_Delegation_Event.DisplayName;
+            ModuleName = GameEntryIntf.EntryStat_Athlete_Delegation_Event.TableName;
+        }
+    }
+
+    public class EntryStat_Athlete_Delegation_EventFrame : EntryStatChildFrame
+    {
+        public EntryStat_Athlete_Delegation_EventFrame()
+        {
+            Caption = GameEntryIntf.EntryStat_Athlete_Delegation_Event.DisplayName;
+            FrameName = GameEntryIntf.EntryStat_Athlete_Delegation_Event.TableName;
+            TableIntf = GameEntryIntf.EntryStat_Athlete_Delegation_Event;
+        }
+
+        private DataTable FEvent;
+
+        public DataTable Event
+        {
+            get
+            {
+                if (ReferenceEquals(FEvent, null))
+                {
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+                    {
+                        FEvent = Connection.GetData(GameManageIntf.Event.GetCommandText());
+                    }
+                    else
+                    {
+                        FEvent = Connection.GetData(GameManageIntf.Event.GetCommandText_ByGameID(GameID));
+                    }
+                }
+                return FEvent;
+            }
+        }
+
+        public override string GetCommandText()
+        {
+            (TableIntf as EntryStat_Athlete_Delegation_Event_Intf).CreateParams(Event);
+
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            {
+                return GameEntryIntf.EntryStat_Athlete_Delegation_Event.GetCommandText(Event, DataState);
+            }
+            else
+            {
+                return GameEntryIntf.EntryStat_Athlete_Delegation_Event.GetCommandText(Event, GameID, DataState);
+            }
+        }
+    }
+}

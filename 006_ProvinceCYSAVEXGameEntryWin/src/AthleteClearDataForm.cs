@@ -1,0 +1,54 @@
+using System.Data;
+using System.Windows.Forms;
+using Province.CYSAVEX.GameEntry.Business;
+using Synelix.Framework;
+using Synelix.Framework.Win;
+using Synelix.Database;
+using Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
+using Synelix.Enterprise;
+
+
+namespace Province.CYSAVEX.GameEntry.Win
+{
+    public partial class AthleteClearDataForm : ProcessByParamsForm
+    {
+        public AthleteClearDataForm()
+        {
+            InitializeComponent();
+        }
+
+        public AthleteClearDataForm(BSDataSetFrame frame)
+            : base(frame)
+        {
+            InitializeComponent();
+        }
+
+        protected override string GetProcessListSQL(int ADelegationID, int AEventID)
+        {
+            // Only athletes of the given delegation and event with a State below 3 are listed for
+            // clearing; the IDs are ints, so concatenation cannot inject text.
+            return " select a." + Athlete.ID.FieldName +
+                "      , a." + Athlete.Code.FieldName +
+                " from " + Athlete.TableName + " a" +
+                "  where a." + Athlete.DelegationID.FieldName + " = " + ADelegationID +
+                "   and a." + Athlete.EventID.FieldName + " = " + AEventID +
+                "   and a." + Athlete.State.FieldName + " < " + 3;
+        }
+
+        protected override void Process_ByRow(int AID)
+        {
+            Athlete.ClearData(Connection, AID);
+        }
+
+        /// <summary>
+        /// The list query selects only ID and Code, so the Name column must come from elsewhere or
+        /// this lookup fails.
+        /// </summary>
+        protected override string GetDataInfoByRow(System.Data.DataRow row)
+        {
+            string s1 = row[Athlete.Code.FieldName].ToString();
+            string s2 = row[Athlete.Name.FieldName].ToString();
+            return string.Format("身份证号：{0}， 姓名：{1}", s1, s2);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Synelix.Framework;
+
+namespace Province.CYSAVEX.GameEntry.Win
+{
+	/// <summary>
+	/// 参赛统计
+	/// </summary>
+	public class EntryStatFrameWin : Business.EntryStatFrame
+	{
+		/// <summary>
+		/// The summary frame opens in the shared ManageForm.
+		/// </summary>
+		public override object CreateWorkForm()
+		{
+			return new ManageForm(this);
+		}
+	}
+}

@@ -24,8 +24,8 @@ namespace Province.Game.MIVETOR
         [STAThread]
         static void Main()
         {
-            FrameworkGlobal.LimitLevel = Synelix.Framework.LimitLevel.DataType.Normal;
-            FrameworkGlobal.BusinessType = Synelix.Framework.BusinessType.DataType.None;
+            FrameworkGlobal.LimitLevel = Synelix.Framework.LimitLevel.DataType.Work;
+            FrameworkGlobal.BusinessType = Synelix.Framework.BusinessType.DataType.BusinessType1;
             Synelix.Database.GlobalDatabase.Config_FilePath = Synelix.Enterprise.SysIO.GetApplicationPath(true);
             Synelix.Database.GlobalDatabase.Config_AppName = "Province.Game.Application.xml";
             Synelix.Database.GlobalDatabase.Config_FileName = "Province.Game.Database.xml";

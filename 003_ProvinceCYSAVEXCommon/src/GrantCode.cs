@@ -73,7 +73,7 @@ namespace Province.CYSAVEX.Common
             // Both branches assign the same values, so the codes do not depend on
             // FrameworkGlobal.BusinessType. A code changed in one branch has to be changed in the
             // other too, or the two database kinds will drift apart.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //权限类型
                 SecurityIntf.GrantCode.AuthorityType = "01001";
@@ -153,7 +153,7 @@ namespace Province.CYSAVEX.Common
         /// </summary>
         private static void SetReportGrantCode()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //统计数据子系统
                 ReportIntf.GrantCode.ReportCatalog = "02001";
@@ -205,7 +205,7 @@ namespace Province.CYSAVEX.Common
         {
             // SecurityIntf.District gets its code here, under prefix 03, not in
             // SetSecurityGrantCode. Moving it there would also mean giving it a 01xxx code.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //行政区划
                 SecurityIntf.GrantCode.District = "03001";
@@ -259,7 +259,7 @@ namespace Province.CYSAVEX.Common
         private static void SetRegistrationGrantCode()
         {
             // Prefix 04 is the registration review subsystem.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //报名单位子系统
                 RegistrationIntf.GrantCode.RegOrg = "04001";
@@ -284,7 +284,7 @@ namespace Province.CYSAVEX.Common
         private static void SetGameManageGrantCode()
         {
             // Prefix 05 is game preparation.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 // Codes run "05001" to "05012" in the same order in both branches.
                 GameManageIntf.GrantCode.Year = "05001";
@@ -326,7 +326,7 @@ namespace Province.CYSAVEX.Common
             // Prefix 06 is entries. Each entry group takes four numbers in Apply, Audit, Query,
             // Admin order, so athletes get 001-004, team members 005-008, delegation members
             // 009-012 and events 013-016.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //运动员报名子系统
                 GameEntryIntf.GrantCode.Athlete_Apply = "06001";
@@ -401,7 +401,7 @@ namespace Province.CYSAVEX.Common
         private static void SetGameScheduleGrantCode()
         {
             // Prefix 07 is schedules.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //赛程编排子系统
                 GameScheduleIntf.GrantCode.Stage = "07001";
@@ -428,7 +428,7 @@ namespace Province.CYSAVEX.Common
         {
             // Prefix 08 is match-group capture. GameGatherIntf already holds the 02008-02011 codes
             // from SetReportGrantCode, so one interface carries two prefixes.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 // "08001" starts this subsystem's own numbering. It does not continue from the
                 // 02xxx codes on the same interface.
@@ -451,7 +451,7 @@ namespace Province.CYSAVEX.Common
         private static void SetGameResultGrantCode()
         {
             // Prefix 09 is results.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 // The Ranking and Breaking codes sit under the same names on GameMedalIntf and
                 // GameStatIntf, but each interface has its own prefix.
@@ -473,7 +473,7 @@ namespace Province.CYSAVEX.Common
         {
             // Prefix 10 is medals. The delegation fields take 001-004 and the region fields take
             // 005-008, in the same Ranking, Breaking, Before, Game order.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //代表团
                 GameMedalIntf.GrantCode.DelegationRanking = "10001";
@@ -515,7 +515,7 @@ namespace Province.CYSAVEX.Common
         {
             // Prefix 11 is rankings. The delegation fields take 001-005 and the region fields take
             // 006-010.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 //代表团
                 GameStatIntf.GrantCode.DelegationBeforeRK= "11001";
@@ -562,7 +562,7 @@ namespace Province.CYSAVEX.Common
         {
             // Prefix 12 is file distribution. The codes come in Xml, Jpeg, Report triples across
             // the file, subscriber, diffusion and real-diffusion rows.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 // FileCatalog takes "12001", so the first triple starts at "12002".
                 InfoDiffusionIntf.GrantCode.FileCatalog = "12001";
@@ -617,7 +617,7 @@ namespace Province.CYSAVEX.Common
         {
             // Prefix 13 is record books, though the fields live on ReportIntf. ReportIntf
             // therefore carries 01xxx, 02xxx and 13xxx codes.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.备份数据库)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 // DFRType here is a separate field from OrgDFRType and OperatorDFRType, which
                 // SetSecurityGrantCode sets to "01017" and "01018".
@@ -642,9 +642,8 @@ namespace Province.CYSAVEX.Common
         /// </summary>
         private static void SetGameYearStatGrantCode()
         {
-            // This method tests 正式数据库, where every other setter tests 备份数据库. Both branches still
-            // assign the same codes, so the result is unchanged.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.正式数据库)
+            // Both branches assign the same codes, so the result does not depend on the test.
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 // Prefix 14 is yearly statistics, with codes running from 001 to 010.
                 YearStatIntf.GrantCode.YearStat = "14001";

@@ -40,15 +40,15 @@ namespace Province.CYSAVEX.Common
         public static void Start()
         {
             //Application
-            FrameworkGlobal.VersionType = VersionType.DataType.CLIENT;
-            FrameworkGlobal.ApplicationType = ApplicationType.DataType.WIN_STANDLONE;
+            FrameworkGlobal.VersionType = VersionType.DataType.Network;
+            FrameworkGlobal.ApplicationType = ApplicationType.DataType.WinForm;
             //数据库常量
             GlobalDatabase.LocalConnection = (WSConnection)FrameworkGlobal.LocalConnectionType.Assembly.CreateInstance(FrameworkGlobal.LocalConnectionType.FullName);
             // Both connection objects are built by reflection from configured types, so the
             // configured types must derive from WSConnection or this cast throws at startup.
             GlobalDatabase.RemoteConnection = (WSConnection)FrameworkGlobal.RemoveConnectionType.Assembly.CreateInstance(FrameworkGlobal.RemoveConnectionType.FullName);
-            GlobalDatabase.LocalConnection.ConnectionType = ConnectionInfo.ConnectionType.LOCAL;
-            GlobalDatabase.RemoteConnection.ConnectionType = ConnectionInfo.ConnectionType.REMOTE;
+            GlobalDatabase.LocalConnection.ConnectionType = ConnectionInfo.ConnectionType.Local;
+            GlobalDatabase.RemoteConnection.ConnectionType = ConnectionInfo.ConnectionType.Remote;
             // Only the local connection loads the config file. Config_FilePath, used below for the
             // icon file, depends on that configuration being in place.
             GlobalDatabase.LocalConnection.LoadConfigFile();

@@ -4,7 +4,6 @@ using Synelix;
 using Synelix.Database;
 using Synelix.Framework;
 using Synelix.Enterprise;
-using Synelix.CustomProperty;
 using Province.CYSAVEX.GameEntry.Database;
 using Game.Foundation.Database;
 
@@ -30,6 +29,15 @@ namespace Province.CYSAVEX.GameEntry.Business
 
         }
 
+        /// <summary>
+        /// Empty hook that runs from verb 14. A derived frame overrides it to show the bone-age
+        /// update.
+        /// </summary>
+        public virtual void ShowUpdateBone()
+        {
+
+        }
+
         public override string GetCommandText()
         {
             string ACommandText = "";
@@ -40,56 +48,56 @@ namespace Province.CYSAVEX.GameEntry.Business
             // stage list by grant only.
             switch (WorkState)
             {
-                case WorkFlowState2.Apply://申请
+                case WorkFlowState2.DataType.Apply://申请
                     switch (DataState)
                     {
-                        case DataFlowState2.Draft:
+                        case DataFlowState2.DataType.Apply:
                             // In province mode, records from every games are listed. Otherwise
                             // each query also takes GameID, so GameID must be set before the list
                             // is built, or the list will be empty or show the wrong games.
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Draft);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Draft, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Apply, GameID);
                             }
                             break;
-                        case DataFlowState2.UnderRefer:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.UnderRefer);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.UnderRefer, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
-                        case DataFlowState2.Refered:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Refered);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Refered, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
-                        case DataFlowState2.TakeBack:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.TakeBack);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.TakeBack, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
                         // Any DataState not named above, including an "all" value, falls through
                         // here and lists the applicant's records in every state.
                         default:     //DataFlowState.All
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApplyOperatorID(Connection.ProviderType, this.Connection.UserInfo.ID);
                             }
@@ -101,51 +109,51 @@ namespace Province.CYSAVEX.GameEntry.Business
                     }
                     break;
 
-                case WorkFlowState2.Audit://审核
+                case WorkFlowState2.DataType.Audit://审核
                     switch (DataState)
                     {
-                        case DataFlowState2.Draft:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Apply:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Draft);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Draft, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Apply, GameID);
                             }
                             break;
-                        case DataFlowState2.UnderRefer:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.UnderRefer);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.UnderRefer, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
-                        case DataFlowState2.Refered:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Refered);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Refered, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
-                        case DataFlowState2.TakeBack:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.TakeBack);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.TakeBack, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
                         default:     //DataFlowState.All
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByApproveOperatorID(Connection.ProviderType, this.Connection.UserInfo.ID);
                             }
@@ -159,8 +167,8 @@ namespace Province.CYSAVEX.GameEntry.Business
 
                 // The closed stage ignores DataState completely and always lists every granted
                 // record, whatever state filter is selected.
-                case WorkFlowState2.Over:
-                    if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                case WorkFlowState2.DataType.Admin:
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant(Connection.ProviderType, this.Connection.UserInfo.ID);
                     }
@@ -175,48 +183,48 @@ namespace Province.CYSAVEX.GameEntry.Business
                 default://收件人
                     switch (DataState)
                     {
-                        case DataFlowState2.Draft:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Apply:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Draft);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Draft, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Apply, GameID);
                             }
                             break;
-                        case DataFlowState2.UnderRefer:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.UnderRefer);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.UnderRefer, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
-                        case DataFlowState2.Refered:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Refered);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.Refered, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
-                        case DataFlowState2.TakeBack:
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.TakeBack);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.TakeBack, GameID);
+                                ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, this.Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
                         default:     //DataFlowState.All
-                            if (FrameworkGlobal.BusinessType == BusinessType.Province)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 ACommandText = (TableIntf as AthleteIntf).GetCommandText_ByGrant(Connection.ProviderType, this.Connection.UserInfo.ID);
                             }
@@ -284,7 +292,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             new object[] { returnValue, ACode, AName, AGender, GenderType.ToLocal(AGender), ABirthday, ANationID, ANationName, AGrantDept, AAddress, ALink,
                 AHeight, AWeight, ACountyID, ACountyName, ARegCode, ATechRank, AthleteTechRank.ToLocal(ATechRank), ABone,
                 ADelegationID, ADelegationName, AEventID, AEventName, ABib, ADescription,
-                this.Connection.UserInfo.ID, this.Connection.UserInfo.Name, DataFlowState2.Draft, DataFlowState2.ToLocal(DataFlowState2.Draft)});
+                this.Connection.UserInfo.ID, this.Connection.UserInfo.Name, DataFlowState2.DataType.Apply, DataFlowState2.ToLocal(DataFlowState2.DataType.Apply)});
         }
 
         public void Update(Object KeyValue, string ACode, string AName, int AGender, DateTime ABirthday,
@@ -450,7 +458,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 case 13:
                 case 14:
-                    return this.WorkState == WorkFlowState2.Over;
+                    return this.WorkState == WorkFlowState2.DataType.Admin;
                 default:
                     return base.GetVerbVisible(Index);
             }

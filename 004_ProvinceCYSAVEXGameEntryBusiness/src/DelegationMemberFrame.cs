@@ -50,62 +50,62 @@ namespace Province.CYSAVEX.GameEntry.Business
             switch (WorkState)
             {
                 //申请 
-                case WorkFlowState2.WriteApply:
+                case WorkFlowState2.DataType.Apply:
                     // Applicant view: each data state lists only rows whose apply operator is the
                     // current user, filtered to that state.
                     switch (DataState)
                     {
                         //录入
-                        case DataFlowState2.WriteApply:
+                        case DataFlowState2.DataType.Apply:
                             // In DataManage mode rows span all games; in any other mode the query
                             // is narrowed to the current GameID.
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WriteApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WriteApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply, GameID);
                             }
                             break;
                         //打回
-                        case DataFlowState2.TakeBackApply:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.TakeBackApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.TakeBackApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
                         //收到申请
-                        case DataFlowState2.ReceiptApply:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.ReceiptApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.ReceiptApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
                         //待审核
-                        case DataFlowState2.WaitAudit:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WaitAudit);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WaitAudit, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
 
                         // Any other data state lists all of the applicant's own rows regardless of
                         // state.
                         default:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApplyOperatorID(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -118,62 +118,62 @@ namespace Province.CYSAVEX.GameEntry.Business
                     break;
 
                 //审核
-                case WorkFlowState2.Check:
+                case WorkFlowState2.DataType.Audit:
                     // Check view: the write and take-back states filter by the user's grant, while
                     // receipt and wait-audit filter by approve operator.
                     switch (DataState)
                     {
                         //录入
-                        case DataFlowState2.WriteApply:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.Apply:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WriteApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WriteApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply, GameID);
                             }
                             break;
                         //打回
-                        case DataFlowState2.TakeBackApply:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.TakeBackApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.TakeBackApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
                         //收到申请
-                        case DataFlowState2.ReceiptApply:
+                        case DataFlowState2.DataType.Audit:
                             // From here the check view switches from grant-based to
                             // approve-operator-based filtering, so a reviewer sees received and
                             // pending rows assigned to them.
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.ReceiptApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.ReceiptApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
                         //待审核
-                        case DataFlowState2.WaitAudit:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WaitAudit);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WaitAudit, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
                         // Any other data state in the check view lists every row the user
                         // approves, without a state filter.
                         default:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByApproveOperatorID(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -186,10 +186,10 @@ namespace Province.CYSAVEX.GameEntry.Business
                     break;
 
                 //授权
-                case WorkFlowState2.WriteAuthorize:
+                case WorkFlowState2.DataType.Admin:
                     // Authorize view ignores DataState and lists every row the user's grant
                     // covers.
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant(Connection.ProviderType, Connection.UserInfo.ID);
                     }
@@ -205,54 +205,54 @@ namespace Province.CYSAVEX.GameEntry.Business
                     switch (DataState)
                     {
                         //录入
-                        case DataFlowState2.WriteApply:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.Apply:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WriteApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WriteApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply, GameID);
                             }
                             break;
                         //打回
-                        case DataFlowState2.TakeBackApply:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.TakeBackApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.TakeBackApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
                         //收到申请
-                        case DataFlowState2.ReceiptApply:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.ReceiptApply);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.ReceiptApply, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
                         //待审核
-                        case DataFlowState2.WaitAudit:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WaitAudit);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.WaitAudit, GameID);
+                                SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
 
                         // Unknown data state under the fallback view lists all granted rows with
                         // no state filter.
                         default:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 SQL = (TableIntf as DelegationMemberIntf).GetCommandText_ByGrant(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -326,7 +326,7 @@ namespace Province.CYSAVEX.GameEntry.Business
 
             // Outside DataManage mode the record is tied to the current GameID; the current user
             // is stored as the apply operator in both branches.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 ID = (TableIntf as DelegationMemberIntf).Insert(Connection, ACode, AName, AGender, ABirthday, ANationID, AGrantDept, AAddress, ALink, ADelegationID, AMemberTypeID, ADescription,
                        Connection.UserInfo.ID, AIDPhoto, APhoto);
@@ -340,7 +340,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             // WriteApply state, gender and state get their display names, and the current user is
             // set as operator. Photos are not copied locally.
             LocalInsert(ID, ACode, AName, AGender, GenderType.ToLocal(AGender), ABirthday, ANationID, ANationName, AGrantDept, AAddress, ALink, ADelegationID, ADelegationName,
-                        AMemberTypeID, AMemberTypeName, ADescription, DataFlowState2.WriteApply, DataFlowState2.ToLocal(DataFlowState2.WriteApply),
+                        AMemberTypeID, AMemberTypeName, ADescription, DataFlowState2.DataType.Apply, DataFlowState2.ToLocal(DataFlowState2.DataType.Apply),
                         Connection.UserInfo.ID, Connection.UserInfo.Name);
         }
         #endregion

@@ -77,18 +77,38 @@ namespace Province.CYSAVEX.GameEntry.Business
                 case Synelix.Framework.WorkFlowState2.DataType.Apply:
                     switch (DataState)
                     {
-                        case Synelix.Framework.DataFlowState2.DataType.NotCheck:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                        case Synelix.Framework.DataFlowState2.DataType.Apply:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.NotCheck);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.NotCheck, GameID);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Apply, GameID);
+                            }
+                            break;
+                        case Synelix.Framework.DataFlowState2.DataType.ReferForAudit:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.ReferForAudit);
+                            }
+                            else
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.ReferForAudit, GameID);
+                            }
+                            break;
+                        case Synelix.Framework.DataFlowState2.DataType.Audit:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Audit);
+                            }
+                            else
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
                         case Synelix.Framework.DataFlowState2.DataType.Pass:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
                                 Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass);
                             }
@@ -97,31 +117,11 @@ namespace Province.CYSAVEX.GameEntry.Business
                                 Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
-                        case Synelix.Framework.DataFlowState2.DataType.Unpass:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Unpass);
-                            }
-                            else
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Unpass, GameID);
-                            }
-                            break;
-                        case Synelix.Framework.DataFlowState2.DataType.Delete:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Delete);
-                            }
-                            else
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Delete, GameID);
-                            }
-                            break;
-                        case Synelix.Framework.DataFlowState2.DataType.NotCheck_NotNull:
+                        case Synelix.Framework.DataFlowState2.DataType.All:
                         // NotCheck_NotNull and any state not listed return all of the user's
                         // applications, with no state filter.
                         default:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
                                 Ret = (TableIntf as EntryIntf).GetCommandText_ByApplyOperatorID(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -134,54 +134,54 @@ namespace Province.CYSAVEX.GameEntry.Business
                     break;
                 // Grant role: NotCheck and Pass use the grant queries, while Unpass, Delete and
                 // the default use the approve-operator queries keyed on the current user.
-                case Synelix.Framework.WorkFlowState2.DataType.Grant:
+                case Synelix.Framework.WorkFlowState2.DataType.Audit:
                     switch (DataState)
                     {
-                        case Synelix.Framework.DataFlowState2.DataType.NotCheck:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                        case Synelix.Framework.DataFlowState2.DataType.Apply:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.NotCheck);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.NotCheck, GameID);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Apply, GameID);
+                            }
+                            break;
+                        case Synelix.Framework.DataFlowState2.DataType.ReferForAudit:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.ReferForAudit);
+                            }
+                            else
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.ReferForAudit, GameID);
+                            }
+                            break;
+                        case Synelix.Framework.DataFlowState2.DataType.Audit:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Audit);
+                            }
+                            else
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
                         case Synelix.Framework.DataFlowState2.DataType.Pass:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass, GameID);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
-                        case Synelix.Framework.DataFlowState2.DataType.Unpass:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Unpass);
-                            }
-                            else
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Unpass, GameID);
-                            }
-                            break;
-                        case Synelix.Framework.DataFlowState2.DataType.Delete:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Delete);
-                            }
-                            else
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Delete, GameID);
-                            }
-                            break;
-                        case Synelix.Framework.DataFlowState2.DataType.NotCheck_NotNull:
+                        case Synelix.Framework.DataFlowState2.DataType.All:
                         // For an unknown state, the list is all entries approved by the current
                         // user.
                         default:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
                                 Ret = (TableIntf as EntryIntf).GetCommandText_ByApproveOperatorID(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -193,8 +193,8 @@ namespace Province.CYSAVEX.GameEntry.Business
                     }
                     break;
                 // Receipt role ignores DataState and always uses the unfiltered grant query.
-                case Synelix.Framework.WorkFlowState2.DataType.Receipt:
-                    if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                case Synelix.Framework.WorkFlowState2.DataType.Admin:
+                    if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                     {
                         Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant(Connection.ProviderType, Connection.UserInfo.ID);
                     }
@@ -204,22 +204,42 @@ namespace Province.CYSAVEX.GameEntry.Business
                     }
                     break;
                 // Check role and any unknown role use the grant queries for every state.
-                case Synelix.Framework.WorkFlowState2.DataType.Check:
+                case Synelix.Framework.WorkFlowState2.DataType.None:
                 default:
                     switch (DataState)
                     {
-                        case Synelix.Framework.DataFlowState2.DataType.NotCheck:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                        case Synelix.Framework.DataFlowState2.DataType.Apply:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.NotCheck);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.NotCheck, GameID);
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Apply, GameID);
+                            }
+                            break;
+                        case Synelix.Framework.DataFlowState2.DataType.ReferForAudit:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.ReferForAudit);
+                            }
+                            else
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.ReferForAudit, GameID);
+                            }
+                            break;
+                        case Synelix.Framework.DataFlowState2.DataType.Audit:
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Audit);
+                            }
+                            else
+                            {
+                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
                         case Synelix.Framework.DataFlowState2.DataType.Pass:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
                                 Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass);
                             }
@@ -228,30 +248,10 @@ namespace Province.CYSAVEX.GameEntry.Business
                                 Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
-                        case Synelix.Framework.DataFlowState2.DataType.Unpass:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Unpass);
-                            }
-                            else
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Unpass, GameID);
-                            }
-                            break;
-                        case Synelix.Framework.DataFlowState2.DataType.Delete:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Delete);
-                            }
-                            else
-                            {
-                                Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, Synelix.Framework.DataFlowState2.DataType.Delete, GameID);
-                            }
-                            break;
-                        case Synelix.Framework.DataFlowState2.DataType.NotCheck_NotNull:
+                        case Synelix.Framework.DataFlowState2.DataType.All:
                         // An unknown state gives the unfiltered grant list.
                         default:
-                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                             {
                                 Ret = (TableIntf as EntryIntf).GetCommandText_ByGrant(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -449,7 +449,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             DataTable LEntryMember;
             // Both branches use the same print query, so members are not limited to the current
             // game here.
-            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
             {
                 LEntryMember = Connection.GetData(GameEntryIntf.EntryMember.GetCommandText_ByPrint(Connection.ProviderType));
             }
@@ -465,7 +465,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             DataTable LGame;
             // Stand-alone mode loads full information for all games; other modes load only the
             // current game.
-            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
             {
                 LGame = Connection.GetData(GameManageIntf.Game.GetCommandText_ByFullInfo(Connection.ProviderType));
             }

@@ -29,7 +29,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             ShowImageColumn = true;
             // Starts with the NotCheck_NotNull state until a caller sets DataState or supplies
             // OnGetDataState.
-            FDataState = Synelix.Framework.DataFlowState2.DataType.NotCheck_NotNull;
+            FDataState = Synelix.Framework.DataFlowState2.DataType.All;
             // Zero means "not yet known"; the GameID getter then falls back to the owning module's
             // game.
             FGameID = 0;
@@ -71,7 +71,7 @@ namespace Province.CYSAVEX.GameEntry.Business
 
             // A stand-alone install reads every delegation and event; otherwise both lists are
             // limited to the current game.
-            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
             {
                 LDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                 LEvent = Connection.GetData(GameManageIntf.Event.GetCommandText());
@@ -160,7 +160,7 @@ namespace Province.CYSAVEX.GameEntry.Business
                 {
                     // Stand-alone mode reads all delegations; other modes read only those of the
                     // current game.
-                    if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+                    if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
                     {
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     }
@@ -182,7 +182,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             (TableIntf as EntryStat_TeamMember_Event_Delegation_Gender_Intf).CreateParams(Delegation);
             // The delegation table is passed both to CreateParams and to the command text, so the
             // statistic's columns depend on which delegations exist.
-            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.StandAlone)
+            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
             {
                 // Stand-alone mode does not filter by game; the other branch adds GameID.
                 return GameEntryIntf.EntryStat_TeamMember_Event_Delegation_Gender.GetCommandText(Delegation, DataState);

@@ -31,7 +31,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 if (Object.ReferenceEquals(FEvent, null))
                 {
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         FEvent = Connection.GetData(GameManageIntf.Event.GetCommandText());
                     }
@@ -50,7 +50,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         public override string GetCommandText()
         {
             (TableIntf as EntryStat_Athlete_Delegation_Event_Gender_Intf).CreateParams(Event);
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_Athlete_Delegation_Event_Gender.GetCommandText(Event, DataState);
             }

@@ -32,7 +32,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         {
             // No delegation table is needed here; only the game scope and DataState shape the
             // query.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // DataManage mode counts across all games.
                 return GameEntryIntf.EntryStat_Athlete_Delegation_Gender.GetCommandText(DataState);

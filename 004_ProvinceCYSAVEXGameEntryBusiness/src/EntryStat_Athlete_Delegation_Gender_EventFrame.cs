@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using Synelix.Control;
 using Province.CYSAVEX.GameEntry.Database;
 using Synelix.Framework;
-using Synelix.Framework.ParamDefine;
 using Synelix.Database;
 using Synelix.Report;
 using System.Data;
@@ -35,7 +33,7 @@ namespace Province.CYSAVEX.GameEntry.Business
                {
                    // In database mode every event is read. Otherwise only events of the current
                    // GameID are read, so the statistic columns follow the selected game.
-                   if (FrameworkGlobal.BusinessType == BusinessType.DataType.database)
+                   if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                    {
                        FEvent = Connection.GetData(GameManageIntf.Event.GetCommandText());
                    }
@@ -59,7 +57,7 @@ namespace Province.CYSAVEX.GameEntry.Business
            (this.TableIntf as EntryStat_Athlete_Delegation_Gender_Event_Intf).CreateParams(this.Event);
            // This takes the same branch as Event, so the parameters and the query are built over
            // the same set of events.
-           if (FrameworkGlobal.BusinessType == BusinessType.DataType.database)
+           if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
            {
                return GameEntryIntf.EntryStat_Athlete_Delegation_Gender_Event.GetCommandText(Event, DataState);
            }

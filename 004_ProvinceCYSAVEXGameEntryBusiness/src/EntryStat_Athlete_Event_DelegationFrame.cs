@@ -49,7 +49,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 if (Object.ReferenceEquals(FDelegation, null))
                 {
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     else
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGameID(Connection.ProviderType, GameID));
@@ -66,7 +66,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         {
             (TableIntf as EntryStat_Athlete_Event_Delegation_Intf).CreateParams(Delegation);
             // In Single mode the query has no game filter; in other modes it is scoped to GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 return GameEntryIntf.EntryStat_Athlete_Event_Delegation.GetCommandText(Delegation, this.DataState);
             return GameEntryIntf.EntryStat_Athlete_Event_Delegation.GetCommandText(Delegation, GameID, this.DataState);
         }

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using Synelix.Control;
 using Province.CYSAVEX.GameEntry.Database;
 using Synelix.Framework;
-using Synelix.Framework.ParamDefine;
 using Synelix.Database;
 using Synelix.Report;
 using System.Data;
@@ -36,7 +34,7 @@ namespace Province.CYSAVEX.GameEntry.Business
                 {
                     // In database mode every delegation is read. Otherwise only delegations of the
                     // current GameID are read.
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.database)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     }
@@ -58,7 +56,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             (this.TableIntf as EntryStat_Athlete_Event_Delegation_Gender_Intf).CreateParams(this.Delegation);
             // This takes the same branch as Delegation, so the parameters and the query cover the
             // same delegations.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.database)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_Athlete_Event_Delegation_Gender.GetCommandText(Delegation, DataState);
             }

@@ -50,7 +50,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 if (Object.ReferenceEquals(FDelegation, null))
                 {
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     else
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGameID(Connection.ProviderType, GameID));
@@ -68,7 +68,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             (TableIntf as EntryStat_Athlete_Event_Gender_Delegation_Intf).CreateParams(Delegation);
             // Single mode builds the query without a game filter; any other mode limits it to
             // GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 return GameEntryIntf.EntryStat_Athlete_Event_Gender_Delegation.GetCommandText(Delegation, this.DataState);
             return GameEntryIntf.EntryStat_Athlete_Event_Gender_Delegation.GetCommandText(Delegation, GameID, this.DataState);
         }

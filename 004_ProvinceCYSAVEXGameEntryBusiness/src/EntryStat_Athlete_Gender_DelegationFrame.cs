@@ -51,7 +51,7 @@ namespace Province.CYSAVEX.GameEntry.Business
                 {
                     // DataManage mode loads delegations of all games; otherwise only those of the
                     // current GameID.
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     }
@@ -76,7 +76,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             (TableIntf as EntryStat_Athlete_Gender_Delegation_Intf).CreateParams(Delegation);
             // CreateParams must run on the same delegation table before the SQL is built, because
             // that command text is generated from the delegation rows.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataManage)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_Athlete_Gender_Delegation.GetCommandText(Delegation,DataState);
             }

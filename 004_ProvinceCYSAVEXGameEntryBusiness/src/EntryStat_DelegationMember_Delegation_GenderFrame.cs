@@ -23,7 +23,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         /// </summary>
         public override string GetCommandText()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_DelegationMember_Delegation_Gender.GetCommandText(DataState);
             }

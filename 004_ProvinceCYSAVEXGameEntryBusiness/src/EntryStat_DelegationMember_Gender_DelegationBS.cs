@@ -38,7 +38,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 if (ReferenceEquals(FDelegation, null))
                 {
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     }
@@ -55,7 +55,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         {
             (TableIntf as EntryStat_DelegationMember_Gender_Delegation_Intf).CreateParams(Delegation);
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_DelegationMember_Gender_Delegation.GetCommandText(Delegation, DataState);
             }

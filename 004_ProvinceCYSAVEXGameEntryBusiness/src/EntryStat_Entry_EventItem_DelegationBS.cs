@@ -44,7 +44,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 if (ReferenceEquals(FDelegation, null))
                 {
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     }

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Synelix.Control;
 using Province.CYSAVEX.GameEntry.Database;
 using Synelix.Framework;
 using Synelix.Database;
@@ -60,7 +59,7 @@ namespace Province.CYSAVEX.GameEntry.Business
                DelegationID = iArr[1];
            }
 
-           System.Data.DataTable dtData = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByNameList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Passed));
+           System.Data.DataTable dtData = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByNameList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Pass));
            // Each table is given a fixed name so that report bands can bind to it. The second
            // table below is named after Entry instead.
            dtData.TableName = GameEntryIntf.Athlete.TableName;
@@ -70,7 +69,7 @@ namespace Province.CYSAVEX.GameEntry.Business
            // Athlete metadata. Both sources get the Athlete overlay.
            FrameworkGlobal.UpdateDataTableItemFromTableIntf(dtItem, GameEntryIntf.Athlete);
 
-           System.Data.DataTable dtData2 = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByEventList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Passed));
+           System.Data.DataTable dtData2 = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByEventList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Pass));
            dtData2.TableName = GameEntryIntf.Entry.TableName;
            dtItem = Report.DataSet.SourceList.Add(dtData2, "代表队工作人员与报项运动员名单");
            FrameworkGlobal.LoadTableIntfToDataTableItem(TableIntf, dtItem);

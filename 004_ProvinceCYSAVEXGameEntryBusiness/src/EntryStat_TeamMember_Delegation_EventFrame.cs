@@ -1,11 +1,8 @@
 using System.Windows.Forms;
-using Synelix.Control;
 using Province.CYSAVEX.GameEntry.Database;
 using Synelix.Framework;
 using Synelix.Database;
 using Synelix.Report;
-using Synelix.Framework.ParamDefine;
-using Synelix.Framework.DataFlowState2;
 using System.Data;
 using Province.CYSAVEX.GameManage.Database;
 
@@ -35,7 +32,7 @@ namespace Province.CYSAVEX.GameEntry.Business
                {
                    // In database mode every event is read. Otherwise only events of the current
                    // GameID are read.
-                   if (FrameworkGlobal.BusinessType == BusinessType.DataType.database)
+                   if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                    {
                        FEvent = Connection.GetData(GameManageIntf.Event.GetCommandText());
                    }
@@ -57,7 +54,7 @@ namespace Province.CYSAVEX.GameEntry.Business
            (this.TableIntf as EntryStat_TeamMember_Delegation_Event_Intf).CreateParams(this.Event);
            // This takes the same branch as Event, so the parameters and the query cover the same
            // events.
-           if (FrameworkGlobal.BusinessType == BusinessType.DataType.database)
+           if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
            {
                return GameEntryIntf.EntryStat_TeamMember_Delegation_Event.GetCommandText(Event,DataState);
            }

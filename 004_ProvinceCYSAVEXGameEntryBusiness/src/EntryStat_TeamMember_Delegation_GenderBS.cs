@@ -31,7 +31,7 @@ namespace Province.CYSAVEX.GameEntry.Business
 
         public override string GetCommandText()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_TeamMember_Delegation_Gender.GetCommandText(DataState);
             }

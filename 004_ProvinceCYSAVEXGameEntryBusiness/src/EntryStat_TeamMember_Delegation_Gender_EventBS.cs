@@ -38,7 +38,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 if (ReferenceEquals(FEvent, null))
                 {
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         FEvent = Connection.GetData(GameManageIntf.Event.GetCommandText());
                     }
@@ -55,7 +55,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         {
             (TableIntf as EntryStat_TeamMember_Delegation_Gender_Event_Intf).CreateParams(Event);
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_TeamMember_Delegation_Gender_Event.GetCommandText(Event, DataState);
             }

@@ -32,7 +32,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 if (Object.ReferenceEquals(FDelegation, null))
                 {
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         FDelegation = Connection.GetData(GameManageIntf.Delegation.GetCommandText(Connection.ProviderType));
                     }
@@ -51,7 +51,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         public override string GetCommandText()
         {
             (TableIntf as EntryStat_TeamMember_Event_Delegation_Intf).CreateParams(Delegation);
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return GameEntryIntf.EntryStat_TeamMember_Event_Delegation.GetCommandText(Delegation, DataState);
             }

@@ -22,7 +22,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         {
             string Result;
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Result = (TableIntf as ProtocolIntf).GetCommandText(Connection.ProviderType);
             }
@@ -43,7 +43,7 @@ namespace Province.CYSAVEX.GameEntry.Business
         {
             int Result;
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Single)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Result = (TableIntf as ProtocolIntf).Insert(Connection, 
                     AAthleteID,

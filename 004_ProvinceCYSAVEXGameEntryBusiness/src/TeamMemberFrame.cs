@@ -40,50 +40,50 @@ namespace Province.CYSAVEX.GameEntry.Business
                 case WorkFlowState2.DataType.Apply:
                     switch (base.DataState)
                     {
-                        case DataFlowState2.DataType.Create:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Apply:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Create);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Create ,GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply ,GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.Agree:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Agree);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Agree, GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.Refer:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Refer);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Refer, GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.TakeBack:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.TakeBack);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.TakeBack, GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
                         // Any other data state lists all of the user's applied rows regardless of
                         // state.
                         default:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApplyOperatorID(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -100,30 +100,30 @@ namespace Province.CYSAVEX.GameEntry.Business
 
                     switch (base.DataState)
                     {
-                        case DataFlowState2.DataType.Create:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Apply:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Create);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Create,GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply,GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.Agree:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Agree);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Agree, GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.Refer:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Refer);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
@@ -131,21 +131,21 @@ namespace Province.CYSAVEX.GameEntry.Business
                                 // before the state, the reverse of the ByGrant and
                                 // ByApplyOperatorID overloads, so keep this argument order if
                                 // these calls are edited.
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID,GameID, DataFlowState2.DataType.Refer);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID,GameID, DataFlowState2.DataType.Audit);
                             }
                             break;
-                        case DataFlowState2.DataType.TakeBack:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.TakeBack);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, GameID, DataFlowState2.DataType.TakeBack);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, GameID, DataFlowState2.DataType.Pass);
                             }
                             break;
                         default:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByApproveOperatorID(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -157,8 +157,8 @@ namespace Province.CYSAVEX.GameEntry.Business
                     }
                     break;
                 // Over view ignores the data state and lists every row granted to the user.
-                case WorkFlowState2.DataType.Over:
-                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                case WorkFlowState2.DataType.Admin:
+                    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                     {
                         CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant(Connection.ProviderType, Connection.UserInfo.ID);
                     }
@@ -172,48 +172,48 @@ namespace Province.CYSAVEX.GameEntry.Business
                 default:
                     switch (base.DataState)
                     {
-                        case DataFlowState2.DataType.Create:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Apply:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Create);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Create,GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Apply,GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.Agree:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.ReferForAudit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Agree);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Agree, GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.ReferForAudit, GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.Refer:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Audit:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Refer);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Refer, GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Audit, GameID);
                             }
                             break;
-                        case DataFlowState2.DataType.TakeBack:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                        case DataFlowState2.DataType.Pass:
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.TakeBack);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass);
                             }
                             else
                             {
-                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.TakeBack, GameID);
+                                CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant_ByState_ByGameID(Connection.ProviderType, Connection.UserInfo.ID, DataFlowState2.DataType.Pass, GameID);
                             }
                             break;
                         default:
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.City)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 CmdText = (TableIntf as TeamMemberIntf).GetCommandText_ByGrant(Connection.ProviderType, Connection.UserInfo.ID);
                             }
@@ -283,8 +283,8 @@ namespace Province.CYSAVEX.GameEntry.Business
                 AAddress, ALink, ADelegationID, 
                 ADelegationName, AEventID, AEventName, 
                 AMemberTypeID, AMemberTypeName, ADescription, 
-                DataFlowState2.DataType.Create, 
-                DataFlowState2.ToLocal(DataFlowState2.DataType.Create), 
+                DataFlowState2.DataType.Apply, 
+                DataFlowState2.ToLocal(DataFlowState2.DataType.Apply), 
                 Connection.UserInfo.ID, Connection.UserInfo.Name);
         }
 

@@ -230,7 +230,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // AssignFrom tests the same mode on its own. Both tests must agree, because if GameID
             // is left out here but read there, the column lookup fails. A change to one branch
             // must be matched in the other method.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Game)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 string[] ASelectFields = new string[]{
                     GameEntryIntf.Athlete.ID.FieldName,
@@ -300,7 +300,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         private void AssignFrom(DataRow Row)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Game)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 ID = Convert.ToInt32(Row[GameEntryIntf.Athlete.ID.FieldName].ToString());
                 Code = Row[GameEntryIntf.Athlete.Code.FieldName].ToString();

@@ -196,7 +196,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             // DataCenter requests 17 columns and leaves out GameID. Every other business type
             // requests 18 and appends GameID last.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.DataCenter)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 string[] strArray = new string[] { GameEntryIntf.DelegationMember.ID.FieldName,
                                                    GameEntryIntf.DelegationMember.Code.FieldName, 
@@ -250,7 +250,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         private void AssignFrom(DataRow Row)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.DataCenter)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 this.ID = Convert.ToInt32(Row[GameEntryIntf.DelegationMember.ID.FieldName].ToString());
                 this.Code = Row[GameEntryIntf.DelegationMember.Code.FieldName].ToString();

@@ -3,8 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.ComponentModel;
 using Synelix.Database;
-using Synelix.Database.Provider;
-using Synelix.Database.Expression;
+using static Synelix.Database.Provider;
 using Synelix.Framework;
 using Game.Foundation.Database;
 using Province.CYSAVEX.GameManage.Database;
@@ -470,7 +469,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         public Int32 Insert(WSConnection Connection, string ACode, string AName, int AGender, DateTime ABirthday, int ANationID, string AGrantDept, string AAddress, string ALink, int ADelegationID, int AMemberTypeID, string ADescription, int AApplyOperatorID, Object AIDPhoto, Object APhoto)
         {
-            return Insert(Connection, GameEntryIntf.GrantCode.DelegationMember_Apply, ACode, AName, AGender, ABirthday, ANationID, AGrantDept, AAddress, ALink, ADelegationID, AMemberTypeID, ADescription, AApplyOperatorID, AIDPhoto, APhoto);
+            return Insert(Connection, GameEntryIntf.GrantCode.DelegationMember_Apply, new Object[]{ACode, AName, AGender, ABirthday, ANationID, AGrantDept, AAddress, ALink, ADelegationID, AMemberTypeID, ADescription, AApplyOperatorID, AIDPhoto, APhoto});
         }
         
         /// <summary>
@@ -478,7 +477,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         public Int32 Insert(WSConnection Connection, int AGameID, string ACode, string AName, int AGender, DateTime ABirthday, int ANationID, string AGrantDept, string AAddress, string ALink, int ADelegationID, int AMemberTypeID, string ADescription, int AApplyOperatorID, Object AIDPhoto, Object APhoto)
         {
-            return Insert(Connection, GameEntryIntf.GrantCode.DelegationMember_Apply, AGameID, ACode, AName, AGender, ABirthday, ANationID, AGrantDept, AAddress, ALink, ADelegationID, AMemberTypeID, ADescription, AApplyOperatorID, AIDPhoto, APhoto);
+            return Insert(Connection, GameEntryIntf.GrantCode.DelegationMember_Apply, new Object[]{AGameID, ACode, AName, AGender, ABirthday, ANationID, AGrantDept, AAddress, ALink, ADelegationID, AMemberTypeID, ADescription, AApplyOperatorID, AIDPhoto, APhoto});
         }
         
         /// <summary>
@@ -486,7 +485,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         public void Update(WSConnection Connection, Object KeyValue, string ACode, string AName, int AGender, DateTime ABirthday, int ANationID, string AGrantDept, string AAddress, string ALink, int ADelegationID, int AMemberTypeID, string ADescription, Object AIDPhoto, Object APhoto)
         {
-            Update(Connection, GameEntryIntf.GrantCode.DelegationMember_Apply, KeyValue, ACode, AName, AGender, ABirthday, ANationID, AGrantDept, AAddress, ALink, ADelegationID, AMemberTypeID, ADescription, AIDPhoto, APhoto);
+            Update(Connection, GameEntryIntf.GrantCode.DelegationMember_Apply, new Object[]{KeyValue, ACode, AName, AGender, ABirthday, ANationID, AGrantDept, AAddress, ALink, ADelegationID, AMemberTypeID, ADescription, AIDPhoto, APhoto});
         }
         
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Synelix.Framework;
 using Province.CYSAVEX.GameManage.Database;
 

@@ -1,5 +1,5 @@
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Game.Foundation.Database;
 namespace Province.CYSAVEX.GameEntry.Database
 {
@@ -521,7 +521,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + " where "
                 + "   a." + this.EntryID.FieldName + " = b." + GameEntryIntf.Entry.ID.FieldName
                 + "\n     and a." + this.AthleteID.FieldName + " = " + AAthleteID
-                + "\n     and b." + GameEntryIntf.Entry.State.FieldName + " >= " + (int)GameEntryIntf.EntryState.已审核
+                + "\n     and b." + GameEntryIntf.Entry.State.FieldName + " >= " + (int)Synelix.Framework.DataFlowState2.DataType.Pass
                 + " order by a." + this.EntryID.FieldName
                 + "\n        , a." + this.Order.FieldName
                 ;

@@ -2,11 +2,6 @@ using System;
 using System.Data;
 using Synelix.Database;
 using Synelix.Framework;
-using Synelix.Framework.DataFlowState2;
-using Synelix.Framework.DataLib;
-using Synelix.Framework.Interface;
-using Synelix.Framework.Interface.MemberAttributes;
-using Synelix.Framework.Metadata;
 
 using Province.CYSAVEX.GameManage.Database;
 
@@ -36,14 +31,14 @@ namespace Province.CYSAVEX.GameEntry.Database
     /// </summary>
     /// <param name="AEvent">项目数据表</param>
     /// <returns>SQL语句</returns>
-    public string GetCommandText(DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.AllAccept)
+    public string GetCommandText(DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
     {
       // Empty when every state is accepted, so no state filter is added to the subqueries.
       string _stateWhere = "";
 
       // AllAccept means no filter; any other state limits every count to athletes in exactly that
       // state.
-      if (AState != DataFlowState2.DataType.AllAccept)
+      if (AState != DataFlowState2.DataType.All)
       {
         // The state goes in as its integer value, e.g. a state stored as 2 adds " and x.<State> =
         // 2".
@@ -127,12 +122,12 @@ namespace Province.CYSAVEX.GameEntry.Database
     /// <param name="AEvent">项目数据表</param>
     /// <param name="AGameID">当前运动会ID</param>
     /// <returns>SQL语句</returns>
-    public string GetCommandText(DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.AllAccept)
+    public string GetCommandText(DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
     {
       // Same state filter as the overload without a games ID.
       string _stateWhere = "";
 
-      if (AState != DataFlowState2.DataType.AllAccept)
+      if (AState != DataFlowState2.DataType.All)
       {
         _stateWhere = " and x." + GameEntryIntf.Athlete.State.FieldName + " = " + ((Int32)AState);
       }
@@ -240,11 +235,11 @@ namespace Province.CYSAVEX.GameEntry.Database
 
         // Display column for the delegation name, or for '合计' on the totals row.
         FieldParams.Add("F_Name", typeof(string)
-        , 0, "代表团", FieldGroupType.Stat);
+        , 0, "代表团", 4);
 
         // Overall count column, headed "合计".
         FieldParams.Add(GameEntryIntf.Athlete.EventName.FieldName, typeof(int)
-        , 0, "合计", FieldGroupType.Stat);
+        , 0, "合计", 4);
 
         for (int i = 0; i < AEvent.Rows.Count; i++)
         {
@@ -252,7 +247,7 @@ namespace Province.CYSAVEX.GameEntry.Database
           // takes its caption from that event's name. Pass the same AEvent rows in the same order
           // to both methods.
           FieldParams.Add(GameEntryIntf.Athlete.EventName.FieldName + i, typeof(int)
-          , 0, AEvent.Rows[i][GameManageIntf.Event.Name.FieldName].ToString(), FieldGroupType.Stat);
+          , 0, AEvent.Rows[i][GameManageIntf.Event.Name.FieldName].ToString(), 4);
         }
       }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Synelix.Framework;
-using Synelix.Utility;
 using Synelix.Database;
 using Game.Foundation.Database;
 using Province.CYSAVEX.GameManage.Database;
@@ -65,14 +64,14 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// gives only the five fixed columns. AState Empty counts athletes in every state, and any
         /// other value keeps only athletes whose State equals it.
         /// </summary>
-        public string GetCommandText(DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.Empty)
+        public string GetCommandText(DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             string lw, li;
             int i, j;
             string lState;
             // The state condition is appended after every where clause. Because it begins with
             // "and", each subquery must already have at least one condition in front of it.
-            if (AState != DataFlowState2.DataType.Empty)
+            if (AState != DataFlowState2.DataType.All)
                 lState = string.Format(" and x.{0} = {1}", GameEntryIntf.Athlete.State.FieldName, (Int32)AState);
             else
                 lState = "";
@@ -188,12 +187,12 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// Builds the same report over all competitions. The total row counts every athlete in the
         /// table, and every delegation in the table gets a row.
         /// </summary>
-        public string GetCommandText(DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.Empty)
+        public string GetCommandText(DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             string lw, li;
             int i, j;
             string lState;
-            if (AState != DataFlowState2.DataType.Empty)
+            if (AState != DataFlowState2.DataType.All)
                 lState = string.Format(" and x.{0} = {1}", GameEntryIntf.Athlete.State.FieldName, (Int32)AState);
             else
                 lState = "";

@@ -62,13 +62,13 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// Builds the query across every game: the total row counts all athletes, and each
         /// delegation row counts only that delegation's athletes.
         /// </summary>
-        public string GetCommandText(DataFlowState2.DataType AState = DataFlowState2.DataType.dtNormal)
+        public string GetCommandText(DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             string sWhereOfState;
             // dtNormal adds no state filter, so every state is counted. Any other value keeps only
             // athletes whose State equals that enum's integer value. For example, a value of 3
             // appends " and x.<State> = 3" to every subquery.
-            if (AState != DataFlowState2.DataType.dtNormal)
+            if (AState != DataFlowState2.DataType.All)
                 sWhereOfState = " and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState;
             else
                 sWhereOfState = "";
@@ -89,12 +89,12 @@ namespace Province.CYSAVEX.GameEntry.Database
                 "\n        ) as " + FTotal.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
-                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Male).ToString() + "\n" +
+                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString() + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FMale.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
-                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Female).ToString() + "\n" +
+                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString() + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FFemale.FieldName +
                 "\n        from " + GameManageIntf.Game.TableName +
@@ -111,13 +111,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
                 "          where x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName +
-                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Male).ToString() + "\n" +
+                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString() + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FMale.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
                 "          where x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName +
-                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Female).ToString() + "\n" +
+                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString() + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FFemale.FieldName +
                 "\n from " + GameManageIntf.Delegation.TableName + " a " +
@@ -131,13 +131,13 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// listed. If no game has that ID, the total row is missing and only delegation rows, if
         /// any, are returned.
         /// </summary>
-        public string GetCommandText(int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.dtNormal)
+        public string GetCommandText(int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             // This state filter is built the same way as in the other overload. It goes into all
             // six count subqueries, so the total, male and female figures always use the same
             // filter.
             string sWhereOfState;
-            if (AState != DataFlowState2.DataType.dtNormal)
+            if (AState != DataFlowState2.DataType.All)
                 sWhereOfState = " and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState;
             else
                 sWhereOfState = "";
@@ -160,13 +160,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                 "\n        ) as " + FTotal.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
-                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Male).ToString() +
+                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString() +
                 "\n            and x." + GameEntryIntf.Athlete.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FMale.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
-                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Female).ToString() +
+                "          where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString() +
                 "\n            and x." + GameEntryIntf.Athlete.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FFemale.FieldName +
@@ -185,13 +185,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
                 "          where x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName +
-                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Male).ToString() + "\n" +
+                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString() + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FMale.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")\n" +
                 "          from " + GameEntryIntf.Athlete.TableName + " x " +
                 "          where x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName +
-                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)GameEntryIntf.Athlete.GenderEnum.Female).ToString() + "\n" +
+                "\n            and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString() + "\n" +
                 sWhereOfState +
                 "\n        ) as " + FFemale.FieldName +
                 "\n from " + GameManageIntf.Delegation.TableName + " a " +

@@ -4,7 +4,6 @@ using System.Data;
 using Synelix.Database;
 using Synelix.Framework;
 
-using GameUtils = Game.Foundation.Database.GameUtils;
 
 using GameEntryIntf = Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 using GameManageIntf = Province.CYSAVEX.GameManage.Database.GameManageIntf;
@@ -79,12 +78,12 @@ namespace Province.CYSAVEX.GameEntry.Database
             // The order of these fields matches the first columns of the generated select: order,
             // name, total, men, women. Together with the fields from base.DoCreate, this count is
             // what CreateParams tests before it adds the per-team columns.
-            FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序", (int)Side.WI);
-            FName = FieldParams.Add("F_Name", typeof(string), 0, "代表团", (int)Side.WI);
+            FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序", 4);
+            FName = FieldParams.Add("F_Name", typeof(string), 0, "代表团", 4);
 
-            FTotal = FieldParams.Add("F_Total", typeof(int), 0, "合计", (int)Side.WI);
-            FMale = FieldParams.Add("F_Male", typeof(int), 0, "男", (int)Side.WI);
-            FFemale = FieldParams.Add("F_Female", typeof(int), 0, "女", (int)Side.WI);
+            FTotal = FieldParams.Add("F_Total", typeof(int), 0, "合计", 4);
+            FMale = FieldParams.Add("F_Male", typeof(int), 0, "男", 4);
+            FFemale = FieldParams.Add("F_Female", typeof(int), 0, "女", 4);
 
             // 设置数据表名称
             TableProps.TableName = "EntryStat_Athlete_Event_Delegation_Gender";
@@ -123,11 +122,11 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n        ) as " + Total.FieldName
                 + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male) + "\n" + sState
+                + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男) + "\n" + sState
                 + "\n        ) as " + Male.FieldName
                 + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                + "\n         where  x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female) + "\n" + sState
+                + "\n         where  x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女) + "\n" + sState
                 + "\n        ) as " + Female.FieldName + "\n";
 
             sFrame = sSQL;
@@ -145,13 +144,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                     + "\n        ) as " + Total.FieldName + i.ToString() + "\n"
                     + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                     + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male)
+                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男)
                     + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                                                             + "\n" + sState
                     + "\n        ) as " + Male.FieldName + i.ToString() + "\n"
                     + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                     + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female)
+                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女)
                     + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                                                             + "\n" + sState
                     + "\n        ) as " + Female.FieldName + i.ToString() + "\n";
@@ -174,13 +173,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                      + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                      + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                      + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male)
+                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男)
                                                             + "\n" + sState
                      + "\n        ) as " + Male.FieldName
                      + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                      + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                      + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female)
+                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女)
                                                             + "\n" + sState
                      + "\n        ) as " + Female.FieldName + "\n";
 
@@ -200,14 +199,14 @@ namespace Province.CYSAVEX.GameEntry.Database
                        + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                        + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                        + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male)
+                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男)
                                                             + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                                                             + "\n" + sState
                        + "\n        ) as " + Male.FieldName + i.ToString() + "\n"
                        + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                        + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                        + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female)
+                                                            + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女)
                                                             + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                                                             + "\n" + sState
                        + "\n        ) as " + Female.FieldName + i.ToString() + "\n";
@@ -254,13 +253,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n        ) as " + Total.FieldName
                 + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male)
+                + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男)
                 + "\n           and x." + GameEntryIntf.Athlete.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName + ""
                     + "\n" + sState
                 + "\n        ) as " + Male.FieldName
                 + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                + "\n         where  x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female)
+                + "\n         where  x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女)
                 + "\n           and x." + GameEntryIntf.Athlete.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName + ""
                     + "\n" + sState
                 + "\n        ) as " + Female.FieldName + "\n";
@@ -276,13 +275,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                     + "\n        ) as " + Total.FieldName + i.ToString() + "\n"
                     + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                     + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male)
+                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男)
                     + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                         + "\n" + sState
                     + "\n        ) as " + Male.FieldName + i.ToString() + "\n"
                     + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                     + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female)
+                    + "\n         where x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女)
                     + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                         + "\n" + sState
                     + "\n        ) as " + Female.FieldName + i.ToString() + "\n";
@@ -306,13 +305,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                      + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                      + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                      + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                     + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male)
+                     + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男)
                         + "\n" + sState
                      + "\n        ) as " + Male.FieldName
                      + "\n      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                      + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                      + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                     + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female)
+                     + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女)
                         + "\n" + sState
                      + "\n        ) as " + Female.FieldName + "\n";
 
@@ -329,14 +328,14 @@ namespace Province.CYSAVEX.GameEntry.Database
                        + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                        + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                        + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                       + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Male)
+                       + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.男)
                        + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                         + "\n" + sState
                        + "\n        ) as " + Male.FieldName + i.ToString() + "\n"
                        + "      , (select count(x." + GameEntryIntf.Athlete.ID.FieldName + ")"
                        + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                        + "\n         where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName + ""
-                       + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Athlete.DataGender.Female)
+                       + "\n           and x." + GameEntryIntf.Athlete.Gender.FieldName + " = " + (int)(Game.Foundation.Database.GenderType.DataType.女)
                        + "\n           and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                         + "\n" + sState
                        + "\n        ) as " + Female.FieldName + i.ToString() + "\n";
@@ -368,9 +367,9 @@ namespace Province.CYSAVEX.GameEntry.Database
                     // caption, and the men and women columns reuse the plain gender captions. For
                     // example, with two teams the added columns are F_Total0, F_Male0, F_Female0,
                     // F_Total1, F_Male1 and F_Female1.
-                    FieldParams.Add(Total.FieldName + i.ToString(), typeof(int), 0, ADelegation.Rows[i][GameManageIntf.Delegation.ShortName.FieldName].ToString(), (int)Side.WI);
-                    FieldParams.Add(Male.FieldName + i.ToString(), typeof(int), 0, "男", (int)Side.WI);
-                    FieldParams.Add(Female.FieldName + i.ToString(), typeof(int), 0, "女", (int)Side.WI);
+                    FieldParams.Add(Total.FieldName + i.ToString(), typeof(int), 0, ADelegation.Rows[i][GameManageIntf.Delegation.ShortName.FieldName].ToString(), 4);
+                    FieldParams.Add(Male.FieldName + i.ToString(), typeof(int), 0, "男", 4);
+                    FieldParams.Add(Female.FieldName + i.ToString(), typeof(int), 0, "女", 4);
 
                 }
             }

@@ -7,7 +7,6 @@ using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Registration.Database;
 using System.Data.Common;
 using System.Data;
-using Game.Foundation.Resources;
 namespace Province.CYSAVEX.GameEntry.Database {
     public class EntryStat_Athlete_Event_Delegation_Intf : TableIntf {
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using Synelix.Framework.DataFlowState2;
+using static Synelix.Framework.DataFlowState2;
 using Province.CYSAVEX.GameManage.Database;
 
 namespace Province.CYSAVEX.GameEntry.Database
@@ -57,12 +57,12 @@ namespace Province.CYSAVEX.GameEntry.Database
 		/// ADelegation. For 3 delegations the extra columns are DelegationName0, DelegationName1
 		/// and DelegationName2.
 		/// </summary>
-		public string GetCommandText(DataTable ADelegation, DataType AState = DataType.stNone)//获得查询语句
+		public string GetCommandText(DataTable ADelegation, DataType AState = DataType.All)//获得查询语句
 		{
 			string sqlWhere;
 			// The state filter is appended inside every count subquery, so the total and the
 			// delegation columns always use the same filter.
-			if (AState != DataType.stNone)
+			if (AState != DataType.All)
 				sqlWhere = " and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState;
 			else
 				sqlWhere = "";
@@ -113,10 +113,10 @@ namespace Province.CYSAVEX.GameEntry.Database
 		/// Same layout as the overload above, but every count and every gender row is limited to
 		/// game AGameID.
 		/// </summary>
-		public string GetCommandText(DataTable ADelegation, int AGameID, DataType AState = DataType.stNone)//获得查询语句
+		public string GetCommandText(DataTable ADelegation, int AGameID, DataType AState = DataType.All)//获得查询语句
 		{
 			string sqlWhere;
-			if (AState != DataType.stNone)
+			if (AState != DataType.All)
 				sqlWhere = " and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState;
 			else
 				sqlWhere = "";

@@ -1,7 +1,7 @@
 using Synelix.Database;
 using Synelix.Framework;
 using Game.Foundation.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 
 namespace Province.CYSAVEX.GameEntry.Database
@@ -68,14 +68,14 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <param name="ASortMode">排序方式</param>
         /// <returns>命令字符串</returns>
         public string GetCommandText( Synelix.Database.Provider.DataType pt
-            , DataFlowState2.DataType AState = DataFlowState2.DataType.None
+            , DataFlowState2.DataType AState = DataFlowState2.DataType.All
             , DataSortMode.DataType ASortMode = DataSortMode.DataType.Standard )
         {
             // Empty when AState is None, so every record state is listed. Otherwise the enum's
             // integer value is compared with the athlete's State column, e.g. a state whose value
             // is 2 adds " and a.<State> = 2". The text starts with "and", so it only works while
             // it follows the join conditions in the where clause.
-            string tail = AState == DataFlowState2.DataType.None ? ""
+            string tail = AState == DataFlowState2.DataType.All ? ""
                 : " and a." + GameEntryIntf.Athlete.State.FieldName
                     + " = " + (int) AState;
 
@@ -226,7 +226,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <param name="Condition">条件字符串</param>
         /// <returns></returns>
         public string GetCommandText_Athlete( Synelix.Database.Provider.DataType pt
-            , DataFlowState2.DataType AState = DataFlowState2.DataType.None
+            , DataFlowState2.DataType AState = DataFlowState2.DataType.All
             , string Condition = "" )
         {
             // The standard query is wrapped as a derived table so that Condition can filter on any
@@ -294,7 +294,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <param name="Condition">条件字符串</param>
         /// <returns></returns>
         public string GetCommandText_EventItem( Synelix.Database.Provider.DataType pt
-            , DataFlowState2.DataType AState = DataFlowState2.DataType.None
+            , DataFlowState2.DataType AState = DataFlowState2.DataType.All
             , string Condition = "" )
         {
             // This builds the same derived table as the athlete query, filtered by the same

@@ -2,9 +2,8 @@ using System;
 using System.Data;
 
 using Synelix.Database;
-using Synelix.Database.Mapping;
 using Synelix.Framework;
-using Synelix.Framework.DataFlowState2;
+using static Synelix.Framework.DataFlowState2;
 using Province.CYSAVEX.GameManage.Database;
 
 namespace Province.CYSAVEX.GameEntry.Database

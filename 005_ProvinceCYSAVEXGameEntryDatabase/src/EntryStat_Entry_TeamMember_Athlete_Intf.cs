@@ -1,5 +1,5 @@
 using System;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Synelix.Database;
 using Game.Foundation.Database;
 using Province.CYSAVEX.GameManage.Database;
@@ -29,9 +29,9 @@ namespace Province.CYSAVEX.GameEntry.Database
 		/// <summary>
 		/// 代表队工作人员及运动员名单
 		/// </summary>
-		public string GetCommandText(DataType pt,int ADelegationID,int AEventID,Synelix.Framework.DataFlowState2.DataType AState=Synelix.Framework.DataFlowState2.DataType.None)
+		public string GetCommandText(DataType pt,int ADelegationID,int AEventID,Synelix.Framework.DataFlowState2.DataType AState=Synelix.Framework.DataFlowState2.DataType.All)
 		{
-            string veriCmdtxt_athlete = AState == Synelix.Framework.DataFlowState2.DataType.None ? ""
+            string veriCmdtxt_athlete = AState == Synelix.Framework.DataFlowState2.DataType.All ? ""
                 : " and a." + GameEntryIntf.Athlete.State.FieldName 
                 + " = " + ((int)AState).ToString();
 
@@ -80,7 +80,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         , f." + GameManageIntf.EventItem.Order.FieldName + @"
  ) 
 ";
-            String veriCmdtxt_member = AState == Synelix.Framework.DataFlowState2.DataType.None ? ""
+            String veriCmdtxt_member = AState == Synelix.Framework.DataFlowState2.DataType.All ? ""
                 : " and a." + GameEntryIntf.TeamMember.State.FieldName
                 + " = " + ((int)AState).ToString();
            
@@ -132,13 +132,13 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <summary>
         /// 代表队参赛人员名单-按参赛项目
         /// </summary>
-		public string GetCommandText_EntryByEventList(DataType pt,int ADelegationID,int AEventID,Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.None)
+		public string GetCommandText_EntryByEventList(DataType pt,int ADelegationID,int AEventID,Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.All)
 		{
-            string veriCmdtxt_athlete = AState == Synelix.Framework.DataFlowState2.DataType.None ? ""
+            string veriCmdtxt_athlete = AState == Synelix.Framework.DataFlowState2.DataType.All ? ""
                 : " and a." + GameEntryIntf.Athlete.State.FieldName
                 + " = " + ((int)AState).ToString();
 
-            string veriCmdtxt_member  = AState == Synelix.Framework.DataFlowState2.DataType.None ? ""
+            string veriCmdtxt_member  = AState == Synelix.Framework.DataFlowState2.DataType.All ? ""
                 : " and a." + GameEntryIntf.TeamMember.State.FieldName
                 + " = " + ((int)AState).ToString();
 
@@ -210,13 +210,13 @@ namespace Province.CYSAVEX.GameEntry.Database
 		/// <summary>
 		/// 代表队参赛人员名单-按姓名
 		/// </summary>
-		public string GetCommandText_EntryByNameList(DataType pt,int ADelegationID,int AEventID,Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.None)
+		public string GetCommandText_EntryByNameList(DataType pt,int ADelegationID,int AEventID,Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.All)
 		{
-            string veriCmdtxt_athlete = AState == Synelix.Framework.DataFlowState2.DataType.None ? ""
+            string veriCmdtxt_athlete = AState == Synelix.Framework.DataFlowState2.DataType.All ? ""
                 : " and a." + GameEntryIntf.Athlete.State.FieldName
                 + " = " + ((int)AState).ToString();
 
-            string veriCmdtxt_member  = AState == Synelix.Framework.DataFlowState2.DataType.None ? ""
+            string veriCmdtxt_member  = AState == Synelix.Framework.DataFlowState2.DataType.All ? ""
                 : " and a." + GameEntryIntf.TeamMember.State.FieldName
                 + " = " + ((int)AState).ToString();
 

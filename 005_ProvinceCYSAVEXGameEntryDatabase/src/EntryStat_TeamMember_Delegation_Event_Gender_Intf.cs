@@ -88,7 +88,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         /// <param name="AEvent">大项dataTable</param>
         /// <param name="AState">状态</param>
-        public string GetCommandText(System.Data.DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.Show)
+        public string GetCommandText(System.Data.DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             // The text is built in two halves joined by union, a single grand-total row and then
             // one row per delegation, and is finally wrapped in an outer select so that the sort
@@ -101,7 +101,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // Show means no state filter, and every other state adds an equality test on the
             // member's state. sWhere starts with " and", so every subquery it is appended to must
             // already have a where clause; the total count uses "where 1 = 1" for that reason.
-            if (AState != DataFlowState2.DataType.Show)
+            if (AState != DataFlowState2.DataType.All)
                 sWhere = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
             else
                 sWhere = "";
@@ -119,14 +119,14 @@ namespace Province.CYSAVEX.GameEntry.Database
                 //男
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
-                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                             + "\n" + sWhere
                         + "\n        ) as " + Male.FieldName
 
                 //女
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
-                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                             + "\n" + sWhere
                         + "\n        ) as " + Female.FieldName
 
@@ -146,14 +146,14 @@ namespace Province.CYSAVEX.GameEntry.Database
                         //男
                         + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                             + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
-                            + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                            + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                                 + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                                 + "\n" + sWhere
                             + "\n        ) as " + Male.FieldName + i.ToString()
                     //女
                         + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                             + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
-                            + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                            + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                                 + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                                 + "\n" + sWhere
                             + "\n        ) as " + Female.FieldName + i.ToString()
@@ -179,14 +179,14 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                         + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                         + "\n" + sWhere
                         + "\n        ) as " + Male.FieldName
                 //女
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                         + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                         + "\n" + sWhere
                         + "\n        ) as " + Female.FieldName
 
@@ -206,7 +206,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                         + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                             + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                             + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                            + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                            + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                             + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                             + "\n" + sWhere
                             + "\n        ) as " + Male.FieldName + i.ToString()
@@ -214,7 +214,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                     + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                     + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                    + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                    + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                     + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                     + "\n" + sWhere
                     + "\n        ) as " + Female.FieldName + i.ToString()
@@ -241,7 +241,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <param name="AEvent">大项dataTable</param>
         /// <param name="AGameID">比赛id</param>
         /// <param name="AState">状态</param>
-        public string GetCommandText(System.Data.DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.Show)
+        public string GetCommandText(System.Data.DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             // Same layout as the overload without a game, with every count limited to delegations
             // of AGameID.
@@ -252,7 +252,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             string sWhere;
             // Same state rule as the overload without a game: Show leaves sWhere empty, and any
             // other state is compared by its integer value.
-            if (AState != DataFlowState2.DataType.Show)
+            if (AState != DataFlowState2.DataType.All)
                 sWhere = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
             else
                 sWhere = "";
@@ -276,7 +276,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                         + "\n            , " + GameManageIntf.Delegation.TableName + " x1 "
-                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                         + "\n           and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = x1." + GameManageIntf.Delegation.ID.FieldName
                         + "\n           and x1." + GameManageIntf.Delegation.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName
                             + "\n" + sWhere
@@ -286,7 +286,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                         + "\n            , " + GameManageIntf.Delegation.TableName + " x1 "
-                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                         + "\n           and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = x1." + GameManageIntf.Delegation.ID.FieldName
                         + "\n           and x1." + GameManageIntf.Delegation.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName
                             + "\n" + sWhere
@@ -307,7 +307,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                         + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                             + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                             + "\n            , " + GameManageIntf.Delegation.TableName + " x1 "
-                            + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                            + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                             + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                             + "\n           and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = x1." + GameManageIntf.Delegation.ID.FieldName
                             + "\n           and x1." + GameManageIntf.Delegation.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName
@@ -317,7 +317,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                     + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                         + "\n            , " + GameManageIntf.Delegation.TableName + " x1 "
-                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                        + "\n         where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                         + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                         + "\n           and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = x1." + GameManageIntf.Delegation.ID.FieldName
                         + "\n           and x1." + GameManageIntf.Delegation.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName
@@ -349,14 +349,14 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                         + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                         + "\n" + sWhere
                         + "\n        ) as " + Male.FieldName
                 //女
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                         + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                         + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                        + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                         + "\n" + sWhere
                         + "\n        ) as " + Female.FieldName
 
@@ -373,7 +373,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                         + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                             + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                             + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                            + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Male).ToString()
+                            + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.男).ToString()
                             + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                             + "\n" + sWhere
                             + "\n        ) as " + Male.FieldName + i.ToString()
@@ -381,7 +381,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 + "\n      , (select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")"
                     + "\n         from " + GameEntryIntf.TeamMember.TableName + " x "
                     + "\n         where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = a." + GameManageIntf.Delegation.ID.FieldName
-                    + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Sex.Female).ToString()
+                    + "\n           and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + ((int)Game.Foundation.Database.GenderType.DataType.女).ToString()
                     + "\n           and x." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEvent.Rows[i][GameManageIntf.Event.ID.FieldName].ToString()
                     + "\n" + sWhere
                     + "\n        ) as " + Female.FieldName + i.ToString()

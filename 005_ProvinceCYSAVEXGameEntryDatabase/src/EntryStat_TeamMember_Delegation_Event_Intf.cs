@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using Synelix.Framework;
-using Synelix.Framework.AppEngine;
 using Synelix.Database;
-using Synelix.Database.Declare;
 using Game.Foundation.Database;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Registration.Database;
@@ -19,7 +17,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 		/// Builds the per-delegation staff count query over all games: one row per delegation, a
 		/// total column, one column per event, then a grand-total row.
 		/// </summary>
-		public String GetCommandText(DataTable AEvent,DataFlowState2.DataType AState = DataFlowState2.DataType.ddtDataField)
+		public String GetCommandText(DataTable AEvent,DataFlowState2.DataType AState = DataFlowState2.DataType.All)
 		{
 			String tmpCommandText;
 			int tmpInt;
@@ -28,7 +26,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       String tmpSQL2 = "";
 			// ddtDataField means no state filter; any other value restricts every count to team
 			// members in that state, e.g. a state of 2 adds "and x.State = 2".
-			if(AState != DataFlowState2.DataType.ddtDataField)
+			if(AState != DataFlowState2.DataType.All)
         tmpRightSql = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (Int32)AState;
 
 			tmpCommandText = 
@@ -97,14 +95,14 @@ namespace Province.CYSAVEX.GameEntry.Database
     /// <summary>
     /// Same shape as the query above, but limited to delegations of game AGameID.
     /// </summary>
-    public String GetCommandText(DataTable AEvent, Int32 AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.ddtDataField)
+    public String GetCommandText(DataTable AEvent, Int32 AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
     {
       String tmpCommandText;
       int tmpInt;
       String tmpRightSql = "";
       String tmpSQL1 = "";
       String tmpSQL2 = "";
-      if (AState != DataFlowState2.DataType.ddtDataField)
+      if (AState != DataFlowState2.DataType.All)
         tmpRightSql = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (Int32)AState;
 
       tmpCommandText =

@@ -15,7 +15,7 @@ namespace Province.CYSAVEX.GameEntry.Database
     /// </summary>
     /// <param name="AEvent">项目表 Table 类型，须包含项目ID、项目名称列。</param>
     /// <param name="AState">统计数据的状态，取默认值 dtNull 表示全部状态</param>
-    public string GetCommandText( DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.dtNull )
+    public string GetCommandText( DataTable AEvent, DataFlowState2.DataType AState = DataFlowState2.DataType.All )
     {
       // With an empty event table, each part has only the five leading columns, and the statement
       // still runs, showing totals only.
@@ -25,7 +25,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       int j ;
 
       // 构造状态条件
-      vState = AState != DataFlowState2.DataType.dtNull ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int) AState : "" ;
+      vState = AState != DataFlowState2.DataType.All ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int) AState : "" ;
 
       // 构造数据统计语句第一部分，代表团方面的数据
       vSqlCommandText = " select a." + GameManageIntf.Delegation.Order.FieldName + "\n" +
@@ -128,7 +128,7 @@ namespace Province.CYSAVEX.GameEntry.Database
     /// <param name="AEvent">项目表 Table 类型，须包含项目ID、项目名称列。</param>
     /// <param name="AGameID">赛事ID</param>
     /// <param name="AState">统计数据的状态，取默认值 dtNull 表示全部状态</param>
-    public string GetCommandText( DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.dtNull )
+    public string GetCommandText( DataTable AEvent, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All )
     {
       string vState, vSqlCommandText ;
       int i ;
@@ -136,7 +136,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       int j ;
 
       // 构造状态条件
-      vState = AState != DataFlowState2.DataType.dtNull ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int) AState : "" ;
+      vState = AState != DataFlowState2.DataType.All ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int) AState : "" ;
 
       // 构造数据统计语句第一部分，代表团方面的数据
       vSqlCommandText = " select a." + GameManageIntf.Delegation.Order.FieldName + "\n" +

@@ -78,11 +78,11 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// Builds the statistics query across all delegations. With the default None, members in
         /// every state are counted; any other value counts only members in that state.
         /// </summary>
-        public string GetCommandText(DataFlowState2.DataType AState = DataFlowState2.DataType.None)
+        public string GetCommandText(DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             // The state is written into the SQL as its integer value. Every subquery aliases the
             // member table as x, so this " and x..." suffix fits each one.
-            string xWhere = AState != DataFlowState2.DataType.None ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState : "";
+            string xWhere = AState != DataFlowState2.DataType.All ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState : "";
             
             // The grand total row gets F_Order 0. It sorts ahead of delegations only if their
             // order values are above 0. It is selected once per row of the game table. The union
@@ -98,12 +98,12 @@ namespace Province.CYSAVEX.GameEntry.Database
         ) as " + Total.FieldName + @"
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
-          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.Male + @"
+          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.男 + @"
 " + xWhere + @"
         ) as " + Male.FieldName + @"
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
-          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.FeMale + @"
+          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.女 + @"
 " + xWhere + @"
         ) as " + Female.FieldName + @"
         from " + GameManage.Database.GameManageIntf.Game.TableName +
@@ -120,13 +120,13 @@ namespace Province.CYSAVEX.GameEntry.Database
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
           where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + @" = a." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
-            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.Male + @"
+            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.男 + @"
 " + xWhere + @"
         ) as " + Male.FieldName + @"
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
           where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + @" = a." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
-            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.FeMale + @"
+            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.女 + @"
 " + xWhere + @"
         ) as " + Female.FieldName + @"
  from " + GameManage.Database.GameManageIntf.Delegation.TableName + @" a 
@@ -139,10 +139,10 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// this ID, the result has no total row. Members in a delegation of another game are not
         /// counted.
         /// </summary>
-        public string GetCommandText(int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.None)
+        public string GetCommandText(int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             // Same state filter as the all-games overload. None adds no condition.
-            string xWhere = AState != DataFlowState2.DataType.None ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState : "";
+            string xWhere = AState != DataFlowState2.DataType.All ? " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState : "";
 
             // The total row reaches the game through the member's delegation (x1). Each delegation
             // row counts directly by delegation ID. For one state, the total row should therefore
@@ -161,7 +161,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
              , " + GameManage.Database.GameManageIntf.Delegation.TableName + @" x1 
-          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.Male + @"
+          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.男 + @"
             and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + @" = x1." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
             and x1." + GameManage.Database.GameManageIntf.Delegation.GameID.FieldName + @" = a." + GameManage.Database.GameManageIntf.Game.ID.FieldName + @"
 " + xWhere + @"
@@ -169,7 +169,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
              , " + GameManage.Database.GameManageIntf.Delegation.TableName + @" x1 
-          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.FeMale + @"
+          where x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.女 + @"
             and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + @" = x1." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
             and x1." + GameManage.Database.GameManageIntf.Delegation.GameID.FieldName + @" = a." + GameManage.Database.GameManageIntf.Game.ID.FieldName + @"
 " + xWhere + @"
@@ -190,13 +190,13 @@ namespace Province.CYSAVEX.GameEntry.Database
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
           where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + @" = a." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
-            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.Male + @"
+            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.男 + @"
 " + xWhere + @"
         ) as " + Male.FieldName + @"
       , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + @")
           from " + GameEntryIntf.TeamMember.TableName + @" x 
           where x." + GameEntryIntf.TeamMember.DelegationID.FieldName + @" = a." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
-            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)GameEntryIntf.Gender.FeMale + @"
+            and x." + GameEntryIntf.TeamMember.Gender.FieldName + " = " + (int)Game.Foundation.Database.GenderType.DataType.女 + @"
 " + xWhere + @"
         ) as " + Female.FieldName + @"
  from " + GameManage.Database.GameManageIntf.Delegation.TableName + @" a 

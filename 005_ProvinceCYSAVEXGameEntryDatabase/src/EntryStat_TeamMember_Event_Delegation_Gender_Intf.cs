@@ -95,13 +95,13 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         /// <param name="ADelegation">代表团表</param>
         /// <param name="AState">状态:默认全部,10 提起认定申请,20 认定未通过,30 通过认定,正取 40 参赛并通过报名结果公布,60 期满放弃,70 替补,80 未参赛放弃参赛资格,90 参赛,待定状态</param>
-        public string GetCommandText(DataTable ADelegation, DataFlowState2.DataType AState = DataFlowState2.DataType.Unknown)
+        public string GetCommandText(DataTable ADelegation, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             #region 正常状态搜索条件
             // vState begins with " and", so it can be appended after any existing where condition.
             // It stays empty for Unknown, which counts team members in every state.
             String  vState;
-            if (AState != DataFlowState2.DataType.Unknown)
+            if (AState != DataFlowState2.DataType.All)
             {
                 // The state goes into the SQL as its integer enum value, not its name.
                 vState = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + ((int)AState).ToString();
@@ -224,13 +224,13 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <param name="ADelegation">代表团表</param>
         /// <param name="AGameID">赛事ID</param>
         /// <param name="AState">状态:默认全部,10 提起认定申请,20 认定未通过,30 通过认定，正取 40 参赛并通过报名结果公布,60 期满放弃,70 替补,80 未参赛放弃参赛资格,90 参赛,待定状态</param>
-        public string GetCommandText(DataTable ADelegation, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.Unknown)
+        public string GetCommandText(DataTable ADelegation, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All)
         {
             #region 正常状态搜索条件
             // Same rule as the other overload: an empty string means no state filter, and
             // otherwise the clause is appended as " and x.<state> = <int value>".
             String vState;
-            if (AState != DataFlowState2.DataType.Unknown)
+            if (AState != DataFlowState2.DataType.All)
             {
                 vState = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + ((int)AState).ToString();
             }

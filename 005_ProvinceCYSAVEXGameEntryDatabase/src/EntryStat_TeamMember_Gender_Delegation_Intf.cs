@@ -2,13 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using Synelix.Database;
-using Synelix.Database.OracleClient;
-using Synelix.Database.SQLite3;
 using Synelix.Framework;
-using Synelix.Framework.Lang;
-using Synelix.Framework.DataFlowState;
-using Synelix.Framework.DataFlowState2;
-using Synelix.Framework.DataFlowState2.Rules;
 using Province.CYSAVEX.GameEntry.Database;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Registration.Database;
@@ -57,15 +51,15 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// This builds a gender-by-delegation count query over all games. Call CreateParams with
         /// the same ADelegation so the field params match the generated column aliases.
         /// </summary>
-        public string GetCommandText(DataTable ADelegation, Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.all)
+        public string GetCommandText(DataTable ADelegation, Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.All)
         {
             string s, s1, s3;
             int i;
             string s2;
 
-            // The state filter is added only for a specific state; DataType.all leaves every state
+            // The state filter is added only for a specific state; DataType.All leaves every state
             // in. The enum is written as its integer value.
-            if (AState != Synelix.Framework.DataFlowState2.DataType.all)
+            if (AState != Synelix.Framework.DataFlowState2.DataType.All)
                 s2 = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
             else
                 s2 = "";
@@ -118,13 +112,13 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// This works like the first overload but limits the total column and the gender rows to
         /// game AGameID. If no game has that ID, the query returns no rows.
         /// </summary>
-        public string GetCommandText(DataTable ADelegation, int AGameID, Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.all)
+        public string GetCommandText(DataTable ADelegation, int AGameID, Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.All)
         {
             string s, s1, s3;
             int i;
             string s2;
 
-            if (AState != Synelix.Framework.DataFlowState2.DataType.all)
+            if (AState != Synelix.Framework.DataFlowState2.DataType.All)
                 s2 = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
             else
                 s2 = "";

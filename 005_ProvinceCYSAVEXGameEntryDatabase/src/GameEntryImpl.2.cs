@@ -3,9 +3,7 @@ using System.Data;
 
 using Synelix.Framework;
 using Synelix.Database;
-using Synelix.Data;
 using DataType = Synelix.Framework.DataFlowState2.DataType;
-using Synelix.Framework.SystemPermit_GameSignUp;
 
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Registration.Database;
@@ -34,7 +32,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             // In Info mode the switch for game 0 is checked. Otherwise the switch of the game that
             // owns this entry is checked, which needs the entry to exist.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else 
             {
@@ -44,7 +42,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             
             Entry_CheckEventApplySwitchByID((WDOleDbConnection)Sender, KeyValue);
             Entry_CheckApplyOperator((WDOleDbConnection)Sender, KeyValue, UserCode);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Fill);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Apply);
             // The delegation and event item are read from the stored entry, not from the input, so
             // an edit can never move an entry to another delegation or event.
             int DelegationID = Convert.ToInt32(((WDOleDbConnection)Sender).GetFieldValue(GameEntryIntf.Entry.TableName, GameEntryIntf.Entry.DelegationID.FieldName, GameEntryIntf.Entry.ID.FieldName, KeyValue).ToString());
@@ -102,7 +100,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_Delete(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -111,7 +109,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             Entry_CheckEventApplySwitchByID((WDOleDbConnection)Sender, KeyValue);
             Entry_CheckApplyOperator((WDOleDbConnection)Sender, InputParams[0], UserCode);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataType.Fill);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataType.Apply);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             return CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, InputParams[0], true);
@@ -124,7 +122,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_ClearData(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -132,7 +130,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             }
             Entry_CheckEventAdminSwitchByID((WDOleDbConnection)Sender, KeyValue);
-            Entry_CheckState_NoMatch((WDOleDbConnection)Sender, InputParams[0], DataType.Auditor);
+            Entry_CheckState_NoMatch((WDOleDbConnection)Sender, InputParams[0], DataType.Pass);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             return CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, InputParams[0], true);
@@ -145,7 +143,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_ApplyRefer(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -154,13 +152,13 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             Entry_CheckEventApplySwitchByID((WDOleDbConnection)Sender, KeyValue);
             Entry_CheckApplyOperator((WDOleDbConnection)Sender, KeyValue, UserCode);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Fill);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Apply);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             string[] FieldNames = new string[] { 
 				GameEntryIntf.Entry.State.FieldName
 			};
-            object[] FieldValues = new object[] { DataType.Accepted };
+            object[] FieldValues = new object[] { DataType.ReferForAudit };
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, KeyValue, true);
         }
         /// <summary>
@@ -169,7 +167,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_ApplyTakeBack(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -178,13 +176,13 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             Entry_CheckEventApplySwitchByID((WDOleDbConnection)Sender, KeyValue);
             Entry_CheckApplyOperator((WDOleDbConnection)Sender, InputParams[0], UserCode);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataType.Accepted);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataType.ReferForAudit);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             string[] FieldNames = new string[] { 
 				GameEntryIntf.Entry.State.FieldName
 			};
-            object[] FieldValues = new object[] { DataType.Fill };
+            object[] FieldValues = new object[] { DataType.Apply };
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, InputParams[0], true);
         }
         #endregion
@@ -195,7 +193,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_AuditReceipt(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -203,20 +201,20 @@ namespace Province.CYSAVEX.GameEntry.Database
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             }
             Entry_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, KeyValue);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Accepted);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.ReferForAudit);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             OperatorInfo Oper = new OperatorInfo((WDOleDbConnection)Sender, UserCode);
             // Besides delegation and event authority, the operator must hold write rights on the
             // DelegationMember_Audit grant. Read-only rights fail here.
             UserLogin.DataType ret = DatabaseUtils.CheckWriteAuthority((WDOleDbConnection)Sender, UserCode, GameEntryIntf.GrantCode.DelegationMember_Audit);
-            if (ret != UserLogin.DataType.Write)
+            if (ret != UserLogin.DataType.OK)
                 throw new Exception(string.Format("操作员[{0}]没有审核权限！", Oper.Name));
             string[] FieldNames = new string[] { 
 				GameEntryIntf.Entry.State.FieldName,
 				GameEntryIntf.Entry.ApproveOperatorID.FieldName
 			};
-            object[] FieldValues = new object[] { DataType.Review, Oper.ID };
+            object[] FieldValues = new object[] { DataType.Audit, Oper.ID };
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, KeyValue, true);
         }
         /// <summary>
@@ -225,7 +223,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_AuditUntread(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -234,14 +232,14 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             Entry_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, KeyValue);
             Entry_CheckApproveOperator((WDOleDbConnection)Sender, KeyValue, UserCode);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Review);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Audit);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             string[] FieldNames = new string[] { 
 				GameEntryIntf.Entry.State.FieldName,
                 GameEntryIntf.Entry.ApproveOperatorID.FieldName
 			};
-            object[] FieldValues = new object[] { DataType.Fill, null };
+            object[] FieldValues = new object[] { DataType.Apply, null };
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, KeyValue, true);
         }
         #endregion
@@ -252,7 +250,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_AuditPass(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -261,7 +259,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             Entry_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, KeyValue);
             Entry_CheckApproveOperator((WDOleDbConnection)Sender, KeyValue, UserCode);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Review);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Audit);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
 
@@ -285,7 +283,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             string[] FieldNames = new string[] { 
 				GameEntryIntf.Entry.State.FieldName
 			};
-            object[] FieldValues = new object[] { DataType.Auditor };
+            object[] FieldValues = new object[] { DataType.Pass };
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, KeyValue, true);
         }
         /// <summary>
@@ -294,7 +292,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_AuditTackBack(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -303,13 +301,13 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             Entry_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, KeyValue);
             Entry_CheckApproveOperator((WDOleDbConnection)Sender, KeyValue, UserCode);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Auditor);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Pass);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             string[] FieldNames = new string[] { 
 				GameEntryIntf.Entry.State.FieldName
 			};
-            object[] FieldValues = new object[] { DataType.Review };
+            object[] FieldValues = new object[] { DataType.Audit };
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, KeyValue, true);
         }
         #endregion
@@ -320,7 +318,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_Over(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -328,13 +326,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             }
             Entry_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, KeyValue);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Auditor);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Pass);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             string[] FieldNames = new string[] { 
 			    GameEntryIntf.Entry.State.FieldName
 		    };
-            object[] FieldValues = new object[] { DataType.OverPrematch};
+            object[] FieldValues = new object[] { DataType.Over};
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, KeyValue, true);
         }
         /// <summary>
@@ -343,7 +341,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static object Entry_UnOver(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int KeyValue = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Info)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -351,13 +349,13 @@ namespace Province.CYSAVEX.GameEntry.Database
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             }
             Entry_CheckEventAdminSwitchByID((WDOleDbConnection)Sender, KeyValue);
-            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.OverPrematch);
+            Entry_CheckState_Match((WDOleDbConnection)Sender, KeyValue, DataType.Over);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, KeyValue, UserCode);
             string[] FieldNames = new string[] { 
 				GameEntryIntf.Entry.State.FieldName
 			};
-            object[] FieldValues = new object[] { DataType.Auditor };
+            object[] FieldValues = new object[] { DataType.Pass };
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, FieldNames, FieldValues, KeyValue, true);
         }
         #endregion

@@ -77,7 +77,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             object[] FieldValues = null;
             // In Normal mode the game switches take no game ID and InputParams starts with Code.
             // Otherwise InputParams[0] is the GameID and every later index shifts by one.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 String Code = InputParams[0].ToString();
                 String Name = InputParams[1].ToString();
@@ -167,7 +167,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // record's game before any switch check.
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // Edit, delete, submit and take-back are all gated by the apply switch. Receipt,
                 // untread, pass and audit take-back are gated by the audit switch.
@@ -205,7 +205,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             // Edits are allowed only while the record is New and only by the operator who applied.
             // Once submitted, the record must be taken back first.
-            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.New);
+            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Apply);
             DelegationMember_CheckApplyOperator((WDOleDbConnection)Sender, ID, UserCode);
             // This checks authority over the delegation named in the request, not the one stored
             // on the record. Moving a member to another delegation therefore needs authority over
@@ -223,7 +223,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // on. Both refer to the same record.
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
 
@@ -237,7 +237,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 GameConfigGlobal.Check_DelegationMember_Apply_Switch((WDOleDbConnection)Sender, GameID);
             }
 
-            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.New);
+            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.Apply);
             DelegationMember_CheckApplyOperator((WDOleDbConnection)Sender, InputParams[0], UserCode);
             // Unlike Update, this looks up the delegation stored on the record, because Delete
             // receives no delegation from the caller. If the row has already gone, this fails with
@@ -252,36 +252,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
-            {
-                GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
-
-                GameConfigGlobal.Check_DelegationMember_Apply_Switch((WDOleDbConnection)Sender);
-            }
-            else
-            {
-                int GameID = GameEntryIntf.DelegationMember.GetGameIDByID((WDOleDbConnection)Sender, ID);
-                GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
-
-                GameConfigGlobal.Check_DelegationMember_Apply_Switch((WDOleDbConnection)Sender, GameID);
-            }
-
-            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.New);
-            DelegationMember_CheckApplyOperator((WDOleDbConnection)Sender, ID, UserCode);
-            DelegationMember_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
-
-            String[] FieldNames = new string[]{GameEntryIntf.DelegationMember.State.FieldName};
-            // Submitting moves New to Apply. After this, only ApplyTackBack or the audit steps can
-            // act on the record.
-            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.Apply}, ID, true);
-        }
-
-        //取回代表数据
-        private static Object DelegationMember_ApplyTackBack(Object Sender, String UserCode, String Password, String AuthorityCode, object[] InputParams)
-        {
-            int ID = Convert.ToInt32(InputParams[0].ToString());
-
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
 
@@ -300,9 +271,38 @@ namespace Province.CYSAVEX.GameEntry.Database
             DelegationMember_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
 
             String[] FieldNames = new string[]{GameEntryIntf.DelegationMember.State.FieldName};
+            // Submitting moves New to Apply. After this, only ApplyTackBack or the audit steps can
+            // act on the record.
+            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.ReferForAudit}, ID, true);
+        }
+
+        //取回代表数据
+        private static Object DelegationMember_ApplyTackBack(Object Sender, String UserCode, String Password, String AuthorityCode, object[] InputParams)
+        {
+            int ID = Convert.ToInt32(InputParams[0].ToString());
+
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
+            {
+                GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
+
+                GameConfigGlobal.Check_DelegationMember_Apply_Switch((WDOleDbConnection)Sender);
+            }
+            else
+            {
+                int GameID = GameEntryIntf.DelegationMember.GetGameIDByID((WDOleDbConnection)Sender, ID);
+                GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
+
+                GameConfigGlobal.Check_DelegationMember_Apply_Switch((WDOleDbConnection)Sender, GameID);
+            }
+
+            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.ReferForAudit);
+            DelegationMember_CheckApplyOperator((WDOleDbConnection)Sender, ID, UserCode);
+            DelegationMember_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
+
+            String[] FieldNames = new string[]{GameEntryIntf.DelegationMember.State.FieldName};
             // Taking back is allowed only before receipt, from Apply to New. After receipt, only
             // the approver can return the record, through Untread.
-            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.New}, ID, true);
+            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.Apply}, ID, true);
         }
 
         //报名确认
@@ -310,7 +310,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
 
@@ -326,7 +326,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 GameConfigGlobal.Check_DelegationMember_Audit_Switch((WDOleDbConnection)Sender, GameID);
             }
 
-            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Apply);
+            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.ReferForAudit);
             // No applicant check here. Audit operators act on records they did not create, but
             // still need authority over the record's delegation.
             DelegationMember_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
@@ -337,7 +337,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // Any other level, including read-only access, is refused. The approver is not checked
             // here because none is assigned until this update stores it.
             UserLogin.DataType Auth = DatabaseUtils.CheckWriteAuthority((WDOleDbConnection)Sender, UserCode, GameEntryIntf.GrantCode.DelegationMember_Audit);
-            if (Auth != UserLogin.DataType.Firing)
+            if (Auth != UserLogin.DataType.OK)
             {
                 throw (new Exception(String.Format("操作员[{0}]没有审核权限！", UserOpr.Name)));
             }
@@ -345,7 +345,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             String[] FieldNames = new string[]{GameEntryIntf.DelegationMember.State.FieldName, GameEntryIntf.DelegationMember.ApproveOperatorID.FieldName};
             // This moves the record from Apply to Receipt and records the receiving operator as
             // approver. Untread, Pass and TakeBack later accept only this operator.
-            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.Receipt, UserOpr.ID}, ID, true);
+            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.Audit, UserOpr.ID}, ID, true);
         }
 
         //反审核
@@ -353,7 +353,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
 
@@ -371,14 +371,14 @@ namespace Province.CYSAVEX.GameEntry.Database
             // one still in New or Apply, fails with the "no approver assigned" message rather than
             // a state mismatch.
             DelegationMember_CheckApproveOperator((WDOleDbConnection)Sender, ID, UserCode);
-            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Receipt);
+            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Audit);
             DelegationMember_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
 
             String[] FieldNames = new string[]{GameEntryIntf.DelegationMember.State.FieldName, GameEntryIntf.DelegationMember.ApproveOperatorID.FieldName};
             // Untread sends a received record back to New and clears the approver. The next
             // receipt can then be taken by any operator with audit authority, and the applicant
             // can edit the record again.
-            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.New, null}, ID, true);
+            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.Apply, null}, ID, true);
         }
 
         //审核通过
@@ -386,7 +386,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
 
@@ -403,7 +403,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             DelegationMember_CheckApproveOperator((WDOleDbConnection)Sender, ID, UserCode);
             // Pass requires the record to be in Receipt and the acting operator to be its
             // approver.
-            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Receipt);
+            DelegationMember_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Audit);
             DelegationMember_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
 
             String[] FieldNames = new string[]{GameEntryIntf.DelegationMember.State.FieldName};
@@ -417,7 +417,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
 
@@ -440,7 +440,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             String[] FieldNames = new string[]{GameEntryIntf.DelegationMember.State.FieldName};
             // Taking back an approval returns the record to Receipt and leaves the approver
             // unchanged, so the same operator can pass or untread it again.
-            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.Receipt}, ID, true);
+            return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.DelegationMember, FieldNames, new object[]{DataFlowState2.DataType.Audit}, ID, true);
         }
 
         //清除数据
@@ -448,7 +448,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender);
 

@@ -17,8 +17,8 @@ namespace Province.CYSAVEX.GameEntry.Database
         #region DelegationMemberImpl
 
         /// <summary>
-        /// Moves a delegation member from 自然数据 to 待修改. It runs only when the game and audit
-        /// switches allow it, the record is currently in 自然数据, and the operator holds authority
+        /// Moves a delegation member from Pass to Over. It runs only when the game and audit
+        /// switches allow it, the record is currently in Pass, and the operator holds authority
         /// over its delegation.
         /// </summary>
         private static object DelegationMember_Over
@@ -29,7 +29,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             int agameid;
             // In Global business mode the switches are checked against game ID 0 instead of the
             // member's own game.
-            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.Global)
+            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
             {
                 GAME.GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 GAME.GameConfigGlobal.Check_DelegationMember_Audit_Switch((WDOleDbConnection)Sender, 0);
@@ -44,18 +44,18 @@ namespace Province.CYSAVEX.GameEntry.Database
             // The state is checked before the update so two operators cannot both move the same
             // member; a deleted or already moved record throws here.
             DelegationMember_CheckState_Match(
-                        (WDOleDbConnection)Sender, adelegationmemberid, Synelix.Framework.DataFlowState2.DataType.自然数据);
+                        (WDOleDbConnection)Sender, adelegationmemberid, Synelix.Framework.DataFlowState2.DataType.Pass);
             DelegationMember_CheckOperatorDelegationAuthorityByID(
                         (WDOleDbConnection)Sender, adelegationmemberid, UserCode);
             
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GAMEENTRY.DelegationMember
                     , new string[] { GAMEENTRY.DelegationMember.State.FieldName }
-                    , new object[] { Synelix.Framework.DataFlowState2.DataType.待修改 }
+                    , new object[] { Synelix.Framework.DataFlowState2.DataType.Over }
                     , adelegationmemberid, true);
         }
 
         /// <summary>
-        /// Reverses DelegationMember_Over: 待修改 goes back to 自然数据 under the same switch and
+        /// Reverses DelegationMember_Over: Over goes back to Pass under the same switch and
         /// authority checks.
         /// </summary>
         private static object DelegationMember_UnOver
@@ -64,7 +64,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int adelegationmemberid = System.Convert.ToInt32(InputParams[0].ToString());
             int agameid;
-            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.Global)
+            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
             {
                 GAME.GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 GAME.GameConfigGlobal.Check_DelegationMember_Audit_Switch((WDOleDbConnection)Sender, 0);
@@ -77,13 +77,13 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             
             DelegationMember_CheckState_Match(
-                        (WDOleDbConnection)Sender, adelegationmemberid, Synelix.Framework.DataFlowState2.DataType.待修改);
+                        (WDOleDbConnection)Sender, adelegationmemberid, Synelix.Framework.DataFlowState2.DataType.Over);
             DelegationMember_CheckOperatorDelegationAuthorityByID(
                         (WDOleDbConnection)Sender, adelegationmemberid, UserCode);
             
             return CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GAMEENTRY.DelegationMember
                     , new string[] { GAMEENTRY.DelegationMember.State.FieldName }
-                    , new object[] { Synelix.Framework.DataFlowState2.DataType.自然数据 }
+                    , new object[] { Synelix.Framework.DataFlowState2.DataType.Pass }
                     , adelegationmemberid, true);
         }
 
@@ -553,7 +553,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // In Global business mode the GameID column is not written; otherwise the game ID from
             // InputParams[21] is stored with the athlete. The field name and value arrays must
             // stay in the same order and length.
-            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.Global)
+            if (Synelix.Framework.FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2)
             {
                 return CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password
                         , AuthorityCode, GAMEENTRY.Athlete

@@ -12,18 +12,18 @@ namespace Province.CYSAVEX.GameEntry.Database
 		#region Athlete
 		/// <summary>
 		/// Creates an entry by copying a registry athlete into a delegation and event. Input slots
-		/// 1, 2, 3 and 5 are read here. The applying operator comes from UserCode, not from the
+		/// 0, 1, 2 and 4 are read here, in the order AthleteIntf.InsertFromRegAthlete sends them. The applying operator comes from UserCode, not from the
 		/// input array, so a caller cannot submit on someone else's behalf.
 		/// </summary>
 		private static object Athlete_FromRegAthlete(Object Sender,
             string UserCode, string Password, string AuthorityCode, object[] InputParams)
 		{
-            int DelegationID = Convert.ToInt32(InputParams[1].ToString());
-            int RegAthleteID = Convert.ToInt32(InputParams[2].ToString());
-            int EventID = Convert.ToInt32(InputParams[3].ToString());
+            int DelegationID = Convert.ToInt32(InputParams[0].ToString());
+            int RegAthleteID = Convert.ToInt32(InputParams[1].ToString());
+            int EventID = Convert.ToInt32(InputParams[2].ToString());
             OperatorInfo ApplyOperator = new OperatorInfo((WDOleDbConnection)Sender, UserCode);
             int ApplyOperatorID = Convert.ToInt32(ApplyOperator.ID);
-            int GameID = Convert.ToInt32(InputParams[5].ToString());
+            int GameID = Convert.ToInt32(InputParams[4].ToString());
 
             // The registry record is loaded before the checks because the quota check needs its
             // gender.
@@ -45,7 +45,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // In game mode the GameID column is left out of the insert. In every other mode the
             // request's GameID is written as well, so the two branches differ only in that final
             // pair.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.game)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // Field names and values are matched by position. Adding, removing or reordering a
                 // name needs the same change in the value array below.
@@ -181,7 +181,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // stays 0 and is passed to the switch check as 0. The same pattern is repeated in
             // every method below.
             int GameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,ID);
             }
@@ -189,7 +189,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             // Editing is allowed only while the entry is in the edit state and only by the
             // operator who applied it.
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID,DataFlowState2.DataType.edit);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID,DataFlowState2.DataType.Apply);
             Athlete_CheckApplyOperator((WDOleDbConnection)Sender, ID,UserCode);
             Athlete_CheckOperatorDelegationAuthorityByDelegationID((WDOleDbConnection)Sender, DelegationID, UserCode);
             Athlete_CheckOperatorEventAuthorityByEventID((WDOleDbConnection)Sender, EventID, UserCode);
@@ -284,13 +284,13 @@ namespace Province.CYSAVEX.GameEntry.Database
             string Description = InputParams[18].ToString();
 
             int GameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,ID);
             }
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.edit);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Apply);
             Athlete_CheckApplyOperator((WDOleDbConnection)Sender, ID,UserCode);
             Athlete_CheckOperatorDelegationAuthorityByDelegationID((WDOleDbConnection)Sender, DelegationID, UserCode);
             Athlete_CheckOperatorEventAuthorityByEventID((WDOleDbConnection)Sender, EventID, UserCode);
@@ -352,14 +352,14 @@ namespace Province.CYSAVEX.GameEntry.Database
            string UserCode, string Password, string AuthorityCode, object[] InputParams)
 		{
             int GameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(InputParams[0].ToString()));
             }
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             Athlete_CheckEventApplySwitchByID((WDOleDbConnection)Sender, InputParams[0]);
-			Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.edit);
+			Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.Apply);
             Athlete_CheckApplyOperator((WDOleDbConnection)Sender,InputParams[0], UserCode);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
@@ -376,7 +376,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int GameID = 0;
             int ID = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(InputParams[0].ToString()));
             }
@@ -385,7 +385,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // The apply switch, the state, the applicant and both authority checks all read the
             // stored row by ID.
             Athlete_CheckEventApplySwitchByID((WDOleDbConnection)Sender, InputParams[0]);
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.edit);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.Apply);
             Athlete_CheckApplyOperator((WDOleDbConnection)Sender, InputParams[0],UserCode);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
@@ -394,7 +394,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 				    GameEntryIntf.Athlete.State.FieldName
             };
             Object[] Values = new Object[] {
-                DataFlowState2.DataType.editting
+                DataFlowState2.DataType.ReferForAudit
             };
 
             return Synelix.Database.CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode,
@@ -410,14 +410,14 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int GameID = 0;
             int ID = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(InputParams[0].ToString()));
             }
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             Athlete_CheckEventApplySwitchByID((WDOleDbConnection)Sender, ID);
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.editting);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.ReferForAudit);
             Athlete_CheckApplyOperator((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
@@ -426,7 +426,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 				    GameEntryIntf.Athlete.State.FieldName
             };
             Object[] Values = new Object[] {
-                DataFlowState2.DataType.edit
+                DataFlowState2.DataType.Apply
             };
 
             return Synelix.Database.CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode,
@@ -443,7 +443,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int GameID = 0;
             int ID = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(InputParams[0].ToString()));
             }
@@ -452,7 +452,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // This path uses the audit switch instead of the apply switch, so it is governed
             // separately from submission.
             Athlete_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, ID);
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.editting);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.ReferForAudit);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
 
@@ -460,7 +460,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // The operator also needs write authority on the athlete audit grant. Any result other
             // than Normal throws, with a message naming the operator and the grant code.
             if (DatabaseUtils.CheckWriteAuthority((WDOleDbConnection)Sender, UserCode, GameEntryIntf.GrantCode.Athlete_Audit)
-                != UserLogin.DataType.Normal)
+                != UserLogin.DataType.OK)
             {
                 throw new Exception(string.Format("操作员[{0}]没有审核权限[{1}]！",
                   UserObj.Name, GameEntryIntf.GrantCode.Athlete_Audit));
@@ -473,7 +473,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // The recorded approver is what Athlete_CheckApproveOperator later compares against.
             // This ties return, pass and take-back to the same auditor.
             Object[] Values = new Object[] {
-                DataFlowState2.DataType.pass,
+                DataFlowState2.DataType.Audit,
                 UserObj.ID
             };
 
@@ -490,14 +490,14 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int GameID = 0;
             int ID = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(ID.ToString()));
             }
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             Athlete_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, ID);
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.pass);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Audit);
             // Only the auditor who received the entry may return it.
             Athlete_CheckApproveOperator((WDOleDbConnection)Sender, ID,UserCode);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
@@ -508,7 +508,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                     GameEntryIntf.Athlete.ApproveOperatorID.FieldName
             };
             Object[] Values = new Object[] {
-                DataFlowState2.DataType.edit,
+                DataFlowState2.DataType.Apply,
                 null
             };
 
@@ -525,14 +525,14 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int GameID = 0;
             int ID = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(ID.ToString()));
             }
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             Athlete_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, ID);
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.pass);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Audit);
             Athlete_CheckApproveOperator((WDOleDbConnection)Sender, ID,UserCode);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
@@ -541,7 +541,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 				    GameEntryIntf.Athlete.State.FieldName
             };
             Object[] Values = new Object[] {
-                DataFlowState2.DataType.enroll
+                DataFlowState2.DataType.Pass
             };
 
             return Synelix.Database.CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode,
@@ -557,14 +557,14 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int GameID = 0;
             int ID = Convert.ToInt32(InputParams[0].ToString());
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(ID.ToString()));
             }
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             Athlete_CheckEventAuditSwitchByID((WDOleDbConnection)Sender, ID);
-            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.enroll);
+            Athlete_CheckState_Match((WDOleDbConnection)Sender, ID, DataFlowState2.DataType.Pass);
             Athlete_CheckApproveOperator((WDOleDbConnection)Sender, ID,UserCode);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, ID, UserCode);
@@ -582,7 +582,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 				    GameEntryIntf.Athlete.State.FieldName
             };
             Object[] Values = new Object[] {
-                DataFlowState2.DataType.pass
+                DataFlowState2.DataType.Audit
             };
 
             return Synelix.Database.CommonImpl.Update((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode,
@@ -598,14 +598,14 @@ namespace Province.CYSAVEX.GameEntry.Database
             string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int GameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection)Sender,Convert.ToInt32(InputParams[0].ToString()));
             }
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameID);
             Athlete_CheckEventAdminSwitchByID((WDOleDbConnection)Sender,InputParams[0]);
-            Athlete_CheckState_NoMatch((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.enroll);
+            Athlete_CheckState_NoMatch((WDOleDbConnection)Sender, InputParams[0], DataFlowState2.DataType.Pass);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender,InputParams[0], UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender,InputParams[0], UserCode);
 

@@ -25,7 +25,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             // Only Session mode resolves the athlete's game. Every other mode checks the game
             // switch with game ID 0.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Session)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
                 CLS_GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection) Sender, Convert.ToInt32(CLS_ID.ToString()));
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection) Sender, CLS_GameID);
@@ -33,10 +33,10 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             // Only a Reported record can be approved, so a second approval fails here instead of
             // rewriting the state.
-            Athlete_CheckState_Match((WDOleDbConnection) Sender, CLS_ID, DataFlowState2.DataType.Reported);
+            Athlete_CheckState_Match((WDOleDbConnection) Sender, CLS_ID, DataFlowState2.DataType.Pass);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection) Sender, CLS_ID, UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection) Sender, CLS_ID, UserCode);
-            return CommonImpl.Update((WDOleDbConnection) Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Athlete, new string[] {GameEntryIntf.Athlete.State.FieldName}, new object[] {DataFlowState2.DataType.Approved}, CLS_ID, true);
+            return CommonImpl.Update((WDOleDbConnection) Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Athlete, new string[] {GameEntryIntf.Athlete.State.FieldName}, new object[] {DataFlowState2.DataType.Over}, CLS_ID, true);
         }
 
 
@@ -48,17 +48,17 @@ namespace Province.CYSAVEX.GameEntry.Database
             int CLS_GameID = 0;
             int CLS_ID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Session)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
                 CLS_GameID = GameEntryIntf.Athlete.GetGameIDByID((WDOleDbConnection) Sender, Convert.ToInt32(CLS_ID.ToString()));
 
             GameConfigGlobal.Check_Game_Switch((WDOleDbConnection) Sender, CLS_GameID);
             Athlete_CheckEventAdminSwitchByID((WDOleDbConnection) Sender, CLS_ID);
 
             // Only an Approved record can be reopened.
-            Athlete_CheckState_Match((WDOleDbConnection) Sender, CLS_ID, DataFlowState2.DataType.Approved);
+            Athlete_CheckState_Match((WDOleDbConnection) Sender, CLS_ID, DataFlowState2.DataType.Over);
             Athlete_CheckOperatorDelegationAuthorityByID((WDOleDbConnection) Sender, CLS_ID, UserCode);
             Athlete_CheckOperatorEventAuthorityByID((WDOleDbConnection) Sender, CLS_ID, UserCode);
-            return CommonImpl.Update((WDOleDbConnection) Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Athlete, new string[] {GameEntryIntf.Athlete.State.FieldName}, new object[] {DataFlowState2.DataType.Reported}, CLS_ID, true);
+            return CommonImpl.Update((WDOleDbConnection) Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Athlete, new string[] {GameEntryIntf.Athlete.State.FieldName}, new object[] {DataFlowState2.DataType.Pass}, CLS_ID, true);
         }
 
 
@@ -71,7 +71,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             // Here only Local mode uses game ID 0, and every other mode looks the game up from the
             // athlete record. Athlete_Over tests for Session instead.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Local)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection) Sender, 0);
             else
             {
@@ -91,7 +91,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             // In Local mode InputParams is inserted as given. Its items must follow the order of
             // the field list below, one value per field.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Local)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 return CommonImpl.Insert((WDOleDbConnection) Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Athlete, new string[]
                 {
                     GameEntryIntf.Athlete.Code.FieldName,
@@ -188,7 +188,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             int CLS_GameID;
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Local)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection) Sender, 0);
             else
             {
@@ -360,8 +360,8 @@ namespace Province.CYSAVEX.GameEntry.Database
             {
                 // The counts filter only by team and event, so entries in every state use up
                 // places.
-                int CLS_CountAthlete = DatabaseUtils.GetRecordCount(Connection, GameEntryIntf.Athlete.TableName, new string[] {GameEntryIntf.Athlete.DelegationID.FieldName, GameEntryIntf.Athlete.EventID.FieldName}, ADelegationID, AEventID);
-                int CLS_CountTeamMember = DatabaseUtils.GetRecordCount(Connection, GameEntryIntf.TeamMember.TableName, new string[] {GameEntryIntf.TeamMember.DelegationID.FieldName, GameEntryIntf.TeamMember.EventID.FieldName}, ADelegationID, AEventID);
+                int CLS_CountAthlete = DatabaseUtils.GetRecordCount(Connection, GameEntryIntf.Athlete.TableName, new string[] {GameEntryIntf.Athlete.DelegationID.FieldName, GameEntryIntf.Athlete.EventID.FieldName}, new object[] {ADelegationID, AEventID});
+                int CLS_CountTeamMember = DatabaseUtils.GetRecordCount(Connection, GameEntryIntf.TeamMember.TableName, new string[] {GameEntryIntf.TeamMember.DelegationID.FieldName, GameEntryIntf.TeamMember.EventID.FieldName}, new object[] {ADelegationID, AEventID});
 
                 // This runs before the new member is stored, so reaching the cap already refuses
                 // the insert. Example: with MaxNum 12, 10 athletes and 2 staff give 12 <= 12 and
@@ -403,7 +403,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             // Local mode checks the game switch with game ID 0. Otherwise the game comes from the
             // team, since the member has no record yet.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Local)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection) Sender, 0);
             else
             {

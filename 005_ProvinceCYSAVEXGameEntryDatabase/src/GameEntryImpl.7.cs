@@ -44,7 +44,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             object IDPhoto = InputParams[13];
             object Photo = InputParams[14];
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // In training mode the switch is checked with game ID 0 instead of the entry's own
                 // game, so no lookup by entry is made here.
@@ -63,7 +63,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             //检查申请操作员
             TeamMember_CheckApplyOperator(Sender as WDOleDbConnection, ID, UserCode);
             //修改只允许暂存
-            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Temporary);
+            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Apply);
             //检查操作员分团权限
             TeamMember_CheckOperatorDelegationAuthorityByDelegationID(Sender as WDOleDbConnection, DelegationID, UserCode);
             //检查操作员赛事权限
@@ -108,7 +108,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // event from the stored entry by that ID.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -123,7 +123,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             //检查申请操作员
             TeamMember_CheckApplyOperator(Sender as WDOleDbConnection, ID, UserCode);
             //删除只允许暂存
-            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Temporary);
+            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Apply);
             //检查操作员分团权限
             TeamMember_CheckOperatorDelegationAuthorityByID(Sender as WDOleDbConnection, ID, UserCode);
             //检查操作员赛事权限
@@ -150,7 +150,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // the applying operator, so it is not tied to the operator who created the entry.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -187,7 +187,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // Submitting moves the entry from Temporary to Submit.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -202,7 +202,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             //检查申请操作员
             TeamMember_CheckApplyOperator(Sender as WDOleDbConnection, ID, UserCode);
             //提交审核只允许暂存
-            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Temporary);
+            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Apply);
             //检查操作员分团权限
             TeamMember_CheckOperatorDelegationAuthorityByID(Sender as WDOleDbConnection, ID, UserCode);
             // 检查操作员赛事权限
@@ -215,7 +215,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             return CommonImpl.Update(Sender as WDOleDbConnection, UserCode, Password, AuthorityCode
                 , GameEntryIntf.TeamMember, FieldNames
-                , new object[] { DataFlowState2.DataType.Submit }, ID
+                , new object[] { DataFlowState2.DataType.ReferForAudit }, ID
                 , true);
         }
 
@@ -234,7 +234,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // Submit state.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -249,7 +249,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             //检查申请操作员
             TeamMember_CheckApplyOperator(Sender as WDOleDbConnection, ID, UserCode);
             //撤回申请只允许提交审核
-            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Submit);
+            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.ReferForAudit);
             //检查操作员分团权限
             TeamMember_CheckOperatorDelegationAuthorityByID(Sender as WDOleDbConnection, ID, UserCode);
             // 检查操作员赛事权限
@@ -263,7 +263,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // its applicant.
             return CommonImpl.Update(Sender as WDOleDbConnection, UserCode, Password, AuthorityCode
                 , GameEntryIntf.TeamMember, FieldNames
-                , new object[] { DataFlowState2.DataType.Temporary }, ID
+                , new object[] { DataFlowState2.DataType.Apply }, ID
                 , true);
         }
 
@@ -282,7 +282,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // write grant and the delegation and event rights can take the entry.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -295,7 +295,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             //检查赛事审核开关
             TeamMember_CheckEventAuditSwitchByID(Sender as WDOleDbConnection, ID);
             //接收审核只允许提交审核
-            TeamMember_CheckState_Match(Sender as WDOleDbConnection, InputParams[0], DataFlowState2.DataType.Submit);
+            TeamMember_CheckState_Match(Sender as WDOleDbConnection, InputParams[0], DataFlowState2.DataType.ReferForAudit);
             //检查操作员分团权限
             TeamMember_CheckOperatorDelegationAuthorityByID(Sender as WDOleDbConnection, InputParams[0], UserCode);
             // 检查操作员赛事权限
@@ -306,7 +306,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             OperatorInfo Operator = new OperatorInfo(Sender as WDOleDbConnection, UserCode);
             // The grant result is compared with Yes exactly, so any other answer refuses the
             // receipt.
-            if (DatabaseUtils.CheckWriteAuthority(Sender as WDOleDbConnection, UserCode, GameEntryIntf.GrantCode.DelegationMember_Audit) != UserLogin.DataType.Yes)
+            if (DatabaseUtils.CheckWriteAuthority(Sender as WDOleDbConnection, UserCode, GameEntryIntf.GrantCode.DelegationMember_Audit) != UserLogin.DataType.OK)
             {
                 throw new Exception(string.Format("操作员[{0}]没有审核权限！", Operator.Name));
             }
@@ -340,7 +340,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // state.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -370,7 +370,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // Temporary, so the next receipt can be taken by any permitted reviewer.
             return CommonImpl.Update(Sender as WDOleDbConnection, UserCode, Password, AuthorityCode
                 , GameEntryIntf.TeamMember, FieldNames
-                , new object[] { DataFlowState2.DataType.Temporary, null }, ID
+                , new object[] { DataFlowState2.DataType.Apply, null }, ID
                 , true);
         }
 
@@ -389,7 +389,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // state.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -438,7 +438,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // operator is also not the recorded reviewer.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -486,7 +486,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // on the applicant or the reviewer.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -513,7 +513,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // Pass.
             return CommonImpl.Update(Sender as WDOleDbConnection, UserCode, Password, AuthorityCode
                 , GameEntryIntf.TeamMember, FieldNames
-                , new object[] { DataFlowState2.DataType.End }, ID
+                , new object[] { DataFlowState2.DataType.Over }, ID
                 , true);
         }
 
@@ -532,7 +532,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // applicant or reviewer check.
             int ID = Convert.ToInt32(InputParams[0].ToString());
             //检查游戏开关
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Training)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Province.CYSAVEX.GameManage.Database.GameConfigGlobal.Check_Game_Switch(
                     Sender as WDOleDbConnection, 0);
@@ -545,7 +545,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             //检查赛事管理开关
             TeamMember_CheckEventAdminSwitchByID(Sender as WDOleDbConnection, ID);
             //撤回结束只允许结束
-            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.End);
+            TeamMember_CheckState_Match(Sender as WDOleDbConnection, ID, DataFlowState2.DataType.Over);
             //检查操作员分团权限
             TeamMember_CheckOperatorDelegationAuthorityByID(Sender as WDOleDbConnection, ID, UserCode);
             // 检查操作员赛事权限

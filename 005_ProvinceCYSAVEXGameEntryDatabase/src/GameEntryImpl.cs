@@ -17,7 +17,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             string[] sFields;
             //--
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Union)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 // Field order must match InputParams one to one, since the whole array is passed
@@ -66,7 +66,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             string[] sFields;
             //--
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Union)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -115,7 +115,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         private static object Protocol_Delete(object Sender, string UserCode, string Password, string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Union)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }

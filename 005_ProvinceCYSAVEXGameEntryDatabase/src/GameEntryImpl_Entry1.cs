@@ -38,7 +38,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             EventItemInfo vInfo = new EventItemInfo((WDOleDbConnection)Sender, vEventItemID);
             AgeGroupInfo vInfo1 = new AgeGroupInfo((WDOleDbConnection)Sender, vInfo.AgeGroupID);
             //--
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Union)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }

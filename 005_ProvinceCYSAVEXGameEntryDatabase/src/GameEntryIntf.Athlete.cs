@@ -3,7 +3,7 @@ using System.Linq;
 using Synelix.Framework;
 using Synelix.Database;
 using System.Data.OleDb;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Game.Foundation.Database;
 
 namespace Province.CYSAVEX.GameEntry.Database
@@ -854,7 +854,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             string VGrantCode = GameEntryIntf.GrantCode.Athlete_Apply;
             object[] VParams = new object[] { ADelegationID, ARegAthleteID, AEventID, AApplyOperatorID, AGameID };
 
-            return base.Insert(Conn, VGrantCode, VParams);
+            return (int)Execute(Conn, GameEntryIntf.Events.Athlete_FromRegAthlete, VGrantCode, VParams);
         }
         #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using Synelix.Database;
 using Synelix.Framework;
-using Synelix.Framework.DataLib;
 using System.Data.OleDb;
 
 using Province.CYSAVEX.GameManage.Database;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using Synelix;
 using Synelix.Database;
-using Synelix.Framework.DataFlowState2;
+using static Synelix.Framework.DataFlowState2;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Registration.Database;
 
@@ -16,10 +16,10 @@ namespace Province.CYSAVEX.GameEntry.Database
 	/// </summary>
 	public class EntryStat_TeamMember_Event_Delegation_Intf : TableIntf
 	{
-		public string GetCommandText(DataTable ADelegation, DataType AState = DataType.None)
+		public string GetCommandText(DataTable ADelegation, DataType AState = DataType.All)
 		{
 			string condition;
-			if (AState != DataType.None)
+			if (AState != DataType.All)
 				condition = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + ((int)AState);
 			else
 				condition = "";
@@ -78,10 +78,10 @@ namespace Province.CYSAVEX.GameEntry.Database
 			return commandText0;
 		}
 
-		public string GetCommandText(DataTable ADelegation, int AGameID, DataType AState = DataType.None)
+		public string GetCommandText(DataTable ADelegation, int AGameID, DataType AState = DataType.All)
 		{
 			string condition;
-			if (AState != DataType.None)
+			if (AState != DataType.All)
 				condition = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + ((int)AState);
 			else
 				condition = "";
@@ -206,10 +206,10 @@ namespace Province.CYSAVEX.GameEntry.Database
 			get { return FTotal; }
 		}
 
-		public string GetCommandText(DataTable ADelegation, DataType AState = DataType.None)
+		public string GetCommandText(DataTable ADelegation, DataType AState = DataType.All)
 		{
 			string condition;
-			if (AState != DataType.None)
+			if (AState != DataType.All)
 				condition = " and x." + GameEntryIntf.DelegationMember.State.FieldName + " = " + ((int)AState);
 			else
 				condition = "";
@@ -252,10 +252,10 @@ namespace Province.CYSAVEX.GameEntry.Database
 			return commandText0;
 		}
 
-		public string GetCommandText(DataTable ADelegation, int AGameID, DataType AState = DataType.None)
+		public string GetCommandText(DataTable ADelegation, int AGameID, DataType AState = DataType.All)
 		{
 			string condition;
-			if (AState != DataType.None)
+			if (AState != DataType.All)
 				condition = " and x." + GameEntryIntf.DelegationMember.State.FieldName + " = " + ((int)AState);
 			else
 				condition = "";

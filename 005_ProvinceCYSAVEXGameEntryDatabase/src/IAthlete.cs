@@ -1,6 +1,5 @@
 using System;
 using Synelix.Database;
-using Synelix.Utility;
 
 namespace Province.CYSAVEX.GameEntry.Database
 {

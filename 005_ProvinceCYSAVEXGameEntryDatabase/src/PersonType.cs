@@ -28,5 +28,41 @@ namespace Province.CYSAVEX.GameEntry.Database
 	    /// </summary>
 	    Judge = 3
 	}
+
+	/// <summary>
+	/// Person类型显示
+	/// </summary>
+	static public string ToLocal(DataType dt)
+	{
+	    return ToLocal((int)dt);
+	}
+
+	/// <summary>
+	/// Person类型显示
+	/// </summary>
+	static public string ToLocal(int dt)
+	{
+	    switch (dt)
+	    {
+		case 0:
+		    return "代表团";
+		case 1:
+		    return "运动队";
+		case 2:
+		    return "运动员";
+		case 3:
+		    return "裁判";
+		default:
+		    return "";
+	    }
+	}
+
+	/// <summary>
+	/// Person类型
+	/// </summary>
+	static public string GetEnumCommandText(Synelix.Database.Provider.DataType pt, string EnumField, string NameField)
+	{
+	    return Synelix.Database.Provider.GetEnumCommandText(pt, EnumField, NameField, typeof(DataType), ToLocal);
+	}
     }
 }

@@ -1,6 +1,6 @@
 using Game.Foundation.Database;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Registration.Database;
 namespace Province.CYSAVEX.GameEntry.Database

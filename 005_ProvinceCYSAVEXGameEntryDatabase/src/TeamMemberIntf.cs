@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using Game.Foundation.Database;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Registration.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Synelix.Database;
 using Synelix.Framework;
 
@@ -481,10 +481,10 @@ namespace Province.CYSAVEX.GameEntry.Database
             string AAddress, string ALink, int ADelegationID, int AEventID, int AMemberTypeID,
             string ADescription, int AApplyOperatorID, object AIDPhoto, object APhoto)
         {
-            return base.Insert(Connection, GameEntryIntf.GrantCode.TeamMember_Apply,
+            return base.Insert(Connection, GameEntryIntf.GrantCode.TeamMember_Apply, new object[] {
                 ACode, AName, AGender, ABirthday, ANationID, AGrantDept,
                 AAddress, ALink, ADelegationID, AEventID, AMemberTypeID,
-                ADescription, AApplyOperatorID, AIDPhoto, APhoto);
+                ADescription, AApplyOperatorID, AIDPhoto, APhoto });
         }
         #endregion
 
@@ -498,10 +498,10 @@ namespace Province.CYSAVEX.GameEntry.Database
             string AAddress, string ALink, int ADelegationID, int AEventID, int AMemberTypeID,
             string ADescription, object AIDPhoto, object APhoto)
         {
-            base.Update(Connection, GameEntryIntf.GrantCode.TeamMember_Apply, KeyValue,
+            base.Update(Connection, GameEntryIntf.GrantCode.TeamMember_Apply, new object[] { KeyValue,
                 ACode, AName, AGender, ABirthday, ANationID, AGrantDept,
                 AAddress, ALink, ADelegationID, AEventID, AMemberTypeID,
-                ADescription, AIDPhoto, APhoto);
+                ADescription, AIDPhoto, APhoto });
         }
         #endregion
 

@@ -101,7 +101,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
             // Only in Report state may the user choose or clear the state filter. Otherwise the
             // filter is forced on and locked to the frame's state.
-            if ((DataFrame as CYSAVEXWorkFlowFrame).DataState == DataFlowState2.DataType.Report)
+            if ((DataFrame as CYSAVEXWorkFlowFrame).DataState == DataFlowState2.DataType.All)
             {
                 checkBox_State.Enabled = true;
                 checkBox_State.Checked = false;
@@ -155,7 +155,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 // County-level business sees every granted event. Other levels are also limited to
                 // the frame's game.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.County)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Event.DataSource = Connection.GetData(GameManageIntf.Event.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }
@@ -182,7 +182,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             Lock();
             try
             {
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.County)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Delegation.DataSource = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }

@@ -68,7 +68,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         private Label label_County;
         private Button button_RegAthleteInfo;
 
-        private AthleteParams FConfigParams = null;
+        private AthleteParams FConfigParams;
 
         #region 窗体设计器生成代码
 
@@ -694,7 +694,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             Lock();
             try
             {
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Data)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Event.DataSource = Connection.GetData(
                         GameManageIntf.Event.GetCommandText_ByGrant(Connection.UserInfo.ID));
@@ -718,7 +718,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             Lock();
             try
             {
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Data)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Delegation.DataSource = Connection.GetData(
                         GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
@@ -741,7 +741,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             // When the configuration has no county, the list is never bound, and its DisplayMember
             // stays empty for the GrantDept matching.
-            if (FConfigParams.Athlete_CountyType != AthleteCountyType.DataType.NoCounty)
+            if (FConfigParams.Athlete_CountyType != AthleteCountyType.DataType.MustNull)
             {
                 if (FConfigParams.Athlete_CountyLinkToDelegation)
                 {
@@ -1110,7 +1110,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             Description = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Description.FieldName].Value.ToString();
             // In Data mode the photos come from the entry table by row ID. Otherwise they come
             // from the registration table, matched by the athlete code.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Data)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 IDPhoto = Connection.GetFieldValue(
                     GameEntryIntf.Athlete.TableName,
@@ -1297,7 +1297,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             }
             // When counties are required, a selected county still counts as empty if the checkbox
             // is unchecked, because CountyID only returns a value when both are set.
-            if (FConfigParams.Athlete_CountyType != AthleteCountyType.DataType.NoCounty &&
+            if (FConfigParams.Athlete_CountyType != AthleteCountyType.DataType.MustNull &&
                 object.ReferenceEquals(CountyID, null))
             {
                 throw new Exception("根据注册要求，代表区县不得为空！");
@@ -1321,45 +1321,45 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             base.DoShowControlsState();
 
-            // Identity fields can only be edited when the data source is Connection. For other
+            // Identity fields can only be edited when the data source is Input. For other
             // sources they come from the card or from registration records.
-            textBox_Code.ReadOnly = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection);
-            textBox_Name.ReadOnly = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection);
-            comboBox_Gender.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection;
-            comboBox_Nation.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection;
-            textBox_GrantDept.ReadOnly = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection);
-            dt_Birthday.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection;
-            comboBox_TechRank.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection;
+            textBox_Code.ReadOnly = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input);
+            textBox_Name.ReadOnly = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input);
+            comboBox_Gender.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input;
+            comboBox_Nation.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input;
+            textBox_GrantDept.ReadOnly = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input);
+            dt_Birthday.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input;
+            comboBox_TechRank.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input;
             // This overwrites the line above, so only this rule decides whether the tech-rank list
             // is enabled.
-            comboBox_TechRank.Enabled = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Data);
-            textBox_RegCode.ReadOnly = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Data && (!FConfigParams.Athlete_CanEditRegCode);
-            textBox_Bone.ReadOnly = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Data && (!FConfigParams.Athlete_CanEditBone);
-            comboBox_Delegation.Enabled = FConfigParams.Athlete_Source != AthleteSourceType.DataType.Data || FConfigParams.Athlete_CanChangeDelegation;
+            comboBox_TechRank.Enabled = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Registration);
+            textBox_RegCode.ReadOnly = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Registration && (!FConfigParams.Athlete_CanEditRegCode);
+            textBox_Bone.ReadOnly = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Registration && (!FConfigParams.Athlete_CanEditBone);
+            comboBox_Delegation.Enabled = FConfigParams.Athlete_Source != AthleteSourceType.DataType.Registration || FConfigParams.Athlete_CanChangeDelegation;
             // The event list is gated on the same flag as the bone-age field.
-            comboBox_Event.Enabled = FConfigParams.Athlete_Source != AthleteSourceType.DataType.Data || FConfigParams.Athlete_CanEditBone;
+            comboBox_Event.Enabled = FConfigParams.Athlete_Source != AthleteSourceType.DataType.Registration || FConfigParams.Athlete_CanEditBone;
             textBox_Bib.ReadOnly = !FConfigParams.Athlete_CanEditBib;
-            button_CardII.Visible = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Data);
+            button_CardII.Visible = !(FConfigParams.Athlete_Source == AthleteSourceType.DataType.Registration);
             // Only the registration photo's open and clear buttons are controlled here.
-            ImgPhoto.Tool_Button_Open.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection || FConfigParams.Athlete_CanEditPhoto;
-            ImgPhoto.Tool_Button_Clear.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection || FConfigParams.Athlete_CanEditPhoto;
-            button_RegAthleteInfo.Visible = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Connection;
+            ImgPhoto.Tool_Button_Open.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input || FConfigParams.Athlete_CanEditPhoto;
+            ImgPhoto.Tool_Button_Clear.Enabled = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input || FConfigParams.Athlete_CanEditPhoto;
+            button_RegAthleteInfo.Visible = FConfigParams.Athlete_Source == AthleteSourceType.DataType.Input;
 
             // Types not named here leave the county controls as they were.
             switch (FConfigParams.Athlete_CountyType)
             {
-                case AthleteCountyType.DataType.None:
+                case AthleteCountyType.DataType.MustNeed:
                     comboBox_County.Enabled = true;
                     checkBox_County.Checked = true;
                     checkBox_County.Enabled = false;
                     break;
-                case AthleteCountyType.DataType.NoCounty:
+                case AthleteCountyType.DataType.MustNull:
                     comboBox_County.Enabled = false;
                     comboBox_County.SelectedIndex = -1;
                     checkBox_County.Checked = false;
                     checkBox_County.Enabled = false;
                     break;
-                case AthleteCountyType.DataType.EditEnable:
+                case AthleteCountyType.DataType.AnyValue:
                     comboBox_County.Enabled = true;
                     checkBox_County.Checked = true;
                     checkBox_County.Enabled = true;

@@ -47,7 +47,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 using (AthleteSelectForm frm = new AthleteSelectForm(pFrame))
                 {
-                    DataGridViewRowList rowList = frm.ShowSelect(ref values);
+                    DataGridViewRowList rowList = frm.ShowSelect(out values);
                     if (!Object.ReferenceEquals(rowList, null) && rowList.Count > 0)
                     {
                         int provinceID = Convert.ToInt32(values[0].ToString());
@@ -55,7 +55,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                         for (int i = 0; i < rowList.Count; i++)
                         {
                             int regAthleteID = Convert.ToInt32(rowList[i].Cells[RegistrationIntf.RegAthlete.ID.FieldName].Value.ToString());
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.SSTY)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 //增加运动员的信息
                                 RegAthleteInfo Info = new RegAthleteInfo(Connection, regAthleteID);
@@ -86,7 +86,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                             else
                             {
                                 //增加运动员的信息
-                                ((AthleteIntf)TableIntf).InsertFromRegAthlete(Connection, GameID, gameID, regAthleteID, provinceID, Connection.UserInfo.ID);
+                                ((AthleteIntf)TableIntf).InsertFromRegAthlete(Connection, gameID, regAthleteID, provinceID, Connection.UserInfo.ID, GameID);
                             }
                             count++;
                         }
@@ -106,7 +106,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
         public override Object ShowInsert()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Registration)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return DoShowInsertFromRegistration();
             }
@@ -150,7 +150,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.ApplyRefer);
+                frm.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.Apply_Refer);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -164,7 +164,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.ApplyTakeBack);
+                frm.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.Apply_TakeBack);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -178,7 +178,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.AuditReceipt);
+                frm.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.Audit_Receipt);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -192,7 +192,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.AuditUntread);
+                frm.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.Audit_Untread);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -206,7 +206,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.AuditPass);
+                frm.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.Audit_Pass);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -220,7 +220,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.AuditTakeBack);
+                frm.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.Audit_TakeBack);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -234,7 +234,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.ClearData);
+                frm.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.Clear_Data);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -257,7 +257,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over);
+                frm.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over_Over);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -280,7 +280,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (AthleteProcessForm frm = new AthleteProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.UnOver);
+                frm.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.Over_UnOver);
                 if (frm.OperCount > 0) FillDataSet();
             }
         }
@@ -326,7 +326,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             public override String GetCommandText()
             {
                 String commandText;
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.SSTY)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     commandText = GameEntryIntf.Athlete.GetCommandText_UnEntry_ByRegistration(Connection.ProviderType);
                 }
@@ -359,7 +359,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Apply_FrameWin()
             : base()
         {
-            WorkState = WorkFlowState2.DataType.Handle;//工作流状态
+            WorkState = WorkFlowState2.DataType.Apply;//工作流状态
             AuthorityCode = GameEntryIntf.GrantCode.Athlete_Apply;//权限类别
         }
     }
@@ -379,7 +379,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Apply_Refer_FrameWin()
             : base()
         {
-            DataState = DataFlowState2.DataType.Refer;//数据流状态
+            DataState = DataFlowState2.DataType.ReferForAudit;//数据流状态
             Caption = DataFlowState2.ToLocal(DataState);
         }
     }
@@ -419,7 +419,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Audit_FrameWin()
             : base()
         {
-            WorkState = WorkFlowState2.DataType.Verify;//工作流状态
+            WorkState = WorkFlowState2.DataType.Audit;//工作流状态
             AuthorityCode = GameEntryIntf.GrantCode.Athlete_Audit;//权限类别
         }
     }
@@ -439,7 +439,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Audit_Refer_FrameWin()
             : base()
         {
-            DataState = DataFlowState2.DataType.Refer;//数据流状态
+            DataState = DataFlowState2.DataType.ReferForAudit;//数据流状态
             Caption = DataFlowState2.ToLocal(DataState);
         }
     }
@@ -479,7 +479,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Query_FrameWin()
             : base()
         {
-            WorkState = WorkFlowState2.DataType.Query;//工作流状态
+            WorkState = WorkFlowState2.DataType.None;//工作流状态
             AuthorityCode = GameEntryIntf.GrantCode.Athlete_Query;//权限类别
             DataState = DataFlowState2.DataType.All;//数据流状态
             Caption = WorkFlowState2.ToLoal(WorkState);

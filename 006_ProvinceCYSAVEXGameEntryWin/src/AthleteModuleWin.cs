@@ -21,9 +21,9 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         public AthleteManageModuleWin()
 		{
-            // Stage child modules are used only at Nation limit level. At any other level this
+            // Stage child modules are used only at Work limit level. At any other level this
             // module shows just the Admin frame and creates no children.
-            this.HasChild = FrameworkGlobal.LimitLevel == LimitLevel.DataType.Nation;
+            this.HasChild = FrameworkGlobal.LimitLevel == LimitLevel.DataType.Work;
 
             this.Caption = GameEntryIntf.Athlete.DisplayName;
             this.ModuleName = GameEntryIntf.Athlete.TableName;
@@ -94,7 +94,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             this.PageTable.Rows.Add(new object[] { 1, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Apply) });
             this.PageTable.Rows.Add(new object[] { 2, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Audit) });
-            this.PageTable.Rows.Add(new object[] { 3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query) });
+            this.PageTable.Rows.Add(new object[] { 3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.None) });
         }
     }
     /// <summary>
@@ -162,7 +162,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         public AthleteQueryModuleWin()
 		{
-            this.Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query);
+            this.Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.None);
             this.ModuleName = GameEntryIntf.Athlete.TableName;
 		}
       

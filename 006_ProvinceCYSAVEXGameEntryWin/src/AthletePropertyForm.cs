@@ -3,7 +3,7 @@ using Synelix.Framework;
 using Synelix.Framework.Win;
 using Synelix.Enterprise;
 using System.Windows.Forms;
-using Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
+using static Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 namespace Province.CYSAVEX.GameEntry.Win
 {
     public partial class AthletePropertyForm : EditForm

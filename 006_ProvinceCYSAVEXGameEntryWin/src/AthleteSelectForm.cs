@@ -265,7 +265,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             Lock();
             try
             {
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.GLOBAL)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Event.DataSource = Connection.GetData(Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }

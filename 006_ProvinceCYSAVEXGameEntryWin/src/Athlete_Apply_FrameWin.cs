@@ -44,7 +44,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Apply_Refer_FrameWin()
         {
             // Refer state; the caption is derived from DataState.
-            this.DataState = DataFlowState2.DataType.Refer;
+            this.DataState = DataFlowState2.DataType.ReferForAudit;
             this.Caption = DataFlowState2.ToLocal(this.DataState);
         }
     }

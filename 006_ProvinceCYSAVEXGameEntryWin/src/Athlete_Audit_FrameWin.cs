@@ -42,7 +42,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Audit_Refer_FrameWin()
         {
             // Refer state in the Audit stage. DataState is set before the caption.
-            this.DataState = DataFlowState2.DataType.Refer;
+            this.DataState = DataFlowState2.DataType.ReferForAudit;
             this.Caption = DataFlowState2.ToLocal(this.DataState);
         }
     }

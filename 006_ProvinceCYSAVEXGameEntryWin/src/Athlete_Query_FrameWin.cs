@@ -12,7 +12,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Athlete_Query_FrameWin()
         {
             // The query frame covers all data states under the Query grant code.
-            this.WorkState = WorkFlowState2.DataType.Query;
+            this.WorkState = WorkFlowState2.DataType.None;
             this.AuthorityCode = GameEntryIntf.GrantCode.Athlete_Query;
             this.DataState = DataFlowState2.DataType.All;
         }

@@ -84,7 +84,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
             // Only the Win_Over view lets the user choose the state; every other view locks the
             // filter to the frame's own state.
-            if (((WorkFlowFrame2)(this.DataFrame as CYSAVEXWorkFlowFrame)).DataState == DataFlowState2.DataType.Win_Over)
+            if (((WorkFlowFrame2)(this.DataFrame as CYSAVEXWorkFlowFrame)).DataState == DataFlowState2.DataType.All)
             {
                 this.checkBox_State.Enabled = true;
                 this.checkBox_State.Checked = false;
@@ -127,7 +127,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 // Administrant mode lists every delegation granted to the user; other modes limit
                 // it to the current game as well.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Administrant)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Delegation.DataSource = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }

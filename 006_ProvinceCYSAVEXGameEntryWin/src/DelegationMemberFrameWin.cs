@@ -84,7 +84,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // leaves the current view untouched.
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.ApplyRefer);
+                form.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.Apply_Refer);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -107,7 +107,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // OperCount is above zero.
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.ApplyTakeBack);
+                form.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.Apply_TakeBack);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -129,7 +129,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // Runs AuditReceipt per row, then reloads only when something changed.
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.AuditReceipt);
+                form.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.Audit_Receipt);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -151,7 +151,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // Runs AuditUntread per row. The frame refreshes only if OperCount is above zero.
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.AuditUntread);
+                form.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.Audit_Untread);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -173,7 +173,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // Runs AuditPass per row, with a conditional reload.
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.AuditPass);
+                form.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.Audit_Pass);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -195,7 +195,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // Runs AuditTakeBack per row, with a conditional reload.
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.AuditTakeBack);
+                form.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.Audit_TakeBack);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -218,7 +218,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // which uses criteria entered in a dialog instead of a selection.
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.ClearData);
+                form.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.Clear_Data);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -255,7 +255,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over);
+                form.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over_Over);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();
@@ -288,7 +288,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (DelegationMemberProcessForm form = new DelegationMemberProcessForm(this))
             {
-                form.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.UnOver);
+                form.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.Over_UnOver);
                 if (form.OperCount > 0)
                 {
                     this.FillDataSet();

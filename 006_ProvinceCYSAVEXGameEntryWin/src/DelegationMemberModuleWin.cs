@@ -36,7 +36,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // PageTable columns defined in ManageFrameWin.
             this.PageTable.Rows.Add(new object[] { 1, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Apply)});
             this.PageTable.Rows.Add(new object[] { 2, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Audit)});
-            this.PageTable.Rows.Add(new object[] { 3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query)});
+            this.PageTable.Rows.Add(new object[] { 3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.None)});
         }    
     }
     /// <summary>
@@ -107,7 +107,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         public DelegationMemberQueryModuleWin()
 		{
-            this.Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query);
+            this.Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.None);
             this.ModuleName = GameEntryIntf.DelegationMember.TableName;
 		}
       

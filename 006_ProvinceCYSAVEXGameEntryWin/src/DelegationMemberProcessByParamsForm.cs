@@ -82,7 +82,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
         private void LoadDelegationList()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.General)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 this.comboBox_Delegation.DataSource = Connection.GetData(Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
             }

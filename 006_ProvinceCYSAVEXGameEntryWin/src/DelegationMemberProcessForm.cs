@@ -4,7 +4,7 @@ using Province.CYSAVEX.GameEntry.Business;
 using Synelix.Framework;
 using Synelix.Framework.Win;
 using Synelix.Database;
-using Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
+using static Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 using Synelix.Enterprise;
 
 

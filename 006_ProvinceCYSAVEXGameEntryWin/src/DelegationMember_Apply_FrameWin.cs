@@ -46,7 +46,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public DelegationMember_Apply_Refer_FrameWin()
         {
             // Refer frame: set DataState first, because ToLocal reads it for the caption.
-            this.DataState = DataFlowState2.DataType.Refer;
+            this.DataState = DataFlowState2.DataType.ReferForAudit;
             this.Caption = DataFlowState2.ToLocal(this.DataState);
         }
     }

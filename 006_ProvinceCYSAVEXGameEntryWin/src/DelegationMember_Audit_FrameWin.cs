@@ -44,7 +44,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public DelegationMember_Audit_Refer_FrameWin()
         {
             // Refer records in the Audit stage. Set DataState before deriving the caption.
-            this.DataState = DataFlowState2.DataType.Refer;
+            this.DataState = DataFlowState2.DataType.ReferForAudit;
             this.Caption = DataFlowState2.ToLocal(this.DataState);
         }
     }

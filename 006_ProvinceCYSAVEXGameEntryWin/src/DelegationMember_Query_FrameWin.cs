@@ -13,7 +13,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {           
             // The query frame has no caption of its own here. It shows all data states under the
             // Query grant code.
-            this.WorkState = WorkFlowState2.DataType.Query;
+            this.WorkState = WorkFlowState2.DataType.None;
             this.AuthorityCode = GameEntryIntf.GrantCode.DelegationMember_Query;
             this.DataState = DataFlowState2.DataType.All;            
         }

@@ -55,7 +55,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 // Grant mode lists every delegation the user is granted. Otherwise the list is
                 // narrowed to the current game.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Grant)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Delegation.DataSource = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }
@@ -83,7 +83,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
             try
             {
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Grant)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Event.DataSource = Connection.GetData(GameManageIntf.Event.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }

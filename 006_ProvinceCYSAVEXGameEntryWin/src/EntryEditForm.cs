@@ -69,7 +69,7 @@ namespace Province.CYSAVEX.GameEntry.Win {
                 Lock();
             }
             try {
-                if (FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.b0BasicData) {
+                if (FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2) {
                     //基础信息管理下，若为赛事工作人员，则只显示其管理的赛事
                     comboBox_Event.DataSource = Connection.GetData(GameManageIntf.Event.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }
@@ -108,7 +108,7 @@ namespace Province.CYSAVEX.GameEntry.Win {
                 Lock();
             }
             try {
-                if (FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.b0BasicData) {
+                if (FrameworkGlobal.BusinessType == Synelix.Framework.BusinessType.DataType.BusinessType2) {
                     //基础信息下，代表团为当前用户权限范围内
                     comboBox_Delegation.DataSource = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
                 }
@@ -281,9 +281,9 @@ namespace Province.CYSAVEX.GameEntry.Win {
         private string GetEntryName() {            
             // MatchType is -1 with no event item selected, so the default branch returns an empty
             // name.
-            switch (MatchType) {
-                case ItemMatchType.mtSingle:
-                case ItemMatchType.mtNotSet:
+            switch ((GameMatchType.DataType)MatchType) {
+                case GameMatchType.DataType.Individual:
+                case GameMatchType.DataType.NotSet:
                     // Single or unset match type: the name is the first member's name, or empty
                     // when there are no members.
                     if (Grid_Dest.Rows.Count > 0) {
@@ -292,7 +292,7 @@ namespace Province.CYSAVEX.GameEntry.Win {
                     else {
                         return "";
                     }
-                case ItemMatchType.mtEached:
+                case GameMatchType.DataType.Eached:
                     // For mtEached, member names are joined with "|" in grid order. For example,
                     // three members A, B and C give "A|B|C", and no members give "".
                     string FEntryName = "";
@@ -305,8 +305,8 @@ namespace Province.CYSAVEX.GameEntry.Win {
                         }
                     }
                     return FEntryName;
-                case ItemMatchType.mtGroup:
-                case ItemMatchType.mtRelay:
+                case GameMatchType.DataType.Group:
+                case GameMatchType.DataType.Relay:
                     // Group and relay entries are named after the delegation's short name shown in
                     // the combo box.
                     return comboBox_Delegation.Text;
@@ -432,11 +432,11 @@ namespace Province.CYSAVEX.GameEntry.Win {
         /// 设置控件状态
         /// </summary>
         protected override void DoShowControlsState() {
-            // The four selector combos are enabled only in otView mode.
-            comboBox_Delegation.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.otView);
-            comboBox_Event.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.otView);
-            comboBox_AgeGroup.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.otView);
-            comboBox_EventItem.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.otView);
+            // The four selector combos are enabled only in Insert mode.
+            comboBox_Delegation.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.Insert);
+            comboBox_Event.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.Insert);
+            comboBox_AgeGroup.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.Insert);
+            comboBox_EventItem.Enabled = (OperationMode == Synelix.Framework.DataOperatorType.DataType.Insert);
         }
         //---------------------------------------------------Property
         /// <summary>
@@ -459,13 +459,13 @@ namespace Province.CYSAVEX.GameEntry.Win {
         /// </summary>
         protected int EntryID {
             get {
-                // In otView mode there is no current entry, so 0 is used to load an empty member
+                // In Insert mode there is no current entry, so 0 is used to load an empty member
                 // list.
-                if (OperationMode == Synelix.Framework.DataOperatorType.DataType.otView) {
+                if (OperationMode == Synelix.Framework.DataOperatorType.DataType.Insert) {
                     return 0;
                 }
                 else {
-                    // Outside otView mode, the ID is read from the main grid's current row.
+                    // Outside Insert mode, the ID is read from the main grid's current row.
                     return int.Parse(Grid.CurrentRow.Cells[GameEntryIntf.Entry.ID.FieldName].Value.ToString());
                 }
             }

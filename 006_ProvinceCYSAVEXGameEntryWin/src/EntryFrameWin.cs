@@ -53,9 +53,9 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 switch (FEntryAgeGroupType)
                 {
-                    case EntryAgeGroupType.DataType.byBirthday:
+                    case Province.CYSAVEX.GameManage.Database.EntryAgeGroupType.DataType.etBirthday:
                         return GameEntryIntf.EntryMember.GetCommandText_ByUnEntry_ByBirthday(Connection.ProviderType, FEventItemID, FDelegationID);
-                    case EntryAgeGroupType.DataType.byBone:
+                    case Province.CYSAVEX.GameManage.Database.EntryAgeGroupType.DataType.etDetectionDate:
                         return GameEntryIntf.EntryMember.GetCommandText_ByUnEntry_ByBone(Connection.ProviderType, FEventItemID, FDelegationID);
                     default:
                         return GameEntryIntf.EntryMember.GetCommandText_ByUnEntry(Connection.ProviderType, FEventItemID, FDelegationID);
@@ -113,7 +113,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                 // other business type also filters by the parent frame's GameID.
                 switch (FrameworkGlobal.BusinessType)
                 {
-                    case BusinessType.DataType.GameWork:
+                    case BusinessType.DataType.BusinessType2:
                         return GameEntryIntf.EntryMember.GetCommandText_ByEntryID(Connection.ProviderType, FEntryID);
                     default:
                         return GameEntryIntf.EntryMember.GetCommandText_ByEntryID_ByGameID(Connection.ProviderType, FEntryID, ((EntryFrameWin)this.FParentEntryFrame).GameID);
@@ -223,7 +223,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.Refer);
+                ProcessForm.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.Apply_Refer);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -239,7 +239,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.ApplyTakeBack);
+                ProcessForm.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.Apply_TakeBack);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -255,7 +255,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.Receipt);
+                ProcessForm.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.Audit_Receipt);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -271,7 +271,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.Untread);
+                ProcessForm.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.Audit_Untread);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -287,7 +287,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.Pass);
+                ProcessForm.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.Audit_Pass);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -303,7 +303,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.AuditTakeBack);
+                ProcessForm.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.Audit_TakeBack);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -319,7 +319,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.ClearData);
+                ProcessForm.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.Clear_Data);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -351,7 +351,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over);
+                ProcessForm.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over_Over);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -378,7 +378,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (EntryProcessForm ProcessForm = new EntryProcessForm(this))
             {
-                ProcessForm.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.UnOver);
+                ProcessForm.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.Over_UnOver);
 
                 if (ProcessForm.OperCount > 0)
                     this.FillDataSet();
@@ -426,7 +426,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Entry_Apply_Refer_FrameWin()
             : base()
         {
-            this.DataState = DataFlowState2.DataType.Refer;
+            this.DataState = DataFlowState2.DataType.ReferForAudit;
             this.Caption = DataFlowState2.ToLocal(this.DataState);
         }
     }
@@ -489,7 +489,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Entry_Audit_Refer_FrameWin()
             : base()
         {
-            this.DataState = DataFlowState2.DataType.Refer;
+            this.DataState = DataFlowState2.DataType.ReferForAudit;
             this.Caption = DataFlowState2.ToLocal(this.DataState);
         }
     }
@@ -532,7 +532,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public Entry_Query_FrameWin()
             : base()
         {
-            this.WorkState = WorkFlowState2.DataType.Query;
+            this.WorkState = WorkFlowState2.DataType.None;
             this.AuthorityCode = GameEntryIntf.GrantCode.Entry_Query;
             this.DataState = DataFlowState2.DataType.All;
         }

@@ -16,9 +16,9 @@ namespace Province.CYSAVEX.GameEntry.Win
         public EntryManageModuleWin()
             : base()
         {
-            // Child modules are used only when the framework limit level is DataType; otherwise a
+            // Child modules are used only when the framework limit level is Work; otherwise a
             // single admin frame stands in for the apply, audit and query split.
-            this.HasChild = (FrameworkGlobal.LimitLevel == LimitLevel.DataType.DataType);
+            this.HasChild = (FrameworkGlobal.LimitLevel == LimitLevel.DataType.Work);
             this.Caption = GameEntryIntf.Entry.DisplayName;
             this.ModuleName = GameEntryIntf.Entry.TableName;
         }
@@ -80,7 +80,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // so reordering one list means reordering the other.
             this.PageTable.Rows.Add(1, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Apply));
             this.PageTable.Rows.Add(2, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Audit));
-            this.PageTable.Rows.Add(3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query));
+            this.PageTable.Rows.Add(3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.None));
         }
     }
 
@@ -131,7 +131,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         public EntryQueryModuleWin()
             : base()
         {
-            this.Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query);
+            this.Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.None);
             this.ModuleName = GameEntryIntf.Entry.TableName;
         }
 

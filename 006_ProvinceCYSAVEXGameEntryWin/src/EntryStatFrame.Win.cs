@@ -1,4 +1,5 @@
 using Synelix.Framework;
+using Synelix.Framework.Win;
 
 namespace Province.CYSAVEX.GameEntry.Win
 {

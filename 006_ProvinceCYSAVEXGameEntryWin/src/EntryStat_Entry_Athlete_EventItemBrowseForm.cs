@@ -41,7 +41,7 @@ namespace Province.CYSAVEX.GameEntry.Win
       Lock();
       try
       {
-        if (FrameworkGlobal.BusinessType == BusinessType.DataType.Flash)
+        if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
         {
           comboBox_Event.DataSource = Connection.GetData(GameManageIntf.Event.GetCommandText_ByGrant(Connection.UserInfo.ID));
         }
@@ -63,7 +63,7 @@ namespace Province.CYSAVEX.GameEntry.Win
       Lock();
       try
       {
-        if (FrameworkGlobal.BusinessType == BusinessType.DataType.Flash)
+        if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
         {
           comboBox_Delegation.DataSource = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
         }
@@ -268,7 +268,7 @@ namespace Province.CYSAVEX.GameEntry.Win
       {
         if (radio_SortByAthlete.Checked)
         {
-          return DataSortMode.DataType.Athlete;
+          return DataSortMode.DataType.Standard;
         }
         return DataSortMode.DataType.EventItem;
       }

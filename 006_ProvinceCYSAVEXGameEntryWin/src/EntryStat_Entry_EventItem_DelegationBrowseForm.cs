@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using Synelix.Framework;
 using Synelix.Framework.Win;
 using Synelix.Enterprise;
-using Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using Province.CYSAVEX.GameEntry.Business;
 
 
@@ -38,7 +38,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 // Default business type lists every event; otherwise only events of the current
                 // game are offered.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Default)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     this.comboBox_Event.DataSource = Connection.GetData(Event.GetCommandText());
                 }

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using Synelix.Framework;
 using Synelix.Database;
-using Synelix.Database.Service;
 
 using Province.CYSAVEX.GameEntry.Business;
 using Province.CYSAVEX.GameEntry.Database;

@@ -5,8 +5,6 @@ using Province.CYSAVEX.GameEntry.Business;
 using Province.CYSAVEX.GameEntry.Database;
 using Synelix.Database;
 using Synelix.CardII;
-using Synelix.Database.Win;
-using Synelix.Database.PackageIntf;
 namespace Province.CYSAVEX.GameEntry.Win
 {
     public class EntryStat_TeamMember_Event_Gender_DelegationFrameWin : EntryStat_TeamMember_Event_Gender_DelegationFrame

@@ -3,8 +3,6 @@ using Synelix.Framework;
 using Synelix.Framework.Win;
 using Province.CYSAVEX.GameEntry.Business;
 using Province.CYSAVEX.GameEntry.Database;
-using Synelix.Database.Win;
-using Synelix.Database.PackageIntf;
 using Synelix.Database;
 using Synelix.Enterprise;
 

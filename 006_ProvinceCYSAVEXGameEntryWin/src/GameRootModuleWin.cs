@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Synelix.Framework;
 using Synelix.Framework.Win;
 using Synelix.Database;
-using Synelix.Database.Service;
 
 using Province.CYSAVEX.GameManage.Business;
 using Province.CYSAVEX.GameEntry.Business;

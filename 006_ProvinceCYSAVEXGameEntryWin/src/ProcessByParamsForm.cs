@@ -391,7 +391,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             // For IDM the delegations are limited only by user grant. Otherwise they are also
             // limited to the current GameID.
-            if ( FrameworkGlobal.BusinessType == BusinessType.DataType.IDM )
+            if ( FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2 )
             {
                 comboBox_Delegation.DataSource = Connection.GetData( GameManageIntf.Delegation.GetCommandText_ByGrant( this.Connection.UserInfo.ID ));
             }
@@ -405,7 +405,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
         private void LoadEventList()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.IDM)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 comboBox_Event.DataSource = Connection.GetData( GameManageIntf.Event.GetCommandText_ByGrant( this.Connection.UserInfo.ID ));
             }

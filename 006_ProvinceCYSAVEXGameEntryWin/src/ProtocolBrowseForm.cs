@@ -5,8 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Synelix.Enterprise;
 using Synelix.Database;
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
-using Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 using Province.CYSAVEX.GameManage.Business;
 using Province.CYSAVEX.GameEntry.Business;
 using Synelix.Framework;
@@ -71,7 +71,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             // Top-level users see every event they are granted; other levels see only the granted
             // events of the current games.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.UpperLevel)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // DataSource is set before DisplayMember and ValueMember, so the field names must
                 // exist in the returned table.
@@ -93,7 +93,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             Lock();
             try
             {
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.UpperLevel)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Delegation.DataSource = Connection.GetData(Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
                     // Each box gets its own query result, so both delegation lists hold the same

@@ -6,9 +6,9 @@ using Synelix.Framework.Win;
 using Synelix.Database;
 using Synelix.Enterprise;
 using Province.CYSAVEX.GameEntry.Database;
-using Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
+using static Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using Province.CYSAVEX.GameEntry.Business;
 
 namespace Province.CYSAVEX.GameEntry.Win
@@ -51,7 +51,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
         private void DoLoadDelegationList()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Default)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // Only delegations the logged-in user is granted appear, optionally limited to the
                 // current game.

@@ -106,7 +106,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
                 // Administrant mode lists athletes from all games; any other business type lists
                 // only the protocol frame's game.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Administrant)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     _Result = GameEntryIntf.Athlete.GetCommandText(Connection.ProviderType);
                 }

@@ -4,34 +4,24 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
-using Synelix.Reflection;
-using Synelix.Framework.Database;
 using Synelix.Framework;
 using Synelix.Framework.Win;
 
 using Synelix.Database;
-using Synelix.Database.Query;
 
 using Synelix.Enterprise;
 
-using Synelix.Function;
-using Synelix.Windows.Forms;
 
-using Synelix.Xml;
 
 using Game.Foundation;
 
 using Province.CYSAVEX.GameManage.Business;
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
-using Province.CYSAVEX.GameManage.Binding;
-using Province.CYSAVEX.GameManage.Binding.WinForms;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 
 using Province.CYSAVEX.GameEntry.Business;
 using Province.CYSAVEX.GameEntry.Database;
-using Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
-using Province.CYSAVEX.GameEntry.Binding;
-using Province.CYSAVEX.GameEntry.Binding.WinForms;
+using static Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 
 using Province.CYSAVEX.Registration.Database;
 
@@ -89,7 +79,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             // SYSTEM users get every delegation granted to them. Other users are further limited
             // to this frame's game.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.SYSTEM)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 //查询当前体育布委会个游戏的代表团
                 comboBox_Delegation.DataSource = Connection.GetData(
@@ -112,7 +102,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             // This uses the same grant scope as the delegation list: all granted events for
             // SYSTEM, otherwise only the current game's events.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.SYSTEM)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 comboBox_Event.DataSource = Connection.GetData(
                            Event.GetCommandText_ByGrant(Connection.UserInfo.ID));

@@ -3,7 +3,6 @@ using Synelix.Database;
 using Synelix.Enterprise;
 using Synelix.Framework;
 using Synelix.Framework.Win;
-using Synelix.Framework.Auth;
 using Synelix.CardII;
 using Province.CYSAVEX.GameEntry.Business;
 using Province.CYSAVEX.GameEntry.Database;

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using Synelix.Framework.Win;
 using Synelix.Framework;
 using Synelix.Database;
-using Synelix.Framework.Business;
 
-using Synelix.Database.Service;
 
 using Province.CYSAVEX.GameManage.Business;
 using Province.CYSAVEX.GameManage.Database;

@@ -87,7 +87,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 // The second argument becomes the form's Params and sets its caption. It must
                 // match the action the callback performs.
-                frm.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.ApplyRefer);
+                frm.ShowProcess(new ValueEventHandler(_ApplyRefer), WorkProcessType2.DataType.Apply_Refer);
 
                 // The data set is reloaded only when at least one row was processed, so a
                 // cancelled dialog causes no refetch.
@@ -108,7 +108,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (TeamMemberProcessForm frm = new TeamMemberProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.TakeBack);
+                frm.ShowProcess(new ValueEventHandler(_ApplyTakeBack), WorkProcessType2.DataType.Apply_TakeBack);
 
                 if (frm.OperCount > 0)
                     FillDataSet();
@@ -127,7 +127,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (TeamMemberProcessForm frm = new TeamMemberProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.Receipt);
+                frm.ShowProcess(new ValueEventHandler(_AuditReceipt), WorkProcessType2.DataType.Audit_Receipt);
 
                 if (frm.OperCount > 0)
                     FillDataSet();
@@ -146,7 +146,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (TeamMemberProcessForm frm = new TeamMemberProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.Untread);
+                frm.ShowProcess(new ValueEventHandler(_AuditUntread), WorkProcessType2.DataType.Audit_Untread);
 
                 if (frm.OperCount > 0)
                     FillDataSet();
@@ -165,7 +165,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (TeamMemberProcessForm frm = new TeamMemberProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.Pass);
+                frm.ShowProcess(new ValueEventHandler(_AuditPass), WorkProcessType2.DataType.Audit_Pass);
 
                 if (frm.OperCount > 0)
                     FillDataSet();
@@ -186,7 +186,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             {
                 // Audit take-back uses its own process type, AuditTakeBack, not the TakeBack used
                 // for applicants.
-                frm.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.AuditTakeBack);
+                frm.ShowProcess(new ValueEventHandler(_AuditTakeBack), WorkProcessType2.DataType.Audit_TakeBack);
 
                 if (frm.OperCount > 0)
                     FillDataSet();
@@ -207,7 +207,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // variants open dedicated dialogs instead.
             using (TeamMemberProcessForm frm = new TeamMemberProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.ClearData);
+                frm.ShowProcess(new ValueEventHandler(_ClearData), WorkProcessType2.DataType.Clear_Data);
 
                 if (frm.OperCount > 0)
                     FillDataSet();
@@ -241,7 +241,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (TeamMemberProcessForm frm = new TeamMemberProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over);
+                frm.ShowProcess(new ValueEventHandler(_Over), WorkProcessType2.DataType.Over_Over);
 
                 if (frm.OperCount > 0)
                     FillDataSet();
@@ -271,7 +271,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             using (TeamMemberProcessForm frm = new TeamMemberProcessForm(this))
             {
-                frm.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.UnOver);
+                frm.ShowProcess(new ValueEventHandler(_UnOver), WorkProcessType2.DataType.Over_UnOver);
 
                 if (frm.OperCount > 0)
                     FillDataSet();

@@ -26,7 +26,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // as the child modules at indices 0–2.
             PageTable.Rows.Add(1, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Apply));
             PageTable.Rows.Add(2, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Audit));
-            PageTable.Rows.Add(3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query));
+            PageTable.Rows.Add(3, WorkFlowState2.ToLoal(WorkFlowState2.DataType.None));
         }
     }
 }

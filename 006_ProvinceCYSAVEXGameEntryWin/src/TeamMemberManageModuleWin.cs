@@ -15,9 +15,9 @@ namespace Province.CYSAVEX.GameEntry.Win
     {
         public TeamMemberManageModuleWin()
         {
-            // Only the Intermediate limit level gets the apply, audit and query child modules.
+            // Only the Work limit level gets the apply, audit and query child modules.
             // Every other level gets the single admin frame.
-            HasChild = FrameworkGlobal.LimitLevel == LimitLevel.DataType.Intermediate ? true : false;
+            HasChild = FrameworkGlobal.LimitLevel == LimitLevel.DataType.Work ? true : false;
             Caption = GameEntryIntf.TeamMember.DisplayName;
             ModuleName = GameEntryIntf.TeamMember.TableName;
         }

@@ -14,7 +14,7 @@ namespace Province.CYSAVEX.GameEntry.Win
     {
         public TeamMemberQueryModuleWin()
         {
-            Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.Query);
+            Caption = WorkFlowState2.ToLoal(WorkFlowState2.DataType.None);
             ModuleName = GameEntryIntf.TeamMember.TableName;
         }
 

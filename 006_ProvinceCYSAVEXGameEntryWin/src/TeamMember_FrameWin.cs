@@ -10,11 +10,8 @@ using Synelix.Framework.Win;
 using Synelix.Enterprise;
 
 using Synelix.Database;
-using Synelix.Database.SqlClient;
-using Synelix.Resource;
 
 using Province.CYSAVEX.GameEntry.Business;
-using Province.CYSAVEX.GameEntry.Business.ReportEntity;
 
 using Province.CYSAVEX.GameEntry.Database;
 using Province.CYSAVEX.GameManage.Database;
@@ -60,7 +57,7 @@ namespace Province.CYSAVEX.GameEntry.Win
     public TeamMember_Apply_Refer_FrameWin()
       : base()
     {
-      DataState = DataFlowState2.DataType.Refer;
+      DataState = DataFlowState2.DataType.ReferForAudit;
       Caption = DataFlowState2.ToLocal(DataState);
     }
   }
@@ -142,7 +139,7 @@ namespace Province.CYSAVEX.GameEntry.Win
     public TeamMember_Audit_Refer_FrameWin()
       : base()
     {
-      DataState = DataFlowState2.DataType.Refer;
+      DataState = DataFlowState2.DataType.ReferForAudit;
       Caption = DataFlowState2.ToLocal(DataState);
     }
   }
@@ -197,7 +194,7 @@ namespace Province.CYSAVEX.GameEntry.Win
     public TeamMember_Query_FrameWin()
       : base()
     {
-      WorkState = Synelix.Framework.WorkFlowState2.DataType.Query;
+      WorkState = Synelix.Framework.WorkFlowState2.DataType.None;
       AuthorityCode = GameEntryIntf.GrantCode.TeamMember_Query;
       DataState = DataFlowState2.DataType.All;
     }
@@ -439,7 +436,7 @@ namespace Province.CYSAVEX.GameEntry.Win
       {
         // On the platform the user's granted events are listed across all games. Otherwise the
         // list is limited to this form's game.
-        if ( FrameworkGlobal.BusinessType == BusinessType.DataType.Platform )
+        if ( FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2 )
         {
           comboBox_Event.DataSource = Connection.GetData( GameManageIntf.Event.GetCommandText_ByGrant( Connection.UserInfo.ID ) );
         }
@@ -465,7 +462,7 @@ namespace Province.CYSAVEX.GameEntry.Win
       try
       {
         // Uses the same platform-versus-game split as the event list, applied to delegations.
-        if ( FrameworkGlobal.BusinessType == BusinessType.DataType.Platform )
+        if ( FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2 )
         {
           comboBox_Delegation.DataSource = Connection.GetData( GameManageIntf.Delegation.GetCommandText_ByGrant( Connection.UserInfo.ID ) );
         }
@@ -650,7 +647,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         this.Lock();
         try
         {
-          if (Synelix.Framework.FrameworkGlobal.BusinessType == BusinessType.DataType.Platform)
+          if (Synelix.Framework.FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
           {
             comboBox_Event.DataSource = Connection.GetData(Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetCommandText_ByGrant(Connection.UserInfo.ID));
           }
@@ -672,7 +669,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         this.Lock();
         try
         {
-          if (Synelix.Framework.FrameworkGlobal.BusinessType == BusinessType.DataType.Platform)
+          if (Synelix.Framework.FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
           {
             comboBox_Delegation.DataSource = Connection.GetData(Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetCommandText_ByGrant(Connection.UserInfo.ID));
           }

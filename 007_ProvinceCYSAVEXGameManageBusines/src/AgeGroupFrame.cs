@@ -95,7 +95,7 @@ namespace Province.CYSAVEX.GameManage.Business
             int AgeGroupKey;
             if (EventIDKey == null)
             {
-                AgeGroupKey = this.TableIntf.Insert(this.Connection, AOrder, ACode, AName, this.EventID, ABeginDate, AEndDate);
+                AgeGroupKey = this.TableIntf.Insert(this.Connection, new object[] { AOrder, ACode, AName, this.EventID, ABeginDate, AEndDate });
             }
             else
             {
@@ -128,7 +128,7 @@ namespace Province.CYSAVEX.GameManage.Business
 
         public void Insert(int AOrder, string ACode, string AName, DateTime ABeginDate, DateTime AEndDate)
         {
-            int newID = this.TableIntf.Insert(this.Connection, AOrder, ACode, AName, EventID, ABeginDate, AEndDate);
+            int newID = this.TableIntf.Insert(this.Connection, new object[] { AOrder, ACode, AName, EventID, ABeginDate, AEndDate });
             this.LocalInsert(newID, AOrder,ACode,AName,this.EventID,ABeginDate,AEndDate);
         }
 

@@ -38,7 +38,7 @@ namespace Province.CYSAVEX.GameManage.Business
 
             // Before qualification the query takes no game argument; otherwise it is filtered by
             // GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BeforeQualify)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 cmdText = (TableIntf as BreakingConfigIntf).GetCommandText(Connection.ProviderType);
             }

@@ -42,7 +42,7 @@ namespace Province.CYSAVEX.GameManage.Business
 
             // Before qualification the query takes no game filter; in every other business type it
             // is scoped to GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BeforeQualify)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 cmdText = (TableIntf as BreakingConfigItemIntf).GetCommandText(Connection.ProviderType);
             }

@@ -67,7 +67,7 @@ namespace Province.CYSAVEX.GameManage.Business
             // Package mode ignores the game: the insert takes no game ID. Any other mode tags the
             // new row with GameID. Updates pass no game ID in either branch, so an existing row
             // keeps the game it already has.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Package)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 if (AID == null)
                     GameManageIntf.Delegation.Insert(this.Connection, AOrder, ACode, AName, AShortName, Convert.ToInt32(AOrgID.ToString()), AProperty, AFlag);
@@ -89,7 +89,7 @@ namespace Province.CYSAVEX.GameManage.Business
         {
             // The list query must use the same scope as inserts. Package mode lists every record,
             // while other modes list only the records for GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Package)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 return (this.TableIntf as DelegationIntf).GetCommandText(this.Connection.ProviderType);
             else
                 return (this.TableIntf as DelegationIntf).GetCommandText_ByGameID(this.Connection.ProviderType, this.GameID);
@@ -108,7 +108,7 @@ namespace Province.CYSAVEX.GameManage.Business
         {
             // The ID returned from the database insert becomes the key of the local row.
             int AID;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Package)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 AID = (this.TableIntf as DelegationIntf).Insert(this.Connection, AOrder, ACode, AName, AShortName, ARegOrgID, AProperty, AFlag);
             else
                   AID = (this.TableIntf as DelegationIntf).Insert(this.Connection, this.GameID, AOrder, ACode, AName, AShortName, ARegOrgID, AProperty, AFlag);

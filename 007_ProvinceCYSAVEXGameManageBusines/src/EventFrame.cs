@@ -131,7 +131,7 @@ namespace Province.CYSAVEX.GameManage.Business
 			object objID;
 			// In the data edition events are matched by code alone; otherwise the match is by game
 			// and code, so the same code may exist once per game.
-			if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 			{
 				objID = Connection.GetFieldValue(this.TableIntf.TableName, (this.TableIntf as EventIntf).ID.FieldName,
 			                                     (this.TableIntf as EventIntf).Code.FieldName, ACode);
@@ -284,7 +284,7 @@ namespace Province.CYSAVEX.GameManage.Business
 		/// </summary>
 		public override string GetCommandText()
 		{
-			if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 				return (this.TableIntf as EventIntf).GetCommandText();
 			else
 				return (this.TableIntf as EventIntf).GetCommandText_ByGameID(GameID);

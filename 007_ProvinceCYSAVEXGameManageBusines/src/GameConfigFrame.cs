@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;                           
 using System.Xml;
 using Synelix.Enterprise;
-using Synelix.Utility;
 using Synelix.Database;
 using Synelix.Framework;
 using Province.CYSAVEX.GameManage.Database;

@@ -5,9 +5,6 @@ using System.Xml;
 using Synelix.Enterprise;
 using Synelix.Database;
 using Synelix.Framework;
-using Synelix.Report.Design.Condition;
-using Synelix.Report.Design.Methods;
-using Synelix.Report.Design.Units;
 using Province.CYSAVEX;
 using Province.CYSAVEX.GameManage.Database;
 using Game.Foundation.Database;
@@ -29,7 +26,7 @@ namespace Province.CYSAVEX.GameManage.Business
             this.TableIntf = GameManageIntf.Game;
             this.Caption = GameManageIntf.Game.DisplayName;
             this.FrameName = GameManageIntf.Game.TableName;
-            if (FrameworkGlobal.BusinessType == BusinessType.RunTime)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 ExpParams.AddRange(new string[] { GameManageIntf.Game.Code.FieldName, 
                         GameManageIntf.Game.Name.FieldName, GameManageIntf.Game.ShortName.FieldName, 
@@ -148,7 +145,7 @@ namespace Province.CYSAVEX.GameManage.Business
             int FYearID = 0;
             // Only DataType mode stores a year, so only that mode needs the year to exist; an
             // unknown year stops the import.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 FYear = ExpParams.ItemOfName(GameManageIntf.Game.Year.FieldName).AsInteger;
                 Object FValue = this.Connection.GetFieldValue(GameManageIntf.Year.TableName, GameManageIntf.Year.ID.FieldName, GameManageIntf.Year.Year.FieldName, FYear);
@@ -205,7 +202,7 @@ namespace Province.CYSAVEX.GameManage.Business
             Object KeyValue = this.Connection.GetFieldValue(GameManageIntf.Game.TableName, GameManageIntf.Game.ID.FieldName, GameManageIntf.Game.Code.FieldName, FCode);
             // RunTime records carry no year, so they use the insert and update overloads without a
             // year ID.
-            if (FrameworkGlobal.BusinessType == BusinessType.RunTime)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 if (object.ReferenceEquals(KeyValue, null))
                 {

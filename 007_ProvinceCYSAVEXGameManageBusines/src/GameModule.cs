@@ -1,9 +1,6 @@
 using Synelix.Framework;
 using Synelix.Enterprise;
-using Synelix.Report.Design.Condition;
-using Synelix.Report.Design.Units;
 using Province.CYSAVEX;
-using Synelix.Report.Design.Methods;
 using Synelix.Database;
 using Province.CYSAVEX.GameManage.Database;
 using Game.Foundation.Database;
@@ -21,7 +18,7 @@ namespace Province.CYSAVEX.GameManage.Business
         {
             // Child records are allowed only when the business type is DataType, where
             // competitions are grouped under a statistics year.
-            this.HasChild = FrameworkGlobal.BusinessType == BusinessType.DataType;
+            this.HasChild = FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1;
             this.Caption = GameManageIntf.Game.DisplayName;
             this.ModuleName = GameManageIntf.Game.TableName;
         }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Synelix.Enterprise;
-using Synelix.Utility;
 using Synelix.Framework;
 using Synelix.Database;
 using Synelix.Security.Business;

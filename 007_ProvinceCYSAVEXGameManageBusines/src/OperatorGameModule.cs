@@ -1,5 +1,4 @@
 using Synelix.Enterprise;
-using Synelix.Utility;
 using Synelix.Database;
 using Synelix.Framework;
 using Synelix.Security.Business;

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
 using Synelix.Enterprise;
-using Synelix.Utility;
 using Synelix.Database;
 using Synelix.Framework;
 using Province.CYSAVEX.GameManage.Database;
@@ -24,7 +23,7 @@ namespace Province.CYSAVEX.GameManage.Business
     public override string GetCommandText()
     { string Result;
       // In SiteRank mode all rank rules are listed, otherwise only those of GameID.
-      if (FrameworkGlobal.BusinessType == BusinessType.DataType.SiteRank)
+      if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
       { Result = (TableIntf as RankConfigIntf).GetCommandText(Connection.ProviderType);
       }
       else

@@ -37,7 +37,7 @@ namespace Province.CYSAVEX.GameManage.Business
             // a game id, otherwise the current GameID is passed in so only that game's rows are
             // selected.
             string sCommandText;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.DB)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 sCommandText = (this.TableIntf as RankConfigItemIntf).GetCommandText(this.Connection.ProviderType);
             }

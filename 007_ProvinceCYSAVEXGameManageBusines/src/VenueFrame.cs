@@ -32,7 +32,7 @@ namespace Province.CYSAVEX.GameManage.Business
 		/// </summary>
 		public override string GetCommandText()
 		{
-			if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 				return (TableIntf as VenueIntf).GetCommandText();
 			else
 				return (TableIntf as VenueIntf).GetCommandText(GameID);
@@ -45,7 +45,7 @@ namespace Province.CYSAVEX.GameManage.Business
 		public void Insert(string ACode, string AName)
 		{
 			int i;
-			if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 				i = (TableIntf as VenueIntf).Insert(this.Connection, ACode, AName);
 			else
 				i = (TableIntf as VenueIntf).Insert(this.Connection, GameID, ACode, AName);
@@ -71,14 +71,14 @@ namespace Province.CYSAVEX.GameManage.Business
 			string AName = ExpParams.ItemOfName((TableIntf as VenueIntf).Name.FieldName).AsString;
 			
 			object objID;
-			if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 			{
 				objID = Connection.GetFieldValue(GameManageIntf.Venue.TableName, GameManageIntf.Venue.ID.FieldName, 
 				                                 GameManageIntf.Venue.Code.FieldName, ACode);
 				if (Object.ReferenceEquals(objID, null))
-					TableIntf.Insert(Connection, ACode, AName);
+					TableIntf.Insert(Connection, new object[] { ACode, AName });
 				else
-					TableIntf.Update(Connection, objID, ACode, AName);
+					TableIntf.Update(Connection, new object[] { objID, ACode, AName });
 			}
 			else
 			{
@@ -87,9 +87,9 @@ namespace Province.CYSAVEX.GameManage.Business
 				                                 GameManageIntf.Venue.Code.FieldName},
 				                                 new object[]{GameID, ACode});
 				if (Object.ReferenceEquals(objID, null))
-					TableIntf.Insert(Connection, GameID, ACode, AName);
+					TableIntf.Insert(Connection, new object[] { GameID, ACode, AName });
 				else
-					TableIntf.Update(Connection, objID, ACode, AName);
+					TableIntf.Update(Connection, new object[] { objID, ACode, AName });
 			}
 		}
 		

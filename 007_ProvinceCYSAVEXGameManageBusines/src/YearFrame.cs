@@ -2,9 +2,6 @@ using System;
 using Synelix.Enterprise;
 using Synelix.Database;
 using Synelix.Framework;
-using Synelix.Report.Design.Condition;
-using Synelix.Report.Design.Methods;
-using Synelix.Report.Design.Units;
 using Province.CYSAVEX;
 using Province.CYSAVEX.GameManage.Database;
 

@@ -1,9 +1,6 @@
 using Synelix.Framework;
 using Synelix.Enterprise;
-using Synelix.Report.Design.Condition;
-using Synelix.Report.Design.Units;
 using Province.CYSAVEX;
-using Synelix.Report.Design.Methods;
 using Synelix.Database;
 using Province.CYSAVEX.GameManage.Database;
 

@@ -295,15 +295,15 @@ namespace Province.CYSAVEX.GameManage.Database
             base.DoCreate();
             // Columns are added in the same order that Insert and Update pack their value arrays,
             // because those arrays are matched to columns by position.
-            FEventID = FieldParams.Add("F_EventID", typeof(int), 0, "项目ID");
+            FEventID = FieldParams.Add("F_EventID", typeof(int), 0, "项目ID", 0);
             // The name columns are filled by the joins and enum expressions in GetCommandText,
             // while Insert and Update pass only ID and value columns.
             FEventName = FieldParams.Add("F_EventName", typeof(string), 0, "项目",10);
-            FRecordTypeID = FieldParams.Add("F_RecordTypeID", typeof(int), 0, "纪录ID");
+            FRecordTypeID = FieldParams.Add("F_RecordTypeID", typeof(int), 0, "纪录ID", 0);
             FRecordTypeName = FieldParams.Add("F_RecordTypeName", typeof(string), 0, "纪录", 20);
             // Holds a record-breaking type as an int; its display text comes from
             // RecordBreakingType in the query.
-            FProperty = FieldParams.Add("F_Property", typeof(int), 0, "属性值");
+            FProperty = FieldParams.Add("F_Property", typeof(int), 0, "属性值", 0);
             FPropertyName = FieldParams.Add("F_PropertyName", typeof(string), 0, "属性", 10);
             // The medal and score columns are declared int, but Insert and Update take float
             // values for them.
@@ -313,7 +313,7 @@ namespace Province.CYSAVEX.GameManage.Database
             FScore = FieldParams.Add("F_Score", typeof(int), 0, "得分", 6);
             // Each of the three option groups repeats one layout: a member-count mode, medal
             // credits, a score, and a limit mode.
-            FProp1 = FieldParams.Add("F_Prop1", typeof(int), 0, "协议算法值");
+            FProp1 = FieldParams.Add("F_Prop1", typeof(int), 0, "协议算法值", 0);
             FProp1Name = FieldParams.Add("F_Prop1Name", typeof(string), 0, "协议算法", 10);
             FGold1 = FieldParams.Add("F_Gold1", typeof(int), 0, "金牌", 6);
             FSilver1 = FieldParams.Add("F_Silver1", typeof(int), 0, "银牌", 6);
@@ -321,23 +321,23 @@ namespace Province.CYSAVEX.GameManage.Database
             FScore1 = FieldParams.Add("F_Score1", typeof(int), 0, "得分", 6);
             // The Multi columns carry a ScoreLimitType value and are named through ScoreLimitType
             // in the query.
-            FMulti1 = FieldParams.Add("F_Multi1", typeof(int), 0, "协议累计值");
+            FMulti1 = FieldParams.Add("F_Multi1", typeof(int), 0, "协议累计值", 0);
             FMulti1Name = FieldParams.Add("F_Multi1Name", typeof(string), 0, "协议累计", 10);
-            FProp2 = FieldParams.Add("F_Prop2", typeof(int), 0, "双计算法值");
+            FProp2 = FieldParams.Add("F_Prop2", typeof(int), 0, "双计算法值", 0);
             FProp2Name = FieldParams.Add("F_Prop2Name", typeof(string), 0, "双计算法", 10);
             FGold2 = FieldParams.Add("F_Gold2", typeof(int), 0, "金牌", 6);
             FSilver2 = FieldParams.Add("F_Silver2", typeof(int), 0, "银牌", 6);
             FBronze2 = FieldParams.Add("F_Bronze2", typeof(int), 0, "铜牌", 6);
             FScore2 = FieldParams.Add("F_Score2", typeof(int), 0, "得分", 6);
-            FMulti2 = FieldParams.Add("F_Multi2", typeof(int), 0, "双计累计值");
+            FMulti2 = FieldParams.Add("F_Multi2", typeof(int), 0, "双计累计值", 0);
             FMulti2Name = FieldParams.Add("F_Multi2Name", typeof(string), 0, "双计累计", 10);
-            FProp3 = FieldParams.Add("F_Prop3", typeof(int), 0, "区县算法值");
+            FProp3 = FieldParams.Add("F_Prop3", typeof(int), 0, "区县算法值", 0);
             FProp3Name = FieldParams.Add("F_Prop3Name", typeof(string), 0, "区县算法", 10);
             FGold3 = FieldParams.Add("F_Gold3", typeof(int), 0, "金牌", 6);
             FSilver3 = FieldParams.Add("F_Silver3", typeof(int), 0, "银牌", 6);
             FBronze3 = FieldParams.Add("F_Bronze3", typeof(int), 0, "铜牌", 6);
             FScore3 = FieldParams.Add("F_Score3", typeof(int), 0, "得分", 6);
-            FMulti3 = FieldParams.Add("F_Multi3", typeof(int), 0, "区县累计值");
+            FMulti3 = FieldParams.Add("F_Multi3", typeof(int), 0, "区县累计值", 0);
             FMulti3Name = FieldParams.Add("F_Multi3Name", typeof(string), 0, "区县累计", 10);
             // The insert, update and delete event names and the grant code are tied to this table;
             // renaming them affects whatever listens for or checks them.

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using GameManageIntf = Province.CYSAVEX.GameManage.Interface;
+using GameManageIntf = Province.CYSAVEX.GameManage.Database.GameManageIntf;
 
 namespace Province.CYSAVEX.GameManage.Database
 {
@@ -296,12 +296,12 @@ namespace Province.CYSAVEX.GameManage.Database
                                   GameManageIntf.BreakingConfigItem.Bronze2.FieldName,
                                   GameManageIntf.BreakingConfigItem.Score2.FieldName,
                                   GameManageIntf.BreakingConfigItem.Multi2.FieldName,
-			                      GameManageIntf.BreakingConfigItem.Prop2.FieldName,
-			                      GameManageIntf.BreakingConfigItem.Gold2.FieldName,
-			                      GameManageIntf.BreakingConfigItem.Silver2.FieldName,
-			                      GameManageIntf.BreakingConfigItem.Bronze2.FieldName,
-			                      GameManageIntf.BreakingConfigItem.Score2.FieldName,
-			                      GameManageIntf.BreakingConfigItem.Multi2.FieldName
+			                      GameManageIntf.BreakingConfigItem.Prop3.FieldName,
+			                      GameManageIntf.BreakingConfigItem.Gold3.FieldName,
+			                      GameManageIntf.BreakingConfigItem.Silver3.FieldName,
+			                      GameManageIntf.BreakingConfigItem.Bronze3.FieldName,
+			                      GameManageIntf.BreakingConfigItem.Score3.FieldName,
+			                      GameManageIntf.BreakingConfigItem.Multi3.FieldName
 			                  };
 			return Fields;
 		}
@@ -334,11 +334,12 @@ namespace Province.CYSAVEX.GameManage.Database
 		        Bronze2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Bronze2.FieldName].ToString());
 		        Score2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Score2.FieldName].ToString());
 		        Multi2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Multi2.FieldName].ToString());
-		        Gold2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Gold2.FieldName].ToString());
-		        Silver2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Silver2.FieldName].ToString());
-		        Bronze2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Bronze2.FieldName].ToString());
-		        Score2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Score2.FieldName].ToString());
-		        Multi2 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Multi2.FieldName].ToString());
+		        Prop3 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Prop3.FieldName].ToString());
+		        Gold3 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Gold3.FieldName].ToString());
+		        Silver3 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Silver3.FieldName].ToString());
+		        Bronze3 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Bronze3.FieldName].ToString());
+		        Score3 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Score3.FieldName].ToString());
+		        Multi3 = Convert.ToSingle(Row[GameManageIntf.BreakingConfigItem.Multi3.FieldName].ToString());
 		}
 
 		/// <summary>

@@ -2,7 +2,7 @@ namespace Province.CYSAVEX.GameManage.Database
 {
 	using System;
 	using Synelix.Database;
-	using Synelix.Database.Provider;
+	using static Synelix.Database.Provider;
 	using Game.Foundation.Database;
 
 	/// <summary>

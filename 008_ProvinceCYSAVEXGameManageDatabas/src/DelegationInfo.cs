@@ -5,7 +5,6 @@ using Game.Foundation.Database;
 using Province.CYSAVEX.Security.Database;
 using Province.CYSAVEX.Registration.Database;
 using Synelix.Database;
-using Synelix.Framework.Security;
 
 namespace Province.CYSAVEX.GameManage.Database
 {

@@ -2,7 +2,7 @@ namespace Province.CYSAVEX.GameManage.Database
 {
     using Game.Foundation.Database;
     using Synelix.Database;
-    using Synelix.Database.Provider;
+    using static Synelix.Database.Provider;
     using Province.CYSAVEX.Registration.Database;
     using Province.CYSAVEX.Security.Database;
     using System;

@@ -465,7 +465,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // The Standalone list leaves out the GameID column. AssignFrom reads GameID only in
             // Union mode, so the two checks must stay in step or the row lookup fails on a missing
             // column. Column order here does not matter because AssignFrom reads by name.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Standalone)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Fields = new[]
                 {
@@ -560,7 +560,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string[] Fields;
             // Mirrors StructureFieldsWithSymbol without the Symbol column. AssignFrom skips Symbol
             // when WithSymbol is false, so the two must agree.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Standalone)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Fields = new[]
                 {
@@ -711,7 +711,7 @@ namespace Province.CYSAVEX.GameManage.Database
             ResultManageSwitchActive =
                 Convert.ToInt32(Row[GameManageIntf.Event.ResultManageSwitch.FieldName].ToString()) == 0;
             //只有联合场景才填充
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Union)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
                 GameID = Convert.ToInt32(Row[GameManageIntf.Event.GameID.FieldName].ToString());
         }
 

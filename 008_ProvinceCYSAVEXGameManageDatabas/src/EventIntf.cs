@@ -493,7 +493,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public String GetCodeByID(System.Data.OleDb.OleDbConnection Connection, Int32 AID, String Default)
 		{
-			Object LField = Connection.GetFieldValue(this.TableName, Code.FieldName, ID.FieldName, AID);
+			Object LField = DatabaseUtils.GetFieldValue(Connection, this.TableName, Code.FieldName, ID.FieldName, AID);
 
 			if (LField == null) return Default;
 			else return LField.ToString();
@@ -521,7 +521,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public String GetCodeByID(System.Data.OleDb.OleDbConnection Connection, Int32 AID)
 		{
-			Object LField = Connection.GetFieldValue(this.TableName, Code.FieldName, ID.FieldName, AID);
+			Object LField = DatabaseUtils.GetFieldValue(Connection, this.TableName, Code.FieldName, ID.FieldName, AID);
 
 			if (LField == null)
 				throw new Exception(String.Format("ID为[{0}]的{1}不存在!", AID, TableProps.DisplayName));
@@ -571,7 +571,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetIDByCode(System.Data.OleDb.OleDbConnection Connection, String ACode, Boolean ThrowError = true)
 		{
-			Object LField = Connection.GetFieldValue(this.TableName, ID.FieldName, Code.FieldName, ACode);
+			Object LField = DatabaseUtils.GetFieldValue(Connection, this.TableName, ID.FieldName, Code.FieldName, ACode);
 
 			if (LField == null)
 			{
@@ -583,7 +583,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetIDByCode(System.Data.OleDb.OleDbConnection Connection, Int32 AGameID, String ACode, Boolean ThrowError = true)
 		{
-			Object LField = Connection.GetFieldValue(this.TableName, ID.FieldName, new String[] { GameID.FieldName, Code.FieldName }, new Object[] { AGameID, ACode });
+			Object LField = DatabaseUtils.GetFieldValue(Connection, this.TableName, ID.FieldName, new String[] { GameID.FieldName, Code.FieldName }, new Object[] { AGameID, ACode });
 
 			if (LField == null)
 			{
@@ -630,7 +630,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public String GetNameByID(System.Data.OleDb.OleDbConnection Connection, Int32 AID, String Default)
 		{
-			Object LField = Connection.GetFieldValue(this.TableName, Name.FieldName, ID.FieldName, AID);
+			Object LField = DatabaseUtils.GetFieldValue(Connection, this.TableName, Name.FieldName, ID.FieldName, AID);
 
 			if (LField == null) return Default;
 			else return LField.ToString();
@@ -658,7 +658,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public String GetNameByID(System.Data.OleDb.OleDbConnection Connection, Int32 AID)
 		{
-			Object LField = Connection.GetFieldValue(this.TableName, Name.FieldName, ID.FieldName, AID);
+			Object LField = DatabaseUtils.GetFieldValue(Connection, this.TableName, Name.FieldName, ID.FieldName, AID);
 
 			if (LField == null)
 				throw new Exception(String.Format("ID为[{0}]的{1}不存在!", AID, TableProps.DisplayName));
@@ -745,7 +745,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetIDBySportID(System.Data.OleDb.OleDbConnection Connection, Int32 ASportID)
 		{
-			Object LField = Connection.GetFieldValue(TableName, ID.FieldName, new String[] { SportID.FieldName }, new Object[] { ASportID });
+			Object LField = DatabaseUtils.GetFieldValue(Connection, TableName, ID.FieldName, new String[] { SportID.FieldName }, new Object[] { ASportID });
 
 			if (LField == null)
 				throw new Exception(String.Format("未找到指定的{0}!", TableProps.DisplayName));
@@ -755,7 +755,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetIDBySportID(System.Data.OleDb.OleDbConnection Connection, Int32 ASportID, Int32 AGameID)
 		{
-			Object LField = Connection.GetFieldValue(TableName, ID.FieldName, new String[] { this.GameID.FieldName, SportID.FieldName },
+			Object LField = DatabaseUtils.GetFieldValue(Connection, TableName, ID.FieldName, new String[] { this.GameID.FieldName, SportID.FieldName },
 																			new Object[] { AGameID, ASportID});
 
 			if (LField == null)
@@ -800,7 +800,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetSportIDByID(System.Data.OleDb.OleDbConnection Connection, Int32 AID)
 		{
-			Object LField = Connection.GetFieldValue(TableName, SportID.FieldName, new String[] { ID.FieldName }, new Object[] { AID });
+			Object LField = DatabaseUtils.GetFieldValue(Connection, TableName, SportID.FieldName, new String[] { ID.FieldName }, new Object[] { AID });
 			
 			if (LField == null)
 				throw new Exception(String.Format("未找到指定的{0}!", TableProps.DisplayName));
@@ -841,7 +841,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetIDByName(System.Data.OleDb.OleDbConnection Connection, String AName)
 		{
-			Object LField = Connection.GetFieldValue(TableName, ID.FieldName, Name.FieldName, AName);
+			Object LField = DatabaseUtils.GetFieldValue(Connection, TableName, ID.FieldName, Name.FieldName, AName);
 
 			if (LField == null)
 				throw new Exception(String.Format("未找到{0}为{1}的{2}!", Name.DisplayName, AName, DisplayName));
@@ -871,7 +871,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetIDByName(System.Data.OleDb.OleDbConnection Connection, Int32 AGameID, String AName)
 		{
-			Object LField = Connection.GetFieldValue(TableName, ID.FieldName, new String[] { GameID.FieldName, Name.FieldName }, new Object[] { AGameID, AName });
+			Object LField = DatabaseUtils.GetFieldValue(Connection, TableName, ID.FieldName, new String[] { GameID.FieldName, Name.FieldName }, new Object[] { AGameID, AName });
 
 			if (LField == null)
 				throw new Exception(String.Format("未找到{0}为{1}的{2}!", Name.DisplayName, AName, DisplayName));
@@ -903,7 +903,7 @@ namespace Province.CYSAVEX.GameManage.Database
 
 		public Int32 GetGameIDByID(System.Data.OleDb.OleDbConnection Connection, Int32 AID)
 		{
-			Object LField = Connection.GetFieldValue(TableName, GameID.FieldName, ID.FieldName, AID);
+			Object LField = DatabaseUtils.GetFieldValue(Connection, TableName, GameID.FieldName, ID.FieldName, AID);
 			
 			if (LField == null)
 				throw new Exception(String.Format("未找到指定的{0}!", TableProps.DisplayName));
@@ -924,10 +924,10 @@ namespace Province.CYSAVEX.GameManage.Database
 								Int32 AMaxAthleteEntryInd, Int32 AMaxAthleteEntryGroup, Int32 AMaxIndInTeam,
 								Int32 AMaxGroupInTeam, Int32 AHostException)
 		{
-			return base.Insert(Connection, AOrder, ACode, AName, ATitle, ASportID, ASymbol, AOpenDate, ACloseDate,
+			return base.Insert(Connection, new object[] { AOrder, ACode, AName, ATitle, ASportID, ASymbol, AOpenDate, ACloseDate,
 										   APlace, AMaxNum, AMaxMember, AMaxAthlete, AMaxMale, AMaxFemale, AMaxTeamEntry,
 										   AMaxTeamEntryInd, AMaxTeamEntryGroup, AMaxAthleteEntry, AMaxAthleteEntryInd,
-										   AMaxAthleteEntryGroup, AMaxIndInTeam, AMaxGroupInTeam, AHostException);
+										   AMaxAthleteEntryGroup, AMaxIndInTeam, AMaxGroupInTeam, AHostException });
 		}
 
 		/// <summary>
@@ -940,10 +940,10 @@ namespace Province.CYSAVEX.GameManage.Database
 								Int32 AMaxAthleteEntryInd, Int32 AMaxAthleteEntryGroup, Int32 AMaxIndInTeam,
 								Int32 AMaxGroupInTeam, Int32 AHostException)
 		{
-			return base.Insert(Connection, AGameID, AOrder, ACode, AName, ATitle, ASportID, ASymbol, AOpenDate, ACloseDate,
+			return base.Insert(Connection, new object[] { AGameID, AOrder, ACode, AName, ATitle, ASportID, ASymbol, AOpenDate, ACloseDate,
 										   APlace, AMaxNum, AMaxMember, AMaxAthlete, AMaxMale, AMaxFemale, AMaxTeamEntry,
 										   AMaxTeamEntryInd, AMaxTeamEntryGroup, AMaxAthleteEntry, AMaxAthleteEntryInd,
-										   AMaxAthleteEntryGroup, AMaxIndInTeam, AMaxGroupInTeam, AHostException);
+										   AMaxAthleteEntryGroup, AMaxIndInTeam, AMaxGroupInTeam, AHostException });
 		}
 
 		/// <summary>
@@ -953,13 +953,13 @@ namespace Province.CYSAVEX.GameManage.Database
 		public Int32 Insert(WSConnection Connection, Int32 AOrder, String ACode, String AName, String ATitle, Int32 ASportID, 
 																			 Object ASymbol)
 		{
-			return base.Insert(Connection, AOrder, ACode, AName, ATitle, ASportID, ASymbol);
+			return base.Insert(Connection, new object[] { AOrder, ACode, AName, ATitle, ASportID, ASymbol });
 		}
 
 		public Int32 Insert(WSConnection Connection, Int32 AGameID, Int32 AOrder, String ACode, String AName, String ATitle, Int32 ASportID,
 															 Object ASymbol)
 		{
-			return base.Insert(Connection, AGameID, AOrder, ACode, AName, ATitle, ASportID, ASymbol);
+			return base.Insert(Connection, new object[] { AGameID, AOrder, ACode, AName, ATitle, ASportID, ASymbol });
 		}
 
 
@@ -974,10 +974,10 @@ namespace Province.CYSAVEX.GameManage.Database
 								Int32 AMaxAthleteEntryInd, Int32 AMaxAthleteEntryGroup, Int32 AMaxIndInTeam,
 								Int32 AMaxGroupInTeam, Int32 AHostException)
 		{
-			base.Update(Connection, KeyValue, AOrder, ACode, AName, ATitle, ASymbol, AOpenDate, ACloseDate,
+			base.Update(Connection, new object[] { KeyValue, AOrder, ACode, AName, ATitle, ASymbol, AOpenDate, ACloseDate,
 										   APlace, AMaxNum, AMaxMember, AMaxAthlete, AMaxMale, AMaxFemale, AMaxTeamEntry,
 										   AMaxTeamEntryInd, AMaxTeamEntryGroup, AMaxAthleteEntry, AMaxAthleteEntryInd,
-										   AMaxAthleteEntryGroup, AMaxIndInTeam, AMaxGroupInTeam, AHostException);
+										   AMaxAthleteEntryGroup, AMaxIndInTeam, AMaxGroupInTeam, AHostException });
 		}
 
 		/// <summary>
@@ -993,10 +993,10 @@ namespace Province.CYSAVEX.GameManage.Database
 			// generic update.
 			base.Execute(Connection, "Event_SwitchConfig",
 								GrantCode,
-								KeyValue, ATeamApplySwitch, ATeamAuditSwitch, ATeamAdminSwitch, AEntryByNameApplySwitch,
+								new object[] { KeyValue, ATeamApplySwitch, ATeamAuditSwitch, ATeamAdminSwitch, AEntryByNameApplySwitch,
 								AEntryByNameAuditSwitch, AEntryByNameAdminSwitch, AEntryByEventApplySwitch,
 								AEntryByEventAuditSwitch, AEntryByEventAdminSwitch, AResultGatherSwitch,
-								AResultManageSwitch);
+								AResultManageSwitch });
 		}
 		#endregion
 	}

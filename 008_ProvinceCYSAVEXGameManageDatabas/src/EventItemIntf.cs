@@ -1,5 +1,5 @@
 using System;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Synelix.Database;
 using System.Data.OleDb;
 namespace Province.CYSAVEX.GameManage.Database
@@ -28,17 +28,17 @@ namespace Province.CYSAVEX.GameManage.Database
             // Links this table to the sport item definition so the joined columns from it can be
             // handled with this table.
             base.UnionTableInf = Game.Foundation.Database.FoundationIntf.SportItem;
-            this.FGameID = this.FieldParams.Add("F_GameID", typeof(int), 0, "赛事ID", FieldInfoOptions.优ID);
-            this.FOrder = this.FieldParams.Add("F_Order", typeof(int), 0, "次序", FieldInfoOptions.长4);
-            this.FCode = this.FieldParams.Add("F_Code", typeof(string), 7, "代码", FieldInfoOptions.长7);
-            this.FName = this.FieldParams.Add("F_Name", typeof(string), 60, "名称", FieldInfoOptions.长40);
-            this.FEventID= this.FieldParams.Add("F_EventID", typeof(int), 0, "项目ID", FieldInfoOptions.优ID);
-            this.FAgeGroupID = this.FieldParams.Add("F_AgeGroupID", typeof(int), 0, "年龄组ID", FieldInfoOptions.优ID);
-            this.FAgeGroupName = this.FieldParams.Add("F_AgeGroupName", typeof(string), 0, "年龄组", FieldInfoOptions.长10);
-            this.FSportItemID = this.FieldParams.Add("F_SportItemID", typeof(int), 0, "运动小项ID", FieldInfoOptions.优ID);
+            this.FGameID = this.FieldParams.Add("F_GameID", typeof(int), 0, "赛事ID", 0);
+            this.FOrder = this.FieldParams.Add("F_Order", typeof(int), 0, "次序", 4);
+            this.FCode = this.FieldParams.Add("F_Code", typeof(string), 7, "代码", 7);
+            this.FName = this.FieldParams.Add("F_Name", typeof(string), 60, "名称", 40);
+            this.FEventID= this.FieldParams.Add("F_EventID", typeof(int), 0, "项目ID", 0);
+            this.FAgeGroupID = this.FieldParams.Add("F_AgeGroupID", typeof(int), 0, "年龄组ID", 0);
+            this.FAgeGroupName = this.FieldParams.Add("F_AgeGroupName", typeof(string), 0, "年龄组", 10);
+            this.FSportItemID = this.FieldParams.Add("F_SportItemID", typeof(int), 0, "运动小项ID", 0);
             // The sport item code is filled only through the alias in the base query, where the
             // sport item's code is selected under this name.
-            this.FSportItemCode = this.FieldParams.Add("F_SportItemCode", typeof(string), 0,"运动小项代码", FieldInfoOptions.优ID);
+            this.FSportItemCode = this.FieldParams.Add("F_SportItemCode", typeof(string), 0,"运动小项代码", 0);
             // The table name here is used in every query below, so renaming the table means
             // changing only this line.
             base.TableProps.TableName = "T_EventItem";
@@ -191,7 +191,7 @@ namespace Province.CYSAVEX.GameManage.Database
         /// </summary>
         public int Insert (WSConnection Connection, int AOrder, string ACode, string AName, int AAgeGroupID, int ASportItemID)
         {
-            return base.Insert(Connection, AOrder, ACode, AName, AAgeGroupID, ASportItemID);
+            return base.Insert(Connection, new object[] { AOrder, ACode, AName, AAgeGroupID, ASportItemID });
         }
         /// <summary>
         /// Only order, code and name can be changed. The age group and sport item of an existing
@@ -199,7 +199,7 @@ namespace Province.CYSAVEX.GameManage.Database
         /// </summary>
         public void Update (WSConnection Connection, Object KeyValue, int AOrder, string ACode, string AName)
         {
-            base.Update(Connection, KeyValue, AOrder, ACode, AName);
+            base.Update(Connection, new object[] { KeyValue, AOrder, ACode, AName });
         }
         /// <summary>
         /// Returns the code for a sub-event ID, or Default when the lookup gives null. The stored

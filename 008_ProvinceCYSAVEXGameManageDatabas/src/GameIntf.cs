@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Synelix.Enterprise;
 using Synelix.Framework;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Game.Foundation.Database;
 
 namespace Province.CYSAVEX.GameManage.Database
@@ -87,7 +87,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // In the HBSD business type the year is left out entirely. Rows carry no YearID or
             // Year column and are sorted by code alone. Callers reading columns by position get a
             // different layout in each branch.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.HBSD)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // The comma join with the game type table acts as an inner join. A game whose
                 // GameTypeID has no matching type row is left out of the list.
@@ -136,7 +136,7 @@ namespace Province.CYSAVEX.GameManage.Database
         {
             // The HBSD check comes from the global business type, not from pt. So pt only affects
             // the enum expressions, never which branch runs.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.HBSD)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return " select a." + ID.FieldName
                     + "      , a." + Code.FieldName

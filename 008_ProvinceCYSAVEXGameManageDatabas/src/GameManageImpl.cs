@@ -116,7 +116,7 @@ namespace Province.CYSAVEX.GameManage.Database
         {
             // In assistant mode no row is read and the check is made with game id 0. Only the
             // non-assistant branch resolves the owning game.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -127,7 +127,7 @@ namespace Province.CYSAVEX.GameManage.Database
                 // from it the game, is found through the row being deleted. A non-numeric key
                 // makes Convert.ToInt32 throw FormatException before anything is removed.
                 RankConfigItemInfo ItemInfo = new RankConfigItemInfo((WDOleDbConnection)Sender, Convert.ToInt32(InputParams[0].ToString()));                
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventItemID, true);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventItemID, true);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -146,7 +146,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // caller's first value is read as GameID, so the same call shape must not be sent in
             // both modes.
             string[] InputParamNames = { };
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -196,7 +196,7 @@ namespace Province.CYSAVEX.GameManage.Database
              GameManageIntf.Delegation.OrgID.FieldName,
              GameManageIntf.Delegation.Property.FieldName,
              GameManageIntf.Delegation.Flag.FieldName };
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -223,7 +223,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -244,7 +244,7 @@ namespace Province.CYSAVEX.GameManage.Database
         private static object BreakingConfigItem_Insert(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -254,7 +254,7 @@ namespace Province.CYSAVEX.GameManage.Database
                 // InputParams[0] is the EventItemID, the first name in the list below, so the game
                 // can be found before the list is built.
                 int EventItemID = Convert.ToInt32(InputParams[0].ToString());
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, EventItemID, true);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, EventItemID, true);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -297,7 +297,7 @@ namespace Province.CYSAVEX.GameManage.Database
         public static object BreakingConfigItem_Update(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -307,7 +307,7 @@ namespace Province.CYSAVEX.GameManage.Database
                 // Index 1, not 0, because InputParams[0] is the primary key and the first value,
                 // EventItemID, follows it.
                 int EventItemID = Convert.ToInt32(InputParams[1].ToString());
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, EventItemID, true);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, EventItemID, true);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -357,7 +357,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -367,7 +367,7 @@ namespace Province.CYSAVEX.GameManage.Database
                 // Must run before the delete, because the event item and its game are found only
                 // through the stored row being deleted.
                 BreakingConfigItemInfo ItemInfo = new BreakingConfigItemInfo((WDOleDbConnection)Sender, Convert.ToInt32(PrimaryParam.ToString()));
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventItemID, true);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventItemID, true);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -382,7 +382,7 @@ namespace Province.CYSAVEX.GameManage.Database
         public static object OperatorGame_Insert(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -407,7 +407,7 @@ namespace Province.CYSAVEX.GameManage.Database
         public static object OperatorGame_Delete(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -430,7 +430,7 @@ namespace Province.CYSAVEX.GameManage.Database
         private static object EventSub_Insert(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -459,7 +459,7 @@ namespace Province.CYSAVEX.GameManage.Database
         private static object EventSub_Update(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -495,7 +495,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -521,7 +521,7 @@ namespace Province.CYSAVEX.GameManage.Database
         private static object BreakingConfig_Insert(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -530,7 +530,7 @@ namespace Province.CYSAVEX.GameManage.Database
             {
                 // InputParams[0] is the EventID, the first name in the list below.
                 int eventid = Convert.ToInt32(InputParams[0].ToString());
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, eventid);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, eventid);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -573,7 +573,7 @@ namespace Province.CYSAVEX.GameManage.Database
         public static object BreakingConfig_Update(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -583,7 +583,7 @@ namespace Province.CYSAVEX.GameManage.Database
                 // Index 1, not 0, because InputParams[0] is the primary key and the first value,
                 // EventID, follows it.
                 int eventid = Convert.ToInt32(InputParams[1].ToString());
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, eventid);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, eventid);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -631,7 +631,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -641,7 +641,7 @@ namespace Province.CYSAVEX.GameManage.Database
                 // Must run before the delete. The stored row supplies the EventID, and from it the
                 // game, since the delete request carries only the key.
                 BreakingConfigInfo ItemInfo = new BreakingConfigInfo((WDOleDbConnection)Sender, Convert.ToInt32(PrimaryParam.ToString()));
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventID);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventID);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -669,7 +669,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string[] InputParamNames = { };
             object[] CheckInputParams = { };
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -723,7 +723,7 @@ namespace Province.CYSAVEX.GameManage.Database
              GameManageIntf.AgeGroup.Name.FieldName,
              GameManageIntf.AgeGroup.BeginDate.FieldName,
              GameManageIntf.AgeGroup.EndDate.FieldName};
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -750,7 +750,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -784,7 +784,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string[] InputParamNames = { };
             object[] CheckInputParams = { };
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 InputParamNames = new string[]{
@@ -798,7 +798,7 @@ namespace Province.CYSAVEX.GameManage.Database
             }
             else
             {
-                GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, Convert.ToInt32(InputParams[0].ToString()));
+                GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameManageIntf.AgeGroup.GetGameIDByID((WDOleDbConnection)Sender, AgeGroupID));
                 InputParamNames = new string[]{
                 GameManageIntf.EventItem.GameID.FieldName,
                 GameManageIntf.EventItem.Order.FieldName,
@@ -829,7 +829,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -862,7 +862,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -886,7 +886,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // The empty array is replaced in both branches. In the non-assistant branch the
             // caller's first value is taken as GameID.
             string[] InputParamNames = { };
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -913,7 +913,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -944,7 +944,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -1093,7 +1093,7 @@ namespace Province.CYSAVEX.GameManage.Database
         private static object RankConfig_Insert(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -1101,7 +1101,7 @@ namespace Province.CYSAVEX.GameManage.Database
             else
             {
                 // InputParams[0] is the EventID, the first name in the list below.
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, Convert.ToInt32(InputParams[0].ToString()));
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, Convert.ToInt32(InputParams[0].ToString()));
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -1143,7 +1143,7 @@ namespace Province.CYSAVEX.GameManage.Database
         public static object RankConfig_Update(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -1152,7 +1152,7 @@ namespace Province.CYSAVEX.GameManage.Database
             {
                 // Index 1, not 0, because InputParams[0] is the primary key and the first value,
                 // EventID, follows it.
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, Convert.ToInt32(InputParams[1].ToString()));
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, Convert.ToInt32(InputParams[1].ToString()));
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -1197,7 +1197,7 @@ namespace Province.CYSAVEX.GameManage.Database
         public static object RankConfig_Delete(object Sender, string UserCode, string Password,
             string AuthorityCode, params object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -1207,7 +1207,7 @@ namespace Province.CYSAVEX.GameManage.Database
                 // Must run before the delete. The stored row supplies the EventID, and from it the
                 // game, since the delete request carries only the key.
                 RankConfigInfo ItemInfo = new RankConfigInfo((WDOleDbConnection)Sender, Convert.ToInt32(InputParams[0].ToString()));
-                int gameid = Province.CYSAVEX.GameManage.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventID);
+                int gameid = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, ItemInfo.EventID);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, gameid);
             }
 
@@ -1289,7 +1289,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             string[] InputParamNames = { };
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -1347,7 +1347,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // Left unassigned here. Both branches assign it, which the compiler requires before
             // the Update call reads it.
             string[] InputParamNames;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -1406,7 +1406,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             object PrimaryParam = InputParams[0];
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
@@ -1427,7 +1427,7 @@ namespace Province.CYSAVEX.GameManage.Database
             string AuthorityCode, params object[] InputParams)
         {
             string[] InputParamNames = { };
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Envirement)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // 当前是'内务端(assistant)'进行操作,由于主办方要先于比赛创建，所以不需要GameID
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);

@@ -1,8 +1,6 @@
 using System.Data.OleDb;
 using Province.CYSAVEX.Security.Database;
 using Synelix.Database;
-using Synelix.Framework.VFS;
-using Synelix.Framework.Security;
 using Province.CYSAVEX.Registration.Database;
 using Game.Foundation.Database;
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using GameManageIntf = Province.CYSAVEX.GameManage.Interface;
+using GameManageIntf = Province.CYSAVEX.GameManage.Database.GameManageIntf;
 
 namespace Province.CYSAVEX.GameManage.Database
 {

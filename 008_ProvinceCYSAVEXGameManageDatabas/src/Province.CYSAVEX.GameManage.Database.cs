@@ -453,7 +453,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // In the Urban business type the GameID column is not requested, so a row from this
             // query has no GameID field; Assign must branch on the same flag or the lookup by name
             // fails.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Urban)            
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)            
             {
                 string[] Fields = new string[6];
 
@@ -485,7 +485,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // This must test the same flag as StructureFields, because each branch reads exactly
             // the columns that branch selected. In Urban mode GameID stays 0 rather than coming
             // from the row.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Urban)           
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)           
             {
                 // A DBNull in any integer column becomes an empty string here and makes
                 // Convert.ToInt32 throw; Code and Name take an empty string instead.

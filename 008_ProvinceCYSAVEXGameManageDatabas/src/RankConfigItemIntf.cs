@@ -4,8 +4,7 @@ using System.ComponentModel;
 
 using Synelix.Enterprise;
 using Synelix.Database;
-using Synelix.Database.Exceptions;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Security.Database;
@@ -473,7 +472,7 @@ namespace Province.CYSAVEX.GameManage.Database
         {
             // The argument order is passed unchanged to base.Insert. Moving one argument would
             // shift every value after it into the next column.
-            return base.Insert(Connection, AEventItemID, ARank, AGold, ASilver, ABronze, AScore, AProp1, AGold1, ASilver1, ABronze1, AScore1, AMulti1, AProp2, AGold2, ASilver2, ABronze2, AScore2, AMulti2, AProp3, AGold3, ASilver3, ABronze3, AScore3, AMulti3);
+            return base.Insert(Connection, new object[] { AEventItemID, ARank, AGold, ASilver, ABronze, AScore, AProp1, AGold1, ASilver1, ABronze1, AScore1, AMulti1, AProp2, AGold2, ASilver2, ABronze2, AScore2, AMulti2, AProp3, AGold3, ASilver3, ABronze3, AScore3, AMulti3 });
         }
 
         /// <summary>
@@ -484,7 +483,7 @@ namespace Province.CYSAVEX.GameManage.Database
         {
             // Same positional order as base.Insert. Keep the two calls in step whenever a field
             // changes.
-            base.Update(Connection, KeyValue, AEventItemID, ARank, AGold, ASilver, ABronze, AScore, AProp1, AGold1, ASilver1, ABronze1, AScore1, AMulti1, AProp2, AGold2, ASilver2, ABronze2, AScore2, AMulti2, AProp3, AGold3, ASilver3, ABronze3, AScore3, AMulti3);
+            base.Update(Connection, new object[] { KeyValue, AEventItemID, ARank, AGold, ASilver, ABronze, AScore, AProp1, AGold1, ASilver1, ABronze1, AScore1, AMulti1, AProp2, AGold2, ASilver2, ABronze2, AScore2, AMulti2, AProp3, AGold3, ASilver3, ABronze3, AScore3, AMulti3 });
         }
     }
 

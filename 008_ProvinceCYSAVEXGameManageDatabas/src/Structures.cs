@@ -472,7 +472,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // In Standard mode the GameID column is left out of the query. Assign only reads
             // GameID when the type is Enterprise, which matches this as long as BusinessType has
             // just these two values. A third value would select GameID without reading it.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Standard)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return new string[] { GameManageIntf.Venue.ID.FieldName, GameManageIntf.Venue.Code.FieldName, GameManageIntf.Venue.Name.FieldName };
             }
@@ -485,7 +485,7 @@ namespace Province.CYSAVEX.GameManage.Database
             // GameID is read only in Enterprise mode, because only the non-Standard field list
             // selects it. Indexing the row by that name in Standard mode would throw, since the
             // column would be missing. Otherwise GameID keeps whatever it held before the call.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Enterprise)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
             {
                 this.GameID = Convert.ToInt32(Row[GameManageIntf.Venue.GameID.FieldName].ToString());
             }
@@ -660,7 +660,7 @@ namespace Province.CYSAVEX.GameManage.Database
         /// </summary>
         private string[] StructureFields()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Standard)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return new string[] { GameManageIntf.AgeGroup.ID.FieldName, GameManageIntf.AgeGroup.Order.FieldName, GameManageIntf.AgeGroup.Code.FieldName, GameManageIntf.AgeGroup.Name.FieldName, GameManageIntf.AgeGroup.EventID.FieldName, GameManageIntf.AgeGroup.BeginDate.FieldName, GameManageIntf.AgeGroup.EndDate.FieldName };
             }
@@ -671,7 +671,7 @@ namespace Province.CYSAVEX.GameManage.Database
         {
             // The business type is checked again here, and it must give the same answer as in
             // StructureFields. Otherwise, Row[7] may be missing and indexing it would throw.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Standard)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // AssignFrom reads columns by position, not by name, so it depends on the exact
                 // order StructureFields lists them in. Standard mode puts ID, Order, Code, Name,

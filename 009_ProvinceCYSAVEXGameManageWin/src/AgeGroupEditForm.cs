@@ -8,7 +8,7 @@ using Synelix.Framework.Win;
 using Synelix.Enterprise;
 
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using Province.CYSAVEX.GameManage.Business;
 
 namespace Province.CYSAVEX.GameManage.Win 

@@ -31,7 +31,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             // Windows mode lists every event; any other mode lists only the events of the current
             // game.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Windows)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 comboBox_Event.DataSource = Connection.GetData(GameManageIntf.Event.GetCommandText());
             }

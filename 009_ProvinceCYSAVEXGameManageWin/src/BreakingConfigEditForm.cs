@@ -123,7 +123,7 @@ namespace Province.CYSAVEX.GameManage.Win
                 // exactly -1 is therefore indistinguishable from bad input and is rejected by
                 // CheckValues. Negative values other than -1 pass.
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Gold.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Gold.Text, out returnValue))
                 {
                     return -1f;                
                 }
@@ -148,7 +148,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Silver.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Silver.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -171,7 +171,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Bronze.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Bronze.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -194,7 +194,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Score.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Score.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -234,7 +234,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Gold1.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Gold1.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -257,7 +257,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Silver1.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Silver1.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -280,7 +280,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Bronze1.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Bronze1.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -303,7 +303,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Score1.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Score1.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -356,7 +356,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Gold2.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Gold2.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -379,7 +379,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Silver2.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Silver2.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -402,7 +402,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Bronze2.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Bronze2.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -425,7 +425,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Score2.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Score2.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -478,7 +478,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Gold3.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Gold3.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -501,7 +501,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Silver3.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Silver3.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -524,7 +524,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Bronze3.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Bronze3.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -547,7 +547,7 @@ namespace Province.CYSAVEX.GameManage.Win
             get 
             {
                 float returnValue = 0f;
-                if (!ConvertTool.TryToFloat(textBox_Score3.Text, ref returnValue))
+                if (!ConvertTool.TryToFloat(textBox_Score3.Text, out returnValue))
                 {
                     return -1f;
                 }
@@ -597,7 +597,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             // A central server offers every event. Any other business type only offers the events
             // of this form's game.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CentralServer)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 this.comboBox_Event.DataSource = Connection.GetData(GameManageIntf.Event.GetCommandText());
             }

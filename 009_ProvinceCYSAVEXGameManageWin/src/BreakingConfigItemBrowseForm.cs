@@ -49,7 +49,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
             // With the default business type, every event is listed. Otherwise only the current
             // game's events are listed.
-            if (FrameworkGlobal.BusinessType == default(BusinessType.DataType))
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 comboBox_Event.DataSource = Connection.GetData(Database.GameManageIntf.Event.GetCommandText());
             }

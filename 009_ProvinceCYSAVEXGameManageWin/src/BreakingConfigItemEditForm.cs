@@ -836,7 +836,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 // Basic data mode lists every event. Otherwise only the events of the current
                 // GameID are listed.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Basic)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Event.DataSource = Connection.GetData(GameManageIntf.Event.GetCommandText());
                 }

@@ -67,7 +67,7 @@ namespace Province.CYSAVEX.GameManage.Win
 
                             // In the default business type events are inserted without a game;
                             // otherwise each event is tied to this frame's GameID.
-                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Default)
+                            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                             {
                                 GameManageIntf.Event.Insert(Connection, Order, Code, Name, Explanation, SportID, Symbol);
                             }
@@ -144,7 +144,7 @@ namespace Province.CYSAVEX.GameManage.Win
 			{
 			    // In the default business type the list is not filtered by game; otherwise only
 			    // sports unconfigured for the parent frame's game are shown.
-			    if (FrameworkGlobal.BusinessType == BusinessType.DataType.Default)
+			    if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 			    {
 			        return GameManageIntf.Event.GetCommandText_UnConfig();
 			    }

@@ -6,10 +6,9 @@ using System.Windows.Forms;
 using Synelix.Framework;
 using Synelix.Framework.Win;
 using Synelix.Enterprise;
-using Synelix.Enterprise.Data;
 
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using Province.CYSAVEX.GameManage.Business;
 
 namespace Province.CYSAVEX.GameManage.Win 

@@ -9,9 +9,9 @@ using Synelix.Framework;
 using Synelix.Framework.Win;
 
 using Game.Foundation.Database;
-using Game.Foundation.Database.FoundationIntf;
+using static Game.Foundation.Database.FoundationIntf;
 
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 
 namespace Province.CYSAVEX.GameManage.Win
 {

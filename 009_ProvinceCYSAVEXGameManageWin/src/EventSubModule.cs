@@ -2,13 +2,12 @@ using System;
 
 using Synelix.Framework;
 using Synelix.Framework.Win;
-using Synelix.Enterprise.Data;
 
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
-using Province.CYSAVEX.GameManage.Businessconst;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using Province.CYSAVEX.GameManage.Business;
 
-using Game.Foundation.Database.FoundationIntf;
+using static Game.Foundation.Database.FoundationIntf;
 using Game.Foundation.Business;
 
 namespace Province.CYSAVEX.GameManage.Win

@@ -4,16 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Synelix.Framework;
-using Synelix.Framework.Business;
 using Synelix.Framework.Win;
 
 using Synelix.Database;
-using Synelix.Database.Enterprise;
 
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using Province.CYSAVEX.GameManage.Business;
 using Province.CYSAVEX.GameManage.Database;
-using Game.Foundation.Database.FoundationIntf;
+using static Game.Foundation.Database.FoundationIntf;
 
 namespace Province.CYSAVEX.GameManage.Win
 {

@@ -8,7 +8,7 @@ using Synelix.Framework;
 using Synelix.Framework.Win;
 using Province.CYSAVEX.GameManage.Business;
 using System.Data.Common;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 
 namespace Province.CYSAVEX.GameManage.Win

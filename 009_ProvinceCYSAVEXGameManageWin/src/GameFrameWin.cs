@@ -19,8 +19,8 @@ namespace Province.CYSAVEX.GameManage.Win
             this.ShowImageColumn = true;
             // Paging and the check-box column are both tied to RSS mode, so CYSAVEX mode browses one
             // unpaged list without multi-select.
-            this.PageMode = (FrameworkGlobal.BusinessType == BusinessType.DataType.RSSBusiness);
-            this.ShowCheckBoxColumn = (FrameworkGlobal.BusinessType == BusinessType.DataType.RSSBusiness);
+            this.PageMode = (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1);
+            this.ShowCheckBoxColumn = (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1);
         }
 
         #region RunWin信息
@@ -32,7 +32,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             // Any business type other than CYSAVEXBusiness falls through to the RSS browse form, not
             // only RSSBusiness.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CYSAVEXBusiness)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return new BrowseForm(this);
             }
@@ -47,7 +47,7 @@ namespace Province.CYSAVEX.GameManage.Win
         /// <returns></returns>
         public override object ShowInsert()
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CYSAVEXBusiness)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // CYSAVEX mode allows a single competition: with one row already loaded the add dialog
                 // is refused by an exception before the form is created.
@@ -87,7 +87,7 @@ namespace Province.CYSAVEX.GameManage.Win
         public override object ShowUpdate()
         {
             // Editing has no row-count limit in CYSAVEX mode; only adding is restricted.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CYSAVEXBusiness)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 using (CYSAVEX_GameEditForm l_EditForm = new CYSAVEX_GameEditForm(this))
                 {
@@ -117,7 +117,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             // The property dialog reuses the edit forms, and OperateCount is returned from them
             // just as for insert and update.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CYSAVEXBusiness)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 using (CYSAVEX_GameEditForm l_EditForm = new CYSAVEX_GameEditForm(this))
                 {

@@ -22,7 +22,7 @@ namespace Province.CYSAVEX.GameManage.Win
 			// The page numbers here line up with the CreateIndex switch in GameManageModuleWin.
 			// The default business type shows eight configuration pages, and the other type shows
 			// only years and games.
-			if (FrameworkGlobal.BusinessType == BusinessType.DataType.Default)
+			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 			{
 			    PageTable.Rows.Add(new object[] { 1, GameManageIntf.Game.DisplayName});
 			    PageTable.Rows.Add(new object[] { 2, GameManageIntf.Venue.DisplayName});

@@ -31,7 +31,7 @@ namespace Province.CYSAVEX.GameManage.Win
 		/// </summary>
 		protected override BSModule DoCreateChildModule(int CreateIndex)
 		{
-			if (FrameworkGlobal.BusinessType == BusinessType.DataType.Default)
+			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
 			{
 		        switch (CreateIndex)
 		        {

@@ -10,7 +10,7 @@ using Synelix.Framework;
 using Synelix.Framework.Win;
 using System.Data.Common;
 using System.Security.Cryptography;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 namespace Province.CYSAVEX.GameManage.Win
 {

@@ -9,7 +9,7 @@ using Synelix.Database;
 using Synelix.Framework;
 using Synelix.Framework.Win;
 
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using Province.CYSAVEX.GameManage.Business;
 
 namespace Province.CYSAVEX.GameManage.Win
@@ -135,7 +135,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 // Generic business mode lists every event; any other mode lists only the events of
                 // this frame's game.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Generic)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     this.comboBox_Event.DataSource = this.Connection.GetData(Event.GetCommandText());
                 }

@@ -54,7 +54,7 @@ namespace Province.CYSAVEX.GameManage.Win
         private void DoLoadEventList()
         {
             //编辑时所有项目都要显示
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // In the data-type business mode, every event is listed regardless of game.
                 // Otherwise only events of the frame's GameID are offered.
@@ -820,7 +820,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             // Locked and the mode check keep programmatic selection changes, and changes while
             // browsing or editing, from wiping the fields.
-            if ((OperationMode == DataOperatorType.Insert) && (!Locked))
+            if ((OperationMode == DataOperatorType.DataType.Insert) && (!Locked))
             {
                 InitParams();
             }

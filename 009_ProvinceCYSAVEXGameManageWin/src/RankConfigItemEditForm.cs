@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using Province.CYSAVEX.GameManage.Database.GameManageIntf;
+using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.GameManage.Business;
 
@@ -793,7 +793,7 @@ namespace Province.CYSAVEX.GameManage.Win
 
             try
             {
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.NoGame)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     comboBox_Event.DataSource = Connection.GetData(Event.GetCommandText());
                 }
@@ -1394,7 +1394,7 @@ namespace Province.CYSAVEX.GameManage.Win
                 int rank = 0;
 
                 // Text that cannot be parsed gives -1, which CheckValues rejects.
-                if (!ConvertTool.TryToInt32(textBox_Rank.Text, ref rank))
+                if (!ConvertTool.TryToInt32(textBox_Rank.Text, out rank))
                 {
                     return -1;
                 }
@@ -1419,7 +1419,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float gold = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Gold.Text, ref gold))
+                if (!ConvertTool.TryToFloat(textBox_Gold.Text, out gold))
                 {
                     return -1.0f;
                 }
@@ -1444,7 +1444,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float silver = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Silver.Text, ref silver))
+                if (!ConvertTool.TryToFloat(textBox_Silver.Text, out silver))
                 {
                     return -1.0f;
                 }
@@ -1469,7 +1469,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float bronze = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Bronze.Text, ref bronze))
+                if (!ConvertTool.TryToFloat(textBox_Bronze.Text, out bronze))
                 {
                     return -1.0f;
                 }
@@ -1494,7 +1494,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float score = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Score.Text, ref score))
+                if (!ConvertTool.TryToFloat(textBox_Score.Text, out score))
                 {
                     return -1.0f;
                 }
@@ -1537,7 +1537,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float gold = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Gold1.Text, ref gold))
+                if (!ConvertTool.TryToFloat(textBox_Gold1.Text, out gold))
                 {
                     return -1.0f;
                 }
@@ -1562,7 +1562,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float silver = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Silver1.Text, ref silver))
+                if (!ConvertTool.TryToFloat(textBox_Silver1.Text, out silver))
                 {
                     return -1.0f;
                 }
@@ -1587,7 +1587,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float bronze = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Bronze1.Text, ref bronze))
+                if (!ConvertTool.TryToFloat(textBox_Bronze1.Text, out bronze))
                 {
                     return -1.0f;
                 }
@@ -1612,7 +1612,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float score = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Score1.Text, ref score))
+                if (!ConvertTool.TryToFloat(textBox_Score1.Text, out score))
                 {
                     return -1.0f;
                 }
@@ -1670,7 +1670,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float gold = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Gold2.Text, ref gold))
+                if (!ConvertTool.TryToFloat(textBox_Gold2.Text, out gold))
                 {
                     return -1.0f;
                 }
@@ -1695,7 +1695,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float silver = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Silver2.Text, ref silver))
+                if (!ConvertTool.TryToFloat(textBox_Silver2.Text, out silver))
                 {
                     return -1.0f;
                 }
@@ -1720,7 +1720,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float bronze = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Bronze2.Text, ref bronze))
+                if (!ConvertTool.TryToFloat(textBox_Bronze2.Text, out bronze))
                 {
                     return -1.0f;
                 }
@@ -1745,7 +1745,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float score = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Score2.Text, ref score))
+                if (!ConvertTool.TryToFloat(textBox_Score2.Text, out score))
                 {
                     return -1.0f;
                 }
@@ -1802,7 +1802,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float gold = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Gold3.Text, ref gold))
+                if (!ConvertTool.TryToFloat(textBox_Gold3.Text, out gold))
                 {
                     return -1.0f;
                 }
@@ -1827,7 +1827,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float silver = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Silver3.Text, ref silver))
+                if (!ConvertTool.TryToFloat(textBox_Silver3.Text, out silver))
                 {
                     return -1.0f;
                 }
@@ -1852,7 +1852,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float bronze = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Bronze3.Text, ref bronze))
+                if (!ConvertTool.TryToFloat(textBox_Bronze3.Text, out bronze))
                 {
                     return -1.0f;
                 }
@@ -1877,7 +1877,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 float score = 0;
 
-                if (!ConvertTool.TryToFloat(textBox_Score3.Text, ref score))
+                if (!ConvertTool.TryToFloat(textBox_Score3.Text, out score))
                 {
                     return -1.0f;
                 }
@@ -1937,7 +1937,7 @@ namespace Province.CYSAVEX.GameManage.Win
 
                 // Only a new row gets its scores reset to the first-place defaults. An edited row
                 // keeps its values.
-                if (OperationMode == DataOperatorType.DataType.DataInsert)
+                if (OperationMode == DataOperatorType.DataType.Insert)
                 {
                     InitParams();
                 }
@@ -1954,7 +1954,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 DoLoadEventItemList();
 
-                if (OperationMode == DataOperatorType.DataType.DataInsert)
+                if (OperationMode == DataOperatorType.DataType.Insert)
                 {
                     InitParams();
                 }
@@ -1966,7 +1966,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             if (!Locked)
             {
-                if (OperationMode == DataOperatorType.DataType.DataInsert)
+                if (OperationMode == DataOperatorType.DataType.Insert)
                 {
                     InitParams();
                 }
@@ -1979,7 +1979,7 @@ namespace Province.CYSAVEX.GameManage.Win
             {
                 // Every edit of the rank text in insert mode runs DoSetRankParams once, lowering
                 // the scores again, even for text that cannot be parsed as a number.
-                if (OperationMode == DataOperatorType.DataType.DataInsert)
+                if (OperationMode == DataOperatorType.DataType.Insert)
                 {
                     DoSetRankParams();
                 }

@@ -132,14 +132,14 @@ namespace Province.CYSAVEX.Gather.Business
                 ResultDec = SportItemInfo.ResultDec;
             SortMode CompetitionSortMode;
             if (SportItemInfo.Sort == DataSortMode.DataType.Ascending)
-                CompetitionSortMode = SortMode.Ascending;
+                CompetitionSortMode = SortMode.ASC;
             else
-                CompetitionSortMode = SortMode.Descending;
+                CompetitionSortMode = SortMode.DESC;
             ResultFormat CompetitionResultFormat;
             if (SportItemInfo.ResultFormat == GameResultFormat.DataType.Time)
                 CompetitionResultFormat = ResultFormat.Time;
             else
-                CompetitionResultFormat = ResultFormat.Numeric;
+                CompetitionResultFormat = ResultFormat.Value;
             // The result gap uses the round's sport item (SportSubInfo) for decimals, sort order
             // and format. Score and total gaps always use the main item (SportItemInfo).
             int LadderResultDec;
@@ -154,13 +154,13 @@ namespace Province.CYSAVEX.Gather.Business
                 else
                     LadderResultDec = SportSubInfo.ResultDec;
                 if (SportSubInfo.Sort == DataSortMode.DataType.Ascending)
-                    LadderSortMode = SortMode.Ascending;
+                    LadderSortMode = SortMode.ASC;
                 else
-                    LadderSortMode = SortMode.Descending;
+                    LadderSortMode = SortMode.DESC;
                 if (SportSubInfo.ResultFormat == GameResultFormat.DataType.Time)
                     LadderResultFormat = ResultFormat.Time;
                 else
-                    LadderResultFormat = ResultFormat.Numeric;
+                    LadderResultFormat = ResultFormat.Value;
             }
             else
             {
@@ -293,16 +293,16 @@ namespace Province.CYSAVEX.Gather.Business
             if ((SportItemInfo.MatchType == GameMatchType.DataType.DoubleTrackLadder) && !ScheduleItemInfo.GoldPoint)
             {
                 if (SportSubInfo.Sort == DataSortMode.DataType.Ascending)
-                    CompetitorRank.Sort(SortMode.Ascending, true);
+                    CompetitorRank.Sort(SortMode.ASC, true);
                 else
-                    CompetitorRank.Sort(SortMode.Descending, true);
+                    CompetitorRank.Sort(SortMode.DESC, true);
             }
             else
             {
                 if (SportItemInfo.Sort == DataSortMode.DataType.Ascending)
-                    CompetitorRank.Sort(SortMode.Ascending, true);
+                    CompetitorRank.Sort(SortMode.ASC, true);
                 else
-                    CompetitorRank.Sort(SortMode.Descending, true);
+                    CompetitorRank.Sort(SortMode.DESC, true);
             }
             // This uses ScheduleItemInfo.ID, while DoCalcDIFF uses ScheduleItemID for the same
             // group query.
@@ -330,31 +330,31 @@ namespace Province.CYSAVEX.Gather.Business
                         if (!ScheduleItemInfo.GoldPoint)
                         {
                             if (SportSubInfo.Sort == DataSortMode.DataType.Ascending)
-                                LocalGroupRankList[i].Sort(SortMode.Ascending, true);
+                                LocalGroupRankList[i].Sort(SortMode.ASC, true);
                             else
-                                LocalGroupRankList[i].Sort(SortMode.Descending, true);
+                                LocalGroupRankList[i].Sort(SortMode.DESC, true);
                         }
                         else
                         {
                             if (SportItemInfo.Sort == DataSortMode.DataType.Ascending)
-                                LocalGroupRankList[i].Sort(SortMode.Ascending, true);
+                                LocalGroupRankList[i].Sort(SortMode.ASC, true);
                             else
-                                LocalGroupRankList[i].Sort(SortMode.Descending, true);
+                                LocalGroupRankList[i].Sort(SortMode.DESC, true);
                         }
                         break;
                     case GameMatchType.DataType.Competition:
                     case GameMatchType.DataType.Ladder:
                         if (SportSubInfo.Sort == DataSortMode.DataType.Ascending)
-                            LocalGroupRankList[i].Sort(SortMode.Ascending, true);
+                            LocalGroupRankList[i].Sort(SortMode.ASC, true);
                         else
-                            LocalGroupRankList[i].Sort(SortMode.Descending, true);
+                            LocalGroupRankList[i].Sort(SortMode.DESC, true);
                         break;
                     case GameMatchType.DataType.Integral:
                     default:
                         if (SportItemInfo.Sort == DataSortMode.DataType.Ascending)
-                            LocalGroupRankList[i].Sort(SortMode.Ascending, true);
+                            LocalGroupRankList[i].Sort(SortMode.ASC, true);
                         else
-                            LocalGroupRankList[i].Sort(SortMode.Descending, true);
+                            LocalGroupRankList[i].Sort(SortMode.DESC, true);
                         break;
                 }
             }
@@ -1184,7 +1184,7 @@ namespace Province.CYSAVEX.Gather.Business
             DataTable LocalGameTable;
             // A Centre installation loads all games; any other installation loads only the game in
             // GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Centre)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 LocalGameTable = Connection.GetData(
                 GameManageIntf.Game.GetCommandText_ByFullInfo(Connection.ProviderType));
@@ -1235,9 +1235,9 @@ namespace Province.CYSAVEX.Gather.Business
             {
                 int SSportTemplateID = Int32.Parse(LocalTempTable.Rows[LocalCount][GameGatherIntf.SportTemplateConfig.SportTemplateID.FieldName].ToString());
                 TemplateProperty.DataType SProperty = (TemplateProperty.DataType)Int32.Parse(LocalTempTable.Rows[LocalCount][GameGatherIntf.SportTemplateConfig.Property.FieldName].ToString());
-                if ((SProperty == TemplateProperty.DataType.ByLocal) || 
-                    (ScheduleItemInfo.GoldPoint && (SProperty == TemplateProperty.DataType.ByLocalGoldPoint))||
-                    (!ScheduleItemInfo.GoldPoint && (SProperty == TemplateProperty.DataType.ByLocalNotGoldPoint)))
+                if ((SProperty == TemplateProperty.DataType.General) || 
+                    (ScheduleItemInfo.GoldPoint && (SProperty == TemplateProperty.DataType.Final))||
+                    (!ScheduleItemInfo.GoldPoint && (SProperty == TemplateProperty.DataType.Preliminary)))
                 {
                     DataTable LocalMainTable = Connection.GetData(GameGatherIntf.SportTemplate.GetCommandText_ByID(SSportTemplateID));
                     // Rows[0] assumes the template ID exists; an empty result throws here.
@@ -1285,7 +1285,7 @@ namespace Province.CYSAVEX.Gather.Business
         public class Competitor_Athlete : BSDataSetFrame
         {
             private CompetitorFrame FCompetitorFrame;
-            private EntryAgeGroupMode.DataType FEntryAgeGroupMode;
+            private EntryAgeGroupType.DataType FEntryAgeGroupMode;
             private int FDelegationID;
             private int FEventItemID;
 
@@ -1307,10 +1307,10 @@ namespace Province.CYSAVEX.Gather.Business
             {
                 // Birthday mode and NBA mode each have their own query; every other mode uses the
                 // plain one.
-                if (FEntryAgeGroupMode == EntryAgeGroupMode.DataType.Birthday)
+                if (FEntryAgeGroupMode == EntryAgeGroupType.DataType.etBirthday)
                     return
                         GameGatherIntf.CompetitorMember.GetCommandText_ByUnEntry_ByBirthday(Connection.ProviderType, FCompetitorFrame.ScheduleItemID, FDelegationID);
-                else if (FEntryAgeGroupMode == EntryAgeGroupMode.DataType.NBA)
+                else if (FEntryAgeGroupMode == EntryAgeGroupType.DataType.etDetectionDate)
                     return
                         GameGatherIntf.CompetitorMember.GetCommandText_ByUnEntry_ByBone(Connection.ProviderType, FCompetitorFrame.ScheduleItemID, FDelegationID);
                 else
@@ -1328,7 +1328,7 @@ namespace Province.CYSAVEX.Gather.Business
                 get { return FEventItemID; }
                 set { FEventItemID = value; }
             }
-            public EntryAgeGroupMode.DataType EntryAgeGroupMode
+            public EntryAgeGroupType.DataType EntryAgeGroupMode
             {
                 get { return FEntryAgeGroupMode; }
                 set { FEntryAgeGroupMode = value; }

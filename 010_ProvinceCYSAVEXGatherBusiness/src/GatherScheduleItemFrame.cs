@@ -24,7 +24,7 @@ namespace Province.CYSAVEX.Gather.Business
             string vValue;
             // In stand-alone mode every schedule item is listed; otherwise the list is limited to
             // the current GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.StandAlone)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 vValue = GameScheduleIntf.ScheduleItem.GetCommandText(this.Connection.ProviderType);
             }
@@ -80,11 +80,11 @@ namespace Province.CYSAVEX.Gather.Business
                 {
                     vValue += " and " + GameScheduleIntf.ScheduleItem.GoldPoint.FieldName + " = " + (int)YesOrNo.DataType.Yes;
                 }
-                if (vScheduleSortMode == ScheduleSortMode.DataType.Order)
+                if (vScheduleSortMode == ScheduleSortMode.DataType.ByOrder)
                 {
                     vValue += " order by " + GameScheduleIntf.ScheduleItem.Order.FieldName;
                 }
-                else if (vScheduleSortMode == ScheduleSortMode.DataType.PlanTime)
+                else if (vScheduleSortMode == ScheduleSortMode.DataType.ByStartTime)
                 {
                     vValue += " order by " + GameScheduleIntf.ScheduleItem.StartTime.FieldName;
                 }

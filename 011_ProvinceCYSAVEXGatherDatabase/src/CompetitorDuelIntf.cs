@@ -2,8 +2,7 @@ using System;
 using Province.CYSAVEX.Schedule.Database;
 using Game.Foundation.Database;
 using Synelix.Database;
-using Synelix.Database.Data;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using System.Drawing;
 
 namespace Province.CYSAVEX.Gather.Database

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data.OleDb;
 
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Game.Foundation.Database;
 
 
@@ -275,7 +275,7 @@ namespace Province.CYSAVEX.Gather.Database
                 // holds just the four competitor columns over the inner query.
                 switch (pt)
                 {
-                    case DataType.dtOracle:
+                    case DataType.Oracle:
                         // The decode calls keep empty parentheses out of the text. A null RankN
                         // drops the whole bracketed part, and a null DIFFN drops the comma and
                         // diff. The || concatenation and decode are Oracle syntax.

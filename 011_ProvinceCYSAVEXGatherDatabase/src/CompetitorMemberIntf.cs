@@ -1,6 +1,6 @@
 using System;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using static Province.CYSAVEX.Schedule.Database.GameScheduleIntf;
 using static Province.CYSAVEX.GameManage.Database.GameManageIntf;
 using static Province.CYSAVEX.GameEntry.Database.GameEntryIntf;

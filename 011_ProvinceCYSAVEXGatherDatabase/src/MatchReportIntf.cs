@@ -3,7 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.Gather.Database
 {
@@ -105,17 +105,17 @@ namespace Province.CYSAVEX.Gather.Database
         /// </summary>
         public void UpdateTemplate(WSConnection Connection, object AKeyValue, object ATemplate)
         {
-            Execute(Connection, "MatchReport_Template", AKeyValue, ATemplate);
+            Execute(Connection, "MatchReport_Template", new object[] { AKeyValue, ATemplate });
         }
 
         public void UpdateReport(WSConnection Connection, object AKeyValue, object AReport)
         {
-            Execute(Connection, "MatchReport_Report", AKeyValue, AReport);
+            Execute(Connection, "MatchReport_Report", new object[] { AKeyValue, AReport });
         }
 
         public void UpdateOfficialState(WSConnection Connection, object AKeyValue, int AOfficialState)
         {
-            Execute(Connection, "MatchReport_OfficialState", AKeyValue, AOfficialState);
+            Execute(Connection, "MatchReport_OfficialState", new object[] { AKeyValue, AOfficialState });
         }
 
         /// <summary>
@@ -124,17 +124,17 @@ namespace Province.CYSAVEX.Gather.Database
         /// </summary>
         public void UpdateOfficialState(WSConnection Connection, object AKeyValue, Game.Foundation.Database.OfficialState.DataType AOfficialState)
         {
-            Execute(Connection, "MatchReport_OfficialState", AKeyValue, (int)AOfficialState);
+            Execute(Connection, "MatchReport_OfficialState", new object[] { AKeyValue, (int)AOfficialState });
         }
 
         public void UpdateControlState(WSConnection Connection, object AKeyValue, int AControlState)
         {
-            Execute(Connection, "MatchReport_ControlState", AKeyValue, AControlState);
+            Execute(Connection, "MatchReport_ControlState", new object[] { AKeyValue, AControlState });
         }
 
         public void UpdateControlState(WSConnection Connection, object AKeyValue, Game.Foundation.Database.ControlState.DataType AControlState)
         {
-            Execute(Connection, "MatchReport_ControlState", AKeyValue, (int)AControlState);
+            Execute(Connection, "MatchReport_ControlState", new object[] { AKeyValue, (int)AControlState });
         }
 
         /// <summary>

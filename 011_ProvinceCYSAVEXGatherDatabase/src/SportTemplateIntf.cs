@@ -4,7 +4,7 @@ using System.Data.OleDb;
 using Synelix.Database;
 using Province.CYSAVEX.Gather.Database;
 using Game.Foundation.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.Gather.Database {
     /// <summary>
@@ -243,7 +243,7 @@ namespace Province.CYSAVEX.Gather.Database {
         /// </summary>
         public void UpdateTemplate(WSConnection Connection, Object AKeyValue, Object ATemplate)
         {
-            Execute(Connection, GameGatherIntf.EventName.SportTemplate_Template, GrantCode, new object[]{AKeyValue, ATemplate});
+            Execute(Connection, "SportTemplate_Template", GrantCode, new object[]{AKeyValue, ATemplate});
         }
 
         /// <summary>

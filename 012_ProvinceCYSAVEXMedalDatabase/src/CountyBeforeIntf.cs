@@ -4,7 +4,6 @@ namespace Province.CYSAVEX.Medal.Database
     using System.Data;
     using System.Data.OleDb;
     using Synelix.Database;
-    using Synelix.Enterprise.Database;
 		
     using GameEntryIntf = Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 
@@ -185,9 +184,9 @@ namespace Province.CYSAVEX.Medal.Database
         , " + SecurityIntf.District.TableName + @" d 
  where a." + CountyID.FieldName + @" = b." + SecurityIntf.District.ID.FieldName + @"
    and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + SecurityIntf.District.ID.FieldName + @"
-   and b." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.dlCounty).ToString() + @"
+   and b." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.DataType.County).ToString() + @"
    and c." + SecurityIntf.District.ParentID.FieldName + @" = d." + SecurityIntf.District.ID.FieldName + @"
-   and d." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.dfProvince).ToString() + @"
+   and d." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.DataType.Local).ToString() + @"
  order by a." + Order.FieldName;
         }
 
@@ -213,9 +212,9 @@ namespace Province.CYSAVEX.Medal.Database
         , " + SecurityIntf.District.TableName + @" d 
  where a." + CountyID.FieldName + @" = b." + SecurityIntf.District.ID.FieldName + @"
    and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + SecurityIntf.District.ID.FieldName + @"
-   and b." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.dlCounty).ToString() + @"
+   and b." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.DataType.County).ToString() + @"
    and c." + SecurityIntf.District.ParentID.FieldName + @" = d." + SecurityIntf.District.ID.FieldName + @"
-   and d." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.dfProvince).ToString() + @"
+   and d." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.DataType.Local).ToString() + @"
    and a." + GameID.FieldName + " = " + AGameID.ToString() + @"
  order by a." + Order.FieldName;
         }
@@ -250,9 +249,9 @@ namespace Province.CYSAVEX.Medal.Database
         , " + SecurityIntf.District.TableName + @" b 
         , " + SecurityIntf.District.TableName + @" c 
  where a." + SecurityIntf.District.ParentID.FieldName + @" = b." + SecurityIntf.District.ID.FieldName + @"
-   and a." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.dlCounty).ToString() + @"
+   and a." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.DataType.County).ToString() + @"
    and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + SecurityIntf.District.ID.FieldName + @"
-   and c." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.dfProvince).ToString() + @"
+   and c." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.DataType.Local).ToString() + @"
  order by a." + SecurityIntf.District.Code.FieldName;
         }
 
@@ -289,9 +288,9 @@ namespace Province.CYSAVEX.Medal.Database
         , " + SecurityIntf.District.TableName + @" b 
         , " + SecurityIntf.District.TableName + @" c 
  where a." + SecurityIntf.District.ParentID.FieldName + @" = b." + SecurityIntf.District.ID.FieldName + @"
-   and a." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.dlCounty).ToString() + @"
+   and a." + SecurityIntf.District.Level.FieldName + @" = " + ((int)DistrictLevel.DataType.County).ToString() + @"
    and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + SecurityIntf.District.ID.FieldName + @"
-   and c." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.dfProvince).ToString() + @"
+   and c." + SecurityIntf.District.Flag.FieldName + @" = " + ((int)DistrictFlag.DataType.Local).ToString() + @"
  order by a." + SecurityIntf.District.Code.FieldName;
         }
 

@@ -147,9 +147,9 @@ namespace Province.CYSAVEX.Medal.Database
                 "        , " + SecurityIntf.District.TableName + " d \n" +
                 " where a." + CountyID.FieldName + " = b." + SecurityIntf.District.ID.FieldName + "\n" +
                 "   and b." + SecurityIntf.District.ParentID.FieldName + " = c." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and b." + SecurityIntf.District.Level.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.DistrictLevel.Local).ToString() + "\n" +
+                "   and b." + SecurityIntf.District.Level.FieldName + " = " + ((int)DistrictLevel.DataType.County).ToString() + "\n" +
                 "   and c." + SecurityIntf.District.ParentID.FieldName + " = d." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and d." + SecurityIntf.District.Flag.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.FlagSet.Game).ToString() + "\n" +
+                "   and d." + SecurityIntf.District.Flag.FieldName + " = " + ((int)DistrictFlag.DataType.Local).ToString() + "\n" +
                 " order by a." + Order.FieldName + "";
         }
 
@@ -175,9 +175,9 @@ namespace Province.CYSAVEX.Medal.Database
                 "        , " + SecurityIntf.District.TableName + " d \n" +
                 " where a." + CountyID.FieldName + " = b." + SecurityIntf.District.ID.FieldName + "\n" +
                 "   and b." + SecurityIntf.District.ParentID.FieldName + " = c." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and b." + SecurityIntf.District.Level.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.DistrictLevel.Local).ToString() + "\n" +
+                "   and b." + SecurityIntf.District.Level.FieldName + " = " + ((int)DistrictLevel.DataType.County).ToString() + "\n" +
                 "   and c." + SecurityIntf.District.ParentID.FieldName + " = d." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and d." + SecurityIntf.District.Flag.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.FlagSet.Game).ToString() + "\n" +
+                "   and d." + SecurityIntf.District.Flag.FieldName + " = " + ((int)DistrictFlag.DataType.Local).ToString() + "\n" +
                 "   and a." + GameID.FieldName + " = " + AGameID + "\n" +
                 " order by a." + Order.FieldName + "";
         }
@@ -211,9 +211,9 @@ namespace Province.CYSAVEX.Medal.Database
                 "        , " + SecurityIntf.District.TableName + " b \n" +
                 "        , " + SecurityIntf.District.TableName + " c \n" +
                 " where a." + SecurityIntf.District.ParentID.FieldName + " = b." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and a." + SecurityIntf.District.Level.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.DistrictLevel.Local).ToString() + "\n" +
+                "   and a." + SecurityIntf.District.Level.FieldName + " = " + ((int)DistrictLevel.DataType.County).ToString() + "\n" +
                 "   and b." + SecurityIntf.District.ParentID.FieldName + " = c." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and c." + SecurityIntf.District.Flag.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.FlagSet.Game).ToString() + "\n" +
+                "   and c." + SecurityIntf.District.Flag.FieldName + " = " + ((int)DistrictFlag.DataType.Local).ToString() + "\n" +
                 " order by a." + SecurityIntf.District.Code.FieldName + "";
         }
 
@@ -249,9 +249,9 @@ namespace Province.CYSAVEX.Medal.Database
                 "        , " + SecurityIntf.District.TableName + " b \n" +
                 "        , " + SecurityIntf.District.TableName + " c \n" +
                 " where a." + SecurityIntf.District.ParentID.FieldName + " = b." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and a." + SecurityIntf.District.Level.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.DistrictLevel.Local).ToString() + "\n" +
+                "   and a." + SecurityIntf.District.Level.FieldName + " = " + ((int)DistrictLevel.DataType.County).ToString() + "\n" +
                 "   and b." + SecurityIntf.District.ParentID.FieldName + " = c." + SecurityIntf.District.ID.FieldName + "\n" +
-                "   and c." + SecurityIntf.District.Flag.FieldName + " = " + ((int)SecurityIntf.DistrictIntf.FlagSet.Game).ToString() + "\n" +
+                "   and c." + SecurityIntf.District.Flag.FieldName + " = " + ((int)DistrictFlag.DataType.Local).ToString() + "\n" +
                 " order by a." + SecurityIntf.District.Code.FieldName + "";
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using Synelix.Database;
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.Result.Database;
+using Province.CYSAVEX.GameResult.Database;
 
 namespace Province.CYSAVEX.Medal.Database {
     // 赛前排名

@@ -5,7 +5,7 @@ using Synelix.Enterprise;
 using Synelix.Database;
 using Synelix.Framework;
 
-using Province.CYSAVEX.Result.Database;
+using Province.CYSAVEX.GameResult.Database;
 
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.GameResult.Database;
@@ -26,7 +26,7 @@ namespace Province.CYSAVEX.Medal.Database
             // InputParams[0] is the event item ID. All breaks of that item are recalculated.
             int EventItemID = Convert.ToInt32(InputParams[0].ToString());
             // 1、计算前检查
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -97,7 +97,7 @@ namespace Province.CYSAVEX.Medal.Database
                     BreakingInfo.RecordTypeID,
                     BreakingInfo.Property,
                     BreakingInfo.RecordName,
-                    ScoreSourceType.Delegation, 
+                    ScoreSourceType.DataType.Delegation, 
                     BreakingInfo.Date,
                     DelegationScoreParam.Gold,
                     DelegationScoreParam.Silver,
@@ -111,9 +111,9 @@ namespace Province.CYSAVEX.Medal.Database
             {
                 // Global partners are stored as FriendUnit and all other partners as Unit, so the
                 // two kinds of partner can be told apart in the same table as the delegation row.
-                ScoreSourceType.DataType ItemProtocolType = ScoreSourceType.Unit;
-                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.Global)
-                    ItemProtocolType = ScoreSourceType.FriendUnit;
+                ScoreSourceType.DataType ItemProtocolType = ScoreSourceType.DataType.Unit;
+                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.DataType.Double)
+                    ItemProtocolType = ScoreSourceType.DataType.FriendUnit;
                 // Partner rows with all-zero values are skipped, just like the delegation row.
                 if (ProtocolScoreList[Index].Gold + ProtocolScoreList[Index].Silver + ProtocolScoreList[Index].Bronze + ProtocolScoreList[Index].Score > 0)
                 {
@@ -161,13 +161,13 @@ namespace Province.CYSAVEX.Medal.Database
 
             // The member count is fetched only when one of the partner levels is set to Team.
             // Otherwise the configured per-unit shares stay as they are.
-            if (FBreakingScoreParam.Prop1 == ScoreMemberType.Team || 
-                FBreakingScoreParam.Prop2 == ScoreMemberType.Team)
+            if (FBreakingScoreParam.Prop1 == ScoreMemberType.DataType.Average || 
+                FBreakingScoreParam.Prop2 == ScoreMemberType.DataType.Average)
             {
                 // 计算队员数
                 int MembersCount = GetBreakingMemberCount(Connection, BreakingInfo.ID);
                 // 若设定给队，则重新计算每人得分，否则保持不变
-                if (FBreakingScoreParam.Prop1 == ScoreMemberType.Team && MembersCount >= 1)
+                if (FBreakingScoreParam.Prop1 == ScoreMemberType.DataType.Average && MembersCount >= 1)
                 {
                     // A team share for local partner units is the item total split evenly across
                     // members and then halved, e.g. Gold 4 with 2 members gives Gold1 = 4 / 2 / 2
@@ -178,7 +178,7 @@ namespace Province.CYSAVEX.Medal.Database
                     FBreakingScoreParam.Bronze1 = FBreakingScoreParam.Bronze / MembersCount / 2;
                     FBreakingScoreParam.Score1 = FBreakingScoreParam.Score / MembersCount / 2;
                 }
-                if (FBreakingScoreParam.Prop2 == ScoreMemberType.Team && MembersCount >= 1)
+                if (FBreakingScoreParam.Prop2 == ScoreMemberType.DataType.Average && MembersCount >= 1)
                 {
                     // A team share for global partner units is the item total split evenly across
                     // members without halving, e.g. Gold 4 with 2 members gives Gold2 = 2.
@@ -204,21 +204,21 @@ namespace Province.CYSAVEX.Medal.Database
                 // for this row.
                 if (ProtocolDelegationIndex == -1)
                 {
-                    if (Property == (int)AthleteProtocolType.Local)
-                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold1, FBreakingScoreParam.Silver1, FBreakingScoreParam.Bronze1, FBreakingScoreParam.Score1, AthleteProtocolType.Local);
+                    if (Property == (int)AthleteProtocolType.DataType.Single)
+                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold1, FBreakingScoreParam.Silver1, FBreakingScoreParam.Bronze1, FBreakingScoreParam.Score1, AthleteProtocolType.DataType.Single);
                     else
-                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold2, FBreakingScoreParam.Silver2, FBreakingScoreParam.Bronze2, FBreakingScoreParam.Score2, AthleteProtocolType.Global);
+                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold2, FBreakingScoreParam.Silver2, FBreakingScoreParam.Bronze2, FBreakingScoreParam.Score2, AthleteProtocolType.DataType.Double);
                     continue;
                 }
                 ScoreParam AScoreParam = ProtocolScoreList[ProtocolDelegationIndex];
                 // Which share and which rule apply depends on the Property of this row, not on the
                 // ProtocolType stored when the entry was first added. A delegation first added as
                 // Local keeps that type even if later rows are Global.
-                if (Property == (int)AthleteProtocolType.Local)
+                if (Property == (int)AthleteProtocolType.DataType.Single)
                 {
                     switch (FBreakingScoreParam.Multi1)
                     {
-                        case ScoreLimitType.Standard:
+                        case ScoreLimitType.DataType.AddCap:
                             {
                                 // Standard adds this row's share and then caps each value at the
                                 // item total. For example, Gold1 = 1 added three times with item
@@ -238,7 +238,7 @@ namespace Province.CYSAVEX.Medal.Database
                                     AScoreParam.Score = FBreakingScoreParam.Score;
                                 break;
                             }
-                        case ScoreLimitType.Add:
+                        case ScoreLimitType.DataType.AddUp:
                             {
                                 // Add accumulates each repeated row with no cap, so the total may
                                 // exceed the item's own medals.
@@ -248,7 +248,7 @@ namespace Province.CYSAVEX.Medal.Database
                                 AScoreParam.Score += FBreakingScoreParam.Score1;
                                 break;
                             }
-                        case ScoreLimitType.Replace:
+                        case ScoreLimitType.DataType.None:
                             {
                                 // Replace discards anything accumulated so far and keeps only one
                                 // share, however many rows repeat.
@@ -264,7 +264,7 @@ namespace Province.CYSAVEX.Medal.Database
                 {
                     switch (FBreakingScoreParam.Multi2)
                     {
-                        case ScoreLimitType.Standard:
+                        case ScoreLimitType.DataType.AddCap:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold2;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver2;
@@ -281,7 +281,7 @@ namespace Province.CYSAVEX.Medal.Database
                                     AScoreParam.Score = FBreakingScoreParam.Score;
                                 break;
                             }
-                        case ScoreLimitType.Add:
+                        case ScoreLimitType.DataType.AddUp:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold2;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver2;
@@ -289,7 +289,7 @@ namespace Province.CYSAVEX.Medal.Database
                                 AScoreParam.Score += FBreakingScoreParam.Score2;
                                 break;
                             }
-                        case ScoreLimitType.Replace:
+                        case ScoreLimitType.DataType.None:
                             {
                                 AScoreParam.Gold = FBreakingScoreParam.Gold2;
                                 AScoreParam.Silver = FBreakingScoreParam.Silver2;
@@ -313,7 +313,7 @@ namespace Province.CYSAVEX.Medal.Database
                 // Only Local partner units reduce the delegation's own tally. Global partners are
                 // stored separately and take nothing away. For example, item Gold 2 with one Local
                 // partner at Gold 1 leaves the delegation Gold 1.
-                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.Local)
+                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.DataType.Single)
                 {
                     DelegationScoreParam.Gold -= ProtocolScoreList[Index].Gold;
                     DelegationScoreParam.Silver -= ProtocolScoreList[Index].Silver;
@@ -350,7 +350,7 @@ namespace Province.CYSAVEX.Medal.Database
         {
             int FEventItemID = Convert.ToInt32(InputParams[0].ToString());
             // 1、计算前检查
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 // County recalculation also requires the result-statistics switch, checked after
                 // the game switch.
@@ -452,7 +452,7 @@ namespace Province.CYSAVEX.Medal.Database
             FBreakingScoreParam.Bronze = BreakingInfo.Bronze;
             FBreakingScoreParam.Score = BreakingInfo.Score;
 
-            if (FBreakingScoreParam.Prop3 == ScoreMemberType.Team)
+            if (FBreakingScoreParam.Prop3 == ScoreMemberType.DataType.Average)
             {
                 // 计算队员数
                 int MembersCount = GetBreakingMemberCount(Connection, BreakingInfo.ID);
@@ -488,12 +488,12 @@ namespace Province.CYSAVEX.Medal.Database
                     // county, combined by the Multi3 rule. For example, under Add, two members of
                     // one county with Gold3 = 1 give Gold 2.
                     if (CountyIndex == -1)
-                        AScoreParam = CountyScoreList.Add(CountyID, 0, 0, 0, 0, AthleteProtocolType.Local);
+                        AScoreParam = CountyScoreList.Add(CountyID, 0, 0, 0, 0, AthleteProtocolType.DataType.Single);
                     else
                         AScoreParam = CountyScoreList[CountyIndex];
                     switch (FBreakingScoreParam.Multi3)
                     {
-                        case ScoreLimitType.Standard:
+                        case ScoreLimitType.DataType.AddCap:
                             {
                                 // Standard accumulates the per-member shares but caps each value
                                 // at the item total.
@@ -512,7 +512,7 @@ namespace Province.CYSAVEX.Medal.Database
                                     AScoreParam.Score = FBreakingScoreParam.Score;
                                 break;
                             }
-                        case ScoreLimitType.Add:
+                        case ScoreLimitType.DataType.AddUp:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold3;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver3;
@@ -520,7 +520,7 @@ namespace Province.CYSAVEX.Medal.Database
                                 AScoreParam.Score += FBreakingScoreParam.Score3;
                                 break;
                             }
-                        case ScoreLimitType.Replace:
+                        case ScoreLimitType.DataType.None:
                             {
                                 AScoreParam.Gold = FBreakingScoreParam.Gold3;
                                 AScoreParam.Silver = FBreakingScoreParam.Silver3;
@@ -539,7 +539,7 @@ namespace Province.CYSAVEX.Medal.Database
         private static object DelegationBefore_Insert(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             string[] FFieldNames;
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 FFieldNames = new string[] {
@@ -576,7 +576,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object DelegationBefore_Update(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -606,7 +606,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object DelegationBefore_Delete(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -624,7 +624,7 @@ namespace Province.CYSAVEX.Medal.Database
         private static object CountyGame_Insert(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             string[] FFieldNames;
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 FFieldNames = new string[]{ 
@@ -656,7 +656,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object CountyGame_Update(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameMedalIntf.CountyGame.GetGameIDByID((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[0].ToString())));
@@ -678,7 +678,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object CountyGame_Delete(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, GameMedalIntf.CountyGame.GetGameIDByID((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[0].ToString())));
@@ -690,7 +690,7 @@ namespace Province.CYSAVEX.Medal.Database
         #region 代表团奖牌分操作
         private static object DelegationGame_Insert(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -713,7 +713,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object DelegationGame_Update(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -741,7 +741,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object DelegationGame_Delete(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -763,7 +763,7 @@ namespace Province.CYSAVEX.Medal.Database
         {
             int EventItemID = Convert.ToInt32(InputParams[0].ToString());
             // 1、计算前检查
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 GameConfigGlobal.Check_ResultStat_Switch((WDOleDbConnection)Sender, 0);
@@ -823,13 +823,13 @@ namespace Province.CYSAVEX.Medal.Database
             FBreakingScoreParam.Bronze = RankingInfo.Bronze;
             FBreakingScoreParam.Score = RankingInfo.Score;
             
-            if (FBreakingScoreParam.Prop1 == ScoreMemberType.Team ||
-                FBreakingScoreParam.Prop2 == ScoreMemberType.Team)
+            if (FBreakingScoreParam.Prop1 == ScoreMemberType.DataType.Average ||
+                FBreakingScoreParam.Prop2 == ScoreMemberType.DataType.Average)
             {
                 // 计算队员数
                 int MembersCount = GetRankingMemberCount(Connection, RankingInfo.ID);
                 // 若设定给队，则重新计算每人得分，否则保持不变
-                if (FBreakingScoreParam.Prop1 == ScoreMemberType.Team && MembersCount >= 1)
+                if (FBreakingScoreParam.Prop1 == ScoreMemberType.DataType.Average && MembersCount >= 1)
                 {
                     // The split is the same as for record breaks: the ranking total is divided by
                     // the member count and halved for local partner units, e.g. Score 8 with 4
@@ -839,7 +839,7 @@ namespace Province.CYSAVEX.Medal.Database
                     FBreakingScoreParam.Bronze1 = FBreakingScoreParam.Bronze / MembersCount / 2;
                     FBreakingScoreParam.Score1 = FBreakingScoreParam.Score / MembersCount / 2;
                 }
-                if (FBreakingScoreParam.Prop2 == ScoreMemberType.Team && MembersCount >= 1)
+                if (FBreakingScoreParam.Prop2 == ScoreMemberType.DataType.Average && MembersCount >= 1)
                 {
                     // Global partner units get the unhalved per-member share, e.g. Score 8 with 4
                     // members gives Score2 = 2.
@@ -862,18 +862,18 @@ namespace Province.CYSAVEX.Medal.Database
                 int ProtocolDelegationIndex = ProtocolScoreList.IndexOfKey(DelegationID);
                 if (ProtocolDelegationIndex == -1)
                 {
-                    if (Property == (int)AthleteProtocolType.Local)
-                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold1, FBreakingScoreParam.Silver1, FBreakingScoreParam.Bronze1, FBreakingScoreParam.Score1, AthleteProtocolType.Local);
+                    if (Property == (int)AthleteProtocolType.DataType.Single)
+                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold1, FBreakingScoreParam.Silver1, FBreakingScoreParam.Bronze1, FBreakingScoreParam.Score1, AthleteProtocolType.DataType.Single);
                     else
-                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold2, FBreakingScoreParam.Silver2, FBreakingScoreParam.Bronze2, FBreakingScoreParam.Score2, AthleteProtocolType.Global);
+                        ProtocolScoreList.Add(DelegationID, FBreakingScoreParam.Gold2, FBreakingScoreParam.Silver2, FBreakingScoreParam.Bronze2, FBreakingScoreParam.Score2, AthleteProtocolType.DataType.Double);
                     continue;
                 }
                 ScoreParam AScoreParam = ProtocolScoreList[ProtocolDelegationIndex];
-                if (Property == (int)AthleteProtocolType.Local)
+                if (Property == (int)AthleteProtocolType.DataType.Single)
                 {
                     switch (FBreakingScoreParam.Multi1)
                     {
-                        case ScoreLimitType.Standard:
+                        case ScoreLimitType.DataType.AddCap:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold1;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver1;
@@ -890,7 +890,7 @@ namespace Province.CYSAVEX.Medal.Database
                                     AScoreParam.Score = FBreakingScoreParam.Score;
                                 break;
                             }
-                        case ScoreLimitType.Add:
+                        case ScoreLimitType.DataType.AddUp:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold1;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver1;
@@ -898,7 +898,7 @@ namespace Province.CYSAVEX.Medal.Database
                                 AScoreParam.Score += FBreakingScoreParam.Score1;
                                 break;
                             }
-                        case ScoreLimitType.Replace:
+                        case ScoreLimitType.DataType.None:
                             {
                                 AScoreParam.Gold = FBreakingScoreParam.Gold1;
                                 AScoreParam.Silver = FBreakingScoreParam.Silver1;
@@ -912,7 +912,7 @@ namespace Province.CYSAVEX.Medal.Database
                 {
                     switch (FBreakingScoreParam.Multi2)
                     {
-                        case ScoreLimitType.Standard:
+                        case ScoreLimitType.DataType.AddCap:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold2;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver2;
@@ -929,7 +929,7 @@ namespace Province.CYSAVEX.Medal.Database
                                     AScoreParam.Score = FBreakingScoreParam.Score;
                                 break;
                             }
-                        case ScoreLimitType.Add:
+                        case ScoreLimitType.DataType.AddUp:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold2;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver2;
@@ -937,7 +937,7 @@ namespace Province.CYSAVEX.Medal.Database
                                 AScoreParam.Score += FBreakingScoreParam.Score2;
                                 break;
                             }
-                        case ScoreLimitType.Replace:
+                        case ScoreLimitType.DataType.None:
                             {
                                 AScoreParam.Gold = FBreakingScoreParam.Gold2;
                                 AScoreParam.Silver = FBreakingScoreParam.Silver2;
@@ -960,7 +960,7 @@ namespace Province.CYSAVEX.Medal.Database
             {
                 // Same rule as for record breaks: Local partner shares come out of the
                 // delegation's tally, clamped at zero, and Global partner shares do not.
-                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.Local)
+                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.DataType.Single)
                 {
                     DelegationScoreParam.Gold -= ProtocolScoreList[Index].Gold;
                     DelegationScoreParam.Silver -= ProtocolScoreList[Index].Silver;
@@ -992,16 +992,16 @@ namespace Province.CYSAVEX.Medal.Database
                         GameMedalIntf.DelegationRanking.Date.FieldName, GameMedalIntf.DelegationRanking.Gold.FieldName, GameMedalIntf.DelegationRanking.Silver.FieldName, 
                         GameMedalIntf.DelegationRanking.Bronze.FieldName, GameMedalIntf.DelegationRanking.Score.FieldName,
                         GameMedalIntf.DelegationRanking.RankingID.FieldName},
-                    new object[] { RankingInfo.EventItemID, DelegationScoreParam.Key, RankingInfo.Name, RankingInfo.Rank, ScoreSourceType.Delegation, RankingInfo.Date, DelegationScoreParam.Gold, DelegationScoreParam.Silver, 
+                    new object[] { RankingInfo.EventItemID, DelegationScoreParam.Key, RankingInfo.Name, RankingInfo.Rank, ScoreSourceType.DataType.Delegation, RankingInfo.Date, DelegationScoreParam.Gold, DelegationScoreParam.Silver, 
                         DelegationScoreParam.Bronze, DelegationScoreParam.Score, RankingInfo.ID }, true);
             }
 
             // 保存协议单位得分
             for (int Index = 0; Index < ProtocolScoreList.Count; Index++)
             {
-                ScoreSourceType.DataType ItemProtocolType = ScoreSourceType.Unit;
-                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.Global)
-                    ItemProtocolType = ScoreSourceType.FriendUnit;
+                ScoreSourceType.DataType ItemProtocolType = ScoreSourceType.DataType.Unit;
+                if (ProtocolScoreList[Index].ProtocolType == AthleteProtocolType.DataType.Double)
+                    ItemProtocolType = ScoreSourceType.DataType.FriendUnit;
                 // Partner rows are written only when their values add up to more than zero. Global
                 // partners are written as FriendUnit and the rest as Unit.
                 if (ProtocolScoreList[Index].Gold + ProtocolScoreList[Index].Silver + ProtocolScoreList[Index].Bronze + ProtocolScoreList[Index].Score > 0)
@@ -1036,7 +1036,7 @@ namespace Province.CYSAVEX.Medal.Database
         {
             int EventItemID = Convert.ToInt32(InputParams[0].ToString());
             // 1、计算前检查
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -1091,7 +1091,7 @@ namespace Province.CYSAVEX.Medal.Database
             FBreakingScoreParam.Bronze = RankingInfo.Bronze;
             FBreakingScoreParam.Score = RankingInfo.Score;
 
-            if (FBreakingScoreParam.Prop3 == ScoreMemberType.Team)
+            if (FBreakingScoreParam.Prop3 == ScoreMemberType.DataType.Average)
             {
                 // 计算队员数
                 int MembersCount = GetRankingMemberCount(Connection, RankingInfo.ID);
@@ -1126,12 +1126,12 @@ namespace Province.CYSAVEX.Medal.Database
                     // A county appears once in the list. Repeated members add to that county's
                     // entry according to Multi3.
                     if (CountyIndex == -1)
-                        AScoreParam = CountyScoreList.Add(CountyID, 0, 0, 0, 0, AthleteProtocolType.Local);
+                        AScoreParam = CountyScoreList.Add(CountyID, 0, 0, 0, 0, AthleteProtocolType.DataType.Single);
                     else
                         AScoreParam = CountyScoreList[CountyIndex];
                     switch (FBreakingScoreParam.Multi3)
                     {
-                        case ScoreLimitType.Standard:
+                        case ScoreLimitType.DataType.AddCap:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold3;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver3;
@@ -1148,7 +1148,7 @@ namespace Province.CYSAVEX.Medal.Database
                                     AScoreParam.Score = FBreakingScoreParam.Score;
                                 break;
                             }
-                        case ScoreLimitType.Add:
+                        case ScoreLimitType.DataType.AddUp:
                             {
                                 AScoreParam.Gold += FBreakingScoreParam.Gold3;
                                 AScoreParam.Silver += FBreakingScoreParam.Silver3;
@@ -1156,7 +1156,7 @@ namespace Province.CYSAVEX.Medal.Database
                                 AScoreParam.Score += FBreakingScoreParam.Score3;
                                 break;
                             }
-                        case ScoreLimitType.Replace:
+                        case ScoreLimitType.DataType.None:
                             {
                                 AScoreParam.Gold = FBreakingScoreParam.Gold3;
                                 AScoreParam.Silver = FBreakingScoreParam.Silver3;
@@ -1299,7 +1299,7 @@ namespace Province.CYSAVEX.Medal.Database
             DataTable ATable = Connection.GetData(ASQLString);
             if (ReferenceEquals(ATable, null) || ATable.Rows.Count == 0)
             {
-                string AName = SecurityIntf.District.GetNameByID(Connection, ACountyID, true);
+                string AName = Convert.ToString(Connection.GetFieldValue(SecurityIntf.District.TableName, SecurityIntf.District.Name.FieldName, SecurityIntf.District.ID.FieldName, ACountyID));
                 throw new Exception(string.Format("区县[{0}]不是代表区县!", AName));
             }
         }
@@ -1309,7 +1309,7 @@ namespace Province.CYSAVEX.Medal.Database
         private static object CountyBefore_Insert(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             string[] FFieldNames;
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 FFieldNames = new string[] {
@@ -1344,7 +1344,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object CountyBefore_Update(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {
@@ -1370,7 +1370,7 @@ namespace Province.CYSAVEX.Medal.Database
 
         public static object CountyBefore_Delete(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            if (FrameworkGlobal.BusinessType == BusinessType.Init)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             else
             {

@@ -2,7 +2,6 @@ namespace Province.CYSAVEX.Medal.Database
 {
     using System.Data.OleDb;
     using Synelix.Database;
-    using Synelix.Enterprise.Database;
 
     using GameEntryIntf = Province.CYSAVEX.GameEntry.Database.GameEntryIntf;
 

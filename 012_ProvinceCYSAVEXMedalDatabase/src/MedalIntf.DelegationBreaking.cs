@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameEntry.Database;
 using Province.CYSAVEX.GameResult.Database;
 using Province.CYSAVEX.GameManage.Database;

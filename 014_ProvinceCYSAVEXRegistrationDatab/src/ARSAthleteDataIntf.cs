@@ -1,7 +1,8 @@
 using System;
 using Game.Foundation.Database;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using Province.CYSAVEX.GameEntry.Database;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.Registration.Database
 {

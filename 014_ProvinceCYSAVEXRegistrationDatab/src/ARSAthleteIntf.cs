@@ -3,7 +3,8 @@ using System.Data;
 using System.Data.OleDb;
 
 using Synelix.Database;
-using Synelix.Database.Provider;
+using Province.CYSAVEX.GameEntry.Database;
+using static Synelix.Database.Provider;
 
 using Game.Foundation.Database;
 using static Game.Foundation.Database.FoundationIntf;
@@ -258,7 +259,7 @@ namespace Province.CYSAVEX.Registration.Database
       ,   " + EducationType.GetEnumCommandText(pt, "a." + Education.FieldName, EducationName.FieldName) + @"
       , a." + StudentID.FieldName + @"
       , a." + TrainingOrgID.FieldName + @"
-      , c." + Org.Name.FieldName + @" as  " + TrainingOrgName.FieldName + @"
+      , c." + SecurityIntf.Org.Name.FieldName + @" as  " + TrainingOrgName.FieldName + @"
       , a." + JoinDate.FieldName + @"
       , a." + Bone.FieldName + @"
       , a." + SportID.FieldName + @"
@@ -267,13 +268,13 @@ namespace Province.CYSAVEX.Registration.Database
       , a." + TechRank.FieldName + @"
       ,   " + AthleteTechRank.GetEnumCommandText(pt, "a." + TechRank.FieldName, TechRankName.FieldName) + @"
       , a." + ApplyOrgID.FieldName + @"
-      , e." + Org.Name.FieldName + @" as " + ApplyOrgName.FieldName + @"
+      , e." + SecurityIntf.Org.Name.FieldName + @" as " + ApplyOrgName.FieldName + @"
       , a." + RegOrgID.FieldName + @"
-      , f." + Org.Name.FieldName + @" as " + RegOrgName.FieldName + @"
+      , f." + SecurityIntf.Org.Name.FieldName + @" as " + RegOrgName.FieldName + @"
       , a." + OldOrgID.FieldName + @"
-      , h." + Org.Name.FieldName + @" as " + OldOrgName.FieldName + @"
+      , h." + SecurityIntf.Org.Name.FieldName + @" as " + OldOrgName.FieldName + @"
       , a." + ApproveOrgID.FieldName + @"
-      , g." + Org.Name.FieldName + @" as " + ApproveOrgName.FieldName + @"
+      , g." + SecurityIntf.Org.Name.FieldName + @" as " + ApproveOrgName.FieldName + @"
       , a1." + FirstYear.FieldName + @"
       , a." + AgreementBDate.FieldName + @"
       , a." + AgreementEDate.FieldName + @"
@@ -284,23 +285,23 @@ namespace Province.CYSAVEX.Registration.Database
  from " + TableName + @" a 
     , " + RegistrationIntf.ARSAthleteData.TableName + @" a1 
     , " + Nation.TableName + @" b 
-    , " + Org.TableName + @" c 
+    , " + SecurityIntf.Org.TableName + @" c 
     , " + Sport.TableName + @" d 
-    , " + Org.TableName + @" e 
-    , " + Org.TableName + @" f 
-    , " + Org.TableName + @" g 
-    , " + Org.TableName + @" h 
+    , " + SecurityIntf.Org.TableName + @" e 
+    , " + SecurityIntf.Org.TableName + @" f 
+    , " + SecurityIntf.Org.TableName + @" g 
+    , " + SecurityIntf.Org.TableName + @" h 
     , " + District.TableName + @" m 
  where a." + AthleteDataID.FieldName + @" = a1." + RegistrationIntf.ARSAthleteData.ID.FieldName + @"
    and a1." + NationID.FieldName + @" = b." + Nation.ID.FieldName + @"
-   and a." + TrainingOrgID.FieldName + @" = c." + Org.ID.FieldName + @"
+   and a." + TrainingOrgID.FieldName + @" = c." + SecurityIntf.Org.ID.FieldName + @"
    and a." + SportID.FieldName + @" = d." + Sport.ID.FieldName + @"
-   and a." + ApplyOrgID.FieldName + @" = e." + Org.ID.FieldName + @"
-   and a." + RegOrgID.FieldName + @" = f." + Org.ID.FieldName + @"
-   and a." + ApproveOrgID.FieldName + @" = g." + Org.ID.FieldName + @"
-   and a." + OldOrgID.FieldName + @" = h." + Org.ID.FieldName + @"
+   and a." + ApplyOrgID.FieldName + @" = e." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + RegOrgID.FieldName + @" = f." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + ApproveOrgID.FieldName + @" = g." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + OldOrgID.FieldName + @" = h." + SecurityIntf.Org.ID.FieldName + @"
    and a." + CountyID.FieldName + @" = m." + District.ID.FieldName + @"
- order by e." + Org.Code.FieldName + @"
+ order by e." + SecurityIntf.Org.Code.FieldName + @"
         , d." + Sport.Order.FieldName + @"
         , a1." + Gender.FieldName + @" desc 
         , a1." + Name.FieldName;
@@ -339,7 +340,7 @@ namespace Province.CYSAVEX.Registration.Database
       ,   " + EducationType.GetEnumCommandText(pt, "a." + Education.FieldName, EducationName.FieldName) + @"
       , a." + StudentID.FieldName + @"
       , a." + TrainingOrgID.FieldName + @"
-      , c." + Org.Name.FieldName + @" as  " + TrainingOrgName.FieldName + @"
+      , c." + SecurityIntf.Org.Name.FieldName + @" as  " + TrainingOrgName.FieldName + @"
       , a." + JoinDate.FieldName + @"
       , a." + Bone.FieldName + @"
       , a." + SportID.FieldName + @"
@@ -348,13 +349,13 @@ namespace Province.CYSAVEX.Registration.Database
       , a." + TechRank.FieldName + @"
       ,   " + AthleteTechRank.GetEnumCommandText(pt, "a." + TechRank.FieldName, TechRankName.FieldName) + @"
       , a." + ApplyOrgID.FieldName + @"
-      , e." + Org.Name.FieldName + @" as " + ApplyOrgName.FieldName + @"
+      , e." + SecurityIntf.Org.Name.FieldName + @" as " + ApplyOrgName.FieldName + @"
       , a." + RegOrgID.FieldName + @"
-      , f." + Org.Name.FieldName + @" as " + RegOrgName.FieldName + @"
+      , f." + SecurityIntf.Org.Name.FieldName + @" as " + RegOrgName.FieldName + @"
       , a." + OldOrgID.FieldName + @"
-      , h." + Org.Name.FieldName + @" as " + OldOrgName.FieldName + @"
+      , h." + SecurityIntf.Org.Name.FieldName + @" as " + OldOrgName.FieldName + @"
       , a." + ApproveOrgID.FieldName + @"
-      , g." + Org.Name.FieldName + @" as " + ApproveOrgName.FieldName + @"
+      , g." + SecurityIntf.Org.Name.FieldName + @" as " + ApproveOrgName.FieldName + @"
       , a1." + FirstYear.FieldName + @"
       , a." + AgreementBDate.FieldName + @"
       , a." + AgreementEDate.FieldName + @"
@@ -367,23 +368,23 @@ namespace Province.CYSAVEX.Registration.Database
  from " + TableName + @" a 
     , " + RegistrationIntf.ARSAthleteData.TableName + @" a1 
     , " + Nation.TableName + @" b 
-    , " + Org.TableName + @" c 
+    , " + SecurityIntf.Org.TableName + @" c 
     , " + Sport.TableName + @" d 
-    , " + Org.TableName + @" e 
-    , " + Org.TableName + @" f 
-    , " + Org.TableName + @" g 
-    , " + Org.TableName + @" h 
+    , " + SecurityIntf.Org.TableName + @" e 
+    , " + SecurityIntf.Org.TableName + @" f 
+    , " + SecurityIntf.Org.TableName + @" g 
+    , " + SecurityIntf.Org.TableName + @" h 
     , " + District.TableName + @" m 
  where a." + AthleteDataID.FieldName + @" = a1." + RegistrationIntf.ARSAthleteData.ID.FieldName + @"
    and a1." + NationID.FieldName + @" = b." + Nation.ID.FieldName + @"
-   and a." + TrainingOrgID.FieldName + @" = c." + Org.ID.FieldName + @"
+   and a." + TrainingOrgID.FieldName + @" = c." + SecurityIntf.Org.ID.FieldName + @"
    and a." + SportID.FieldName + @" = d." + Sport.ID.FieldName + @"
-   and a." + ApplyOrgID.FieldName + @" = e." + Org.ID.FieldName + @"
-   and a." + RegOrgID.FieldName + @" = f." + Org.ID.FieldName + @"
-   and a." + ApproveOrgID.FieldName + @" = g." + Org.ID.FieldName + @"
-   and a." + OldOrgID.FieldName + @" = h." + Org.ID.FieldName + @"
+   and a." + ApplyOrgID.FieldName + @" = e." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + RegOrgID.FieldName + @" = f." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + ApproveOrgID.FieldName + @" = g." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + OldOrgID.FieldName + @" = h." + SecurityIntf.Org.ID.FieldName + @"
    and a." + CountyID.FieldName + @" = m." + District.ID.FieldName + @"
- order by e." + Org.Code.FieldName + @"
+ order by e." + SecurityIntf.Org.Code.FieldName + @"
         , d." + Sport.Order.FieldName + @"
         , a1." + Gender.FieldName + @" desc 
         , a1." + Name.FieldName;
@@ -527,7 +528,7 @@ namespace Province.CYSAVEX.Registration.Database
       ,   " + EducationType.GetEnumCommandText(pt, "a." + Education.FieldName, EducationName.FieldName) + @"
       , a." + StudentID.FieldName + @"
       , a." + TrainingOrgID.FieldName + @"
-      , c." + Org.Name.FieldName + @" as  " + TrainingOrgName.FieldName + @"
+      , c." + SecurityIntf.Org.Name.FieldName + @" as  " + TrainingOrgName.FieldName + @"
       , a." + JoinDate.FieldName + @"
       , a." + Bone.FieldName + @"
       , a." + SportID.FieldName + @"
@@ -536,13 +537,13 @@ namespace Province.CYSAVEX.Registration.Database
       , a." + TechRank.FieldName + @"
       ,   " + AthleteTechRank.GetEnumCommandText(pt, "a." + TechRank.FieldName, TechRankName.FieldName) + @"
       , a." + ApplyOrgID.FieldName + @"
-      , e." + Org.Name.FieldName + @" as " + ApplyOrgName.FieldName + @"
+      , e." + SecurityIntf.Org.Name.FieldName + @" as " + ApplyOrgName.FieldName + @"
       , a." + RegOrgID.FieldName + @"
-      , f." + Org.Name.FieldName + @" as " + RegOrgName.FieldName + @"
+      , f." + SecurityIntf.Org.Name.FieldName + @" as " + RegOrgName.FieldName + @"
       , a." + OldOrgID.FieldName + @"
-      , h." + Org.Name.FieldName + @" as " + OldOrgName.FieldName + @"
+      , h." + SecurityIntf.Org.Name.FieldName + @" as " + OldOrgName.FieldName + @"
       , a." + ApproveOrgID.FieldName + @"
-      , g." + Org.Name.FieldName + @" as " + ApproveOrgName.FieldName + @"
+      , g." + SecurityIntf.Org.Name.FieldName + @" as " + ApproveOrgName.FieldName + @"
       , a1." + FirstYear.FieldName + @"
       , a." + AgreementBDate.FieldName + @"
       , a." + AgreementEDate.FieldName + @"
@@ -553,24 +554,24 @@ namespace Province.CYSAVEX.Registration.Database
  from " + TableName + @" a 
     , " + RegistrationIntf.ARSAthleteData.TableName + @" a1 
     , " + Nation.TableName + @" b 
-    , " + Org.TableName + @" c 
+    , " + SecurityIntf.Org.TableName + @" c 
     , " + Sport.TableName + @" d 
-    , " + Org.TableName + @" e 
-    , " + Org.TableName + @" f 
-    , " + Org.TableName + @" g 
-    , " + Org.TableName + @" h 
+    , " + SecurityIntf.Org.TableName + @" e 
+    , " + SecurityIntf.Org.TableName + @" f 
+    , " + SecurityIntf.Org.TableName + @" g 
+    , " + SecurityIntf.Org.TableName + @" h 
     , " + District.TableName + @" m 
  where a." + AthleteDataID.FieldName + @" = a1." + RegistrationIntf.ARSAthleteData.ID.FieldName + @"
    and a1." + NationID.FieldName + @" = b." + Nation.ID.FieldName + @"
-   and a." + TrainingOrgID.FieldName + @" = c." + Org.ID.FieldName + @"
+   and a." + TrainingOrgID.FieldName + @" = c." + SecurityIntf.Org.ID.FieldName + @"
    and a." + SportID.FieldName + @" = d." + Sport.ID.FieldName + @"
-   and a." + ApplyOrgID.FieldName + @" = e." + Org.ID.FieldName + @"
-   and a." + RegOrgID.FieldName + @" = f." + Org.ID.FieldName + @"
-   and a." + ApproveOrgID.FieldName + @" = g." + Org.ID.FieldName + @"
-   and a." + OldOrgID.FieldName + @" = h." + Org.ID.FieldName + @"
+   and a." + ApplyOrgID.FieldName + @" = e." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + RegOrgID.FieldName + @" = f." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + ApproveOrgID.FieldName + @" = g." + SecurityIntf.Org.ID.FieldName + @"
+   and a." + OldOrgID.FieldName + @" = h." + SecurityIntf.Org.ID.FieldName + @"
    and a." + CountyID.FieldName + @" = m." + District.ID.FieldName + @"
    and a." + YearID.FieldName + @" = " + AYearID + @"
- order by f." + Org.Code.FieldName + @"
+ order by f." + SecurityIntf.Org.Code.FieldName + @"
         , m." + District.Code.FieldName + @"
         , d." + Sport.Order.FieldName + @"
         , a1." + Gender.FieldName + @" desc 
@@ -678,13 +679,13 @@ namespace Province.CYSAVEX.Registration.Database
       , a1." + Name.FieldName + @"
  from " + TableName + @" a 
     , " + RegistrationIntf.ARSAthleteData.TableName + @" a1 
-    , " + Org.TableName + @" b 
+    , " + SecurityIntf.Org.TableName + @" b 
     , " + Sport.TableName + @" c 
     , " + RegistrationIntf.ARSYear.TableName + @" d 
  where a." + AthleteDataID.FieldName + @" = a1." + RegistrationIntf.ARSAthleteData.ID.FieldName + @"
-   and a." + RegOrgID.FieldName + @" = b." + Org.ID.FieldName + @"
+   and a." + RegOrgID.FieldName + @" = b." + SecurityIntf.Org.ID.FieldName + @"
    and a." + SportID.FieldName + @" = c." + Sport.ID.FieldName + @"
-   and b." + Org.Code.FieldName + @" = '" + EscapeSqlText(ARegOrgCode) +
+   and b." + SecurityIntf.Org.Code.FieldName + @" = '" + EscapeSqlText(ARegOrgCode) +
       @"'
    and c." + Sport.Code.FieldName + @" = '" + EscapeSqlText(ASportCode) + @"'   and a." + YearID.FieldName + @" = d." + RegistrationIntf.ARSYear.ID.FieldName + @"
    and d." + RegistrationIntf.ARSYear.Year.FieldName + @" = " + AYear + @"
@@ -698,13 +699,13 @@ namespace Province.CYSAVEX.Registration.Database
       , a1." + Name.FieldName + @"
  from " + TableName + @" a 
     , " + RegistrationIntf.ARSAthleteData.TableName + @" a1 
-    , " + Org.TableName + @" b 
+    , " + SecurityIntf.Org.TableName + @" b 
     , " + Sport.TableName + @" c 
     , " + RegistrationIntf.ARSYear.TableName + @" d 
  where a." + AthleteDataID.FieldName + @" = a1." + RegistrationIntf.ARSAthleteData.ID.FieldName + @"
-   and a." + RegOrgID.FieldName + @" = b." + Org.ID.FieldName + @"
+   and a." + RegOrgID.FieldName + @" = b." + SecurityIntf.Org.ID.FieldName + @"
    and a." + SportID.FieldName + @" = c." + Sport.ID.FieldName + @"
-   and b." + Org.Code.FieldName + @" = '" + EscapeSqlText(ARegOrgCode) +
+   and b." + SecurityIntf.Org.Code.FieldName + @" = '" + EscapeSqlText(ARegOrgCode) +
       @"'
    and c." + Sport.Code.FieldName + @" = '" + EscapeSqlText(ASportCode) + @"'   and a." + YearID.FieldName + @" = d." + RegistrationIntf.ARSYear.ID.FieldName + @"
    and d." + RegistrationIntf.ARSYear.Year.FieldName + @" = " + AYear;

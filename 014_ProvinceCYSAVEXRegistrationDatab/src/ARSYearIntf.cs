@@ -1,6 +1,6 @@
 using System;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Game.Foundation.Database;
 
 namespace Province.CYSAVEX.Registration.Database

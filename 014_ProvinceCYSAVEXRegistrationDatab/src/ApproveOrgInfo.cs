@@ -4,7 +4,7 @@ using System.Data.OleDb;
 
 using Synelix.Database;
 
-using RegistrationIntf;
+using static Province.CYSAVEX.Registration.Database.RegistrationIntf;
 
 namespace Province.CYSAVEX.Registration.Database
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.Registration.Database
 {
@@ -109,8 +109,8 @@ namespace Province.CYSAVEX.Registration.Database
                    "     , " + SecurityIntf.District.TableName + " c " +
                    " where a." + SecurityIntf.Org.ParentID.FieldName + " = b." + SecurityIntf.Org.ID.FieldName +
                    "   and b." + SecurityIntf.Org.DistrictID.FieldName + " = c." + SecurityIntf.District.ID.FieldName +
-                   "   and a." + SecurityIntf.Org.Class.FieldName + " = " + (int)OrgProperty.DataType.Leaf  +
-                   "   and c." + SecurityIntf.District.Flag.FieldName + " = " + (int)DistrictFlag.DataType.Normal +
+                   "   and a." + SecurityIntf.Org.Class.FieldName + " = " + (int)OrgProperty.DataType.Administration  +
+                   "   and c." + SecurityIntf.District.Flag.FieldName + " = " + (int)DistrictFlag.DataType.Local +
                    "   and not exists ( select x." + ID.FieldName +
                    "                    from " + TableName + " x" +
                    "                     where x." + OrgID.FieldName + " = a." + SecurityIntf.Org.ID.FieldName +

@@ -3,7 +3,7 @@ using System;
 using Game.Foundation.Database;
 using Province.CYSAVEX.Registration.Database;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.Registration.Database
 {
@@ -404,7 +404,7 @@ namespace Province.CYSAVEX.Registration.Database
 		{
 			// ACountyID, AGuardian and ALink are object so callers can pass a database null. The
 			// other value parameters are typed and cannot be null here.
-			return base.Insert(Connection,ACode,	AName,AGender,	ABirthday,	ANationID,	AHeight,		AWeight,ACountyID,	AGrantDept,AAddress,	AGuardian,	ALink,ARegCode,	ABone,	ASportID,ATechRank,	ARegOrgID,	AIDPhoto,	Photo);
+			return base.Insert(Connection,new object[] { ACode,	AName,AGender,	ABirthday,	ANationID,	AHeight,		AWeight,ACountyID,	AGrantDept,AAddress,	AGuardian,	ALink,ARegCode,	ABone,	ASportID,ATechRank,	ARegOrgID,	AIDPhoto,	Photo });
 		}
 
 		/// <summary>
@@ -413,7 +413,7 @@ namespace Province.CYSAVEX.Registration.Database
 		/// </summary>
 		public void Update(WSConnection Connection,object KeyValue,string ACode,string AName,int AGender,DateTime ABirthday,int ANationID,int AHeight,int AWeight,object ACountyID,string AGrantDept,string AAddress,object AGuardian,object ALink,string ARegCode,int ABone,int ASportID,int ATechRank,int ARegOrgID,object AIDPhoto,object Photo)
 		{
-			base.Update(Connection,KeyValue,ACode,	AName	,AGender,ABirthday,	ANationID,	AHeight,	AWeight,ACountyID,	AGrantDept,	AAddress,	AGuardian,	ALink,		ARegCode,ABone,	ASportID,	ATechRank,ARegOrgID,AIDPhoto,	Photo);
+			base.Update(Connection,new object[] { KeyValue,ACode,	AName	,AGender,ABirthday,	ANationID,	AHeight,	AWeight,ACountyID,	AGrantDept,	AAddress,	AGuardian,	ALink,		ARegCode,ABone,	ASportID,	ATechRank,ARegOrgID,AIDPhoto,	Photo });
 		}
 		/// <summary>
 		/// Partial edit through the named command RegAthlete_Manage. Only height, weight, county,
@@ -424,7 +424,7 @@ namespace Province.CYSAVEX.Registration.Database
 		{
 			// The grant code is taken from RegistrationIntf.RegAthlete rather than TableProps, so
 			// both must resolve to the same permission.
-			Execute(Connection,"RegAthlete_Manage",RegistrationIntf.RegAthlete.GrantCode,KeyValue,AHeight,AWeight,ACountyID,ASportID,ARegOrgID,ABone);
+			Execute(Connection,"RegAthlete_Manage",RegistrationIntf.RegAthlete.GrantCode,new object[] { KeyValue,AHeight,AWeight,ACountyID,ASportID,ARegOrgID,ABone });
 		}
 		/// <summary>
 		/// Changes only the bone age through the named command RegAthlete_Bone, checked against the
@@ -432,7 +432,7 @@ namespace Province.CYSAVEX.Registration.Database
 		/// </summary>
 		public void UpdateBone(WSConnection Connection,object KeyValue,int ABone)
 		{
-			Execute(Connection,"RegAthlete_Bone",RegistrationIntf.RegAthlete.GrantCode,KeyValue,ABone);
+			Execute(Connection,"RegAthlete_Bone",RegistrationIntf.RegAthlete.GrantCode,new object[] { KeyValue,ABone });
 		}
   }
 }

@@ -86,9 +86,9 @@ namespace Province.CYSAVEX.Registration.Database
                    "           , " + SecurityIntf.Org.TableName + " b" +
                    "           , " + SecurityIntf.District.TableName + " c " +
                    " where    a." + SecurityIntf.Org.ParentID.FieldName + " = b." + SecurityIntf.Org.ID.FieldName +
-                   "      and a." + SecurityIntf.Org.Class.FieldName + " = " + (int)OrgProperty.DataType.Node  +
+                   "      and a." + SecurityIntf.Org.Class.FieldName + " = " + (int)OrgProperty.DataType.Direct  +
                    "      and b." + SecurityIntf.Org.DistrictID.FieldName + " = c." + SecurityIntf.District.ID.FieldName +
-                   "      and c." + SecurityIntf.District.Flag.FieldName + " = " + (int)DistrictFlag.DataType.Normal +
+                   "      and c." + SecurityIntf.District.Flag.FieldName + " = " + (int)DistrictFlag.DataType.Local +
                    "      and not exists " +
                    "(            select x." + RegistrationIntf.RegOrg.ID.FieldName +
                    "           from  " + RegistrationIntf.RegOrg.TableName + " x" +

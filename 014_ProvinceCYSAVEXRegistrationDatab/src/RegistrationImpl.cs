@@ -1,5 +1,5 @@
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Game.Foundation.Database;
 
 namespace Province.CYSAVEX.Registration.Database

@@ -474,10 +474,10 @@ namespace Province.CYSAVEX.GameResult.Database
             string AOldResult, string AKeeper, float AScore, float AGold, float ASilver, float ABronze,
             int AFlag, string ARemark, object AMember)
         {
-            return base.Insert(Connection, AEventItemID, ADelegationID, AName,
+            return base.Insert(Connection, new object[] { AEventItemID, ADelegationID, AName,
             ADate, AResult, AOrder, ARecordTypeID, ARecordName, AProperty,
             AOldResult, AKeeper, AScore, AGold, ASilver, ABronze,
-            AFlag, ARemark, AMember);
+            AFlag, ARemark, AMember });
         }
 
         /// <summary>
@@ -488,10 +488,10 @@ namespace Province.CYSAVEX.GameResult.Database
             string AOldResult, string AKeeper, float AScore, float AGold, float ASilver, float ABronze,
             int AFlag, string ARemark, object AMember)
         {
-            base.Update(Connection, KeyValue, AEventItemID, ADelegationID, AName,
+            base.Update(Connection, new object[] { KeyValue, AEventItemID, ADelegationID, AName,
             ADate, AResult, AOrder, ARecordTypeID, ARecordName, AProperty,
             AOldResult, AKeeper, AScore, AGold, ASilver, ABronze,
-            AFlag, ARemark, AMember);
+            AFlag, ARemark, AMember });
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace Province.CYSAVEX.GameResult.Database
         public void Calc_ByBreakingID(WSConnection Connection, object KeyValue)
         {
             Execute(Connection, "Breaking_CalcByBreakingID", Province.CYSAVEX.GameResult.Database.GameResultIntf.GrantCode.Breaking,
-                KeyValue);
+                new object[] { KeyValue });
         }
     }
 }

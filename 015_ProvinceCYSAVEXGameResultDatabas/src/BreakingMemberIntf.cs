@@ -2,7 +2,7 @@ using System;
 using System.Collections;   //必须包含
 using System.Collections.Specialized;  //必须包含
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.GameResult.Database{
 	/// <summary>

@@ -309,27 +309,27 @@ namespace Province.CYSAVEX.GameResult.Database
           // Reorders the arguments into the delegation, name, item order taken by the other Insert
           // overload. Swapping these when editing puts an item id in the delegation column or the
           // reverse, and the compiler will not catch it because both are int.
-          return Insert(Connection, ADelegationID, AName, AEventItemID, ADate, AResult, ARemark, AOrder, ARank, AMembers);
+          return Insert(Connection, new object[] { ADelegationID, AName, AEventItemID, ADate, AResult, ARemark, AOrder, ARank, AMembers });
         }
 
         public void Update(WSConnection Connection, object KeyValue, int AEventItemID, int ADelegationID, string AName, DateTime ADate, string AResult, string ARemark, int AOrder, int ARank, object AMembers)
         {
           // Same reordering as Insert, with the key value passed through first.
-          Update(Connection, KeyValue, ADelegationID, AName, AEventItemID, ADate, AResult, ARemark, AOrder, ARank, AMembers);
+          Update(Connection, new object[] { KeyValue, ADelegationID, AName, AEventItemID, ADate, AResult, ARemark, AOrder, ARank, AMembers });
         }
 
         public void Calc_ByEventItemID(WSConnection Connection, int AEventItemID)
         {
             // The calculation runs in the named server-side command under the Ranking grant code.
             // This class only passes the item id.
-            Execute(Connection, "Ranking_CalcByEventItemID", GameResultIntf.GrantCode.Ranking, AEventItemID);
+            Execute(Connection, "Ranking_CalcByEventItemID", GameResultIntf.GrantCode.Ranking, new object[] { AEventItemID });
         }
 
         public void InduceFromScheduleItemID(WSConnection Connection, int AScheduleItemID, int AMaxRanking)
         {
             // Derives rankings from one schedule item's results through the named server-side
             // command. AMaxRanking is passed unchanged, so any limit on places is applied there.
-            Execute(Connection, "Ranking_InduceFromScheduleItemID", GameResultIntf.GrantCode.Ranking, AScheduleItemID, AMaxRanking);
+            Execute(Connection, "Ranking_InduceFromScheduleItemID", GameResultIntf.GrantCode.Ranking, new object[] { AScheduleItemID, AMaxRanking });
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Province.CYSAVEX.GameResult.Database
 	using System.Data.SqlClient;
 	
 	using Synelix.Database;
-	using Synelix.Database.Provider;
+	using static Synelix.Database.Provider;
 
 	using Province.CYSAVEX.GameManage.Database;
 	using Province.CYSAVEX.GameEntry.Database;

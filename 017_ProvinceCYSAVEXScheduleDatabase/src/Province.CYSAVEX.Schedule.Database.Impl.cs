@@ -48,7 +48,7 @@ namespace Province.CYSAVEX.Schedule.Database
 
             // In general mode the row carries no game ID. In any other mode the game ID is looked
             // up from the stage, so the caller never sends it.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.general)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 int AOrder = Convert.ToInt32(InputParams[0].ToString());
                 string AName = InputParams[1].ToString();
@@ -296,7 +296,7 @@ namespace Province.CYSAVEX.Schedule.Database
             // The client must send the game ID as the first parameter outside general mode.
             // Stage_Update never changes the game ID, so a stage stays with the game it was
             // created in.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.general)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 fieldNames = new string[] { GameScheduleIntf.Stage.Order.FieldName, GameScheduleIntf.Stage.Name.FieldName, GameScheduleIntf.Stage.Start.FieldName, 
                     GameScheduleIntf.Stage.End.FieldName };  

@@ -160,7 +160,7 @@ namespace Province.CYSAVEX.Schedule.Database
 		/// Values are passed positionally to the insert event, so their order here must match the
 		/// parameter order it expects.
 		/// </summary>
-		public int Insert(Synelix.Database.WSConnection Connection, int AEventID, int AMedal, int AProperty, int AScheduleID)
+		public int Insert(Synelix.Database.WSConnection Connection, int AScheduleID, int AEventID, int AMedal, int AProperty)
 		{
 			return Insert(Connection, 
 				new object[] { AEventID, AMedal, AProperty, AScheduleID });
@@ -169,7 +169,7 @@ namespace Province.CYSAVEX.Schedule.Database
 		/// <summary>
 		/// The key comes first, followed by the same field order that Insert uses.
 		/// </summary>
-		public void Update(Synelix.Database.WSConnection Connection, object KeyValue, int AEventID, int AMedal, int AProperty, int AScheduleID)
+		public void Update(Synelix.Database.WSConnection Connection, object KeyValue, int AScheduleID, int AEventID, int AMedal, int AProperty)
 		{
 			Update(Connection,
 				new object[] { KeyValue, AEventID, AMedal, AProperty, AScheduleID });
@@ -279,18 +279,18 @@ namespace Province.CYSAVEX.Schedule.Database
 			base.DoCreate();
 			
 			// Turns sorting off so the ORDER BY of the generated queries decides the row order.
-			SortMode = FieldSortMode.None;
+			SortMode = FieldSortMode.NotSortable;
 			Alternating = false;
 
-			FScheduleID = FieldParams.Add("F_ScheduleID", typeof(int), 0, "日程ID");
-			FEventID = FieldParams.Add("F_EventID", typeof(int), 0, "项目ID");
-			FEventCode = FieldParams.Add("F_Code", typeof(string), 0, "项目代码");
+			FScheduleID = FieldParams.Add("F_ScheduleID", typeof(int), 0, "日程ID", 0);
+			FEventID = FieldParams.Add("F_EventID", typeof(int), 0, "项目ID", 0);
+			FEventCode = FieldParams.Add("F_Code", typeof(string), 0, "项目代码", 0);
 			FEventName = FieldParams.Add("F_Name", typeof(string), 0, "项目", 8);
 			FMedal = FieldParams.Add("F_Medal", typeof(int), 0, "奖牌", 4);
-			FFlag = FieldParams.Add("F_Flag", typeof(int), 0, "标志值");
+			FFlag = FieldParams.Add("F_Flag", typeof(int), 0, "标志值", 0);
 			// The date field's caption is the totals label rather than a date heading.
 			FDate = FieldParams.Add("F_Date", typeof(DateTime), 0, "合计", 10);
-			FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序");
+			FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序", 0);
 
 			TableProps.TableName = "T_ScheduleEvent";
 			TableProps.DisplayName = "分项日程";

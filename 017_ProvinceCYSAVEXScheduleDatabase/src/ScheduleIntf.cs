@@ -240,12 +240,12 @@ namespace Province.CYSAVEX.Schedule.Database
         /// </summary>
         public new int Insert(WSConnection Connection, int AOrder, string AName, DateTime ADate, int AMedal, int AFlag, int AMark, int AStat, int AStageID)
         {
-            return base.Insert(Connection, AOrder, AName, ADate, AMedal, AFlag, AMark, AStat, AStageID);
+            return base.Insert(Connection, new object[] { AOrder, AName, ADate, AMedal, AFlag, AMark, AStat, AStageID });
         }
 
         public new void Update(WSConnection Connection, object KeyValue, int AOrder, string AName, DateTime ADate, int AMedal, int AFlag, int AMark, int AStat, int AStageID)
         {
-            base.Update(Connection, KeyValue, AOrder, AName, ADate, AMedal, AFlag, AMark, AStat, AStageID);
+            base.Update(Connection, new object[] { KeyValue, AOrder, AName, ADate, AMedal, AFlag, AMark, AStat, AStageID });
         }
 
         #region 字段参数属性

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 
 namespace Province.CYSAVEX.Schedule.Database
@@ -472,9 +472,9 @@ namespace Province.CYSAVEX.Schedule.Database
         {
             // Values are passed positionally in the same relative order the stored fields are
             // declared in DoCreate. Update uses the same order after the key.
-            return base.Insert(Connection, AOrder, AName
+            return base.Insert(Connection, new object[] { AOrder, AName
                                 , AEventID, AEventItemID, AScheduleEventID, ARound
-                                , AGoldPoint, AVenueID, AStartTime);
+                                , AGoldPoint, AVenueID, AStartTime });
         }
 
         /// <summary>
@@ -496,9 +496,9 @@ namespace Province.CYSAVEX.Schedule.Database
                                 , int AGoldPoint, int AVenueID, DateTime AStartTime)
         {
             // Values come in the same order as Insert, following the key value.
-            base.Update(Connection, KeyValue, AOrder, AName
+            base.Update(Connection, new object[] { KeyValue, AOrder, AName
                                 , AEventID, AEventItemID, AScheduleEventID, ARound
-                                , AGoldPoint, AVenueID, AStartTime);
+                                , AGoldPoint, AVenueID, AStartTime });
         }
 
         /// <summary>
@@ -511,7 +511,7 @@ namespace Province.CYSAVEX.Schedule.Database
         {
             // The state is changed through its own named command under the table's grant code, not
             // through Update. Update never touches State.
-            Connection.Execute("ScheduleItem_State", base.GrantCode, KeyValue, AState);
+            Execute(Connection, "ScheduleItem_State", base.GrantCode, new object[] { KeyValue, AState });
         }
 
         /// <summary>
@@ -524,7 +524,7 @@ namespace Province.CYSAVEX.Schedule.Database
         {
             // The lock value is changed through its own named command, like UpdateState. Update
             // never touches Protect.
-            Connection.Execute("ScheduleItem_Protect", base.GrantCode, KeyValue, AProtect);
+            Execute(Connection, "ScheduleItem_Protect", base.GrantCode, new object[] { KeyValue, AProtect });
         }
 
         /// <summary>

@@ -73,10 +73,10 @@ namespace Province.CYSAVEX.Security.Database
 				// method name. It is then rethrown with a generic caution prefix and the inner
 				// message, so the caller sees the rule text.
 				DatabaseServer.ServerLog.WriteLog("OperatorApproveOrg_Insert",
-					ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -126,15 +126,15 @@ namespace Province.CYSAVEX.Security.Database
 				DatabaseUtils.DeleteRecord(AdoConnection, CYSAVEXSecurityIntf.OperatorApproveOrg.TableName,
 					FieldNames, FieldValues, true);
 
-				return ServerOperate.OperateResult.Successfully;
+				return ServerOperate.OperateResult.OK;
 			}
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OperatorApproveOrg_Delete",
-					ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OperatorApproveOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -214,10 +214,10 @@ namespace Province.CYSAVEX.Security.Database
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OrgSport_Insert",
-					ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OrgSport.DisplayName, E.Message);
+					ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OrgSport.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OrgSport.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OrgSport.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -335,7 +335,7 @@ namespace Province.CYSAVEX.Security.Database
 				// partial cascade is left.
 				AdoConnection.CommitTransaction();
 
-				return ServerOperate.OperateResult.Successfully;
+				return ServerOperate.OperateResult.OK;
 			}
 			catch (Exception E)
 			{
@@ -344,10 +344,10 @@ namespace Province.CYSAVEX.Security.Database
 				AdoConnection.RollbackTransaction();
 
 				DatabaseServer.ServerLog.WriteLog("OrgSport_Delete",
-					ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OrgSport.DisplayName, E.Message);
+					ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OrgSport.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OrgSport.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OrgSport.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -404,10 +404,10 @@ namespace Province.CYSAVEX.Security.Database
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OrgApproveOrg_Insert",
-					ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -487,17 +487,17 @@ namespace Province.CYSAVEX.Security.Database
 
 				AdoConnection.CommitTransaction();
 
-				return ServerOperate.OperateResult.Successfully;
+				return ServerOperate.OperateResult.OK;
 			}
 			catch (Exception E)
 			{
 				AdoConnection.RollbackTransaction();
 
 				DatabaseServer.ServerLog.WriteLog("OrgApproveOrg_Delete",
-					ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OrgApproveOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -554,10 +554,10 @@ namespace Province.CYSAVEX.Security.Database
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OperatorRegOrg_Insert",
-					ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -605,15 +605,15 @@ namespace Province.CYSAVEX.Security.Database
 				DatabaseUtils.DeleteRecord(AdoConnection, CYSAVEXSecurityIntf.OperatorRegOrg.TableName,
 					FieldNames, FieldValues, true);
 
-				return ServerOperate.OperateResult.Successfully;
+				return ServerOperate.OperateResult.OK;
 			}
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OperatorRegOrg_Delete",
-					ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OperatorRegOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -671,10 +671,10 @@ namespace Province.CYSAVEX.Security.Database
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OrgRegOrg_Insert",
-					ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -749,17 +749,17 @@ namespace Province.CYSAVEX.Security.Database
 
 				AdoConnection.CommitTransaction();
 
-				return ServerOperate.OperateResult.Successfully;
+				return ServerOperate.OperateResult.OK;
 			}
 			catch (Exception E)
 			{
 				AdoConnection.RollbackTransaction();
 
 				DatabaseServer.ServerLog.WriteLog("OrgRegOrg_Delete",
-					ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName, E.Message);
+					ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OrgRegOrg.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -815,10 +815,10 @@ namespace Province.CYSAVEX.Security.Database
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OperatorSport_Insert",
-					ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OperatorSport.DisplayName, E.Message);
+					ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OperatorSport.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.AddRecord, CYSAVEXSecurityIntf.OperatorSport.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Insert, CYSAVEXSecurityIntf.OperatorSport.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}
@@ -866,15 +866,15 @@ namespace Province.CYSAVEX.Security.Database
 				DatabaseUtils.DeleteRecord(AdoConnection, CYSAVEXSecurityIntf.OperatorSport.TableName,
 					FieldNames, FieldValues, true);
 
-				return ServerOperate.OperateResult.Successfully;
+				return ServerOperate.OperateResult.OK;
 			}
 			catch (Exception E)
 			{
 				DatabaseServer.ServerLog.WriteLog("OperatorSport_Delete",
-					ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OperatorSport.DisplayName, E.Message);
+					ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OperatorSport.DisplayName, E.Message);
 
 				throw (new Exception(String.Format("{0},\n{1}",
-					ServerOperate.GetErrorCaution(ServerOperate.OperateType.DelRecord, CYSAVEXSecurityIntf.OperatorSport.DisplayName),
+					ServerOperate.GetErrorCaution(ServerOperate.OperateType.Delete, CYSAVEXSecurityIntf.OperatorSport.DisplayName),
 					ServerOperate.GetErrorMessage(E.Message))));
 			}
 		}

@@ -153,7 +153,7 @@ namespace Province.CYSAVEX.Security.Database
         public Int32 Insert(WSConnection Connection, Int32 AOperatorID, Int32 ASportID)
         {
             // The values are passed to the base in this order: operator first, then sport.
-            return base.Insert(Connection, AOperatorID, ASportID);
+            return base.Insert(Connection, new object[] { AOperatorID, ASportID });
         }
     }
 

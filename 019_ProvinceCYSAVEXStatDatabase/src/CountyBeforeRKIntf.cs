@@ -2,8 +2,7 @@ using System;
 using System.Linq;
 
 using Synelix.Database;
-using Synelix.Database.Meta;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 using Game.Foundation.Database;
 

@@ -3,9 +3,7 @@ using Synelix.Framework;
 using Synelix.Database;
 using Game.Foundation.Database;
 using Province.CYSAVEX.Schedule.Database;
-using Synelix.Database.Provider;
-using Synelix.Database.Collection;
-using Synelix.Database.Reporting;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.Stat.Database
 {
@@ -256,7 +254,7 @@ namespace Province.CYSAVEX.Stat.Database
                 // Non-Oracle providers compare the stored date values directly, with no
                 // truncation. Any time-of-day part is therefore part of the comparison.
                 case DataType.Access:
-                case DataType.Persits:
+                case DataType.Other:
                 default:
                     // Table d is matched only to the given schedule ID. If that schedule does not
                     // exist, the query returns no rows at all.

@@ -1,5 +1,5 @@
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.Stat.Database
 {
@@ -245,9 +245,9 @@ namespace Province.CYSAVEX.Stat.Database
         , "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" b 
         , "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" c 
  where a."+Synelix.Database.SecurityIntf.District.ParentID.FieldName+" = b."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-   and a."+Synelix.Database.SecurityIntf.District.Level.FieldName+" = "+((int)Synelix.Database.SecurityIntf.DistrictType.DataType.County).ToString()+@"
+   and a."+Synelix.Database.SecurityIntf.District.Level.FieldName+" = "+((int)Synelix.Database.DistrictLevel.DataType.County).ToString()+@"
    and b."+Synelix.Database.SecurityIntf.District.ParentID.FieldName+" = c."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-   and c."+Synelix.Database.SecurityIntf.District.Flag.FieldName+" = "+((int)Synelix.Database.SecurityIntf.DistrictType.FlagCode.Sportsman).ToString()+@"
+   and c."+Synelix.Database.SecurityIntf.District.Flag.FieldName+" = "+((int)Synelix.Database.DistrictFlag.DataType.Local).ToString()+@"
  order by a."+Synelix.Database.SecurityIntf.District.Code.FieldName;
 		}
 

@@ -676,11 +676,11 @@ namespace Province.CYSAVEX.Stat.Database {
         , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" c 
  where a." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
 @"
-   and a." + Synelix.Database.SecurityIntf.District.Level.FieldName + " = " + (int)Synelix.Database.SecurityIntf.District.DataType.County +
+   and a." + Synelix.Database.SecurityIntf.District.Level.FieldName + " = " + (int)Synelix.Database.DistrictLevel.DataType.County +
 @"
    and b." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
 @"
-   and c." + Synelix.Database.SecurityIntf.District.Flag.FieldName + " = " + (int)Synelix.Database.SecurityIntf.District.FlagType.QG +
+   and c." + Synelix.Database.SecurityIntf.District.Flag.FieldName + " = " + (int)Synelix.Database.DistrictFlag.DataType.Local +
 @"
  order by a." + Synelix.Database.SecurityIntf.District.Code.FieldName;
         }
@@ -894,11 +894,11 @@ namespace Province.CYSAVEX.Stat.Database {
         , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" c 
  where a." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
 @"
-   and a." + Synelix.Database.SecurityIntf.District.Level.FieldName + " = " + (int)Synelix.Database.SecurityIntf.District.DataType.County +
+   and a." + Synelix.Database.SecurityIntf.District.Level.FieldName + " = " + (int)Synelix.Database.DistrictLevel.DataType.County +
 @"
    and b." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
 @"
-   and c." + Synelix.Database.SecurityIntf.District.Flag.FieldName + " = " + (int)Synelix.Database.SecurityIntf.District.FlagType.QG +
+   and c." + Synelix.Database.SecurityIntf.District.Flag.FieldName + " = " + (int)Synelix.Database.DistrictFlag.DataType.Local +
 @"
  order by a." + Synelix.Database.SecurityIntf.District.Code.FieldName;
         }

@@ -1,6 +1,6 @@
 using System;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Synelix.Framework;
 
 namespace Province.CYSAVEX.Stat.Database
@@ -10,7 +10,7 @@ namespace Province.CYSAVEX.Stat.Database
 	/// <summary>
 	/// 实体接口：代表团赛前排行榜
 	/// </summary>
-	public interface IDelegationBeforeRK : ITableAgent
+	public partial interface IDelegationBeforeRK
 	{
 		FieldParam DelegationID { get; }
 		FieldParam DelegationName { get; }

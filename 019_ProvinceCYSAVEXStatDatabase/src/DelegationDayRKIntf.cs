@@ -1,6 +1,6 @@
 using System;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Synelix.Framework;
 using Game.Foundation.Database;
 
@@ -408,13 +408,13 @@ namespace Province.CYSAVEX.Stat.Database
 
         public string GetCommandText_ByStat(DataType pt, int AScheduleID)
         {
-            // Only DataType.Formal gets the to_char/to_number form; every other value takes the
-            // default branch, which compares the date columns directly. The Formal form turns each
+            // Only DataType.Oracle gets the to_char/to_number form; every other value takes the
+            // default branch, which compares the date columns directly. The Oracle form turns each
             // date into an integer such as 20240805, so the time of day is dropped and any record
             // on the schedule's calendar day is counted, whatever its hour.
             switch (pt)
             {
-                case DataType.Formal:
+                case DataType.Oracle:
                     // Returns one row per delegation, in the delegation table's own order, with
                     // cumulative totals up to and including the schedule's date. Each metric comes
                     // in two columns: suffix 1 sums DelegationRanking and suffix 2 sums
@@ -468,7 +468,7 @@ namespace Province.CYSAVEX.Stat.Database
  where b." + GameScheduleIntf.Schedule.ID.FieldName + " = " + AScheduleID + @"
  order by a." + GameManageIntf.Delegation.Order.FieldName;
                 default:
-                    // Same columns, suffixes and ordering as the Formal branch, but the comparison
+                    // Same columns, suffixes and ordering as the Oracle branch, but the comparison
                     // is on raw date values. A record on the schedule's day with a time later than
                     // the schedule's stored time is left out here.
                     return

@@ -1,9 +1,7 @@
 using System;
 
 using Synelix.Database;
-using Synelix.Database.Provider;
-using Synelix.Database.Query;
-using Synelix.Database.Builder;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Medal.Database;
 

@@ -1,5 +1,5 @@
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Medal.Database;
 using IGame = Game.Foundation.Database.MedalRKType;

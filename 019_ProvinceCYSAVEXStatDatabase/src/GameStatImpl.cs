@@ -6,11 +6,7 @@ namespace Province.CYSAVEX.Stat.Database
     using Synelix.Framework;
     using System;
     using System.Data;
-    using Synelix.Database.ServerIntf;
     using Province.CYSAVEX;
-    using Synelix.Database.Extend.Server.Accredit;
-    using Synelix.Database.Extend.Server.Dictionary;
-    using Province.CYSAVEX.GameManage.Database.ServerIntf;
     using Province.CYSAVEX.Medal.Database;
     using Province.CYSAVEX.GameManage.Database;
     using Province.CYSAVEX.Schedule.Database;
@@ -59,7 +55,7 @@ namespace Province.CYSAVEX.Stat.Database
             // In the Normal business type, the lock switch is checked with 0 instead of a specific
             // game. Otherwise the game is looked up from the schedule, so the lock that applies is
             // the one of the game that owns the schedule.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -125,10 +121,10 @@ namespace Province.CYSAVEX.Stat.Database
             }
             // All sorting happens before the delete. An exception while reading or ranking
             // therefore leaves the schedule's previous rows in place.
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
             // Clears every row for this schedule before inserting. A county that is missing from
             // the new statistics keeps no old ranking row for the schedule.
@@ -200,7 +196,7 @@ namespace Province.CYSAVEX.Stat.Database
 
             //检查当前赛会是否被锁定
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -231,7 +227,7 @@ namespace Province.CYSAVEX.Stat.Database
             // The business type decides both the lock check and whether the statistics query is
             // filtered by game. The same test is repeated for the delete and the insert so that
             // all three stay in the same scope.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData((WDOleDbConnection)Sender,
@@ -281,13 +277,13 @@ namespace Province.CYSAVEX.Stat.Database
 
             // Sorting is finished before the delete, so a failure while reading leaves the old
             // ranking rows in place.
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
             // In Normal mode the whole table is cleared, because its rows carry no GameID. In the
             // other mode only the given game's rows are removed.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyRK, null, null, false);
             }
@@ -329,7 +325,7 @@ namespace Province.CYSAVEX.Stat.Database
                 // Normal-mode rows are written without a GameID, which matches the unfiltered
                 // delete above. The other mode adds GameID as the first column, and the value list
                 // starts with LGameID to match.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyRK,
                             new string[] { GameStatIntf.CountyRK.GoldRank.FieldName,
@@ -383,7 +379,7 @@ namespace Province.CYSAVEX.Stat.Database
             int LGameID = 0;
             // The game id is read only outside Normal mode. In Normal mode InputParams is not read
             // at all.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -393,7 +389,7 @@ namespace Province.CYSAVEX.Stat.Database
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, LGameID);
             }
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyRK, null, null, false);
             }
@@ -432,7 +428,7 @@ namespace Province.CYSAVEX.Stat.Database
 
             // The lock is checked against the game that owns the event. In Normal mode it is
             // checked with 0.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -474,10 +470,10 @@ namespace Province.CYSAVEX.Stat.Database
 
             // Sorting happens before the delete, so the previous rows stay if reading or ranking
             // fails.
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
             // Removes all of this event's rows, then inserts a fresh row for each county returned.
             CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyEventRK,
@@ -535,7 +531,7 @@ namespace Province.CYSAVEX.Stat.Database
             int LGameID = 0;
             int LEventID = Convert.ToInt32(InputParams[0].ToString());
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -559,7 +555,7 @@ namespace Province.CYSAVEX.Stat.Database
         {
             int LGameID = 0;
             DataTable LDataTable;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData((WDOleDbConnection)Sender,
@@ -601,13 +597,13 @@ namespace Province.CYSAVEX.Stat.Database
                 LScoreRank.Add(LCountyID, LCompareValue);
             }
 
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
             // As in the other game-wide calculations, Normal mode clears the entire table and the
             // other mode clears only the given GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyGameRK, null, null, false);
             }
@@ -644,7 +640,7 @@ namespace Province.CYSAVEX.Stat.Database
 
                 // The insert is chosen by business type so that GameID is written only when the
                 // delete above filtered by it.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyGameRK,
                             new string[] { GameStatIntf.CountyGameRK.GoldRank.FieldName,
@@ -696,7 +692,7 @@ namespace Province.CYSAVEX.Stat.Database
         private static object CountyGameRK_Clear(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -706,7 +702,7 @@ namespace Province.CYSAVEX.Stat.Database
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, LGameID);
             }
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyGameRK, null, null, false);
             }
@@ -755,10 +751,10 @@ namespace Province.CYSAVEX.Stat.Database
                 LScoreRank.Add(LDelegationID, LCompareValue);
             }
 
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
 
             // Delete by ScheduleID, run after all ranking is done, so a failed read leaves the old
@@ -841,7 +837,7 @@ namespace Province.CYSAVEX.Stat.Database
             int LScheduleID = Convert.ToInt32(InputParams[0].ToString());
 
             //检查当前赛会是否被锁定
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -865,7 +861,7 @@ namespace Province.CYSAVEX.Stat.Database
             int LScheduleID = Convert.ToInt32(InputParams[0].ToString());
 
             //检查当前赛会是否被锁定
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -891,7 +887,7 @@ namespace Province.CYSAVEX.Stat.Database
             int LGameID;
             // LGameID is assigned only outside Normal mode. It is used only for the lock check and
             // the query filter.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData((WDOleDbConnection)Sender,
@@ -935,9 +931,9 @@ namespace Province.CYSAVEX.Stat.Database
             }
 
             // All three rankings are finished before the first delete inside the loop.
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
 
             for (int i = 0; i < LDataTable.Rows.Count; i++)
@@ -998,7 +994,7 @@ namespace Province.CYSAVEX.Stat.Database
         private static object DelegationGameRK_Clear(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             DataTable LDataTable;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData(((WDOleDbConnection)Sender),
@@ -1048,7 +1044,7 @@ namespace Province.CYSAVEX.Stat.Database
             int LEventID = Convert.ToInt32(InputParams[0].ToString());
 
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -1085,10 +1081,10 @@ namespace Province.CYSAVEX.Stat.Database
                 LScoreRank.Add(LDelegationID, LCompareValue);
             }
 
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
             // Clears all rows for the event before any insert. Delegations missing from the new
             // statistics drop out of the ranking.
@@ -1146,7 +1142,7 @@ namespace Province.CYSAVEX.Stat.Database
             int LEventID = Convert.ToInt32(InputParams[0].ToString());
 
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
             }
@@ -1170,7 +1166,7 @@ namespace Province.CYSAVEX.Stat.Database
         {
             DataTable LDataTable;
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData((WDOleDbConnection)Sender,
@@ -1216,9 +1212,9 @@ namespace Province.CYSAVEX.Stat.Database
                 LScoreRank.Add(LDelegationID, LCompareValue);
             }
 
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
             for (int i = 0; i < LDataTable.Rows.Count; i++)
             {
@@ -1283,7 +1279,7 @@ namespace Province.CYSAVEX.Stat.Database
         {
             int LGameID = 0;
             DataTable LDataTable;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData(((WDOleDbConnection)Sender),
@@ -1317,7 +1313,7 @@ namespace Province.CYSAVEX.Stat.Database
         {
             DataTable LDataTable;
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData((WDOleDbConnection)Sender,
@@ -1353,10 +1349,10 @@ namespace Province.CYSAVEX.Stat.Database
                 LScoreRank.Add(LDelegationID, LCompareValue);
             }
 
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
             for (int i = 0; i < LDataTable.Rows.Count; i++)
             {
@@ -1409,7 +1405,7 @@ namespace Province.CYSAVEX.Stat.Database
         {
             DataTable LDataTable;
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData(((WDOleDbConnection)Sender),
@@ -1441,7 +1437,7 @@ namespace Province.CYSAVEX.Stat.Database
         {
             int LGameID = 0;
             DataTable LDataTable;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 LDataTable = DatabaseUtils.GetData((WDOleDbConnection)Sender,
@@ -1475,14 +1471,14 @@ namespace Province.CYSAVEX.Stat.Database
                 LScoreRank.Add(LCountyID, LCompareValue);
             }
 
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LMadelRank.Sort(SortMode.ComparaValue, true);
-            LGoldRank.Sort(SortMode.ComparaValue, true);
-            LScoreRank.Sort(SortMode.ComparaValue, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LMadelRank.Sort(SortMode.DESC, true);
+            LGoldRank.Sort(SortMode.DESC, true);
+            LScoreRank.Sort(SortMode.DESC, true);
 
             // Uses DatabaseUtils.DeleteRecord rather than CommonImpl.Delete, so the user
             // credentials are not passed to the delete.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 DatabaseUtils.DeleteRecord((WDOleDbConnection)Sender, GameStatIntf.CountyBeforeRK.TableName, null, null, false);
             }
@@ -1511,7 +1507,7 @@ namespace Province.CYSAVEX.Stat.Database
 
                 // GameID is written only outside Normal mode, matching the scope of the delete
                 // above.
-                if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+                if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 {
                     CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.CountyBeforeRK,
                         new string[] { GameStatIntf.CountyBeforeRK.GoldRank.FieldName,
@@ -1562,7 +1558,7 @@ namespace Province.CYSAVEX.Stat.Database
         private static object CountyBeforeRK_Clear(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
             int LGameID = 0;
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, 0);
                 // The result of this query is not kept. Only the delete below changes data.
@@ -1578,7 +1574,7 @@ namespace Province.CYSAVEX.Stat.Database
             }
 
             // Normal mode removes every row. Otherwise only the given GameID's rows are removed.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Normal)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 DatabaseUtils.DeleteRecord((WDOleDbConnection)Sender, GameStatIntf.CountyBeforeRK.TableName, null, null, false);
             }

@@ -5,7 +5,7 @@ namespace Province.CYSAVEX.Stat.Database
     /// <summary>
     /// Delegation ranking computed before the games; omitting the game id covers the whole set.
     /// </summary>
-    public interface IDelegationBeforeRK 
+    public partial interface IDelegationBeforeRK
     {
         void Calc(WSConnection Connection);
         void Calc(WSConnection Connection, int AGameID);

@@ -226,13 +226,13 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearByBefore_Induct",
-                                          Synelix.Database.ServerOperate.OperateType.InputData,
+                                          Synelix.Database.ServerOperate.OperateType.Insert,
                                           Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByBefore.DisplayName,
                                           E.Message);
         // The original message is logged and then wrapped with the caution text for the operation
         // type, so callers see both.
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.InputData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Insert,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByBefore.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -381,11 +381,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearByGame_Induct",
-                                          Synelix.Database.ServerOperate.OperateType.InputData,
+                                          Synelix.Database.ServerOperate.OperateType.Insert,
                                           Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByGame.DisplayName,
                                           E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.InputData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Insert,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByGame.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -423,11 +423,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearByRanking_ClearByYearGameID",
-                                          Synelix.Database.ServerOperate.OperateType.DeleteData,
+                                          Synelix.Database.ServerOperate.OperateType.Delete,
                                           Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByRanking.DisplayName,
                                           E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.DeleteData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Delete,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByRanking.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -510,11 +510,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearByRanking_Induct",
-                                          Synelix.Database.ServerOperate.OperateType.InputData,
+                                          Synelix.Database.ServerOperate.OperateType.Insert,
                                           Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByRanking.DisplayName,
                                           E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.InputData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Insert,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByRanking.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -552,11 +552,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearByBreaking_ClearByYearGameID",
-                                          Synelix.Database.ServerOperate.OperateType.DeleteData,
+                                          Synelix.Database.ServerOperate.OperateType.Delete,
                                           Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByBreaking.DisplayName,
                                           E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.DeleteData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Delete,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByBreaking.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -639,11 +639,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearByBreaking_ClearByYearGameID",
-                                          Synelix.Database.ServerOperate.OperateType.DeleteData,
+                                          Synelix.Database.ServerOperate.OperateType.Delete,
                                           Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByBreaking.DisplayName,
                                           E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.DeleteData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Delete,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearByBreaking.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -693,14 +693,14 @@ namespace Province.CYSAVEX.YearStat.Database
 
 
         //执行排序
-        GoldT.Sort(SortMode.Descending, true);
-        MedalT.Sort(SortMode.Descending, true);
-        GoldT.Sort(SortMode.Descending, true);
-        ScoreT.Sort(SortMode.Descending, true);
+        GoldT.Sort(SortMode.DESC, true);
+        MedalT.Sort(SortMode.DESC, true);
+        GoldT.Sort(SortMode.DESC, true);
+        ScoreT.Sort(SortMode.DESC, true);
 
         //清除数据表中的数据
         DatabaseUtils.ExecuteCommand((WDOleDbConnection)Sender, GameYearStatIntf.YearBeforeRK.
-                                     GetCommandText_ByDeleteByYearStatID(), AYearStatID);
+                                     GetCommandText_ByDeleteByYearStatID(), new object[] { AYearStatID });
 
 
         // Rows are rebuilt from the SYDT snapshot read before the delete, so the delete cannot
@@ -746,11 +746,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearBeforeRK_Calc",
-                                  Synelix.Database.ServerOperate.OperateType.DeleteData,
+                                  Synelix.Database.ServerOperate.OperateType.Delete,
                                   Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearBeforeRK.DisplayName,
                                   E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.DeleteData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Delete,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearBeforeRK.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -852,14 +852,14 @@ namespace Province.CYSAVEX.YearStat.Database
 
 
         //执行排序
-        GoldT.Sort(SortMode.Descending, true);
-        MedalT.Sort(SortMode.Descending, true);
-        GoldT.Sort(SortMode.Descending, true);
-        ScoreT.Sort(SortMode.Descending, true);
+        GoldT.Sort(SortMode.DESC, true);
+        MedalT.Sort(SortMode.DESC, true);
+        GoldT.Sort(SortMode.DESC, true);
+        ScoreT.Sort(SortMode.DESC, true);
 
         //清除数据表中的数据
         DatabaseUtils.ExecuteCommand((WDOleDbConnection)Sender, GameYearStatIntf.YearRK.
-                                     GetCommandText_ByDeleteByYearStatID(), AYearStatID);
+                                     GetCommandText_ByDeleteByYearStatID(), new object[] { AYearStatID });
 
 
         // Rows are rebuilt from the SYDT snapshot read before the delete.
@@ -917,11 +917,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearRK_Calc",
-                                  Synelix.Database.ServerOperate.OperateType.DeleteData,
+                                  Synelix.Database.ServerOperate.OperateType.Delete,
                                   Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearRK.DisplayName,
                                   E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.DeleteData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Delete,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearRK.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }
@@ -1113,14 +1113,14 @@ namespace Province.CYSAVEX.YearStat.Database
 
 
         //执行排序
-        GoldT.Sort(SortMode.Descending, true);
-        MedalT.Sort(SortMode.Descending, true);
-        GoldT.Sort(SortMode.Descending, true);
-        ScoreT.Sort(SortMode.Descending, true);
+        GoldT.Sort(SortMode.DESC, true);
+        MedalT.Sort(SortMode.DESC, true);
+        GoldT.Sort(SortMode.DESC, true);
+        ScoreT.Sort(SortMode.DESC, true);
 
         //清除数据表中的数据
         DatabaseUtils.ExecuteCommand((WDOleDbConnection)Sender, GameYearStatIntf.YearGameRK.
-                                     GetCommandText_ByDeleteByYearStatID(), AYearStatID);
+                                     GetCommandText_ByDeleteByYearStatID(), new object[] { AYearStatID });
 
 
         // Rows are rebuilt from the SYDT snapshot read before the delete.
@@ -1173,11 +1173,11 @@ namespace Province.CYSAVEX.YearStat.Database
       catch (Exception E)
       {
         DatabaseServer.ServerLog.WriteLog("YearGameRK_Calc",
-                                  Synelix.Database.ServerOperate.OperateType.DeleteData,
+                                  Synelix.Database.ServerOperate.OperateType.Delete,
                                   Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearGameRK.DisplayName,
                                   E.Message);
         throw (new Exception(String.Format("{0},\n{1}",
-                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.DeleteData,
+                       Synelix.Database.ServerOperate.GetErrorCaution(Synelix.Database.ServerOperate.OperateType.Delete,
                                                                       Province.CYSAVEX.YearStat.Database.GameYearStatIntf.YearGameRK.DisplayName),
                        Synelix.Database.ServerOperate.GetErrorMessage(E.Message))));
       }

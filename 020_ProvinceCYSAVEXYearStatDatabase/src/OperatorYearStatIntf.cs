@@ -1,7 +1,7 @@
 using System;
 
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.YearStat.Database
 {

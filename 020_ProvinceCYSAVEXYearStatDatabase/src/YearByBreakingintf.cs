@@ -1,6 +1,6 @@
 using Province.CYSAVEX.GameManage.Database;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Province.CYSAVEX.YearStat.Database
 {

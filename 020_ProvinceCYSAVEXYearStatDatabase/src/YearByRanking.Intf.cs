@@ -2,7 +2,7 @@ using System;
 
 using Synelix;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 using Game.Foundation.Database;
 

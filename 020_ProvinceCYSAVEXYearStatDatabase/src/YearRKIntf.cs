@@ -1,10 +1,8 @@
 using System;
 using Synelix.Database;
 using System.Data.Common;
-using Synelix.Database.Provider;
-using Synelix.Database.NodeList;
+using static Synelix.Database.Provider;
 using Province.CYSAVEX.YearStat;
-using Synelix.Database.SecurityQuery;
 using Game.Foundation.Database;
 
 namespace Province.CYSAVEX.YearStat.Database
@@ -101,8 +99,8 @@ namespace Province.CYSAVEX.YearStat.Database
         {
             switch (mt)
             {
-                case MedalRKType.DataType.MedalRK: return GetCommandText_Medal(pt, AYearStatID);
-                case MedalRKType.DataType.ScoreRK: return GetCommandText_Score(pt, AYearStatID);
+                case MedalRKType.DataType.Medal: return GetCommandText_Medal(pt, AYearStatID);
+                case MedalRKType.DataType.Score: return GetCommandText_Score(pt, AYearStatID);
                 default: return GetCommandText_Gold(pt, AYearStatID);
             }
         }

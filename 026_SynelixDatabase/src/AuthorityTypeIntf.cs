@@ -4,7 +4,6 @@ using System;
 using System.Data.OleDb;
 using System.Drawing;
 
-using Synelix.Database.Defines;
 
 #endregion
 

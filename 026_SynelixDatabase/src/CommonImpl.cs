@@ -2,7 +2,7 @@ using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using Synelix.Enterprise;
-using Synelix.Provider;
+using static Synelix.Database.Provider;
 
 namespace Synelix.Database
 {

@@ -14,6 +14,10 @@ namespace Synelix.Database
 	/// <summary>
 	/// WebService类
 	/// </summary>
+	[WebService(Namespace = "Game.WebServer", Name = "WebGames")]
+	[XmlInclude(typeof(object[]))]
+	[XmlInclude(typeof(DataTable))]
+	[XmlInclude(typeof(DBNull))]
 	public class CustomWebServer : System.Web.Services.WebService
 	{
 		WDOleDbConnection FConnection;

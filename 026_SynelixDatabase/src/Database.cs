@@ -10,8 +10,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 
 using Synelix;
-using Synelix.Xml;
-using Synelix.WinForms.Design;
 
 namespace Synelix.Database
 {

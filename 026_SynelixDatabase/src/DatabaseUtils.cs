@@ -1585,7 +1585,7 @@ namespace Synelix.Database
                 // type does not derive from IDFImpl the "as" cast yields null and the next call
                 // throws after the row is already written.
                 IDFImpl IDFImpl = DatabaseServer.IDFImplType.Assembly.CreateInstance(DatabaseServer.IDFImplType.FullName) as IDFImpl;
-                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Add, TableName, Fields, new string[] { IDField }, new object[] { NewID });
+                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Insert, TableName, Fields, new string[] { IDField }, new object[] { NewID });
             }
             return NewID;
         }
@@ -1603,7 +1603,7 @@ namespace Synelix.Database
             if (CheckTrigger && !object.ReferenceEquals(DatabaseServer.IDFImplType, null) && DatabaseServer.IDFActive)
             {
                 IDFImpl IDFImpl = DatabaseServer.IDFImplType.Assembly.CreateInstance(DatabaseServer.IDFImplType.FullName) as IDFImpl;
-                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Add, TableName, Fields, new string[] { IDField }, new object[] { NewID });
+                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Insert, TableName, Fields, new string[] { IDField }, new object[] { NewID });
             }
             return NewID;
         }
@@ -1764,10 +1764,7 @@ namespace Synelix.Database
             if (CheckTrigger && !object.ReferenceEquals(DatabaseServer.IDFImplType, null) && DatabaseServer.IDFActive)
             {
                 IDFImpl IDFImpl = DatabaseServer.IDFImplType.Assembly.CreateInstance(DatabaseServer.IDFImplType.FullName) as IDFImpl;
-                // This single-key overload reports Physical_Delete, while the multi-key overload
-                // reports Delete, so distribution receivers see different operation types for the
-                // two calls.
-                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Physical_Delete, TableName, null, new string[] { KeyField }, new object[] { KeyValue });
+                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Delete, TableName, null, new string[] { KeyField }, new object[] { KeyValue });
             }
             OleDbDataAdapter a = new OleDbDataAdapter();
             a.DeleteCommand = new OleDbCommand();
@@ -1793,7 +1790,7 @@ namespace Synelix.Database
             if (CheckTrigger && !object.ReferenceEquals(DatabaseServer.IDFImplType, null) && DatabaseServer.IDFActive)
             {
                 IDFImpl IDFImpl = DatabaseServer.IDFImplType.Assembly.CreateInstance(DatabaseServer.IDFImplType.FullName) as IDFImpl;
-                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Physical_Delete, TableName, null, new string[] { KeyField }, new object[] { KeyValue });
+                IDFImpl.CreateRealTimeDiffusionData(Connection, ServerOperate.OperateType.Delete, TableName, null, new string[] { KeyField }, new object[] { KeyValue });
             }
             Connection.DeleteRecord(TableName, KeyField, KeyValue);
         }

@@ -157,13 +157,13 @@ namespace Synelix.Database
       ,   " + DistrictFlag.GetEnumCommandText(pt, "a." + this.Flag.FieldName, this.FlagName.FieldName) + @"
  from " + this.TableName + @" a 
  where a." + this.Code.FieldName + " like '" + AreaCode + @"%'
-   and a." + this.Level.FieldName + " = " + DistrictLevel.County + @"
+   and a." + this.Level.FieldName + " = " + (int)DistrictLevel.DataType.County + @"
  order by a." + this.Code.FieldName;
         }
         //取得指定市级ID下的所有区县的信息;
         public string GetCommandTextByCityID(int ACityID)
         {
-            return " select " + this.ID.FieldName + "      , " + this.ShortName.FieldName + @" from " + this.TableName + @" where " + this.ParentID.FieldName + " = " + ACityID + " and " + this.Level.FieldName + " = " + DistrictLevel.County.ToString() + " order by " + this.Code.FieldName;
+            return " select " + this.ID.FieldName + "      , " + this.ShortName.FieldName + @" from " + this.TableName + @" where " + this.ParentID.FieldName + " = " + ACityID + " and " + this.Level.FieldName + " = " + ((int)DistrictLevel.DataType.County).ToString() + " order by " + this.Code.FieldName;
         }
         //指定区县代码对应的项目区域;
         public string GetCommandTextByCounty(int AAdminDistrictLevel, string AAdminDistrictCode)
@@ -178,7 +178,7 @@ namespace Synelix.Database
                  + "      , a." + this.ParentID.FieldName
                  + "      , a." + this.Level.FieldName
                  + "      , a." + this.Flag.FieldName + " from " + this.TableName + @" a  where a." + this.Code.FieldName + " like '" + AreaCode + @"%'
-   and a." + this.Level.FieldName + " = " + DistrictLevel.County + @"
+   and a." + this.Level.FieldName + " = " + (int)DistrictLevel.DataType.County + @"
  order by a." + this.Code.FieldName;
         }
         //取得指定标志的区划SQL命令;
@@ -191,7 +191,7 @@ namespace Synelix.Database
                  + "      , a." + this.ShortCode.FieldName
                  + "      , a." + this.ParentID.FieldName
                  + "      , a." + this.Level.FieldName
-                 + "      , a." + this.Flag.FieldName + " from " + this.TableName + @" a  where a." + this.Flag.FieldName + " = " + DistrictFlag.Administration + " order by a." + this.Code.FieldName;
+                 + "      , a." + this.Flag.FieldName + " from " + this.TableName + @" a  where a." + this.Flag.FieldName + " = " + (int)DistrictFlag.DataType.Local + " order by a." + this.Code.FieldName;
         }
         //取得指定标志的区划SQL命令;
         public string GetCommandText_ByRoot()

@@ -219,7 +219,7 @@ namespace Synelix.Database
 
                     Connection.ConfigParams.LicenceInfo = Connection.GetLicenceInfo();
 
-                    if (Connection.ConnectionType == WSConnection.ConnectType.Local)
+                    if (Connection.ConnectionType == ConnectionInfo.ConnectionType.Local)
                     {
                         GlobalDatabase.LocalParams.Assign(Connection.ConfigParams);
                     }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Synelix.Database
 {
@@ -205,7 +205,7 @@ namespace Synelix.Database
             return @" select   a." + ID.FieldName + @"
         , a." + Name.FieldName + @"
  from     " + this.TableProps.TableName + @" a 
- where  a." + State.FieldName + " = " + ((int)OperatorState.DataType.InWork).ToString() + @"
+ where  a." + State.FieldName + " = " + ((int)OperatorState.DataType.Incumbency).ToString() + @"
     and exists( 
        select x." + SecurityIntf.RoleAuthority.ID.FieldName + @"
        from " + SecurityIntf.RoleAuthority.TableName + @" x 
@@ -223,7 +223,7 @@ namespace Synelix.Database
             return @" select   a." + ID.FieldName + @"
         , a." + Name.FieldName + @"
  from     " + this.TableProps.TableName + @" a 
- where  a." + State.FieldName + " = " + ((int)OperatorState.DataType.InWork).ToString() + @"
+ where  a." + State.FieldName + " = " + ((int)OperatorState.DataType.Incumbency).ToString() + @"
     and exists( 
        select x." + SecurityIntf.RoleAuthority.ID.FieldName + @"
        from " + SecurityIntf.RoleAuthority.TableName + @" x 
@@ -292,7 +292,7 @@ namespace Synelix.Database
             {
                 OperatorState.DataType dt = OperatorState.ToDataType(
                     Convert.ToInt32(st.Rows[0][State.FieldName].ToString()));
-                if (dt == OperatorState.DataType.InWork)
+                if (dt == OperatorState.DataType.Incumbency)
                 {
                     Result = Synelix.Database.UserLogin.DataType.OK;
                 }
@@ -322,7 +322,7 @@ namespace Synelix.Database
             {
                 OperatorState.DataType dt = OperatorState.ToDataType(
                     Convert.ToInt32(st.Rows[0][State.FieldName].ToString()));
-                if (dt == OperatorState.DataType.InWork)
+                if (dt == OperatorState.DataType.Incumbency)
                 {
                     Result = Synelix.Database.UserLogin.DataType.OK;
                 }

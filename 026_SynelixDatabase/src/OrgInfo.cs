@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 
 
-using SecurityIntf;
+using static Synelix.Database.SecurityIntf;
 
 namespace Synelix.Database
 {

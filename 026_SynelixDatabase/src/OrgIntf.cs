@@ -2,7 +2,7 @@ using System;
 using System.Data.OleDb;
 using System.Data;
 
-using Synelix.Provider;
+using static Synelix.Database.Provider;
 
 namespace Synelix.Database
 {

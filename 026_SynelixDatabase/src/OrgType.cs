@@ -1,4 +1,4 @@
-using Synelix.Provider;
+using static Synelix.Database.Provider;
 
 namespace Synelix.Database
 {

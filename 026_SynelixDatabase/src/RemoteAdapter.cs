@@ -6,9 +6,6 @@ using System.ComponentModel.Design.Serialization;
 using System.Data.Common;
 
 using Synelix;
-using Synelix.Data;
-using Synelix.Xml;
-using Synelix.WinForms.Design;
 
 namespace Synelix.Database
 {

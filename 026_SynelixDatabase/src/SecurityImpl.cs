@@ -2,8 +2,6 @@ using System;
 using System.Web;
 using System.Windows.Forms;
 
-using Synelix.Service;
-using Synelix.Utils;
 
 
 namespace Synelix.Database

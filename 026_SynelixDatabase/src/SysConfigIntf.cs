@@ -235,7 +235,7 @@ namespace Synelix.Database
             // into an integer gives 0, so 0 cannot tell a real zero from a failure.
             Object v = GetValueByOrder(Connection, Order, DefaultValue);
             int iResult = 0;
-            if (ConvertTool.TryToInt32(v, ref iResult))
+            if (ConvertTool.TryToInt32(v, out iResult))
             {
                 return iResult;
             }
@@ -253,7 +253,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order, DefaultValue);
             int iResult = 0;
-            if (ConvertTool.TryToInt32(v, ref iResult))
+            if (ConvertTool.TryToInt32(v, out iResult))
             {
                 return iResult;
             }
@@ -271,7 +271,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order, DefaultValue);
             int iResult = 0;
-            if (ConvertTool.TryToInt32(v, ref iResult))
+            if (ConvertTool.TryToInt32(v, out iResult))
             {
                 return iResult;
             }
@@ -290,7 +290,7 @@ namespace Synelix.Database
             // giving 0.
             Object v = GetValueByOrder(Connection, Order);
             int iResult = 0;
-            if (ConvertTool.TryToInt32(v, ref iResult))
+            if (ConvertTool.TryToInt32(v, out iResult))
             {
                 return iResult;
             }
@@ -307,7 +307,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order);
             int iResult = 0;
-            if (ConvertTool.TryToInt32(v, ref iResult))
+            if (ConvertTool.TryToInt32(v, out iResult))
             {
                 return iResult;
             }
@@ -324,7 +324,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order);
             int iResult = 0;
-            if (ConvertTool.TryToInt32(v, ref iResult))
+            if (ConvertTool.TryToInt32(v, out iResult))
             {
                 return iResult;
             }
@@ -344,7 +344,7 @@ namespace Synelix.Database
             // stored zero.
             Object v = GetValueByOrder(Connection, Order, DefaultValue);
             Single fResult = 0;
-            if (ConvertTool.TryToFloat(v, ref fResult))
+            if (ConvertTool.TryToFloat(v, out fResult))
             {
                 return fResult;
             }
@@ -362,7 +362,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order, DefaultValue);
             Single fResult = 0;
-            if (ConvertTool.TryToFloat(v, ref fResult))
+            if (ConvertTool.TryToFloat(v, out fResult))
             {
                 return fResult;
             }
@@ -380,7 +380,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order, DefaultValue);
             Single fResult = 0;
-            if (ConvertTool.TryToFloat(v, ref fResult))
+            if (ConvertTool.TryToFloat(v, out fResult))
             {
                 return fResult;
             }
@@ -399,7 +399,7 @@ namespace Synelix.Database
             // gives 0.
             Object v = GetValueByOrder(Connection, Order);
             Single fResult = 0;
-            if (ConvertTool.TryToFloat(v, ref fResult))
+            if (ConvertTool.TryToFloat(v, out fResult))
             {
                 return fResult;
             }
@@ -416,7 +416,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order);
             Single fResult = 0;
-            if (ConvertTool.TryToFloat(v, ref fResult))
+            if (ConvertTool.TryToFloat(v, out fResult))
             {
                 return fResult;
             }
@@ -433,7 +433,7 @@ namespace Synelix.Database
         {
             Object v = GetValueByOrder(Connection, Order);
             Single fResult = 0;
-            if (ConvertTool.TryToFloat(v, ref fResult))
+            if (ConvertTool.TryToFloat(v, out fResult))
             {
                 return fResult;
             }

@@ -110,7 +110,7 @@ namespace Synelix.Database
 
 		#region 事件
 
-		public int Insert(WSConnection Connection, Object[] Values)
+		public int Insert(WSConnection Connection, params Object[] Values)
 		{
 			// Runs the table's InsertEvent with the user's credentials and the table's GrantCode;
 			// a null result is returned as 0, anything else must be an Int32 or the cast throws.
@@ -134,7 +134,7 @@ namespace Synelix.Database
 				return (int)FValue;
 		}
 
-		public void Update(WSConnection Connection, Object[] Values)
+		public void Update(WSConnection Connection, params Object[] Values)
 		{
 			Execute(Connection, TableProps.UpdateEvent, Values);
 		}
@@ -149,7 +149,7 @@ namespace Synelix.Database
 			Execute(Connection, TableProps.DeleteEvent, AAuthorityCode, Values);
 		}
 
-		public void Delete(WSConnection Connection, Object[] Values)
+		public void Delete(WSConnection Connection, params Object[] Values)
 		{
 			Execute(Connection, TableProps.DeleteEvent, Values);
 		}
@@ -161,7 +161,7 @@ namespace Synelix.Database
 			return Connection.Execute(Connection, MethodName, Connection.UserInfo.Code, Connection.UserInfo.Password, TableProps.GrantCode, InputParams);
 		}
 
-		public Object Execute(WSConnection Connection, string MethodName, string AuthorityCode, Object[] InputParams)
+		public Object Execute(WSConnection Connection, string MethodName, string AuthorityCode, params Object[] InputParams)
 		{
 			return Connection.Execute(Connection, MethodName, Connection.UserInfo.Code, Connection.UserInfo.Password, AuthorityCode, InputParams);
 		}

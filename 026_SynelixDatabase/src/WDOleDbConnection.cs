@@ -1645,7 +1645,7 @@ namespace Synelix.Database
         /// </summary>
         /// <param name="CommandText">要执行的sql命令</param>
         /// <param name="Params">输入输出参数</param>
-        public void ExecuteCommand(string CommandText, object[] Params)
+        public void ExecuteCommand(string CommandText, params object[] Params)
         {
             if (State == ConnectionState.Closed)
             {

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using Microsoft.Data.ConnectionUI;
 using Synelix.Enterprise;
-using Synelix.Provider;
+using static Synelix.Database.Provider;
 using Synelix.Database;
 
 // 连接池管理类
@@ -184,7 +183,7 @@ namespace Synelix.Database
         /// 连接池类型
         /// </summary>
         [Category("数据"), Description("连接池类型")]
-        public Synelix.Enterprise.ConnectionInfo.ConnectionType ConnectionType
+        public ConnectionInfo.ConnectionType ConnectionType
         {
             get
             {
@@ -199,7 +198,7 @@ namespace Synelix.Database
         /// <summary>
         /// 获取或设置连接库类型
         /// </summary>
-        public Synelix.Provider.Provider.DataType ProviderType
+        public Provider.DataType ProviderType
         {
             get
             {

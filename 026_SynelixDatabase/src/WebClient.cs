@@ -319,7 +319,7 @@ namespace Synelix.Database
         }
 
         [SoapDocumentMethodAttribute("Game.WebServer/GetUserInfo", RequestNamespace="Game.WebServer", ResponseNamespace="Game.WebServer", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
-        public object GetUserInfo(string UserCode, out int UserID, out string UserName, out int OrgID, out string OrgCode, out string OrgName, out int PasswordStae) {
+        public object GetUserInfo(string UserCode, out int UserID, out string UserName, out int OrgID, out string OrgCode, out string OrgName, out int PasswordFlag) {
             object[] results = this.Invoke("GetUserInfo", new object[] {
                         UserCode});
             UserID = ((int)(results[1]));
@@ -327,7 +327,7 @@ namespace Synelix.Database
             OrgID = ((int)(results[3]));
             OrgCode = ((string)(results[4]));
             OrgName = ((string)(results[5]));
-            PasswordStae = ((int)(results[6]));
+            PasswordFlag = ((int)(results[6]));
             return ((object)(results[0]));
         }
         
@@ -590,11 +590,11 @@ namespace Synelix.Database
         }
         
         [SoapDocumentMethodAttribute("Game.WebServer/GetIDFSwitch", RequestNamespace="Game.WebServer", ResponseNamespace="Game.WebServer", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
-        public object GetIDFSwitch(string UserCode, string Password) {
+        public bool GetIDFSwitch(string UserCode, string Password) {
             object[] results = this.Invoke("GetIDFSwitch", new object[] {
                         UserCode,
                         Password});
-            return ((object)(results[0]));
+            return ((bool)(results[0]));
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Management;
 using System.Windows.Forms;
 
 using Synelix.Enterprise;
-using Synelix.Enterprise.IO;
 using Synelix.Office.Excel;
 
 namespace Synelix.Enterprise

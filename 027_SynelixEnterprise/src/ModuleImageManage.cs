@@ -2,7 +2,6 @@ using System;
 using System.IO;
 
 
-using Synelix.Object;
 
 using System.Xml;
 using System.Windows.Forms;

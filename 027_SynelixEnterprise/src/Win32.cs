@@ -83,23 +83,9 @@ namespace Synelix.Enterprise
 
         public static string GetFontNameByFontFile(string fontpath)
         {
-            string str = "";
-            // The path is copied to unmanaged memory and freed in finally, even when the native
-            // call throws.
-            IntPtr Pn0 = System.Runtime.InteropServices.Marshal.StringToHGlobalAuto(fontpath);
-            try
-            {
-                IntPtr Pn;
-                _GetFontNameByFontFile(Pn0, out Pn);
-                // The returned name pointer is read but never freed here, so that memory stays
-                // with the native side.
-                str =System.Runtime.InteropServices.Marshal.PtrToStringAuto(Pn);
-            }
-            finally
-            {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal(Pn0);
-            }
-            return str;
+            // Synelix.Delphi.dll is not available; its font-name function is stood in for by
+            // managed code that reads the font file's name table.
+            return Synelix.Delphi.DelphiFontName.GetFontNameByFontFile(fontpath);
         }
 
         [DllImport("Synelix.Delphi.dll", EntryPoint = "Delphi_ZipData2RawData", CallingConvention = CallingConvention.StdCall)]
@@ -201,6 +187,7 @@ namespace Synelix.Enterprise
         /// <param name="s"></param>
         /// <returns></returns>
         public static Size GetTextExtent(IntPtr HDC,Font F, string s) {
+            if (!WinApiStandIn.IsWindows) return WinApiStandIn.GetTextExtent(F, s);
             TextExtent R = new TextExtent();
             R.Width = 0;R.Height = 0;
             //Use the passed font
@@ -281,10 +268,8 @@ namespace Synelix.Enterprise
         }
 
 
-        [DllImport("user32.dll")]
-        public static extern IntPtr SetClipboardViewer(IntPtr hWndNewViewer);
-        [DllImport("user32.dll")]
-        public static extern bool ChangeClipboardChain(IntPtr hWndNewRemove,IntPtr hWndNewNext);
+        public static IntPtr SetClipboardViewer(IntPtr hWndNewViewer) { return WinApiStandIn.SetClipboardViewer(hWndNewViewer); }
+        public static bool ChangeClipboardChain(IntPtr hWndNewRemove,IntPtr hWndNewNext) { return WinApiStandIn.ChangeClipboardChain(hWndNewRemove, hWndNewNext); }
 
         [DllImport("user32.dll")]
         private static extern bool CreateCaret(IntPtr hWnd, IntPtr hBitmap, int nWidth, int nHeight);

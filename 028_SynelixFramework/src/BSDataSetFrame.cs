@@ -597,7 +597,7 @@ namespace Synelix.Framework
             this.LocalDelete(RowIndex);
         }
 
-        public virtual void LocalInsert(object[] Values)
+        public virtual void LocalInsert(params object[] Values)
         {
             // The same values are added to the current page and to the end of the full table. This
             // keeps the row in the page view even though paging is not rebuilt.
@@ -619,7 +619,7 @@ namespace Synelix.Framework
                 this.Module.LoadModules();
         }
 
-        public virtual void LocalInsert(string[] Fields, object[] Values)
+        public virtual void LocalInsert(string[] Fields, params object[] Values)
         {
             // An empty row is added first, then only the given fields are filled. Missing fields
             // keep their column defaults, and a null value is stored as DBNull. Fields and Values
@@ -661,7 +661,7 @@ namespace Synelix.Framework
             this.RecordChanged();
         }
 
-        public virtual void LocalUpdate(string KeyField, object KeyValue, string[] Fields, object[] Values)
+        public virtual void LocalUpdate(string KeyField, object KeyValue, string[] Fields, params object[] Values)
         {
             // The key value is put into the filter expression as is, so a string key must already
             // include its quotes. Exactly one match is required in the full table and in the
@@ -766,19 +766,19 @@ namespace Synelix.Framework
         #region Write Authority
         protected override bool GetCanWrite()
         {
-            // The grant is worked out only once, while it is still None, and then cached. Modify
-            // is chosen when the write check returns UnAuthority, and Browse when the read check
+            // The grant is worked out only once, while it is still None, and then cached. Write
+            // is chosen when the write check returns OK, and Readonly when the read check
             // does.
             if (this.AuthorizationGrant == AuthorityGrant.GrantType.None)
             { 
                 if (this.Connection.CheckWriteAuthority(this.Connection.UserInfo.Code, this.AuthorityCode)
-                    == UserLogin.DataType.UnAuthority)
-                    this.AuthorizationGrant = AuthorityGrant.GrantType.Modify;
+                    == UserLogin.DataType.OK)
+                    this.AuthorizationGrant = AuthorityGrant.GrantType.Write;
                 else if (this.Connection.CheckAuthority(this.Connection.UserInfo.Code, this.AuthorityCode)
-                    == UserLogin.DataType.UnAuthority)
-                    this.AuthorizationGrant = AuthorityGrant.GrantType.Browse;
+                    == UserLogin.DataType.OK)
+                    this.AuthorizationGrant = AuthorityGrant.GrantType.Readonly;
                 else
-                    this.AuthorizationGrant = AuthorityGrant.GrantType.Interdict;
+                    this.AuthorizationGrant = AuthorityGrant.GrantType.Unknown;
             }
             // Even with a grant, a failed load blocks both writing and reading.
             return base.GetCanWrite()
@@ -790,13 +790,13 @@ namespace Synelix.Framework
             if (this.AuthorizationGrant == AuthorityGrant.GrantType.None)
             { 
                 if (this.Connection.CheckWriteAuthority(this.Connection.UserInfo.Code, this.AuthorityCode)
-                    == UserLogin.DataType.UnAuthority)
-                    this.AuthorizationGrant = AuthorityGrant.GrantType.Modify;
+                    == UserLogin.DataType.OK)
+                    this.AuthorizationGrant = AuthorityGrant.GrantType.Write;
                 else if (this.Connection.CheckAuthority(this.Connection.UserInfo.Code, this.AuthorityCode)
-                    == UserLogin.DataType.UnAuthority)
-                    this.AuthorizationGrant = AuthorityGrant.GrantType.Browse;
+                    == UserLogin.DataType.OK)
+                    this.AuthorizationGrant = AuthorityGrant.GrantType.Readonly;
                 else
-                    this.AuthorizationGrant = AuthorityGrant.GrantType.Interdict;
+                    this.AuthorizationGrant = AuthorityGrant.GrantType.Unknown;
             }
             return base.GetCanRead() && !this.FFillDataSetError;
         }

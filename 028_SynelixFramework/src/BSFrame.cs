@@ -90,15 +90,15 @@ namespace Synelix.Framework
 
     #region 定义虚拟函数
     /// <summary>
-    /// Read and Admin grants both allow reading. The other rights derive from this one and
-    /// CanWrite. With a Read grant, CanRead, CanPrint and CanExport are true, while CanWrite,
+    /// Readonly and Write grants both allow reading. The other rights derive from this one and
+    /// CanWrite. With a Readonly grant, CanRead, CanPrint and CanExport are true, while CanWrite,
     /// CanImport and CanInsert are false.
     /// </summary>
     protected virtual bool GetCanRead()
     {
       Boolean t;
-      t = AuthorizationGrant == AuthorityGrant.GrantType.Read
-        || AuthorizationGrant == AuthorityGrant.GrantType.Admin;
+      t = AuthorizationGrant == AuthorityGrant.GrantType.Readonly
+        || AuthorizationGrant == AuthorityGrant.GrantType.Write;
 
       return t;
 
@@ -111,13 +111,13 @@ namespace Synelix.Framework
       return GetCanRead() && !Object.ReferenceEquals(PageTable, null) && PageTable.Rows.Count > 0;
     }
     /// <summary>
-    /// Only the Admin grant allows writing.
+    /// Only the Write grant allows writing.
     /// </summary>
     protected virtual bool GetCanWrite()
     {
       Boolean t;
 
-      t = AuthorizationGrant == AuthorityGrant.GrantType.Admin;
+      t = AuthorizationGrant == AuthorityGrant.GrantType.Write;
 
       return t;
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using Synelix.Enterprise;
-using Synelix.Enterprise.AuthorityGrant;
+using static Synelix.Enterprise.AuthorityGrant;
 
 namespace Synelix.Framework
 {
@@ -61,7 +61,7 @@ namespace Synelix.Framework
 			FParams = new ParamCollection();
 			FModuleList = new ModuleList(this);
 			FFrameList = new FrameList(this);
-			FAuthorizationGrant = GrantType.BS;
+			FAuthorizationGrant = GrantType.Unknown;
 			FAuthorityCode = "";
 
 			// Every instance registers globally as soon as it is built; Dispose removes it, so

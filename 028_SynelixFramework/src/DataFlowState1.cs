@@ -83,7 +83,7 @@ namespace Synelix.Framework
         public static string[] GetNameList()
 		{
             // The name list covers Apply through All, in enum order, including the "全部" entry.
-            return  StringTool.GetEnumNameList(typeof(DataType), ToLocal, (int)DataType.Apply, (int)DataType.All);
+            return  StringTool.GetEnumNameList(typeof(DataType), ToLocal);
 		}
         /// <summary>
         /// 对应的枚举命令的数据类型。

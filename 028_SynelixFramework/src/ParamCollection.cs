@@ -43,7 +43,7 @@ namespace Synelix.Framework
 			return objNew;
 		}
 
-		public void AddRange(string[] ParamItemNames)
+		public void AddRange(params string[] ParamItemNames)
 		{
 			for (int i = 0; i < ParamItemNames.Length; i++)
 				Add(ParamItemNames[i]);

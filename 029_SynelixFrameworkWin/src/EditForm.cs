@@ -61,7 +61,7 @@ namespace Synelix.Framework.Win
                     this.Button_Save.Visible = true;
                     break;
 
-                case DataOperatorType.DataType.Browse:
+                case DataOperatorType.DataType.Property:
                     this.Button_First.Visible = true;
                     this.Button_Prior.Visible = true;
                     this.Button_Next.Visible = true;
@@ -191,7 +191,7 @@ namespace Synelix.Framework.Win
         public virtual void ShowProperty(Form ParentForm = null)
         {
             this.FOperateCount = 0;
-            this.FOperationMode = DataOperatorType.DataType.Browse;
+            this.FOperationMode = DataOperatorType.DataType.Property;
             this.DoShowFormText();
             if (ReferenceEquals(ParentForm, null))
             {

@@ -203,7 +203,7 @@ public class FrameGridView : DataGridView
             // Rows are numbered from 1.
             var RowText = (e.RowIndex + 1).ToString();
             var TextBounds = GetTextBounds(RowText, GetRowHeaderCellTextBounds(e.RowBounds));
-            e.Graphics.DrawString(RowText, e.InheritedRowStyle.Font, new SolidBrush(RowHeadersDefaultCellStyle.ForeColor), TextBounds);
+            e.Graphics.DrawString(RowText, e.InheritedRowStyle.Font ?? Font, new SolidBrush(RowHeadersDefaultCellStyle.ForeColor), TextBounds);
         }
     }
 

@@ -758,15 +758,19 @@ namespace Synelix.Framework.Win
 			this.Lock();
 			try
 			{
+				// Deselect first: Mono's TabControl throws when the page holding the focused control is
+				// removed while it is still the selected tab.
+				Page.SelectedIndex = -1;
+
 				Page.TabPages.Clear();
 
 				if (SelectedModule != null)
 				{
-					if (SelectedModule.AuthorizationGrant == AuthorityGrant.GrantType.agNone)
+					if (SelectedModule.AuthorizationGrant == AuthorityGrant.GrantType.Unknown)
 					{
 						SelectedModule.LoadDataFrames();
 
-						SelectedModule.AuthorizationGrant = AuthorityGrant.GrantType.agRead;
+						SelectedModule.AuthorizationGrant = AuthorityGrant.GrantType.None;
 					}
 
 					for (int i = 0; i < SelectedModule.FrameList.Count; i++)
@@ -1060,25 +1064,25 @@ namespace Synelix.Framework.Win
                     frame.AuthorityCode = frame.TableIntf.GrantCode;
                 }
 
-                if (frame.AuthorizationGrant == AuthorityGrant.GrantType.agNone)
+                if (frame.AuthorizationGrant == AuthorityGrant.GrantType.None)
                 {
                     UserLogin.DataType ut = GlobalDatabase.LocalConnection.CheckWriteAuthority(GlobalDatabase.LocalConnection.UserInfo.Code, frame.AuthorityCode);
 
-                    if (ut == UserLogin.DataType.utAdmin)
+                    if (ut == UserLogin.DataType.OK)
                     {
-                        frame.AuthorizationGrant = AuthorityGrant.GrantType.agAdmin;
+                        frame.AuthorizationGrant = AuthorityGrant.GrantType.Write;
                     }
-                    else if (ut == UserLogin.DataType.utWriteble)
+                    else if (ut == UserLogin.DataType.AuthorityReadonly)
                     {
-                        frame.AuthorizationGrant = AuthorityGrant.GrantType.agWrite;
+                        frame.AuthorizationGrant = AuthorityGrant.GrantType.Readonly;
                     }
                     else
                     {
-                        frame.AuthorizationGrant = AuthorityGrant.GrantType.agRead;
+                        frame.AuthorizationGrant = AuthorityGrant.GrantType.Unknown;
                     }
                 }
 
-                if (frame.AuthorizationGrant == AuthorityGrant.GrantType.agRead)
+                if (frame.AuthorizationGrant == AuthorityGrant.GrantType.Unknown)
                 {
                     MessageBox.Show(this, string.Format("[{0}-{1}]未授权!", frame.Caption, frame.AuthorityCode), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -1097,7 +1101,7 @@ namespace Synelix.Framework.Win
 
 		protected virtual void DoAfterLogin(object sender, ConnectionLoginEventArgs e)
 		{
-            if (e.LoginResult == UserLogin.DataType.utAdmin)
+            if (e.LoginResult == UserLogin.DataType.OK)
             {
                 label_LoginInfo.Text = string.Format("操作员：[{0}, {1}]", GlobalDatabase.LocalConnection.UserInfo.Code, GlobalDatabase.LocalConnection.UserInfo.Name);
 
@@ -1136,32 +1140,32 @@ namespace Synelix.Framework.Win
             #region local
             string providerType = Synelix.Database.Provider.ToLocal(GlobalDatabase.LocalParams.ProviderType);
 
-            if (GlobalDatabase.LocalParams.ProviderType == Provider.DataType.dtOleDB
+            if (GlobalDatabase.LocalParams.ProviderType == Provider.DataType.Access
                 && GlobalDatabase.LocalConnection.ConfigParams.ConnectionType == Synelix.Database.ConnectionInfo.ConnectionType.Local)
             {
-                FrameworkGlobal.VersionType = VersionType.DataType.vtDesktop;
+                FrameworkGlobal.VersionType = VersionType.DataType.Standalone;
             }
-            else if ((GlobalDatabase.LocalParams.ProviderType == Provider.DataType.dtSQLServer ||
-               GlobalDatabase.LocalParams.ProviderType == Provider.DataType.dtOracle) &&
+            else if ((GlobalDatabase.LocalParams.ProviderType == Provider.DataType.SQLServer ||
+               GlobalDatabase.LocalParams.ProviderType == Provider.DataType.Oracle) &&
                 GlobalDatabase.LocalConnection.ConfigParams.ConnectionType == Synelix.Database.ConnectionInfo.ConnectionType.Local)
             {
-                FrameworkGlobal.VersionType = VersionType.DataType.vtClientServer;
+                FrameworkGlobal.VersionType = VersionType.DataType.Network;
             }
-            else if ((GlobalDatabase.LocalParams.ProviderType == Provider.DataType.dtSQLServer ||
-                GlobalDatabase.LocalParams.ProviderType == Provider.DataType.dtOracle) &&
+            else if ((GlobalDatabase.LocalParams.ProviderType == Provider.DataType.SQLServer ||
+                GlobalDatabase.LocalParams.ProviderType == Provider.DataType.Oracle) &&
                 GlobalDatabase.LocalConnection.ConfigParams.ConnectionType == Synelix.Database.ConnectionInfo.ConnectionType.Remote)
             {
-                FrameworkGlobal.VersionType = VersionType.DataType.vtWebSite;
+                FrameworkGlobal.VersionType = VersionType.DataType.Web;
             }
             else
             {
-                FrameworkGlobal.VersionType = VersionType.DataType.vtUnknown;
+                FrameworkGlobal.VersionType = VersionType.DataType.None;
             }
 
             string ss = VersionType.ToLocal(FrameworkGlobal.VersionType);
 
             string serverInfo = "";
-            if (FrameworkGlobal.VersionType == VersionType.DataType.vtWebSite)
+            if (FrameworkGlobal.VersionType == VersionType.DataType.Web)
             {
                 serverInfo = GlobalDatabase.LocalConnection.URL;
             }
@@ -1181,7 +1185,7 @@ namespace Synelix.Framework.Win
 
         protected virtual string GetVersionInfo()
         {
-            string Version = GlobalDatabase.LocalConnection.VersionInfo.Number;
+            string Version = GlobalDatabase.LocalConnection.VersionInfo.Number.ToString();
 
             string licenceType = LicenceType.ToLocal(GlobalDatabase.LocalConnection.ConfigParams.LicenceInfo.LicenceDataType);
 
@@ -1560,7 +1564,7 @@ namespace Synelix.Framework.Win
 		
 		private void CheckUpdate()
 		{
-            if (FrameworkGlobal.VersionType == VersionType.DataType.vtWebSite)
+            if (FrameworkGlobal.VersionType == VersionType.DataType.Web)
             {
                 string VersionCode = GlobalDatabase.LocalConnection.VersionInfo.Code;
 

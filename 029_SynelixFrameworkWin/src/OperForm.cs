@@ -205,7 +205,7 @@ namespace Synelix.Framework.Win
 
     protected override void DoClosed()
     {
-      base.DoCreated();
+      base.DoClosed();
       if (DataSetFrame != null)
       {
         DataSetFrame.OnFillDataSet -= new DataSetEventHandler(OnFillDataSet);
@@ -725,8 +725,8 @@ namespace Synelix.Framework.Win
       this.Grid.RowTemplate.Height = 23;
       this.Grid.Size = new System.Drawing.Size(676, 173);
       this.Grid.TabIndex = 14;
-      this.Grid.OnCheckStateChange += new Synelix.Framework.Win.CheckStateEventHandler(this.Grid_OnCheckStateChange);
-      this.Grid.OnGetImageColumnCellImage += new Synelix.Framework.Win.GetCellImageEventHandler(this.Grid_OnGetImageColumnCellImage);
+      this.Grid.OnCheckStateChange += new Synelix.Framework.CheckStateEventHandler(this.Grid_OnCheckStateChange);
+      this.Grid.OnGetImageColumnCellImage += new Synelix.Framework.GetCellImageEventHandler(this.Grid_OnGetImageColumnCellImage);
       this.Grid.CurrentCellChanged += new EventHandler(Grid_CurrentCellChanged);
       // 
       // Panel

@@ -192,8 +192,8 @@ namespace Synelix.Framework.Win {
             this.Grid.RowTemplate.Height = 23;
             this.Grid.Size = new System.Drawing.Size(744, 323);
             this.Grid.TabIndex = 13;
-            this.Grid.OnCheckStateChange += new Synelix.Framework.Win.CheckStateEventHandler(this.Grid_OnCheckStateChange);
-            this.Grid.OnGetImageColumnCellImage += new Synelix.Framework.Win.GetCellImageEventHandler(this.Grid_OnGetImageColumnCellImage);
+            this.Grid.OnCheckStateChange += new Synelix.Framework.CheckStateEventHandler(this.Grid_OnCheckStateChange);
+            this.Grid.OnGetImageColumnCellImage += new Synelix.Framework.GetCellImageEventHandler(this.Grid_OnGetImageColumnCellImage);
             this.Grid.CurrentCellChanged += new System.EventHandler(this.Grid_CurrentCellChanged);
             // 
             // splitter

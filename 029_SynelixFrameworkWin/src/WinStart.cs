@@ -12,7 +12,7 @@ public class WinStart
 		/// </summary>
 		public static void Start() 
 		{
-			FrameworkGlobal.ApplicationType = Synelix.Framework.ApplicationType.DataType.Win;
+			FrameworkGlobal.ApplicationType = Synelix.Framework.ApplicationType.DataType.WinForm;
 		}
 	}
 }

@@ -1,9 +1,9 @@
 using System;
 
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
-using InfoDiffusionIntf;
+using static Synelix.InfoDiffusion.Database.InfoDiffusionIntf;
 
 namespace Synelix.InfoDiffusion.Database
 {

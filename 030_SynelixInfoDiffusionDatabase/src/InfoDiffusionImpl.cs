@@ -60,6 +60,7 @@ namespace Synelix.InfoDiffusion.Database
       DatabaseServer.WebMethodEvents.RegisterMethod ("RealDiffusionXml_Reset", new WebMethodExecuteEventHandler (RealDiffusionXml_Reset));
       DatabaseServer.WebMethodEvents.RegisterMethod ("RealDiffusionXml_Diffusion", new WebMethodExecuteEventHandler (RealDiffusionXml_Diffusion));
       DatabaseServer.WebMethodEvents.RegisterMethod ("RealDiffusionXml_Delete", new WebMethodExecuteEventHandler (RealDiffusionXml_Delete));
+      DatabaseServer.WebMethodEvents.RegisterMethod ("RealDiffusionXml_CreateFrom", new WebMethodExecuteEventHandler (RealDiffusionXml_CreateFrom));
       DatabaseServer.WebMethodEvents.RegisterMethod ("RealDiffusionJpeg_Insert", new WebMethodExecuteEventHandler (RealDiffusionJpeg_Insert));
       DatabaseServer.WebMethodEvents.RegisterMethod ("RealDiffusionJpeg_Reset", new WebMethodExecuteEventHandler (RealDiffusionJpeg_Reset));
       DatabaseServer.WebMethodEvents.RegisterMethod ("RealDiffusionJpeg_Diffusion", new WebMethodExecuteEventHandler (RealDiffusionJpeg_Diffusion));

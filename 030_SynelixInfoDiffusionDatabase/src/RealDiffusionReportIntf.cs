@@ -1,7 +1,7 @@
 using System;
 using Synelix.Enterprise;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Synelix.InfoDiffusion.Database {
 	/// <summary>

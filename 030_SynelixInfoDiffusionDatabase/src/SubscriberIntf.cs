@@ -36,7 +36,7 @@ namespace Synelix.InfoDiffusion.Database
 			
 			TableProps.TableName = "T_Subscriber";
 			TableProps.DisplayName = "订阅者";
-            TableProps.GrantCode = (int)InfoDiffusionIntf.GrantCode.Subscriber;
+            TableProps.GrantCode = InfoDiffusionIntf.GrantCode.Subscriber;
 			TableProps.InsertEvent = "Subscriber_Insert";
 			TableProps.UpdateEvent = "Subscriber_Update";
 			TableProps.DeleteEvent = "Subscriber_Delete";

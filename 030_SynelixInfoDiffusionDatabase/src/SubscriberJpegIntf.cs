@@ -1,5 +1,5 @@
 using Synelix.Database;
-using InfoDiffusionIntf;
+using static Synelix.InfoDiffusion.Database.InfoDiffusionIntf;
 
 namespace Synelix.InfoDiffusion.Database
 {

@@ -40,7 +40,7 @@ namespace Synelix.InfoDiffusion.Database
 			
 			TableProps.TableName = "T_TriggerConfig";
 			TableProps.DisplayName = "触发器配置";
-            TableProps.GrantCode = (int)InfoDiffusionIntf.GrantCode.TriggerConfig;
+            TableProps.GrantCode = InfoDiffusionIntf.GrantCode.TriggerConfig;
 			TableProps.InsertEvent = "TriggerConfig_Insert";
 			TableProps.UpdateEvent = "TriggerConfig_Update";
 			TableProps.DeleteEvent = "TriggerConfig_Delete";

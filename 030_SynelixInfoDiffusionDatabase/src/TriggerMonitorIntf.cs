@@ -1,6 +1,6 @@
 using System;
 using Synelix.Database;
-using Synelix.Database.Provider;
+using static Synelix.Database.Provider;
 
 namespace Synelix.InfoDiffusion.Database
 {

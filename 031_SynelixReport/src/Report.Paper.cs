@@ -89,6 +89,14 @@ namespace Synelix.Report
         #endregion
 
         /// <summary>
+        /// A4 portrait is the default paper, the one SaveToXmlNode writes nothing for.
+        /// </summary>
+        public override bool IsDefault
+        {
+            get { return this.FKind == System.Drawing.Printing.PaperKind.A4 && !this.FLandscape; }
+        }
+
+        /// <summary>
         /// 复制,赋值
         /// </summary>
         /// <param name="Source"></param>

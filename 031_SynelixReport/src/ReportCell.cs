@@ -10,9 +10,7 @@ using System.Windows.Forms.Design;
 
 using System.Xml;
 
-using Synelix.Report.Control;
 using Synelix.Enterprise;
-using Synelix.Report.Parsing;
 
 namespace Synelix.Report
 {
@@ -664,10 +662,10 @@ namespace Synelix.Report
         {
             get
             {
-                // Bands are tested in enum order from Header to SubGraph3, and the first visible
+                // Bands are tested in enum order from Header to Footer, and the first visible
                 // band whose row range holds this row wins. Hidden bands are ignored, and null
                 // means no visible band covers the row.
-                for (PageBandType.DataType Type = PageBandType.DataType.Header; Type <= PageBandType.DataType.SubGraph3; Type++)
+                for (PageBandType.DataType Type = PageBandType.DataType.Header; Type <= PageBandType.DataType.Footer; Type++)
                 {
                     PageBand pageband = this.Page.GetPageBandByBandType(Type);
                     if (!object.ReferenceEquals(pageband, null) && pageband.Visible && (this.RowIndex >= pageband.StartRowIndex && this.RowIndex <= pageband.EndRowIndex))
@@ -1338,20 +1336,20 @@ namespace Synelix.Report
         public void CopyTo(ReportCell Dest, CellCopyParams CopyParams = CellCopyParams.All)
         {
             //背景属性
-            if ((int)(CopyParams & CellCopyParams.BackProperty) == (int)(CellCopyParams.BackProperty))
+            if ((int)(CopyParams & CellCopyParams.Body) == (int)(CellCopyParams.Body))
                 Dest.FBackColor = this.FBackColor;
             //框线属性
-            if ((int)(CopyParams & CellCopyParams.FrameProperty) == (int)(CellCopyParams.FrameProperty))
+            if ((int)(CopyParams & CellCopyParams.Frame) == (int)(CellCopyParams.Frame))
             {
                 Dest.FFrame.Assign(this.FFrame);
             }
             //图片属性
-            if ((int)(CopyParams & CellCopyParams.EmbedObject) == (int)(CellCopyParams.EmbedObject))
+            if ((int)(CopyParams & CellCopyParams.Embed) == (int)(CellCopyParams.Embed))
             {
                 Dest.AssignEmbedObject(this);
             }
             //文本属性
-            if ((int)(CopyParams & CellCopyParams.TextProprerty) == (int)(CellCopyParams.TextProprerty))
+            if ((int)(CopyParams & CellCopyParams.Text) == (int)(CellCopyParams.Text))
             {
                 Dest.FPadding.Assign(this.FPadding);
                 Dest.FForceColor = this.FForceColor;
@@ -1380,7 +1378,7 @@ namespace Synelix.Report
             if ((int)(CopyParams & CellCopyParams.DataType) == (int)(CellCopyParams.DataType))
                 Dest.FDataType = this.FDataType;
             //排版属性
-            if ((int)(CopyParams & CellCopyParams.ArrayProperty) == (int)(CellCopyParams.ArrayProperty))
+            if ((int)(CopyParams & CellCopyParams.TextAlign) == (int)(CellCopyParams.TextAlign))
             {
                 Dest.FTextAlign = this.FTextAlign;
                 Dest.FLineGap = this.FLineGap;
@@ -1390,7 +1388,7 @@ namespace Synelix.Report
                 Dest.FCliped = this.FCliped;
             }
             //打印事件设置
-            if ((int)(CopyParams & CellCopyParams.PrintEvent) == (int)(CellCopyParams.PrintEvent))
+            if ((int)(CopyParams & CellCopyParams.Event) == (int)(CellCopyParams.Event))
             {
                 Dest.FBeforePrintEvent = FBeforePrintEvent;
                 Dest.FAfterPrintEvent = FAfterPrintEvent;
@@ -1588,14 +1586,14 @@ namespace Synelix.Report
             {
                 float fresult = 0;
                 // Values that don't parse as a float keep their original text.
-                if (ConvertTool.TryToFloat(result, ref fresult))
+                if (ConvertTool.TryToFloat(result, out fresult))
                     result = fresult.ToString("#0." + "".PadLeft(FDec, '0'));
             }
             //判断值是否为0
             if ((FZeroMode != ValueDisplayMode.DataType.None) && (FDataType == ReportDataType.DataType.Integer || FDataType == ReportDataType.DataType.Float))
             {
                 float fresult = 0;
-                if (ConvertTool.TryToFloat(result, ref fresult) && fresult == 0)
+                if (ConvertTool.TryToFloat(result, out fresult) && fresult == 0)
                 {
                     switch (FZeroMode)
                     {
@@ -1705,7 +1703,7 @@ namespace Synelix.Report
                     float data = 0;
                     // Values that don't parse as numbers are skipped, so "abc" adds nothing. An
                     // empty range gives 0.
-                    if (ConvertTool.TryToFloat(value, ref data))
+                    if (ConvertTool.TryToFloat(value, out data))
                         result = result + data;
                 }
             return result;
@@ -1768,7 +1766,7 @@ namespace Synelix.Report
                         int p = value.IndexOf(Delimiter);
                         string v1 = value.Substring(0, p), v2 = value.Substring(p + Delimiter.Length);
                         float d1 = 0, d2 = 0;
-                        if (ConvertTool.TryToFloat(v1, ref d1) && ConvertTool.TryToFloat(v2, ref d2))
+                        if (ConvertTool.TryToFloat(v1, out d1) && ConvertTool.TryToFloat(v2, out d2))
                         {
 
                             result1 = result1 + d1;
@@ -1835,7 +1833,7 @@ namespace Synelix.Report
                     float data = 0;
                     // Only values that parse are counted, so text cells don't lower the average.
                     // For 2, "x" and 4 the result is 3, and 0 when nothing parses.
-                    if (ConvertTool.TryToFloat(value, ref data))
+                    if (ConvertTool.TryToFloat(value, out data))
                     {
                         result = result + data;
                         count = count + 1;
@@ -1902,7 +1900,7 @@ namespace Synelix.Report
                         int p = value.IndexOf(Delimiter);
                         string v1 = value.Substring(0, p), v2 = value.Substring(p + Delimiter.Length);
                         float d1 = 0, d2 = 0;
-                        if (ConvertTool.TryToFloat(v1, ref d1) && ConvertTool.TryToFloat(v2, ref d2))
+                        if (ConvertTool.TryToFloat(v1, out d1) && ConvertTool.TryToFloat(v2, out d2))
                         {
                             result1 = result1 + d1;
                             result2 = result2 + d2;
@@ -1973,7 +1971,7 @@ namespace Synelix.Report
                 {
                     object value = this.Page.CellOf(i, j).Value;
                     float data = 0;
-                    if (ConvertTool.TryToFloat(value, ref data))
+                    if (ConvertTool.TryToFloat(value, out data))
                     {
                         if (data > result)
                             result = data;
@@ -2029,7 +2027,7 @@ namespace Synelix.Report
                 {
                     object value = this.Page.CellOf(i, j).Value;
                     float data = 0;
-                    if (ConvertTool.TryToFloat(value, ref data))
+                    if (ConvertTool.TryToFloat(value, out data))
                     {
                         if (data < result)
                             result = data;

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Xml;
 
-using Synelix.Data;
 
 namespace Synelix.Report
 {

@@ -142,14 +142,14 @@ namespace Synelix.Report
         }
 
         /// <summary>
-        /// Outside the Normal state a row in a free band is resized to fill the page height left
+        /// Outside the Design state a row in a free band is resized to fill the page height left
         /// over by the other bands, never below zero.
         /// </summary>
         public int Height
         {
             get
             {
-                if (FPage.Report.State != GridReport.StateType.Normal)
+                if (FPage.Report.State != Design.DesignState.DataType.Design)
                 {
                     if (!object.ReferenceEquals(PageBand, null))
                     {

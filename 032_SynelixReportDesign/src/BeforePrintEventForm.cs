@@ -3,15 +3,10 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
-using Synelix.CSharp.Compiler;
-using Synelix.CSharp.Parser;
-using Synelix.CSharp.Completion;
 using Synelix.CodeEditor;
 using Synelix.CodeEditor.Document;
-using Synelix.CSharp.Dom.Visitors;
 using Synelix.CSharp.Dom;
 using Synelix.Report;
-using Synelix.Enterprise.Data;
 
 namespace Synelix.Report.Design
 {

@@ -302,9 +302,9 @@ namespace Synelix.Report.Design
                 {
                     for (int i = 0; i < FReport.Pages[p].Cells.Count; i++)
                     {
-                        // Only data cells get a GetValue entry. The value button later parses the
+                        // Only expression cells get a GetValue entry. The value button later parses the
                         // page and cell indexes back out of that name.
-                        if (FReport.Pages[p].Cells[i].CellType == ReportCellType.DataType.Data)
+                        if (FReport.Pages[p].Cells[i].CellType == ReportCellType.DataType.Expression)
                         {
                             ComboBox_GetValue.Items.Add(FReport.Compiler.Get_CellGetValue_EventName(FReport.Pages[p].Cells[i]));
                         }

@@ -289,9 +289,9 @@ namespace Synelix.Report.Design
                 CellCount = Report.Pages[i].Cells.Count;
                 for (int n = 0; n < CellCount; n++)
                 {
-                    // Only data-type cells get a value method; before- and after-print methods are
+                    // Only expression cells get a value method; before- and after-print methods are
                     // emitted for any cell whose script is non-blank after trimming.
-                    if (Report.Pages[i].Cells[n].CellType == ReportCellType.DataType)
+                    if (Report.Pages[i].Cells[n].CellType == ReportCellType.DataType.Expression)
                     {
                         Create_CellGetValue_CSharpCode(Report.Pages[i].Cells[n], CodeList);
                     }
@@ -438,8 +438,10 @@ namespace Synelix.Report.Design
                     AssemblyList[i] = SystemList[i];
                 }
             }
-            AssemblyList[AssemblyList.Length - 2] = BaseFilePath + "Synelix.Enterprise.dll";
-            AssemblyList[AssemblyList.Length - 1] = BaseFilePath + "Synelix.Report.dll";
+            // The Synelix.Enterprise and Synelix.Report namespaces are compiled into the library
+            // that holds these classes, so that file is referenced for both.
+            AssemblyList[AssemblyList.Length - 2] = typeof(CSharpCodeCompiler).Assembly.Location;
+            AssemblyList[AssemblyList.Length - 1] = typeof(GridReport).Assembly.Location;
 
             AssemblyObject = CompileToMemory(CSharpCode, AssemblyList, out Errors);
             if (AssemblyObject != null)

@@ -291,7 +291,7 @@ namespace Synelix.Report.Design
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.label_Mode = new System.Windows.Forms.ToolStripLabel();
             this.comboBox_Mode = new System.Windows.Forms.ToolStripComboBox();
-            this.Grid = new Synelix.Report.ReportDataGridView();
+            this.Grid = new Synelix.Report.Design.ReportDataGridView();
             this.toolStrip_Edit.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.Grid)).BeginInit();
             this.SuspendLayout();

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Synelix.Report;
-using Synelix.Report.Print;
-using Synelix.CSharp.Report;
 using Synelix.Report.Design;
 
 

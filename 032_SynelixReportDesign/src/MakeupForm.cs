@@ -249,9 +249,9 @@ namespace Synelix.Report.Design
                 // An empty band has no last row to insert after, so its first row goes in at
                 // StartRowIndex. Later rows are added at EndRowIndex with the other flag value.
                 if (FPage.PageHeaderBand.RowCount == 0)
-                    FPage.InsertRow(FPage.PageHeaderBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.PageHeaderBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.PageHeaderBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.PageHeaderBand.EndRowIndex, true, CellCopyParams.None, true);
                 // RowCount is kept in step by hand after every insert; the loop condition depends
                 // on it, so dropping this line would never end the loop.
                 FPage.PageHeaderBand.RowCount++;
@@ -268,9 +268,9 @@ namespace Synelix.Report.Design
             while (FPage.MasterHeaderBand.RowCount < NumericUpDown_MasterHeader_RowCount.Value)
             {
                 if (FPage.MasterHeaderBand.RowCount == 0)
-                    FPage.InsertRow(FPage.MasterHeaderBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.MasterHeaderBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.MasterHeaderBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.MasterHeaderBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.MasterHeaderBand.RowCount++;
             }
             while (FPage.MasterHeaderBand.RowCount > NumericUpDown_MasterHeader_RowCount.Value)
@@ -283,9 +283,9 @@ namespace Synelix.Report.Design
             while (FPage.MasterDataBand.RowCount < NumericUpDown_MasterData_RowCount.Value)
             {
                 if (FPage.MasterDataBand.RowCount == 0)
-                    FPage.InsertRow(FPage.MasterDataBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.MasterDataBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.MasterDataBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.MasterDataBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.MasterDataBand.RowCount++;
             }
             while (FPage.MasterDataBand.RowCount > NumericUpDown_MasterData_RowCount.Value)
@@ -305,9 +305,9 @@ namespace Synelix.Report.Design
             while (FPage.ChildHeaderBand.RowCount < NumericUpDown_ChildHeader.Value)
             {
                 if (FPage.ChildHeaderBand.RowCount == 0)
-                    FPage.InsertRow(FPage.ChildHeaderBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.ChildHeaderBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.ChildHeaderBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.ChildHeaderBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.ChildHeaderBand.RowCount++;
             }
             while (FPage.ChildHeaderBand.RowCount > NumericUpDown_ChildHeader.Value)
@@ -319,9 +319,9 @@ namespace Synelix.Report.Design
             while (FPage.ChildDataBand.RowCount < NumericUpDown_ChildData.Value)
             {
                 if (FPage.ChildDataBand.RowCount == 0)
-                    FPage.InsertRow(FPage.ChildDataBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.ChildDataBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.ChildDataBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.ChildDataBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.ChildDataBand.RowCount++;
             }
             while (FPage.ChildDataBand.RowCount > NumericUpDown_ChildData.Value)
@@ -336,9 +336,9 @@ namespace Synelix.Report.Design
             while (FPage.DetailHeaderBand.RowCount < NumericUpDown_DetailHeader_RowCount.Value)
             {
                 if (FPage.DetailHeaderBand.RowCount == 0)
-                    FPage.InsertRow(FPage.DetailHeaderBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.DetailHeaderBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.DetailHeaderBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.DetailHeaderBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.DetailHeaderBand.RowCount++;
             }
             while (FPage.DetailHeaderBand.RowCount > NumericUpDown_DetailHeader_RowCount.Value)
@@ -350,9 +350,9 @@ namespace Synelix.Report.Design
             while (FPage.DetailDataBand.RowCount < NumericUpDown_DetailData_RowCount.Value)
             {
                 if (FPage.DetailDataBand.RowCount == 0)
-                    FPage.InsertRow(FPage.DetailDataBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.DetailDataBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.DetailDataBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.DetailDataBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.DetailDataBand.RowCount++;
             }
             while (FPage.DetailDataBand.RowCount > NumericUpDown_DetailData_RowCount.Value)
@@ -367,9 +367,9 @@ namespace Synelix.Report.Design
             while (FPage.DetailFooterBand.RowCount < NumericUpDown_DetailFooter_RowCount.Value)
             {
                 if (FPage.DetailFooterBand.RowCount == 0)
-                    FPage.InsertRow(FPage.DetailFooterBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.DetailFooterBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.DetailFooterBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.DetailFooterBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.DetailFooterBand.RowCount++;
             }
             while (FPage.DetailFooterBand.RowCount > NumericUpDown_DetailFooter_RowCount.Value)
@@ -381,9 +381,9 @@ namespace Synelix.Report.Design
             while (FPage.ChildFooterBand.RowCount < NumericUpDown_ChildFooter.Value)
             {
                 if (FPage.ChildFooterBand.RowCount == 0)
-                    FPage.InsertRow(FPage.ChildFooterBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.ChildFooterBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.ChildFooterBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.ChildFooterBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.ChildFooterBand.RowCount++;
             }
             while (FPage.ChildFooterBand.RowCount > NumericUpDown_ChildFooter.Value)
@@ -395,9 +395,9 @@ namespace Synelix.Report.Design
             while (FPage.MasterFooterBand.RowCount < NumericUpDown_MasterFooter_RowCount.Value)
             {
                 if (FPage.MasterFooterBand.RowCount == 0)
-                    FPage.InsertRow(FPage.MasterFooterBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.MasterFooterBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.MasterFooterBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.MasterFooterBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.MasterFooterBand.RowCount++;
             }
             while (FPage.MasterFooterBand.RowCount > NumericUpDown_MasterFooter_RowCount.Value)
@@ -410,9 +410,9 @@ namespace Synelix.Report.Design
             while (FPage.PageFooterBand.RowCount < NumericUpDown_Footer_RowCount.Value)
             {
                 if (FPage.PageFooterBand.RowCount == 0)
-                    FPage.InsertRow(FPage.PageFooterBand.StartRowIndex, false, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.PageFooterBand.StartRowIndex, false, CellCopyParams.None, true);
                 else
-                    FPage.InsertRow(FPage.PageFooterBand.EndRowIndex, true, CellCopyParams.ccpNone, true);
+                    FPage.InsertRow(FPage.PageFooterBand.EndRowIndex, true, CellCopyParams.None, true);
                 FPage.PageFooterBand.RowCount++;
             }
             while (FPage.PageFooterBand.RowCount > NumericUpDown_Footer_RowCount.Value)

@@ -170,23 +170,23 @@ namespace Synelix.Report.Design
             // With no page or no selected cell, Apply does nothing and no command is issued.
             if ((this.Report.Page != null) && (this.Report.Page.SelectedCell != null))
 			{
-				// Each value starts from the selected cell's current setting and is passed by ref
-				// to TryToInteger with the box's text. The cell's own value is therefore the
+				// Each value starts from the selected cell's current setting and is passed as the
+				// default to TryToInteger with the box's text. The cell's own value is therefore the
 				// starting point for every field.
 				int charGap = this.Report.Page.SelectedCell.CharGap;
-				ConvertTool.TryToInteger(this.num_CharGap.Text, ref charGap);
+				charGap = ConvertTool.TryToInteger(this.num_CharGap.Text, charGap);
 				int lineGap = this.Report.Page.SelectedCell.LineGap; 
-				ConvertTool.TryToInteger(this.num_LineGap.Text, ref lineGap);
+				lineGap = ConvertTool.TryToInteger(this.num_LineGap.Text, lineGap);
 				int paragraphGap = this.Report.Page.SelectedCell.ParagraphGap;
-				ConvertTool.TryToInteger(this.num_ParagraphGap.Text, ref paragraphGap);
+				paragraphGap = ConvertTool.TryToInteger(this.num_ParagraphGap.Text, paragraphGap);
 				int paddingLeft = this.Report.Page.SelectedCell.Padding.Left;
-				ConvertTool.TryToInteger(this.num_PaddingLeft.Text, ref paddingLeft);
+				paddingLeft = ConvertTool.TryToInteger(this.num_PaddingLeft.Text, paddingLeft);
 				int paddingTop = this.Report.Page.SelectedCell.Padding.Top;
-				ConvertTool.TryToInteger(this.num_PaddingTop.Text, ref paddingTop);
+				paddingTop = ConvertTool.TryToInteger(this.num_PaddingTop.Text, paddingTop);
 				int paddingRight = this.Report.Page.SelectedCell.Padding.Right;
-				ConvertTool.TryToInteger(this.num_PaddingRight.Text, ref paddingRight);
+				paddingRight = ConvertTool.TryToInteger(this.num_PaddingRight.Text, paddingRight);
 				int paddingBottom = this.Report.Page.SelectedCell.Padding.Bottom;
-				ConvertTool.TryToInteger(this.num_PaddingBottom.Text, ref paddingBottom);
+				paddingBottom = ConvertTool.TryToInteger(this.num_PaddingBottom.Text, paddingBottom);
 				// The alignment is not stored in a field. It is read back from whichever button is
 				// painted SkyBlue, so the highlight colour must stay in step with the colour
 				// tested here.

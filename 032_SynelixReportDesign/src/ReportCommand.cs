@@ -2616,7 +2616,7 @@ namespace Synelix.Report.Design
             // page is brought to the front, and a form is shown.
             if (FTextFindTool.Parent is TabPage)
             {
-                ((((FTextFindTool.Parent as TabPage).Parent as TabControl)).SelectedTab = FTextFindTool.Parent as TabPage);
+                (((FTextFindTool.Parent as TabPage).Parent as TabControl)).SelectedTab = FTextFindTool.Parent as TabPage;
             }
             else if (FTextFindTool.Parent is Form)
             {
@@ -2645,7 +2645,7 @@ namespace Synelix.Report.Design
         {
             if (FTextFindTool.Parent is TabPage)
             {
-                ((((FTextFindTool.Parent as TabPage).Parent as TabControl)).SelectedTab = FTextFindTool.Parent as TabPage);
+                (((FTextFindTool.Parent as TabPage).Parent as TabControl)).SelectedTab = FTextFindTool.Parent as TabPage;
             }
             else if (FTextFindTool.Parent is Form)
             {
@@ -2695,9 +2695,9 @@ namespace Synelix.Report.Design
         {
             int CurrentIndex;
             int Index;
-            // BackWardSearch is a flag within TextOption, so it is tested with a bitwise AND and
-            // can combine with IgnoreCase and MatchWord.
-            if ((FindTextOption.TextOption.BackWardSearch & TextOption) == FindTextOption.TextOption.BackWardSearch)//向上搜索
+            // Up is a flag within TextOption, so it is tested with a bitwise AND and
+            // can combine with Case and Word.
+            if ((FindTextOption.TextOption.Up & TextOption) == FindTextOption.TextOption.Up)//向上搜索
             {
                 // The search starts from the cell after or before the current one and wraps around
                 // the page. Reaching the starting cell again means no match was found, and the
@@ -2767,7 +2767,7 @@ namespace Synelix.Report.Design
             int newPageIndex;
             // The search crosses page boundaries. When it runs off one end of the report it wraps
             // to the other, and it stops when it returns to the starting page and cell.
-            if ((FindTextOption.TextOption.BackWardSearch & TextOption) == FindTextOption.TextOption.BackWardSearch)//向上搜索
+            if ((FindTextOption.TextOption.Up & TextOption) == FindTextOption.TextOption.Up)//向上搜索
             {
                 CurrentPageIndex = Report.PageIndex;
                 CurrentCellIndex = Report.Page.SelectedCell.Index;
@@ -2872,7 +2872,7 @@ namespace Synelix.Report.Design
             int Index;
             // A selection search does not wrap. It scans the selected cells once in the chosen
             // direction and stops at the first hit.
-            if ((FindTextOption.TextOption.BackWardSearch & TextOption) == FindTextOption.TextOption.BackWardSearch)//向上搜索
+            if ((FindTextOption.TextOption.Up & TextOption) == FindTextOption.TextOption.Up)//向上搜索
             {
                 for (Index = (Report.Page.Selection.Count - 1); Index > 0; Index--)
                 {
@@ -2931,34 +2931,34 @@ namespace Synelix.Report.Design
         {
             string SourceText = Cell.Text;
             string pFindText = FindText;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
             }
-            bool MatchWord=((FindTextOption.TextOption.MatchWord & Option)== FindTextOption.TextOption.MatchWord);
+            bool MatchWord=((FindTextOption.TextOption.Word & Option)== FindTextOption.TextOption.Word);
             return DoFindTextFormString(pFindText, SourceText, MatchWord);
         }
         private bool DoFindTextFroCell_ByDataSource(string FindText, ReportCell Cell, FindTextOption.TextOption Option)
         {
             bool AnyFind=false;
-            // DataSource and DataColumn are searched only for DBQuery cells. For every other cell
+            // DataSource and DataColumn are searched only for DataSource cells. For every other cell
             // type this returns false.
-            if(Cell.CellType==ReportCellType.DataType.DBQuery)
+            if(Cell.CellType==ReportCellType.DataType.DataSource)
             {
                 string SourceText = Cell.DataSource;
                 string pFindText = FindText;
-                if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+                if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
                 {
                     SourceText = SourceText.ToUpper();
                     pFindText = pFindText.ToUpper();
                 }
-                bool MatchWord = ((FindTextOption.TextOption.MatchWord & Option) == FindTextOption.TextOption.MatchWord);
+                bool MatchWord = ((FindTextOption.TextOption.Word & Option) == FindTextOption.TextOption.Word);
                 if (DoFindTextFormString(pFindText, SourceText, MatchWord)) { AnyFind = true; }
                 // pFindText was already upper-cased above when ignore-case is set, so only the new
                 // SourceText needs converting here.
                 SourceText = Cell.DataColumn;
-                if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+                if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
                 {
                     SourceText = SourceText.ToUpper();
                 }
@@ -2970,24 +2970,24 @@ namespace Synelix.Report.Design
         {
             string SourceText = Cell.BeforePrintEvent;
             string pFindText = FindText;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
             }
-            bool MatchWord = ((FindTextOption.TextOption.MatchWord & Option) == FindTextOption.TextOption.MatchWord);
+            bool MatchWord = ((FindTextOption.TextOption.Word & Option) == FindTextOption.TextOption.Word);
             return DoFindTextFormString(pFindText, SourceText, MatchWord);
         }
         private bool DoFindTextFroCell_ByAfterPrint(string FindText, ReportCell Cell, FindTextOption.TextOption Option)
         {
             string SourceText = Cell.AfterPrintEvent;
             string pFindText = FindText;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
             }
-            bool MatchWord = ((FindTextOption.TextOption.MatchWord & Option) == FindTextOption.TextOption.MatchWord);
+            bool MatchWord = ((FindTextOption.TextOption.Word & Option) == FindTextOption.TextOption.Word);
             return DoFindTextFormString(pFindText, SourceText, MatchWord);
         }
         private bool DoFindTextFormString(string FindText, string Source, bool MatchWord)
@@ -3071,7 +3071,7 @@ namespace Synelix.Report.Design
         {
             int CurrentIndex;
             int Index;
-            if ((FindTextOption.TextOption.BackWardSearch & TextOption) == FindTextOption.TextOption.BackWardSearch)//向上搜索
+            if ((FindTextOption.TextOption.Up & TextOption) == FindTextOption.TextOption.Up)//向上搜索
             {
                 CurrentIndex = Report.Page.SelectedCell.Index;
                 Index = CurrentIndex;
@@ -3135,7 +3135,7 @@ namespace Synelix.Report.Design
             int PageIndex;
             int CellIndex;
             int newPageIndex;
-            if ((FindTextOption.TextOption.BackWardSearch & TextOption) == FindTextOption.TextOption.BackWardSearch)//向上搜索
+            if ((FindTextOption.TextOption.Up & TextOption) == FindTextOption.TextOption.Up)//向上搜索
             {
                 CurrentPageIndex = Report.PageIndex;
                 CurrentCellIndex = Report.Page.SelectedCell.Index;
@@ -3234,7 +3234,7 @@ namespace Synelix.Report.Design
         private void DoReplaceTextFromSelection(string FindText, string ReplaceText, FindTextOption.TextOption TextOption, FindTextOption.ContentOption ContentOption, bool AllReplace)
         {
             int Index;
-            if ((FindTextOption.TextOption.BackWardSearch & TextOption) == FindTextOption.TextOption.BackWardSearch)//向上搜索
+            if ((FindTextOption.TextOption.Up & TextOption) == FindTextOption.TextOption.Up)//向上搜索
             {
                 for (Index = (Report.Page.Selection.Count - 1); Index >= 0; Index--)
                 {
@@ -3304,13 +3304,13 @@ namespace Synelix.Report.Design
         {
             string SourceText = Cell.Text;
             string pFindText = FindText;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
             }
-            bool MatchWord = ((FindTextOption.TextOption.MatchWord & Option) == FindTextOption.TextOption.MatchWord);
-            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase);
+            bool MatchWord = ((FindTextOption.TextOption.Word & Option) == FindTextOption.TextOption.Word);
+            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case);
             string DesText = SourceText;
             // SourceText was upper-cased when ignore-case is set, so the text written back to the
             // cell is upper-cased as well.
@@ -3326,13 +3326,13 @@ namespace Synelix.Report.Design
             bool AnyReplace = false;
             string pFindText = FindText;
             string SourceText = Cell.DataSource;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
             }
-            bool MatchWord = ((FindTextOption.TextOption.MatchWord & Option) == FindTextOption.TextOption.MatchWord);
-            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase);
+            bool MatchWord = ((FindTextOption.TextOption.Word & Option) == FindTextOption.TextOption.Word);
+            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case);
             string DesText = SourceText;
             if (DoReplaceTextFormString(pFindText, ReplaceText, SourceText, ReplaceIgnoreCase, MatchWord, out DesText))
             {
@@ -3342,7 +3342,7 @@ namespace Synelix.Report.Design
             // DataColumn is searched after DataSource with the same options. A hit in either field
             // makes the method report a replacement.
             SourceText = Cell.DataColumn;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
@@ -3359,13 +3359,13 @@ namespace Synelix.Report.Design
         {
             string SourceText = Cell.BeforePrintEvent;
             string pFindText = FindText;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
             }
-            bool MatchWord = ((FindTextOption.TextOption.MatchWord & Option) == FindTextOption.TextOption.MatchWord);
-            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase);
+            bool MatchWord = ((FindTextOption.TextOption.Word & Option) == FindTextOption.TextOption.Word);
+            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case);
             string DesText = SourceText;
             if (DoReplaceTextFormString(pFindText, ReplaceText, SourceText, ReplaceIgnoreCase, MatchWord, out DesText))
             {
@@ -3378,13 +3378,13 @@ namespace Synelix.Report.Design
         {
             string SourceText = Cell.AfterPrintEvent;
             string pFindText = FindText;
-            if ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase)
+            if ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case)
             {
                 SourceText = SourceText.ToUpper();
                 pFindText = pFindText.ToUpper();
             }
-            bool MatchWord = ((FindTextOption.TextOption.MatchWord & Option) == FindTextOption.TextOption.MatchWord);
-            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.IgnoreCase & Option) == FindTextOption.TextOption.IgnoreCase);
+            bool MatchWord = ((FindTextOption.TextOption.Word & Option) == FindTextOption.TextOption.Word);
+            bool ReplaceIgnoreCase = ((FindTextOption.TextOption.Case & Option) != FindTextOption.TextOption.Case);
             string DesText = SourceText;
             if (DoReplaceTextFormString(pFindText, ReplaceText, SourceText, ReplaceIgnoreCase, MatchWord, out DesText))
             {

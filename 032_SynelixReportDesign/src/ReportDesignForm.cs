@@ -959,7 +959,7 @@ namespace Synelix.Report.Design
 				// The cell's current size, rounded, is the fallback when the typed text is not an
 				// integer.
 				int FontSize = MathUtils.Round((double)Cell.Font.Size);
-				ConvertTool.TryToInteger(ComboBox_FontSize.Text, ref FontSize);
+				FontSize = ConvertTool.TryToInteger(ComboBox_FontSize.Text, FontSize);
 				FReportCommand.SetFontSize(FontSize);
 			}
 		}
@@ -3585,7 +3585,7 @@ namespace Synelix.Report.Design
 			DesignWorkSpace.Name = "DesignWorkSpace";
 			DesignWorkSpace.Report = null;
 			DesignWorkSpace.Size = new Size(278, 396);
-			DesignWorkSpace.State = DesignState.DataType.Text;
+			DesignWorkSpace.State = DesignState.DataType.Design;
 			DesignWorkSpace.TabIndex = 0;
 			DesignWorkSpace.ViewScale = 100;
 			DesignWorkSpace.MouseWheel += new MouseEventHandler(DesignSpace_MouseWheel);

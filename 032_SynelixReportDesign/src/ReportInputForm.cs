@@ -96,7 +96,7 @@ namespace Synelix.Report.Design
 			this.DesignSpace.Name = "DesignSpace";
 			this.DesignSpace.Report = null;
 			this.DesignSpace.Size = new System.Drawing.Size(314, 363);
-			this.DesignSpace.State = Synelix.Report.Design.DesignState.Design;
+			this.DesignSpace.State = Synelix.Report.Design.DesignState.DataType.Design;
 			this.DesignSpace.TabIndex = 64;
 			this.DesignSpace.ViewScale = 100;
 			this.DesignSpace.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.DesignSpace_MouseWheel);
@@ -481,7 +481,7 @@ namespace Synelix.Report.Design
 			if (!ReferenceEquals(Cell, null))
 			{
 				// List cells keep the current value controls unchanged.
-				if (Cell.CellType == ReportCellType.List)
+				if (Cell.CellType == ReportCellType.DataType.DataSource)
 					return;
 			}
 			else 
@@ -504,7 +504,7 @@ namespace Synelix.Report.Design
 			{
 				FReport = AReport;
 				DesignSpace.Report = FReport;
-				DesignSpace.State = DesignState.View;
+				DesignSpace.State = DesignState.DataType.Preview;
 
 				Ruler_Left.RulerScale = FReport.Scale / 100F;
 				Ruler_Top.RulerScale = FReport.Scale / 100F;
@@ -616,13 +616,13 @@ namespace Synelix.Report.Design
 			{
 				if (ComboBox_State.SelectedIndex == 0) 
 				{
-					DesignSpace.State = DesignState.View;
+					DesignSpace.State = DesignState.DataType.Preview;
 				}
 				else 
 				{
 					// Any state other than the first item switches the design space into data
 					// entry.
-					DesignSpace.State = DesignState.DataType;
+					DesignSpace.State = DesignState.DataType.Input;
 				}
 
 				UpdateState();

@@ -590,7 +590,7 @@ namespace Synelix.Report.Design
             this.DesignSpace.Name = "DesignSpace";
             this.DesignSpace.Report = null;
             this.DesignSpace.Size = new System.Drawing.Size(314, 363);
-            this.DesignSpace.State = Synelix.Report.Design.DesignState.DataType.Normal;
+            this.DesignSpace.State = Synelix.Report.Design.DesignState.DataType.Design;
             this.DesignSpace.TabIndex = 64;
             this.DesignSpace.ViewScale = 100;
             this.DesignSpace.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.DesignSpace_MouseWheel);

@@ -13,6 +13,21 @@ namespace Synelix.Report.Design
         static string[] FReferencedAssemblies = new string[] { "Synelix.Enterprise", "Synelix.Database", "Synelix.Report" };
 
         /// <summary>
+        /// Creates the registry and the default project content, which refers to the framework
+        /// and to each of ReferencedAssemblies, before any editor form reads them.
+        /// </summary>
+        static ReportProjectContents()
+        {
+            FRegistry = new SynelixProjectContentRegistry();
+            FCurrentProjectContent = new SynelixDefaultProjectContent();
+            FCurrentProjectContent.AddReferencedContent(FRegistry.Mscorlib);
+            foreach (string AssemblyName in FReferencedAssemblies)
+            {
+                FCurrentProjectContent.AddReferencedContent(FRegistry.GetProjectContentForReference(AssemblyName));
+            }
+        }
+
+        /// <summary>
         /// Maps each name in ReferencedAssemblies to its slot. Any other name returns null.
         /// </summary>
         public static ISynelixProjectContent GetProjectContentByAssemblyName(string AssemblyName)

@@ -147,37 +147,37 @@ namespace Synelix.Report.Design
         {
             // Each field is parsed in order and the first failure stops CreatePage before FReport
             // is touched, so the report is never left half-updated by bad input.
-            if (!ConvertTool.TryToInteger(TextBox_Height.Text, ref FPaperHeight))
+            if (!ConvertTool.TryToInteger(TextBox_Height.Text, out FPaperHeight))
             {
                 MessageBox.Show(this, "纸张高度数据错误!", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            if (!ConvertTool.TryToInteger(TextBox_Width.Text, ref FPaperWidth))
+            if (!ConvertTool.TryToInteger(TextBox_Width.Text, out FPaperWidth))
             {
                 MessageBox.Show(this, "纸张宽度数据错误!", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            if (!ConvertTool.TryToInteger(TextBox_Left.Text, ref FLeftMargin))
+            if (!ConvertTool.TryToInteger(TextBox_Left.Text, out FLeftMargin))
             {
                 MessageBox.Show(this, "左边距数据错误!", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            if (!ConvertTool.TryToInteger(TextBox_Right.Text, ref FRightMargin))
+            if (!ConvertTool.TryToInteger(TextBox_Right.Text, out FRightMargin))
             {
                 MessageBox.Show(this, "右边距数据错误!", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            if (!ConvertTool.TryToInteger(TextBox_Top.Text, ref FTopMargin))
+            if (!ConvertTool.TryToInteger(TextBox_Top.Text, out FTopMargin))
             {
                 MessageBox.Show(this, "上边距数据错误!", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            if (!ConvertTool.TryToInteger(TextBox_Bottom.Text, ref FBottomMargin))
+            if (!ConvertTool.TryToInteger(TextBox_Bottom.Text, out FBottomMargin))
             {
                 MessageBox.Show(this, "下边距数据错误!", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -449,7 +449,7 @@ namespace Synelix.Report.Design
                 // band's row index. The + 1 makes numbering start at 1.
                 if (I == 0 && CheckBox_Makeup_RowNum.Checked)
                 {
-                    FReport.Page.CellOf(LRowIndex, I).CellType = ReportCellType.DataType.ctExpressionType;
+                    FReport.Page.CellOf(LRowIndex, I).CellType = ReportCellType.DataType.Expression;
                     FReport.Page.CellOf(LRowIndex, I).Text = FReport.Page.MasterDataBand.DataSource + ".RowIndex + 1";
                 }
                 else
@@ -458,7 +458,7 @@ namespace Synelix.Report.Design
                     // source. Columns from any other table are left as plain empty cells.
                     if (FHeader[I].Table == FReport.Page.MasterDataBand.DataSource || FHeader[I].Table == FReport.Page.ChildDataBand.DataSource)
                     {
-                        FReport.Page.CellOf(LRowIndex, I).CellType = ReportCellType.DataType.ctDataType;
+                        FReport.Page.CellOf(LRowIndex, I).CellType = ReportCellType.DataType.DataSource;
                         FReport.Page.CellOf(LRowIndex, I).DataSource = FHeader[I].Table;
                         FReport.Page.CellOf(LRowIndex, I).DataColumn = FHeader[I].Column;
                     }
@@ -481,7 +481,7 @@ namespace Synelix.Report.Design
                     FReport.Page.CellOf(LRowIndex, 0).Frame.Bottom.Color = ReportColor.Silver;
                     if (FHeader[I].Table == FReport.Page.ChildDataBand.DataSource)
                     {
-                        FReport.Page.CellOf(LRowIndex, I).CellType = ReportCellType.DataType.ctDataType;
+                        FReport.Page.CellOf(LRowIndex, I).CellType = ReportCellType.DataType.DataSource;
                         FReport.Page.CellOf(LRowIndex, I).DataSource = FHeader[I].Table;
                         FReport.Page.CellOf(LRowIndex, I).DataColumn = FHeader[I].Column;
                     }
@@ -522,7 +522,7 @@ namespace Synelix.Report.Design
             // the total is only known once all pages exist.
             if (this.checkBox_PageSetup_PageNo.Checked)
             {
-                FReport.Page.CellOf(LRowIndex, 0).CellType = ReportCellType.DataType.ctExpressionType;
+                FReport.Page.CellOf(LRowIndex, 0).CellType = ReportCellType.DataType.Expression;
                 // The footer text is placed inside a quoted literal, so a double quote typed by
                 // the user becomes part of the expression syntax.
                 FReport.Page.CellOf(LRowIndex, 0).Text = "\"" + this.textBox_Footer.Text + "  第" + "\" + (Cell.Page.Index + 1) + \"/\" + Cell.Page.Pages.Count + \"页\"";

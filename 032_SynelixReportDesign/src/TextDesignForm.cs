@@ -417,9 +417,9 @@ namespace Synelix.Report.Design
             ReportCellType.DataType type = (ReportCellType.DataType)comboBox_CellType.SelectedIndex;
             switch (type)
             {
-                // Image cells take no text, so the editor is cleared. Other types leave the text
+                // Data source cells take no text, so the editor is cleared. Other types leave the text
                 // as it is.
-                case ReportCellType.DataType.IMAGE:
+                case ReportCellType.DataType.DataSource:
                     Editor.Text = "";
                     break;
             }

@@ -326,7 +326,7 @@ namespace Synelix.Report.Filter.Excel
                 TempReportPaintImageTool = ReportGlobal.ReportPaintImageTool;
                 TempReportPaintImageTool.SetPaintParams(Cell.EmbedObject.Image, Cell.DesignRect, Cell.EmbedObject.FillMode,
                     Cell.EmbedObject.Alignment, Cell.EmbedObject.Transparent);
-                TempReportPaintImageTool.GetInnerPaintRect(ref TempInnerPaintRect, ref TempPaintedWidth, ref TempPaintedHeight);
+                TempReportPaintImageTool.GetInnerPaintRect(out TempInnerPaintRect, out TempPaintedWidth, out TempPaintedHeight);
                 // The temporary picture file is named by page, row and column in the application
                 // folder, so two cells never share a file within one export. Any stale copy is
                 // deleted first, so the save writes a fresh image.
@@ -421,7 +421,7 @@ namespace Synelix.Report.Filter.Excel
 
                 // Only non-time, non-date values are tested as numbers; dates keep whatever format
                 // Excel gives them.
-                if ((Cell.DataType != ReportDataType.DataType.TIME) && (Cell.DataType != ReportDataType.DataType.DATA))
+                if ((Cell.DataType != ReportDataType.DataType.Time) && (Cell.DataType != ReportDataType.DataType.Date))
                 {
                     if (ConvertTool.TryToFloat(TempPrintValuesStr, out TempTempDouble))
                     {

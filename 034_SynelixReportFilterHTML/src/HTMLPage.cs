@@ -305,7 +305,7 @@ namespace Synelix.Report.Filter.HTML
             Rectangle Rect = new Rectangle();
             // Must follow SetPaintParams: the shared global tool returns position and size for the
             // image just set up.
-            ReportGlobal.ReportPaintImageTool.GetInnerPaintRect(ref Rect, ref w, ref h);
+            ReportGlobal.ReportPaintImageTool.GetInnerPaintRect(out Rect, out w, out h);
             y = Rect.Top;
             x = Rect.Left;
             if ((Cell.Frame.Top.Style != DashStyle.Custom)

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using Synelix.Report;
 using Synelix.Enterprise;
-using Synelix.Enterprise.PDF;
 using System.Drawing;
-using Synelix.iTextSharp;
+using iTextSharp;
 using System.IO;
-using Synelix.iTextSharp.text;
-using Synelix.iTextSharp.text.pdf;
-using Synelix.Report.ReportGlobal;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using static Synelix.Report.ReportGlobal;
+using TextRectangle = iTextSharp.text.Rectangle;
 
 namespace Synelix.Report.Filter.PDF
 {
@@ -126,7 +126,7 @@ namespace Synelix.Report.Filter.PDF
             // Keeps FStream open when the document is closed, so SaveToFile or SaveToStream can
             // still read it afterwards.
             FPDFWriter.CloseStream = false;
-            FDocument.OpenDocument();
+            FDocument.Open();
             FPDFContentByte = FPDFWriter.DirectContent;
             FStringTool = new PDFStringsTool();
         }
@@ -136,7 +136,7 @@ namespace Synelix.Report.Filter.PDF
             base.FinishedExport();
             // Closing the document writes the PDF trailer into FStream. Saving before this point
             // gives an incomplete file.
-            FDocument.CloseDocument();
+            FDocument.Close();
         }
 
         //导出指定页
@@ -227,8 +227,8 @@ namespace Synelix.Report.Filter.PDF
                         Single h = Rect.Height * 0.75f - 0.75f;
                         // The stroke uses the fill colour so the outline of the rectangle does not
                         // show as a separate line.
-                        FPDFContentByte.SetRGBColorFill(Cell.BackColor.Color.R, Cell.BackColor.Color.G, Cell.BackColor.Color.B);
-                        FPDFContentByte.SetRGBColorStroke(Cell.BackColor.Color.R, Cell.BackColor.Color.G, Cell.BackColor.Color.B);
+                        FPDFContentByte.SetRgbColorFill(Cell.BackColor.Color.R, Cell.BackColor.Color.G, Cell.BackColor.Color.B);
+                        FPDFContentByte.SetRgbColorStroke(Cell.BackColor.Color.R, Cell.BackColor.Color.G, Cell.BackColor.Color.B);
                         FPDFContentByte.Rectangle(l, t, w, h);
                         FPDFContentByte.FillStroke();
                     }
@@ -241,10 +241,10 @@ namespace Synelix.Report.Filter.PDF
             {
                 if (!(Cell.Merged && !Cell.IsMastrCell))
                 {
-                    FPDFContentByte.SetRGBColorFill(ReportColor.Transparent.Color.R, ReportColor.Transparent.Color.G, ReportColor.Transparent.Color.B);
+                    FPDFContentByte.SetRgbColorFill(ReportColor.Transparent.Color.R, ReportColor.Transparent.Color.G, ReportColor.Transparent.Color.B);
                     // A DashStyle of Custom means no line is drawn on that side.
                     if (Cell.Frame.Left.Style != System.Drawing.Drawing2D.DashStyle.Custom) {
-                        FPDFContentByte.SetRGBColorStroke(Cell.Frame.Left.Color.Color.R, Cell.Frame.Left.Color.Color.G, Cell.Frame.Left.Color.Color.B);
+                        FPDFContentByte.SetRgbColorStroke(Cell.Frame.Left.Color.Color.R, Cell.Frame.Left.Color.Color.G, Cell.Frame.Left.Color.Color.B);
                         FPDFContentByte.SetLineWidth(Cell.Frame.Left.Width * 0.75f);
                         FPDFContentByte.MoveTo(Cell.DesignRect.Left * 0.75f, FDocument.PageSize.Height - Cell.DesignRect.Top * 0.75f);
                         FPDFContentByte.LineTo(Cell.DesignRect.Left * 0.75f, FDocument.PageSize.Height - Cell.DesignRect.Bottom * 0.75f);
@@ -252,7 +252,7 @@ namespace Synelix.Report.Filter.PDF
                     }
 
                     if (Cell.Frame.Top.Style != System.Drawing.Drawing2D.DashStyle.Custom) {
-                        FPDFContentByte.SetRGBColorStroke(Cell.Frame.Top.Color.Color.R, Cell.Frame.Top.Color.Color.G, Cell.Frame.Top.Color.Color.B);
+                        FPDFContentByte.SetRgbColorStroke(Cell.Frame.Top.Color.Color.R, Cell.Frame.Top.Color.Color.G, Cell.Frame.Top.Color.Color.B);
                         FPDFContentByte.SetLineWidth(Cell.Frame.Top.Width * 0.75f);
                         FPDFContentByte.MoveTo(Cell.DesignRect.Left * 0.75f, FDocument.PageSize.Height - Cell.DesignRect.Top * 0.75f);
                         FPDFContentByte.LineTo(Cell.DesignRect.Right * 0.75f, FDocument.PageSize.Height - Cell.DesignRect.Top * 0.75f);
@@ -266,7 +266,7 @@ namespace Synelix.Report.Filter.PDF
                         // twice.
                         if (Cell.MergeBottomRightCell.RowIndex == Cell.Page.RowCount - 1 || (Cell.RowIndex == Cell.PageBand.EndRowIndex && Cell.NextPageBand is PageFreeBand))
                         {
-                            FPDFContentByte.SetRGBColorStroke(Cell.Frame.Bottom.Color.Color.R, Cell.Frame.Bottom.Color.Color.G, Cell.Frame.Bottom.Color.Color.B);
+                            FPDFContentByte.SetRgbColorStroke(Cell.Frame.Bottom.Color.Color.R, Cell.Frame.Bottom.Color.Color.G, Cell.Frame.Bottom.Color.Color.B);
                             FPDFContentByte.SetLineWidth(Cell.Frame.Bottom.Width * 0.75f);
                             FPDFContentByte.MoveTo(Cell.DesignRect.Left * 0.75f, FDocument.PageSize.Height - Cell.DesignRect.Bottom * 0.75f);
                             FPDFContentByte.LineTo(Cell.DesignRect.Right * 0.75f, FDocument.PageSize.Height - Cell.DesignRect.Bottom * 0.75f);
@@ -278,7 +278,7 @@ namespace Synelix.Report.Filter.PDF
                     // Inner vertical edges come from the next cell's left line.
                     if (Cell.MergeBottomRightCell.ColumnIndex == Cell.Page.ColumnCount - 1 &&
                         Cell.Frame.Right.Style != System.Drawing.Drawing2D.DashStyle.Custom) {
-                            FPDFContentByte.SetRGBColorStroke(Cell.Frame.Right.Color.Color.R, Cell.Frame.Right.Color.Color.G, Cell.Frame.Right.Color.Color.B);
+                            FPDFContentByte.SetRgbColorStroke(Cell.Frame.Right.Color.Color.R, Cell.Frame.Right.Color.Color.G, Cell.Frame.Right.Color.Color.B);
                             FPDFContentByte.SetLineWidth(Cell.Frame.Right.Width * 0.75f);
 
                             FPDFContentByte.MoveTo(Cell.DesignRect.Right * 0.75f, FDocument.PageSize.Height - Cell.DesignRect.Top * 0.75f);
@@ -313,20 +313,29 @@ namespace Synelix.Report.Filter.PDF
                         MathUtils.Floor(Cell.DesignRect.Width * 0.75F),
                         MathUtils.Floor(Cell.DesignRect.Height * 0.75F)
                         );
-                    ReportPaintImageTool.SetPaintParams(Cell.EmbedObject.Image, DesignRect, Cell.EmbedObject.FillMode, Cell.EmbedObject.Alignment, Cell.EmbedObject.Transparent);
+                    ReportGlobal.ReportPaintImageTool.SetPaintParams(Cell.EmbedObject.Image, DesignRect, Cell.EmbedObject.FillMode, Cell.EmbedObject.Alignment, Cell.EmbedObject.Transparent);
                     System.Drawing.Rectangle NewRect = new System.Drawing.Rectangle();
                     Int32 NewStartXPos, NewStartYPos;
                     // NewRect is filled in from the parameters set by the call just before it, so
                     // SetPaintParams must run first.
-                    ReportPaintImageTool.GetInnerPaintRect(ref NewRect, out NewStartXPos, out NewStartYPos);
+                    ReportGlobal.ReportPaintImageTool.GetInnerPaintRect(out NewRect, out NewStartXPos, out NewStartYPos);
 
                     System.Drawing.Bitmap Mp = new Bitmap(Cell.EmbedObject.Image);
                     // The cell's Transparent colour is keyed out on a copy of the image, so the
                     // cell's own image is left unchanged.
                     Mp.MakeTransparent(Cell.EmbedObject.Transparent.Color);
 
-                    // The cell's back colour is passed along as the colour for transparent pixels.
-                    Synelix.iTextSharp.text.Image Img = Synelix.iTextSharp.text.Image.GetInstance(Mp, new iTextSharp.text.BaseColor(Cell.BackColor.Color));
+                    // The cell's back colour is laid under the image as the colour for transparent
+                    // pixels, and the result goes to the PDF as PNG data.
+                    System.Drawing.Bitmap FlatMp = new Bitmap(Mp.Width, Mp.Height);
+                    using (Graphics FlatGraphics = Graphics.FromImage(FlatMp))
+                    {
+                        FlatGraphics.Clear(System.Drawing.Color.FromArgb(255, Cell.BackColor.Color));
+                        FlatGraphics.DrawImage(Mp, 0, 0, Mp.Width, Mp.Height);
+                    }
+                    MemoryStream ImgStream = new MemoryStream();
+                    FlatMp.Save(ImgStream, System.Drawing.Imaging.ImageFormat.Png);
+                    iTextSharp.text.Image Img = iTextSharp.text.Image.GetInstance(ImgStream.ToArray());
                     Img.ScaleAbsolute(NewRect.Width, NewRect.Height + (0.75f));
                     // The same half-point inset as the background, with a flipped y because image
                     // positions are given from the bottom-left corner.

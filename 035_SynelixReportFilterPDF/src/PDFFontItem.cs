@@ -1,8 +1,7 @@
 using System.Text;
-using Synelix.Enterprise.PDF;
-using Synelix.iTextSharp;
-using Synelix.iTextSharp.text.pdf;
-using Synelix.iTextSharp.text;
+using iTextSharp;
+using iTextSharp.text.pdf;
+using iTextSharp.text;
 
 namespace Synelix.Report.Filter.PDF
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Collections;
 using Synelix.Enterprise;
-using Synelix.Enterprise.PDF;
 
 namespace Synelix.Report.Filter.PDF
 {

@@ -28,18 +28,10 @@ namespace Synelix.Report.Filter.PDF
         public PDFStringsTool()
         {
             // 取字体包
-            string _filepath = Directory.GetParent(new Uri(this.GetType().Assembly.CodeBase).LocalPath).FullName;
-            // The directory from CodeBase may or may not end in a backslash, so one is added only
-            // when missing before the file name is appended.
-            if (_filepath.Substring(_filepath.Length - 1) != @"\")
-            {
-                _filepath = _filepath + @"\";
-            }
-            _filepath = _filepath + @"Synelix.iTextAsian.dll";
-            // The Asian font resources live in a separate assembly next to this one; registering
-            // it lets BaseFont.CreateFont resolve the built-in STSong-Light names and UniGB-UCS2-H
-            // encoding.
-            Assembly _aa = Assembly.LoadFrom(_filepath);
+            // The Asian font resources (the built-in STSong-Light names and the UniGB-UCS2-H
+            // encoding) are part of iTextSharp's own assembly; registering it lets
+            // BaseFont.CreateFont resolve them.
+            Assembly _aa = typeof(BaseFont).Assembly;
             BaseFont.AddToResourceSearch(_aa);
 
             // 字体列表
@@ -216,7 +208,7 @@ namespace Synelix.Report.Filter.PDF
                 FPDFContentByte.SetTextRenderingMode(PdfContentByte.TEXT_RENDER_MODE_FILL);
             }
 
-            FPDFContentByte.SetRGBColorFill(FCell.ForceColor.Color.R, FCell.ForceColor.Color.G, FCell.ForceColor.Color.B);
+            FPDFContentByte.SetRgbColorFill(FCell.ForceColor.Color.R, FCell.ForceColor.Color.G, FCell.ForceColor.Color.B);
             // Cell coordinates are scaled by 0.75 (96 dpi pixels to 72 dpi points) and y is
             // flipped because PDF measures from the page bottom; adding CharHeight moves from the
             // line top to its baseline, e.g. y=100, CharHeight=20 on an 842pt page gives 842 - 90

@@ -8,11 +8,9 @@ using System.Linq;
 using System.IO;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Core;
-using Synelix.Report.ReportGlobal;
 using Synelix.Report;
 using Synelix.Enterprise;
 using Synelix.Enterprise.Office;
-using Synelix.Enterprise.Win;
 
 namespace Synelix.Report.Filter.Word
 {
@@ -297,8 +295,8 @@ namespace Synelix.Report.Filter.Word
             {
                 Rectangle ImageInnerRect = Rectangle.Empty;
                 int OffsetX = 0, OffsetY = 0;
-                ReportPaintImageTool.SetPaintParams(Cell.EmbedObject.Image, Cell.DesignRect,Cell.EmbedObject.FillMode, Cell.EmbedObject.Alignment, Cell.EmbedObject.Transparent);
-                ReportPaintImageTool.GetInnerPaintRect(ref ImageInnerRect, ref OffsetX, ref OffsetY);
+                ReportGlobal.ReportPaintImageTool.SetPaintParams(Cell.EmbedObject.Image, Cell.DesignRect,Cell.EmbedObject.FillMode, Cell.EmbedObject.Alignment, Cell.EmbedObject.Transparent);
+                ReportGlobal.ReportPaintImageTool.GetInnerPaintRect(out ImageInnerRect, out OffsetX, out OffsetY);
                 // The temp file name is made from page, row and column so that each cell gets its
                 // own file. Any stale copy is deleted first.
                 String TempFile = String.Format("{0}_{1}_{2}_WordFilter.png", Cell.Page.Index, Cell.RowIndex, Cell.ColumnIndex);

@@ -148,7 +148,7 @@ namespace Synelix.Security.Business
         }
         public override string GetCommandText()
         {
-            // With Recursion, All and Level select by parent code and level, which takes in the
+            // With Recursion, All and Root select by parent code and level, which takes in the
             // whole subtree. Without it, selection is by the direct parent ID only.
             switch (FOrgDataType)
             {
@@ -157,7 +157,7 @@ namespace Synelix.Security.Business
                         return (TableIntf as OrgIntf).GetCommandText(Connection.ProviderType, ParentCode, ParentLevel);
                     else
                         return (TableIntf as OrgIntf).GetCommandText(Connection.ProviderType, ParentID, FProperty);
-                case OrgType.DataType.Level:
+                case OrgType.DataType.Root:
                     if (Recursion)
                         return (TableIntf as OrgIntf).GetCommandText(Connection.ProviderType, ParentCode, ParentLevel);
                     else
@@ -174,8 +174,8 @@ namespace Synelix.Security.Business
                 case ViewVerb :
                 case AddVerb :
                 case EditVerb :
-                    // View, add and edit are hidden when the frame shows the Level data type.
-                    return base.GetVerbVisible(Index) && OrgDataType != OrgType.DataType.Level;
+                    // View, add and edit are hidden when the frame shows the Root data type.
+                    return base.GetVerbVisible(Index) && OrgDataType != OrgType.DataType.Root;
                 default :
                     return base.GetVerbVisible(Index);
             }
@@ -302,12 +302,12 @@ namespace Synelix.Security.Business
                 if (Module is OrgModule)
                 {
                     ParamItem Item = Module.Params.ItemOfName(SecurityIntf.Org.Level.FieldName);
-                    // Current adds a child one level below the selected org, for example level 2
-                    // gives 3; Sibling keeps the same level. Any other type keeps the last cached
+                    // Subdivision adds a child one level below the selected org, for example level 2
+                    // gives 3; Diretion keeps the same level. Any other type keeps the last cached
                     // value.
-                    if (((System.Enum)OrgDataType).Equals(OrgType.DataType.Current))
+                    if (((System.Enum)OrgDataType).Equals(OrgType.DataType.Subdivision))
                         FLevel = Item == null ? 0 : Convert.ToInt32(Item.ParamValue) + 1;
-                    else if (((System.Enum)OrgDataType).Equals(OrgType.DataType.Sibling))
+                    else if (((System.Enum)OrgDataType).Equals(OrgType.DataType.Diretion))
                         FLevel = Item == null ? 0 : Convert.ToInt32(Item.ParamValue);
                 }
                 return FLevel;

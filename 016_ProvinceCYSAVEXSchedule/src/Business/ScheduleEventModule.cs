@@ -49,7 +49,7 @@ namespace Province.CYSAVEX.Schedule.Business
                 int stageID = Convert.ToInt32(GetValueEvent(this, null).ToString());
                 scheduleTable = Connection.GetData(GameScheduleIntf.Schedule.GetCommandText_ByStageID(Connection.ProviderType, stageID));
             }
-            else if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+            else if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 scheduleTable = Connection.GetData(GameScheduleIntf.Schedule.GetCommandText(Connection.ProviderType));
             }
@@ -110,10 +110,10 @@ namespace Province.CYSAVEX.Schedule.Business
 
             (TableIntf as ScheduleEventIntf).Update(Connection
                                                 , KeyValue
+                                                , AScheduleID
                                                 , AEventID
                                                 , AMedal
-                                                , AProperty
-                                                , AScheduleID);
+                                                , AProperty);
 
         }
 
@@ -153,7 +153,7 @@ namespace Province.CYSAVEX.Schedule.Business
 
             // The pair of day and event identifies an existing row, so importing the same pair
             // again updates that row instead of adding a duplicate.
-            object eventRowID = Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName, new string[]{GameScheduleIntf.ScheduleEvent.ScheduleID.FieldName,GameScheduleIntf.ScheduleEvent.EventID.FieldName},scheduleID, eventID);
+            object eventRowID = Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName, new string[]{GameScheduleIntf.ScheduleEvent.ScheduleID.FieldName,GameScheduleIntf.ScheduleEvent.EventID.FieldName}, new object[]{scheduleID, eventID});
 
             if (eventRowID == null)
             {

@@ -39,7 +39,7 @@ namespace Province.CYSAVEX.Schedule.Business
             string SQL;
             // The CYSAVEXAdmin business type sees all games; any other type is limited to the current
             // GameID.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CYSAVEXAdmin)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 SQL = (TableIntf as ScheduleItemIntf).GetCommandText(Connection.ProviderType);
             }
@@ -74,7 +74,7 @@ namespace Province.CYSAVEX.Schedule.Business
             // The local row must match what a reload would show, so a new item is shown as Ready
             // and not protected, the same defaults the database row is expected to get.
             LocalInsert(new string[]{(TableIntf as ScheduleItemIntf).ID.FieldName,(TableIntf as ScheduleItemIntf).Order.FieldName,(TableIntf as ScheduleItemIntf).Name.FieldName,(TableIntf as ScheduleItemIntf).EventID.FieldName,(TableIntf as ScheduleItemIntf).EventName.FieldName,(TableIntf as ScheduleItemIntf).AgeGroupID.FieldName,(TableIntf as ScheduleItemIntf).AgeGroupName.FieldName,(TableIntf as ScheduleItemIntf).EventItemID.FieldName,(TableIntf as ScheduleItemIntf).EventItemCode.FieldName,(TableIntf as ScheduleItemIntf).EventItemName.FieldName,(TableIntf as ScheduleItemIntf).ScheduleEventID.FieldName,(TableIntf as ScheduleItemIntf).Round.FieldName,(TableIntf as ScheduleItemIntf).GoldPoint.FieldName,(TableIntf as ScheduleItemIntf).GoldPointName.FieldName,(TableIntf as ScheduleItemIntf).VenueID.FieldName,(TableIntf as ScheduleItemIntf).VenueName.FieldName,(TableIntf as ScheduleItemIntf).StartTime.FieldName,(TableIntf as ScheduleItemIntf).State.FieldName,(TableIntf as ScheduleItemIntf).StateName.FieldName,(TableIntf as ScheduleItemIntf).Protect.FieldName,(TableIntf as ScheduleItemIntf).ProtectName.FieldName}
-			 ,new object[]{Result, AOrder, AName, AEventID, AEventName, AAgeGroupID, AAgeGroupName, AEventItemID, AEventItemCode, AEventItemName, AScheduleEventID, ARound, AGoldPoint , YesOrNo.ToLocal(AGoldPoint), AVenueID, AVenueName, AStartTime, CompeteState.DataType.Ready, CompeteState.ToLocal(CompeteState.DataType.Ready), ProtectState.DataType.NotProtect, ProtectState.ToLocal(ProtectState.DataType.NotProtect) }
+			 ,new object[]{Result, AOrder, AName, AEventID, AEventName, AAgeGroupID, AAgeGroupName, AEventItemID, AEventItemCode, AEventItemName, AScheduleEventID, ARound, AGoldPoint , YesOrNo.ToLocal(AGoldPoint), AVenueID, AVenueName, AStartTime, CompeteState.DataType.None, CompeteState.ToLocal(CompeteState.DataType.None), ProtectState.DataType.None, ProtectState.ToLocal(ProtectState.DataType.None) }
 			 );
 		}
 

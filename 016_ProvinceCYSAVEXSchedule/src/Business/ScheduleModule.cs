@@ -49,7 +49,7 @@ namespace Province.CYSAVEX.Schedule.Business
 
             string result;
 
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 result = (TableIntf as ScheduleIntf).GetCommandText(Connection.ProviderType);
             }

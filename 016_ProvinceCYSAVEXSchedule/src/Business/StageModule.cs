@@ -58,7 +58,7 @@ namespace Province.CYSAVEX.Schedule.Business
 		#region IStageLocal 成员
 		public override string GetCommandText()
 		{
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CYSAVEXAdmin)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 return (TableIntf as StageIntf).GetCommandText();
             }
@@ -73,7 +73,7 @@ namespace Province.CYSAVEX.Schedule.Business
             int Result;
             // Under CYSAVEXAdmin the stage is written without a game ID; otherwise it belongs to the
             // current game.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.CYSAVEXAdmin)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 Result = (TableIntf as StageIntf).Insert(Connection, AOrder, AName, AStart, AEnd);
             }

@@ -10,7 +10,7 @@ using Province.CYSAVEX.Gather.Database;
 using Province.CYSAVEX.Gather.Business;
 using Province.CYSAVEX.Schedule.Database;
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.Result.Database;
+using Province.CYSAVEX.GameResult.Database;
 using Province.VRS.AT.Database;
 
 namespace Province.VRS.AT.Business
@@ -404,7 +404,7 @@ namespace Province.VRS.AT.Business
             DataTable vGameDataTable = null;
             // A remote business type loads every game into the report. Otherwise only the current
             // GameID is loaded.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.ByRomote)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
                 vGameDataTable = Connection.GetData(GameManageIntf.Game.GetCommandText_ByFullInfo(Connection.ProviderType));
             else
                 vGameDataTable = Connection.GetData(GameManageIntf.Game.GetCommandText_ByFullInfo_ByGameID(Connection.ProviderType, GameID));

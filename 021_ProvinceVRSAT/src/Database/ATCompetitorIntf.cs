@@ -2,7 +2,7 @@ using Synelix.Database;
 using Game.Foundation.Database;
 using Province.CYSAVEX.Gather.Database;
 using Province.CYSAVEX.GameManage.Database;
-using Province.CYSAVEX.Result.Database;
+using Province.CYSAVEX.GameResult.Database;
 using Synelix.Enterprise;
 
 namespace Province.VRS.AT.Database

@@ -13,7 +13,6 @@ using Game.Foundation.Database;
 
 
 
-using Province.VRS.Common.Business;
 using Province.VRS.AT.Database;
 using Province.CYSAVEX.Gather.Database;
 using Province.CYSAVEX.Gather.Business;

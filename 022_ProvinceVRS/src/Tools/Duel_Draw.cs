@@ -207,7 +207,7 @@ namespace Province.VRS.Tools
                     FTool.Add(i, FMemberList[i].SeedNum);
                 }
             }
-            FTool.Sort(SortMode.Asc, true);
+            FTool.Sort(SortMode.ASC, true);
             for (int i = 0; i < FTool.Count; i++)
             {
                 // The i-th seed in ascending order must have Rank i + 1; otherwise the draw stops

@@ -397,7 +397,7 @@ namespace Province.VRS.Tools
             {
                 FTool.Add(FMemberList[i].Key, FMemberList[i].Result);
             }
-            FTool.Sort(SortMode.Asc, true);
+            FTool.Sort(SortMode.ASC, true);
             // The list is rebuilt with new MemberItem objects in ascending Result order, and all
             // positions are reset to -1. References taken before Arrange are not updated.
             FMemberList.Clear();

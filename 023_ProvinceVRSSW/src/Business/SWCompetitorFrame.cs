@@ -5,18 +5,16 @@ using System.Data;
 using System.Windows.Forms;
 
 using Synelix.Framework;
-using Synelix.Framework.UI.Client;
 using Synelix.Database;
 using Synelix.Enterprise;
 using Synelix.Report;
 using Synelix.Report.DataSet;
-using Synelix.Report.UI;
 
 using Province.VRS.SW.Database;
 using Province.CYSAVEX.Gather.Database;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Schedule.Database;
-using Province.CYSAVEX.Result.Database;
+using Province.CYSAVEX.GameResult.Database;
 using Game.Foundation.Database;
 
 using Province.CYSAVEX.Gather.Business;
@@ -258,7 +256,7 @@ namespace Province.VRS.SW.Business
         {
             DataTable LDataTable;
             // In local mode every game is loaded; otherwise only the current GameID is loaded.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.Local)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 LDataTable = Connection.GetData(GameManageIntf.Game.GetCommandText_ByFullInfo(Connection.ProviderType));
             }
@@ -375,17 +373,18 @@ namespace Province.VRS.SW.Business
                 // string and Convert.ToInt32 throws a FormatException.
                 LSportTemplateID = (int)Convert.ToInt32(LDataTable.Rows[I][GameGatherIntf.SportTemplateConfig.SportTemplateID.FieldName].ToString());
                 LProperty = (TemplateProperty.DataType)Convert.ToInt32(LDataTable.Rows[I][GameGatherIntf.SportTemplateConfig.Property.FieldName].ToString());
-                // Common templates always apply. Gold templates apply only to gold-point
-                // schedules, and PointsRace templates only to non gold-point schedules.
-                if ((LProperty == TemplateProperty.DataType.Common) || 
-                    (base.ScheduleItemInfo.GoldPoint && (LProperty == TemplateProperty.DataType.Gold)) || 
-                    (!base.ScheduleItemInfo.GoldPoint && (LProperty == TemplateProperty.DataType.PointsRace)))
+                // General templates always apply. Final templates apply only to gold-point
+                // schedules, and Preliminary templates only to non gold-point schedules.
+                if ((LProperty == TemplateProperty.DataType.General) || 
+                    (base.ScheduleItemInfo.GoldPoint && (LProperty == TemplateProperty.DataType.Final)) || 
+                    (!base.ScheduleItemInfo.GoldPoint && (LProperty == TemplateProperty.DataType.Preliminary)))
                 {
                     LSportTemplateConfigDataTable = Connection.GetData(GameGatherIntf.SportTemplate.GetCommandText_ByID(LSportTemplateID));
                     // Assumes the template ID returns a row; an empty result throws on Rows[0].
                     LReportType = (int)Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString());
                     // If Param is missing or not a number, it falls back to 0.
-                    LParam = LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.Param.FieldName].TryToInt32(0); //0为不限制
+                    LParam = ConvertTool.TryToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.Param.FieldName], 0);
+ //0为不限制
                     switch ((MatchReportType.DataType)LReportType)
                     {
                         case MatchReportType.DataType.CompetitorResult:

@@ -17,7 +17,7 @@ namespace Province.VRS.SW.Database
             base.DoCreate();
             // Holds the split-time column name; the listing query uses it as the alias prefix for
             // each split column.
-            FSection = FieldParams.Add("F_Section", typeof(string), 0, "分段成绩", FieldParam.Options.None);
+            FSection = FieldParams.Add("F_Section", typeof(string), 0, "分段成绩", 0);
 
             // The group-return column is shown under the heading "R.T".
             this.GroupReturn.DisplayName = "R.T";

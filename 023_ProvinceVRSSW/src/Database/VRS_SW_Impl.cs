@@ -1,5 +1,4 @@
 using System;
-using Province.VRS.Common;
 using Synelix.Database;
 using Synelix.Enterprise;
 using Province.CYSAVEX.Schedule.Database;

@@ -140,9 +140,9 @@ namespace Province.VRS.SW.Win
         {
             get
             {
-                // The checked "standard" option selects score-based arrangement; anything else
-                // falls back to entry order.
-                return radio_Final.Checked ? SW_Arrange.GroupArrangeMode.Score : SW_Arrange.GroupArrangeMode.Order;
+                // The checked final option arranges the groups by final, anything else
+                // by heat.
+                return radio_Final.Checked ? SW_Arrange.GroupArrangeMode.Final : SW_Arrange.GroupArrangeMode.Heat;
             }
         }
         /// <summary>

@@ -10,12 +10,11 @@ using Synelix.Database;
 using Synelix.Report;
 using Game.Foundation.Database;
 
-using Province.VRS.Common.Win;
 
 using Province.CYSAVEX.Gather.Business;
-using Province.CYSAVEX.Gather.Database.GameGatherIntf;
+using static Province.CYSAVEX.Gather.Database.GameGatherIntf;
 
-using Province.VRS.SW.Database.VRS_SW_Intf;
+using static Province.VRS.SW.Database.VRS_SW_Intf;
 using DataType = Game.Foundation.Database.MatchReportType.DataType;
 
 namespace Province.VRS.SW.Win
@@ -86,12 +85,12 @@ namespace Province.VRS.SW.Win
 
                 if (this.radio_Result1.Checked)
                 {
-                    return DataType.Report1;
+                    return DataType.Result1;
                 }
 
                 if (this.radio_Result2.Checked)
                 {
-                    return DataType.Report2;
+                    return DataType.Result2;
                 }
 
                 return DataType.Ranking;

@@ -86,10 +86,10 @@ namespace Province.VRS.SW.Win
                                     case PriorResultType.DataType.EntryResult:
                                         PriorResult = CheckedList[i].Cells[GameGatherIntf.Competitor.EntryResult.FieldName].Value.ToString();
                                         break;
-                                    case PriorResultType.DataType.Result:
+                                    case PriorResultType.DataType.MatchResult:
                                         PriorResult = CheckedList[i].Cells[GameGatherIntf.Competitor.Result.FieldName].Value.ToString();
                                         break;
-                                    case PriorResultType.DataType.Fastest:
+                                    case PriorResultType.DataType.BestResult:
                                         string tempEntryResult = CheckedList[i].Cells[GameGatherIntf.Competitor.EntryResult.FieldName].Value.ToString();
                                         string tempResult = CheckedList[i].Cells[GameGatherIntf.Competitor.Result.FieldName].Value.ToString();
                                         // Fastest falls back to whichever time is present when one
@@ -110,10 +110,10 @@ namespace Province.VRS.SW.Win
                                             // item sorts ascending or descending. The ids 0 and 1
                                             // only tag the two candidates; RankTool[0] is
                                             // whichever ranks first after the sort.
-                                            if (this.SportItemInfo.Sort == Game.Foundation.Database.DataSortMode.DataType.增序)
-                                                RankTool.Sort(Synelix.Enterprise.Tools.SortMode.增序, true);
+                                            if (this.SportItemInfo.Sort == Game.Foundation.Database.DataSortMode.DataType.Ascending)
+                                                RankTool.Sort(Synelix.Enterprise.Tools.SortMode.ASC, true);
                                             else
-                                                RankTool.Sort(Synelix.Enterprise.Tools.SortMode.降序, true);
+                                                RankTool.Sort(Synelix.Enterprise.Tools.SortMode.DESC, true);
                                             PriorResult = RankTool[0].Result.ToString();
                                         }
                                         break;

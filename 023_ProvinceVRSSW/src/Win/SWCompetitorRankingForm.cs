@@ -4,7 +4,6 @@ using System.Drawing;
 
 using Synelix.Framework;
 using Synelix.Database;
-using Synelix.Database.Collections;
 using Synelix.Framework.Win;
 using Synelix.Enterprise;
 
@@ -224,7 +223,7 @@ namespace Province.VRS.SW.Win
 		{
 			get
 			{
-				if(this.OperationMode == DataOperatorType.DataType.Append)
+				if(this.OperationMode == DataOperatorType.DataType.Insert)
 				{
 					// A new record has no grid row yet, so its ID is 0.
 					return 0;

@@ -8,8 +8,8 @@ using Synelix.Framework.Win;
 using Synelix.Enterprise;
 
 using Game.Foundation.Database;
-using Game.Foundation.Database.FoundationIntf;
-using Province.VRS.SW.Database.VRS_SW_Intf;
+using static Game.Foundation.Database.FoundationIntf;
+using static Province.VRS.SW.Database.VRS_SW_Intf;
 using Province.VRS.SW.Business;
 
 using Province.CYSAVEX.Gather.Database;
@@ -62,7 +62,7 @@ namespace Province.VRS.SW.Win
                 // The split list has one entry fewer than the section count, in 50 M steps; a
                 // count of 3 gives "50M" and "100M". A count of 0 or 1 gives no splits, and the
                 // split controls are then hidden.
-                if (CompetitorFrame.SportItemInfo.MatchType == GameMatchType.MeasureWind || CompetitorFrame.SportItemInfo.MatchType == GameMatchType.HeightWind)
+                if (CompetitorFrame.SportItemInfo.MatchType == GameMatchType.DataType.MeasureWind || CompetitorFrame.SportItemInfo.MatchType == GameMatchType.DataType.HeightWind)
                 {
                     for (int i = 1; i < CompetitorFrame.SportSubInfo.Section; i++)
                     {
@@ -185,7 +185,7 @@ namespace Province.VRS.SW.Win
             base.DoShowControlsState();
             this.comboBox_Section.Visible = (this.comboBox_Section.Items.Count > 0);
             this.textBox_Section.Visible = (this.comboBox_Section.Items.Count > 0);
-            if (CompetitorFrame.SportItemInfo.MatchType == GameMatchType.MeasureWind || CompetitorFrame.SportItemInfo.MatchType == GameMatchType.HeightWind)
+            if (CompetitorFrame.SportItemInfo.MatchType == GameMatchType.DataType.MeasureWind || CompetitorFrame.SportItemInfo.MatchType == GameMatchType.DataType.HeightWind)
             {
                 this.label_Result.Text = "成绩/得分";
                 label_Result.Location = new Point(38, 64);
@@ -403,7 +403,7 @@ namespace Province.VRS.SW.Win
             get
             {
                 // A new row has no stored ID yet, so 0 is passed to the save call.
-                if (this.OperationMode == DataOperatorType.AddNew)
+                if (this.OperationMode == DataOperatorType.DataType.Insert)
                 {
                     return 0;
                 }
@@ -438,7 +438,7 @@ namespace Province.VRS.SW.Win
 
             // Only MeasureWind derives the score from the result; HeightWind shows the score box
             // but leaves it for hand entry. The lookup runs on every keystroke.
-            if (CompetitorFrame.SportItemInfo.MatchType == GameMatchType.MeasureWind)
+            if (CompetitorFrame.SportItemInfo.MatchType == GameMatchType.DataType.MeasureWind)
             {
                 int score = SportScore.GetScoreByResult(this.Connection, CompetitorFrame.SportSubInfo.ID, this.Result);
                 this.Score = score.ToString();

@@ -2,15 +2,11 @@ using System;
 
 using System.Runtime.Remoting.Contexts;
 
-using Synelix.Data;
-using Synelix.ProjectForms;
-using Synelix.UIManagement;
 using Synelix.Security;
 using Synelix.Database;
-using Synelix.Utility;
 using Synelix.Framework;
 using Synelix.Report;
-using TKCompetitor = Province.VRS.TK.Database.VRS_TK_Intf.TKCompetitor;
+using static Province.VRS.TK.Database.VRS_TK_Intf;
 
 namespace Province.VRS.TK.Database
 {

@@ -8,7 +8,6 @@ using Synelix.Enterprise;
 using Synelix.Framework.Win;
 using Province.CYSAVEX.Gather.Business;
 using Province.CYSAVEX.Gather.Database;
-using Province.VRS.Common;
 using Province.VRS.Tools;
 using Province.VRS.TK.Database;
 using Province.VRS.TK.Business;
@@ -99,11 +98,11 @@ namespace Province.VRS.TK.Win
             {
                 if (radio_SingleWashout.Checked)
                 {
-                    return DuelArranageType.DataType.SingleWashout;
+                    return DuelArranageType.DataType.Single;
                 }
                 else if (radio_DoubleWashout.Checked)
                 {
-                    return DuelArranageType.DataType.DoubleWashout;
+                    return DuelArranageType.DataType.Double;
                 }
                 else if (radio_Relive.Checked)
                 {

@@ -216,7 +216,7 @@ namespace Province.VRS.TK.Win
       {
         // A new record has no grid row of its own yet, so 0 stands for the ID instead of reading
         // the current row.
-        if (base.OperationMode == DataOperatorType.DataType.NEW)
+        if (base.OperationMode == DataOperatorType.DataType.Insert)
         {
           return 0;
         }

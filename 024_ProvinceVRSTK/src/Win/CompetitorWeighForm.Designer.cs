@@ -108,7 +108,7 @@ namespace Province.VRS.TK.Win
 		{
 			get
 			{
-				if (OperationMode == DataOperatorType.DataType.Append)
+				if (OperationMode == DataOperatorType.DataType.Insert)
 				{
 					return 0;
 				}

@@ -2,18 +2,13 @@ using System;
 using Synelix.Framework;
 using System.Windows.Forms;
 using Synelix.Framework.Win;
-using Synelix.Framework.Win.Column;
 using Synelix.Enterprise;
 using Synelix.Enterprise.Tools;
-using Synelix.Enterprise.Win;
-using Synelix.Enterprise.Win.Forms;
 using Synelix.Database;
-using Province.VRS.TK.Database.TKGame;
 using Province.VRS.TK.Database;
 using Province.VRS.TK.Business;
 using Game.Foundation.Database;
 using Province.VRS.Forms;
-using Province.VRS.TK.Forms;
 using Province.CYSAVEX.Gather.Database;
 using Province.CYSAVEX.Gather.Business;
 using Province.CYSAVEX.GameResult.Database;
@@ -168,10 +163,10 @@ namespace Province.VRS.TK.Win
                                     case PriorResultType.DataType.EntryResult:
                                         priorResult = rowList[i].Cells[GameGatherIntf.Competitor.EntryResult.FieldName].Value.ToString();
                                         break;
-                                    case PriorResultType.DataType.RunningResult:
+                                    case PriorResultType.DataType.MatchResult:
                                         priorResult = rowList[i].Cells[GameGatherIntf.Competitor.Result.FieldName].Value.ToString();
                                         break;
-                                    case PriorResultType.DataType.Both:
+                                    case PriorResultType.DataType.BestResult:
                                         string entryResult = rowList[i].Cells[GameGatherIntf.Competitor.EntryResult.FieldName].Value.ToString();
                                         string result = rowList[i].Cells[GameGatherIntf.Competitor.Result.FieldName].Value.ToString();
 
@@ -191,10 +186,10 @@ namespace Province.VRS.TK.Win
                                             SortRankTool st = new SortRankTool();
                                             st.Add(0, entryResult);
                                             st.Add(1, result);
-                                            if (SportItemInfo.Sort == DataSortMode.DataType.UpSort)
-                                                st.Sort(Synelix.Enterprise.Tools.SortMode.UpSort, true);
+                                            if (SportItemInfo.Sort == DataSortMode.DataType.Ascending)
+                                                st.Sort(Synelix.Enterprise.Tools.SortMode.ASC, true);
                                             else
-                                                st.Sort(Synelix.Enterprise.Tools.SortMode.DownSort, true);
+                                                st.Sort(Synelix.Enterprise.Tools.SortMode.DESC, true);
                                             priorResult = st[0].Result.ToString();
                                         }
                                         break;

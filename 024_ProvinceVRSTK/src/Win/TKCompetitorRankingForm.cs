@@ -436,7 +436,7 @@ namespace Province.VRS.TK.Win
 			get
 			{
 				// A new record has no grid row yet, so 0 stands for "no ID".
-				if (OperationMode == DataOperatorType.DataType.Add)
+				if (OperationMode == DataOperatorType.DataType.Insert)
 					return 0;
 
 				return int.Parse(Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.ID.FieldName].Value.ToString());

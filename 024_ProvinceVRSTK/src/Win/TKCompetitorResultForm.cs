@@ -141,7 +141,7 @@ namespace Province.VRS.TK.Win {
         /// </summary>
         protected int CompetitorID {
             get {
-                if( this.OperationMode == DataOperatorType.DataType.New ) return 0;
+                if( this.OperationMode == DataOperatorType.DataType.Insert ) return 0;
                 else return int.Parse( Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.ID.FieldName].Value.ToString() );
             }
         }

@@ -4,7 +4,7 @@ namespace Synelix.Enterprise.Zip
 	using System.Collections.Generic;
 	using System.IO.Compression;
 	using System.IO;
-	using ICSharpCode.SharpZipLib.Checksums;
+	using ICSharpCode.SharpZipLib.Checksum;
 	using ICSharpCode.SharpZipLib.Zip;
 
 	/// <summary>

@@ -1,11 +1,8 @@
 using System;
-using Synelix.Data;
 using System.Windows.Forms;
-using Synelix.Enterprise.Printing;
 using Synelix.Report.Design;
 using Synelix.Enterprise;
 using Synelix.Report;
-using Synelix.Report.Controls;
 using System.Collections;
 
 namespace Synelix.Report.Preview

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Synelix.Database;
-using Synelix.Database.SecurityIntf;
+using static Synelix.Database.SecurityIntf;
 
 namespace Synelix.Security.Database
 {

@@ -75,7 +75,7 @@ namespace Province.CYSAVEX.GameManage.Database
         {
             // In database mode the GameID column is not requested. It is requested in every other
             // mode.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.database)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
                 string[] _Fields = new string[5];
                 _Fields[0] = GameEntryIntf.Protocol.ID.FieldName;
@@ -108,7 +108,7 @@ namespace Province.CYSAVEX.GameManage.Database
             ID = Convert.ToInt32(Row[GameEntryIntf.Protocol.ID.FieldName].ToString());
             // GameID is read only in server mode. In other modes it keeps its prior value, 0 after
             // construction.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.server)
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType1)
                 GameID = Convert.ToInt32(Row[GameEntryIntf.Protocol.GameID.FieldName].ToString());
             AthleteID = Convert.ToInt32(Row[GameEntryIntf.Protocol.AthleteID.FieldName].ToString());
             OtherDelegationID = Convert.ToInt32(Row[GameEntryIntf.Protocol.OtherDelegationID.FieldName].ToString());

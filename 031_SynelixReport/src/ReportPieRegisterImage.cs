@@ -1,0 +1,13 @@
+using System;
+using Synelix.Report;
+
+namespace Synelix.Report
+{
+    /// <summary>
+    /// Holds the ReportPie icon (扇形) as a Base64 PNG string; a blank placeholder image.
+    /// </summary>
+    public static class ReportPieRegisterImage
+    {
+        public static String Key = "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAAEklEQVR42mNgGAWjYBSMAggAAAQQAAGvRYgsAAAAAElFTkSuQmCC";
+    }
+}

@@ -15,9 +15,6 @@ namespace Synelix.Database
 	/// WebService类
 	/// </summary>
 	[WebService(Namespace = "Game.WebServer", Name = "WebGames")]
-	[XmlInclude(typeof(object[]))]
-	[XmlInclude(typeof(DataTable))]
-	[XmlInclude(typeof(DBNull))]
 	public class CustomWebServer : System.Web.Services.WebService
 	{
 		WDOleDbConnection FConnection;

@@ -17,6 +17,7 @@ namespace Synelix.Enterprise
             string cpuInfo = "";
             ManagementClass cimobject1;
             ManagementObjectCollection moc1;
+            try
             {
                 cimobject1 = new ManagementClass("Win32_Processor");
                 moc1 = cimobject1.GetInstances();
@@ -27,6 +28,11 @@ namespace Synelix.Enterprise
                     cpuInfo = (string)mo1.Properties["ProcessorID"].Value.ToString();
                     break;
                 }
+            }
+            catch (System.NotImplementedException)
+            {
+                // Where WMI is not implemented (Mono) no processor is reported, the same as when
+                // WMI lists none.
             }
             return cpuInfo;
         }

@@ -149,6 +149,21 @@ namespace Synelix.Report.Design
             FApplyChange = true;
         }
 
+		/// <summary>
+		/// A tool window is not top level: it is a part of the designer that hosts it and is
+		/// enabled with it. Mono's ShowDialog disables every open form, such parts included, so
+		/// the window enables itself again.
+		/// </summary>
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			if (!Enabled && !TopLevel)
+			{
+				Enabled = true;
+				return;
+			}
+			base.OnEnabledChanged(e);
+		}
+
 		public void DockToDockControl()
 		{
 			this.Hide();

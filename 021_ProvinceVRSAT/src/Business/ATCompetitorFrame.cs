@@ -201,7 +201,7 @@ namespace Province.VRS.AT.Business
                     VRS_AT_Intf.ATCompetitor.PriorResult.DisplayWidth = 20;
                     VRS_AT_Intf.ATCompetitor.StartRemark.DisplayWidth = 10;
                     break;
-                case MatchReportType.DataType.Result:
+                case MatchReportType.DataType.Result1:
                     for (int i = 0; i < VRS_AT_Intf.ATCompetitor.FieldParams.Count; i++)
                         VRS_AT_Intf.ATCompetitor.FieldParams[i].DisplayWidth = 0;
                     VRS_AT_Intf.ATCompetitor.Group.DisplayWidth = 4;
@@ -216,7 +216,7 @@ namespace Province.VRS.AT.Business
                     VRS_AT_Intf.ATCompetitor.GroupRank.DisplayWidth = 4;
                     VRS_AT_Intf.ATCompetitor.ResultRemark.DisplayWidth = 10;
                     break;
-                case MatchReportType.DataType.Promotion:
+                case MatchReportType.DataType.Result2:
                     for (int i = 0; i < VRS_AT_Intf.ATCompetitor.FieldParams.Count; i++)
                         VRS_AT_Intf.ATCompetitor.FieldParams[i].DisplayWidth = 0;
                     VRS_AT_Intf.ATCompetitor.Rank.DisplayWidth = 4;
@@ -264,7 +264,7 @@ namespace Province.VRS.AT.Business
                     VRS_AT_Intf.ATCompetitor.PriorResult.DisplayWidth = 20;
                     VRS_AT_Intf.ATCompetitor.StartRemark.DisplayWidth = 10;
                     break;
-                case MatchReportType.DataType.Result:
+                case MatchReportType.DataType.Result1:
                     for (int i = 0; i < VRS_AT_Intf.ATCompetitor.FieldParams.Count; i++)
                         VRS_AT_Intf.ATCompetitor.FieldParams[i].DisplayWidth = 0;
                     VRS_AT_Intf.ATCompetitor.Group.DisplayWidth = 4;
@@ -288,7 +288,7 @@ namespace Province.VRS.AT.Business
                     VRS_AT_Intf.ATCompetitor.GroupRank.DisplayWidth = 4;
                     VRS_AT_Intf.ATCompetitor.ResultRemark.DisplayWidth = 10;
                     break;
-                case MatchReportType.DataType.Promotion:
+                case MatchReportType.DataType.Result2:
                     for (int i = 0; i < VRS_AT_Intf.ATCompetitor.FieldParams.Count; i++)
                         VRS_AT_Intf.ATCompetitor.FieldParams[i].DisplayWidth = 0;
                     VRS_AT_Intf.ATCompetitor.Rank.DisplayWidth = 4;
@@ -337,7 +337,7 @@ namespace Province.VRS.AT.Business
                     VRS_AT_Intf.ATCompetitor.PriorResult.DisplayWidth = 20;
                     VRS_AT_Intf.ATCompetitor.StartRemark.DisplayWidth = 10;
                     break;
-                case MatchReportType.DataType.Result:
+                case MatchReportType.DataType.Result1:
                     for (int i = 0; i < VRS_AT_Intf.ATCompetitor.FieldParams.Count; i++)
                         VRS_AT_Intf.ATCompetitor.FieldParams[i].DisplayWidth = 0;
                     VRS_AT_Intf.ATCompetitor.Group.DisplayWidth = 4;
@@ -359,7 +359,7 @@ namespace Province.VRS.AT.Business
                     VRS_AT_Intf.ATCompetitor.GroupRank.DisplayWidth = 4;
                     VRS_AT_Intf.ATCompetitor.ResultRemark.DisplayWidth = 10;
                     break;
-                case MatchReportType.DataType.Promotion:
+                case MatchReportType.DataType.Result2:
                     for (int i = 0; i < VRS_AT_Intf.ATCompetitor.FieldParams.Count; i++)
                         VRS_AT_Intf.ATCompetitor.FieldParams[i].DisplayWidth = 0;
                     VRS_AT_Intf.ATCompetitor.Rank.DisplayWidth = 4;

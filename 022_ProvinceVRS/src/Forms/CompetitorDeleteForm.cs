@@ -97,7 +97,7 @@ namespace Province.VRS.Forms
         /// </summary>
         private void DoDeleteByID(int AID)
         {
-            GameGatherIntf.Competitor.Delete(Connection, GameGatherIntf.GrantCode.Competitor, AID);
+            GameGatherIntf.Competitor.Delete(Connection, GameGatherIntf.GrantCode.Competitor, new object[] { AID });
             FOperCount++;
         }
     }

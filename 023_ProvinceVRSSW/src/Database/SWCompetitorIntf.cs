@@ -95,13 +95,13 @@ namespace Province.VRS.SW.Database
             // database.
             switch (AListType)
             {
-                case MatchReportType.DataType.ByGroup:
-                case MatchReportType.DataType.ByFullGroup:
+                case MatchReportType.DataType.CompetitorStartList:
+                case MatchReportType.DataType.SectionCompetitor:
                     result += string.Format(@" order by a.{0}
         , a.{1}", Group.FieldName, GroupOrder.FieldName);
                     break;
-                case MatchReportType.DataType.ByRanking:
-                case MatchReportType.DataType.ByFullRanking:
+                case MatchReportType.DataType.NewMatchResultReport:
+                case MatchReportType.DataType.CompetitorResult:
                     // Rank order comes first, and swimmers with equal rank order fall back to heat
                     // and lane.
                     result += string.Format(@" order by a.{0}

@@ -80,20 +80,20 @@ namespace Province.VRS.SW.Win
             {
                 if (this.radio_StartList.Checked)
                 {
-                    return DataType.StartList;
+                    return DataType.CompetitorStartList;
                 }
 
                 if (this.radio_Result1.Checked)
                 {
-                    return DataType.Result1;
+                    return DataType.SectionCompetitor;
                 }
 
                 if (this.radio_Result2.Checked)
                 {
-                    return DataType.Result2;
+                    return DataType.NewMatchResultReport;
                 }
 
-                return DataType.Ranking;
+                return DataType.CompetitorResult;
             }
         }
 

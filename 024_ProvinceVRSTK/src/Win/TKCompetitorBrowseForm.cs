@@ -95,11 +95,11 @@ namespace Province.VRS.TK.Win
             {
                 if (radio_Order.Checked)
                 {
-                    return Game.Foundation.Database.MatchReportType.DataType.OrderList;
+                    return Game.Foundation.Database.MatchReportType.DataType.NONE;
                 }
                 else if (radio_Rank.Checked)
                 {
-                    return Game.Foundation.Database.MatchReportType.DataType.RankList;
+                    return Game.Foundation.Database.MatchReportType.DataType.MEDAL;
                 }
                 else 
                 {

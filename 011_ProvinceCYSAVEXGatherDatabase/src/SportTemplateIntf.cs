@@ -243,7 +243,7 @@ namespace Province.CYSAVEX.Gather.Database {
         /// </summary>
         public void UpdateTemplate(WSConnection Connection, Object AKeyValue, Object ATemplate)
         {
-            Execute(Connection, "SportTemplate_Template", GrantCode, new object[]{AKeyValue, ATemplate});
+            Execute(Connection, GameGatherIntf.Events.SportTemplate_Template, GrantCode, new object[]{AKeyValue, ATemplate});
         }
 
         /// <summary>

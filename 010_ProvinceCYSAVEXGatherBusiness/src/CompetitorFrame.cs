@@ -465,7 +465,37 @@ namespace Province.CYSAVEX.Gather.Business
             // stored record.
             int SKeyValue = (TableIntf as CompetitorIntf).Insert(Connection, ScheduleItemID, ADelegationID, AName, APriorResult, SMemberList);
 
-            LocalInsert(SKeyValue, ScheduleItemID, AName, ADelegationID, ADelegationName, APriorResult);
+            LocalMirror(null,
+                new string[] { TableIntf.ID.FieldName,
+                               (TableIntf as CompetitorIntf).ScheduleItemID.FieldName,
+                               (TableIntf as CompetitorIntf).Name.FieldName,
+                               (TableIntf as CompetitorIntf).DelegationID.FieldName,
+                               (TableIntf as CompetitorIntf).DelegationName.FieldName,
+                               (TableIntf as CompetitorIntf).PriorResult.FieldName},
+                new object[] { SKeyValue, ScheduleItemID, AName, ADelegationID, ADelegationName, APriorResult });
+        }
+        /// <summary>
+        /// The sport frames (AT, SW, TK) load the entrants with their own queries, whose columns
+        /// differ in order and number from the base query, so Insert and Update copy the values by
+        /// column name and only into the columns the loaded table holds. A null KeyValue adds a
+        /// row, any other key updates that row.
+        /// </summary>
+        private void LocalMirror(object KeyValue, string[] AFields, object[] AValues)
+        {
+            System.Collections.Generic.List<string> SFields = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<object> SValues = new System.Collections.Generic.List<object>();
+            for (int LocalIndex = 0; LocalIndex < AFields.Length; LocalIndex++)
+            {
+                if (LocalDataSet.Tables[0].Columns.Contains(AFields[LocalIndex]))
+                {
+                    SFields.Add(AFields[LocalIndex]);
+                    SValues.Add(AValues[LocalIndex]);
+                }
+            }
+            if (KeyValue == null)
+                LocalInsert(SFields.ToArray(), SValues.ToArray());
+            else
+                LocalUpdate(TableIntf.ID.FieldName, KeyValue, SFields.ToArray(), SValues.ToArray());
         }
         /// <summary>
         /// Rewrites an entrant and its member list, then updates only the name and delegation
@@ -488,8 +518,9 @@ namespace Province.CYSAVEX.Gather.Business
             }
             (TableIntf as CompetitorIntf).Update(Connection, KeyValue, ADelegationID, AName, APriorResult, SMemberList);
 
-            LocalUpdate(TableIntf.ID.FieldName, KeyValue,
+            LocalMirror(KeyValue,
                 new string[] { (TableIntf as CompetitorIntf).Name.FieldName,
+
                                (TableIntf as CompetitorIntf).DelegationID.FieldName,
                                (TableIntf as CompetitorIntf).DelegationName.FieldName,
                                (TableIntf as CompetitorIntf).PriorResult.FieldName},

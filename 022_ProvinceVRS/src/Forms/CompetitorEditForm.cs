@@ -9,6 +9,7 @@ using Synelix.Framework.Win;
 
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.GameEntry.Database;
+using Province.CYSAVEX.Schedule.Database;
 using Province.CYSAVEX.Gather.Database;
 using Province.CYSAVEX.Gather.Business;
 
@@ -35,7 +36,7 @@ namespace Province.VRS.Forms
             textBox_Name.MaxLength = GameGatherIntf.Competitor.Name.FieldWidth;
             textBox_PriorResult.MaxLength = GameGatherIntf.Competitor.PriorResult.FieldWidth;
             // The athlete list follows the game's age group rule (birthday, bone age or none).
-            CompetitorFrame.AthleteList.EntryAgeGroupMode = new GameGatherParams(Connection, CompetitorFrame.GameID).Gather_EntryAgeGroupType;
+            CompetitorFrame.AthleteList.EntryAgeGroupMode = new GameGatherParams(Connection, GameID).Gather_EntryAgeGroupType;
             DoLoadDelegationList();
             LoadAllControlImage = true;
         }
@@ -44,6 +45,20 @@ namespace Province.VRS.Forms
         {
             get { return this.DataFrame as CompetitorFrame; }
         }
+
+        /// <summary>
+        /// The frame's game, or, when the frame was not given one, the game of its schedule item.
+        /// </summary>
+        protected int GameID
+        {
+            get
+            {
+                if (CompetitorFrame.GameID != 0)
+                    return CompetitorFrame.GameID;
+                return GameScheduleIntf.ScheduleItem.GetGameIDByID(Connection, CompetitorFrame.ScheduleItemID);
+            }
+        }
+
 
         /// <summary>
         /// 加载代表团列表
@@ -62,7 +77,7 @@ namespace Province.VRS.Forms
                 }
                 else
                 {
-                    comboBox_Delegation.DataSource = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGrant_ByGameID(Connection.UserInfo.ID, CompetitorFrame.GameID));
+                    comboBox_Delegation.DataSource = Connection.GetData(GameManageIntf.Delegation.GetCommandText_ByGrant_ByGameID(Connection.UserInfo.ID, GameID));
                 }
                 comboBox_Delegation.DisplayMember = GameManageIntf.Delegation.ShortName.FieldName;
                 comboBox_Delegation.ValueMember = GameManageIntf.Delegation.ID.FieldName;

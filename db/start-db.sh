@@ -10,7 +10,8 @@ here=$(cd "$(dirname "$0")" && pwd)
 : "${PROVINCE_DB_USER:=province}"
 : "${PROVINCE_DB_PASSWORD:=province}"
 sock="$PROVINCE_DB_DIR/mysqld.sock"
-client=(mariadb --protocol=socket --socket="$sock" -uroot)
+# mariadb-install-db gives root and the user running it an account that logs in by the socket.
+client=(mariadb --protocol=socket --socket="$sock" -u"$(id -un)")
 
 if ! command -v mariadbd >/dev/null && [ ! -x /usr/sbin/mariadbd ]; then
   echo "mariadb-server is not installed (apt-get install mariadb-server)" >&2; exit 1

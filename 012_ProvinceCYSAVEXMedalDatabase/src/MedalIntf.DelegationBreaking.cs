@@ -321,7 +321,7 @@ namespace Province.CYSAVEX.Medal.Database
             // The recalculation runs as a stored procedure under the DelegationBreaking grant
             // code, so it is subject to the same permission as this table. It covers only the
             // given event item.
-            this.Execute(Connection, "DelegationRanking_CalcByEventItemID", GameMedalIntf.GrantCode.DelegationBreaking
+            this.Execute(Connection, "DelegationBreaking_CalcByEventItemID", GameMedalIntf.GrantCode.DelegationBreaking
                , AEventItemID);
         }
     }

@@ -82,6 +82,13 @@ namespace Synelix.Framework
     }
     public override void Dispose()
     {
+      // The work form was made for this frame and goes with it, so no window is left to the
+      // finalizer (Mono's ToolStripControlHost disposes its control from the finalizer and fails).
+      if (FWorkForm is IDisposable)
+      {
+        ((IDisposable)FWorkForm).Dispose();
+        FWorkForm = null;
+      }
       FrameworkGlobal.FrameManage.Remove(this);
       base.Dispose();
     }

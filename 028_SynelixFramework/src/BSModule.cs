@@ -76,6 +76,10 @@ namespace Synelix.Framework
 		/// </summary>
 		public override void Dispose()
 		{
+			// The lists own their items: clearing them disposes the child modules and the frames
+			// (with their work forms), so none of them is left to the finalizer.
+			ClearModules();
+			ClearFrames();
 			FrameworkGlobal.ModuleManage.Remove(this);
 			base.Dispose();
 		}

@@ -50,11 +50,15 @@ public class FrameGridView : DataGridView
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        // The header check box is disposed before the base grid.
-        FCheckBox.Dispose();
-        FCheckedList.Clear();
-        FCheckedList = null;
-        FCheckBox = null;
+        // The header check box is disposed before the base grid, and only on an explicit
+        // Dispose: from the finalizer it may already be gone (Mono's X11 driver then crashes).
+        if (disposing)
+        {
+            FCheckBox.Dispose();
+            FCheckedList.Clear();
+            FCheckedList = null;
+            FCheckBox = null;
+        }
         base.Dispose(disposing);
     }
 

@@ -16,6 +16,7 @@ namespace GameTests
             {
                 if (FStarted)
                     return;
+                TestDatabase.EnsureReady();
                 FrameworkGlobal.LimitLevel = LimitLevel.DataType.Work;
                 FrameworkGlobal.BusinessType = BusinessType.DataType.BusinessType1;
                 Synelix.Database.GlobalDatabase.Config_FilePath = Synelix.Enterprise.SysIO.GetApplicationPath(true);

@@ -1,0 +1,54 @@
+using System;
+using Province.CYSAVEX.Gather.Database;
+using Synelix.Database;
+using Xunit;
+
+namespace GameTests
+{
+    [Collection("Database")]
+    public class GatherRuleTests
+    {
+        /// <summary>
+        /// 011 成绩单 (MatchReport_Insert/_Update/_ControlState): a schedule item's match report is
+        /// made and edited while its event's result-gather switch is open; once the report is put
+        /// under protection (ControlState.Protected) edits are refused, and a closed gather switch
+        /// refuses new reports.
+        /// </summary>
+        [Fact]
+        public void ProtectedReportAndClosedGatherSwitchRefuseEdits()
+        {
+            WSConnection c = Db.Login();
+            int ev = Db.NewGameID(), si = ev;
+            try
+            {
+                Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_MaxNum, F_MaxMember, F_MaxAthlete, F_MaxMale, F_MaxFemale,"
+                    + " F_MaxTeamEntry, F_MaxTeamEntryInd, F_MaxTeamEntryGroup, F_MaxAthleteEntry, F_MaxAthleteEntryInd, F_MaxAthleteEntryGroup, F_MaxIndInTeam, F_MaxGroupInTeam,"
+                    + " F_HostException, F_TeamApplySwitch, F_TeamAuditSwitch, F_TeamAdminSwitch, F_EntryByNameApplySwitch, F_EntryByNameAuditSwitch, F_EntryByNameAdminSwitch,"
+                    + " F_EntryByEventApplySwitch, F_EntryByEventAuditSwitch, F_EntryByEventAdminSwitch, F_ResultGatherSwitch, F_ResultManageSwitch)"
+                    + " values (?, ?, 1, 'TJ', '田径', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, ev);
+                Db.Sql("insert into T_ScheduleItem (F_ID, F_Order, F_Name, F_EventID, F_EventItemID, F_ScheduleEventID, F_Round, F_GoldPoint, F_VenueID, F_StartTime, F_State, F_Protect)"
+                    + " values (?, 1, '男子100米决赛', ?, 0, 0, 1, 1, 0, sysdate, 0, 0)", si, ev);
+
+                int report = GameGatherIntf.MatchReport.Insert(c, si, 1, "成绩公告", 0, null, "", 0);
+                GameGatherIntf.MatchReport.Update(c, report, 1, "成绩公告(正式)", 0, "", 0);
+                GameGatherIntf.MatchReport.UpdateControlState(c, report, Game.Foundation.Database.ControlState.DataType.Protected);
+                Assert.Equal(Game.Foundation.Database.ControlState.DataType.Protected, GameGatherIntf.MatchReport.GetControlStateByID(c, report));
+
+                Exception refused = Assert.ThrowsAny<Exception>(() => GameGatherIntf.MatchReport.Update(c, report, 1, "改", 0, "", 0));
+                Assert.Contains("当前报表数据处于保护状态", refused.Message);
+                Assert.Equal("成绩公告(正式)", c.GetFieldValue("select F_Name from T_MatchReport where F_ID = ?", new object[] { report }).ToString());
+
+                Db.Sql("update T_Event set F_ResultGatherSwitch = 1 where F_ID = ?", ev);
+                refused = Assert.ThrowsAny<Exception>(() => GameGatherIntf.MatchReport.Insert(c, si, 2, "成绩公告2", 0, null, "", 0));
+                Assert.Contains("成绩采集开关已经关闭", refused.Message);
+                Assert.Equal(1, c.GetRecordCount("select F_ID from T_MatchReport where F_ScheduleItemID = ?", new object[] { si }));
+            }
+            finally
+            {
+                Db.Sql("delete from T_MatchReport where F_ScheduleItemID = ?", si);
+                Db.Sql("delete from T_ScheduleItem where F_ID = ?", si);
+                Db.Sql("delete from T_Event where F_ID = ?", ev);
+            }
+        }
+    }
+}

@@ -1,8 +1,9 @@
 <%@ Application Language="C#" %>
 <script runat="server">
 	// The site registers the handlers that CustomWebServer.Execute runs (Insert/Update/Delete and
-	// the other named methods), in the order the program's start registers them
-	// (ProgramGlobal.Start): the security interface first, then the implementations.
+	// the other named methods) and the information-diffusion trigger of the server's writes, as the
+	// program's start does (ProgramGlobal.Start): the security interface first, then the
+	// implementations.
 	void Application_Start(object sender, EventArgs e)
 	{
 		Synelix.Database.SecurityIntf.Register();
@@ -16,5 +17,14 @@
 		Province.CYSAVEX.Gather.Database.GameGatherImpl.Register();
 		Province.CYSAVEX.Schedule.Database.GameScheduleImpl.Register();
 		Province.CYSAVEX.GameResult.Database.GameResultImpl.Register();
+		Province.CYSAVEX.Medal.Database.GameMedalImpl.Register();
+		Province.CYSAVEX.Stat.Database.GameStatImpl.Register();
+		Synelix.InfoDiffusion.Database.InfoDiffusionImpl.Register();
+		Province.CYSAVEX.YearStat.Database.GameYearStatImpl.Register();
+		Synelix.Database.DatabaseServer.IDFImplType = typeof(Synelix.InfoDiffusion.Database.SynelixIDFImpl);
+		Synelix.Database.DatabaseServer.IDFActive = true;
+		Province.VRS.AT.Database.VRS_AT_Impl.Register();
+		Province.VRS.SW.Database.VRS_SW_Impl.Register();
+		Province.VRS.TK.Database.VRS_TK_Impl.Register();
 	}
 </script>

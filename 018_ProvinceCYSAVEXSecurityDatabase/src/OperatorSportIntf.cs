@@ -220,7 +220,7 @@ namespace Province.CYSAVEX.Security.Database
         {
             // Filters on the record ID and sorts by ID; only the first row returned is used.
             DataTable dtResult = Connection.GetData(
-                            CYSAVEXSecurityIntf.OperatorRegOrg.TableName,
+                            CYSAVEXSecurityIntf.OperatorApproveOrg.TableName,
                             StructureFields(),
                             new string[] { CYSAVEXSecurityIntf.OperatorRegOrg.ID.FieldName },
                             new object[] { AID },
@@ -238,7 +238,7 @@ namespace Province.CYSAVEX.Security.Database
         private void GetData(WDOleDbConnection Connection, Int32 AID)
         {
             DataTable dtResult = Connection.GetData(
-                            CYSAVEXSecurityIntf.OperatorRegOrg.TableName,
+                            CYSAVEXSecurityIntf.OperatorApproveOrg.TableName,
                             StructureFields(),
                             new string[] { CYSAVEXSecurityIntf.OperatorRegOrg.ID.FieldName },
                             new object[] { AID },
@@ -255,7 +255,7 @@ namespace Province.CYSAVEX.Security.Database
         {
             DataTable dtResult = DatabaseUtils.GetData(
                             Connection,
-                            CYSAVEXSecurityIntf.OperatorRegOrg.TableName,
+                            CYSAVEXSecurityIntf.OperatorApproveOrg.TableName,
                             StructureFields(),
                             new string[] { CYSAVEXSecurityIntf.OperatorRegOrg.ID.FieldName },
                             new object[] { AID },

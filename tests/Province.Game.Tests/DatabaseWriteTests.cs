@@ -10,7 +10,7 @@ namespace GameTests
 {
     /// <summary>
     /// 026's writes on the MariaDB of db/start-db.sh, with the program's settings and IDF switched on
-    /// as ProgramGlobal.Start leaves it (both tests write T_Subscriber, so they share this class).
+    /// as ProgramGlobal.Start leaves it (the tests all write T_Subscriber, so they share this class).
     /// </summary>
     [Collection("Database")]
     public class DatabaseWriteTests

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -13,14 +12,12 @@ namespace GameTests
     /// SOAP, on the host that web/start-web.sh starts (started here if it isn't running), at the
     /// address of the program's settings file.
     /// </summary>
+    [Collection("Database")]
     public class RemoteConnectionTests
     {
-        private const string AdminCode = "admin";
-        private const string AdminPassword = "admin";
-
         private static void StartWebHost()
         {
-            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "web", "start-web.sh"));
+            string script = Path.Combine(TestDatabase.RepoRoot, "web", "start-web.sh");
             using (Process p = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false }))
             {
                 Assert.True(p.WaitForExit(180000), "web/start-web.sh did not finish");
@@ -46,24 +43,22 @@ namespace GameTests
         [Fact]
         public void RemoteLoginReadsTheRowsThatTheLocalConnectionWrote()
         {
-            ProgramStart.Run();
+            WSConnection local = Db.Login();
             StartWebHost();
-            WSConnection local = new WSConnection();
-            local.Assign(GlobalDatabase.LocalConnection);
-            // Tools > 本地连接配置 > 远程: the same settings, the kind Remote (RemoteConnectionEditorForm).
+            // Tools > 本地连接配置 > 远程 (RemoteConnectionEditorForm): the same settings, the kind Remote.
             WSConnection remote = new WSConnection();
-            remote.Assign(GlobalDatabase.LocalConnection);
+            remote.Assign(local);
+            remote.UserInfo.Clear();
             remote.ConfigParams.ConnectionType = ConnectionInfo.ConnectionType.Remote;
 
-            Assert.Equal(UserLogin.DataType.OK, LogIn(local, AdminCode, AdminPassword));
             int left = SecurityIntf.Role.GetIDByCode(local, "Y9", 0);
             if (left != 0)
                 SecurityIntf.Role.Delete(local, new object[] { left });
             int id = SecurityIntf.Role.Insert(local, "Y9", "远程角色");
             try
             {
-                Assert.Equal(UserLogin.DataType.PasswordVerifyError, LogIn(remote, AdminCode, AdminPassword + "x"));
-                Assert.Equal(UserLogin.DataType.OK, LogIn(remote, AdminCode, AdminPassword));
+                Assert.Equal(UserLogin.DataType.PasswordVerifyError, LogIn(remote, "admin", "wrong"));
+                Assert.Equal(UserLogin.DataType.OK, LogIn(remote, "admin", "admin"));
                 Assert.Equal(id, SecurityIntf.Role.GetIDByCode(remote, "Y9"));
                 DataTable roles = remote.GetData(SecurityIntf.Role.GetCommandText());
                 Assert.Equal("远程角色", roles.Select("F_ID = " + id).Single()["F_Name"]);

@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using System.Linq;
+using Province.CYSAVEX.GameEntry.Database;
+using Province.CYSAVEX.GameManage.Database;
+using Synelix.Database;
+using Synelix.Framework;
+using Xunit;
+
+namespace GameTests
+{
+    [Collection("Database")]
+    public class GameEntryTests
+    {
+        /// <summary>
+        /// 007-009 年度设置 as YearEditForm saves it (YearFrame.Insert/Update: YearIntf over the LOCAL
+        /// connection to GameManageImpl's Year_Insert/Year_Update) and YearFrame lists it
+        /// (YearIntf.GetCommandText).
+        /// </summary>
+        [Fact]
+        public void AYearIsAddedChangedAndListedThroughTheYearTable()
+        {
+            WSConnection c = Db.Login();
+            int id = 0;
+            Func<object> listed = () => c.GetData(GameManageIntf.Year.GetCommandText()).Rows.Cast<DataRow>()
+                .Where(r => Convert.ToInt32(r["F_ID"]) == id).Select(r => r["F_Year"]).SingleOrDefault();
+            try
+            {
+                id = GameManageIntf.Year.Insert(c, 2031);
+                Assert.Equal(2031, Convert.ToInt32(listed()));
+                GameManageIntf.Year.Update(c, id, 2032);
+                Assert.Equal(2032, Convert.ToInt32(listed()));
+            }
+            finally
+            {
+                Db.Sql("delete from T_Year where F_ID = ?", id);
+            }
+        }
+
+        /// <summary>
+        /// 004-006 运动员 申请: AthleteFrame.Insert's call (AthleteIntf.Insert -> GameEntryImpl
+        /// Athlete_Insert, which checks the operator's delegation and sport grants and the card's
+        /// issuing office against the delegation's unit) puts the athlete on the apply page
+        /// (GetCommandText_ByApplyOperatorID_ByState_ByGameID, Apply); 提交 (ApplyRefer) moves it to
+        /// the refer-for-audit page. An issuing office of another place is refused.
+        /// </summary>
+        [Fact]
+        public void AnAthleteAddedOnTheApplyPageMovesToReferForAuditWhenSubmitted()
+        {
+            WSConnection c = Db.Login();
+            int game = Db.NewGameID(), ev = game, sport = game, nation = game, regOrg = game, del = 0, id = 0;
+            Func<DataFlowState2.DataType, DataRow[]> page = st => c.GetData(GameEntryIntf.Athlete.GetCommandText_ByApplyOperatorID_ByState_ByGameID(
+                c.ProviderType, c.UserInfo.ID, st, game)).Rows.Cast<DataRow>().ToArray();
+            try
+            {
+                Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_MaxNum, F_MaxMember, F_MaxAthlete, F_MaxMale, F_MaxFemale,"
+                    + " F_MaxTeamEntry, F_MaxTeamEntryInd, F_MaxTeamEntryGroup, F_MaxAthleteEntry, F_MaxAthleteEntryInd, F_MaxAthleteEntryGroup, F_MaxIndInTeam, F_MaxGroupInTeam,"
+                    + " F_HostException, F_TeamApplySwitch, F_TeamAuditSwitch, F_TeamAdminSwitch, F_EntryByNameApplySwitch, F_EntryByNameAuditSwitch, F_EntryByNameAdminSwitch,"
+                    + " F_EntryByEventApplySwitch, F_EntryByEventAuditSwitch, F_EntryByEventAdminSwitch, F_ResultGatherSwitch, F_ResultManageSwitch)"
+                    + " values (?, ?, 1, 'TJ', '田径', ?, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, game, sport);
+                Db.Sql("insert into T_Nation (F_ID, F_Order, F_Name) values (?, 1, '汉族')", nation);
+                Db.Sql("insert into T_RegOrg (F_ID, F_Order, F_OrgID) values (?, 1, 1)", regOrg);
+                Db.Sql("insert into T_OperatorRegOrg (F_ID, F_OperatorID, F_RelationOrgID) values (?, ?, ?)", regOrg, c.UserInfo.ID, regOrg);
+                Db.Sql("insert into T_OperatorSport (F_ID, F_OperatorID, F_SportID) values (?, ?, ?)", sport, c.UserInfo.ID, sport);
+                del = GameManageIntf.Delegation.Insert(c, game, 1, "X", "代表团X" + game, "代表团X", 1, 0, 0);
+                Func<string, int> insert = grantDept => GameEntryIntf.Athlete.Insert(c, "11010120000101001X", "张三", 1, new DateTime(2000, 1, 1), nation,
+                    grantDept, "", "", 170, 60, DBNull.Value, "", 0, 0, del, ev, 0, "", c.UserInfo.ID, null, null, game);
+
+                Exception refused = Assert.ThrowsAny<Exception>(() => insert("外地公安局"));
+                Assert.Contains("非代表团所在地户口", refused.Message);
+
+                id = insert("系统公安局");
+                DataRow row = Assert.Single(page(DataFlowState2.DataType.Apply));
+                Assert.Equal(new object[] { id, "张三", "代表团X", "田径", "汉族", "申请中" },
+                    new[] { Convert.ToInt32(row["F_ID"]), row["F_Name"], row["F_DelegationName"], row["F_EventName"], row["F_NationName"], row["F_StateName"] });
+
+                GameEntryIntf.Athlete.ApplyRefer(c, id);
+                Assert.Empty(page(DataFlowState2.DataType.Apply));
+                Assert.Equal("待审核", Assert.Single(page(DataFlowState2.DataType.ReferForAudit))["F_StateName"]);
+            }
+            finally
+            {
+                Db.Sql("delete from T_Athlete where F_GameID = ?", game);
+                Db.Sql("delete from T_Delegation where F_GameID = ?", game);
+                Db.Sql("delete from T_Event where F_ID = ?", ev);
+                Db.Sql("delete from T_Nation where F_ID = ?", nation);
+                Db.Sql("delete from T_RegOrg where F_ID = ?", regOrg);
+                Db.Sql("delete from T_OperatorRegOrg where F_ID = ?", regOrg);
+                Db.Sql("delete from T_OperatorSport where F_ID = ?", sport);
+            }
+        }
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using iTextSharp.text.pdf;
+using Synelix.Database;
+using Synelix.Framework;
+using Synelix.Report;
+using Synelix.Report.Preview;
+using Xunit;
+
+namespace GameTests
+{
+    public class ReportTests
+    {
+        private const int Header = 3, Data = 4; // a new page's last master header row and its master data row
+
+        /// <summary>
+        /// The print path: a frame's data reaches a new report through the print frame the
+        /// program registers (FrameworkGlobal.PrintFrameType, built as BSDataSetFrame.DoPrintReport
+        /// builds it); a page is laid out over it as the designer's wizard lays one out.
+        /// </summary>
+        private static GridReport BuildOrgReport()
+        {
+            ProgramStart.Run();
+            var frame = new BSDataSetFrame();
+            frame.TableIntf = SecurityIntf.Org;
+            frame.Caption = "机构";
+            frame.Connection = GlobalDatabase.LocalConnection;
+            DataTable table = frame.LocalDataSet.Tables.Add("T_Org");
+            table.Columns.Add("F_Code");
+            table.Columns.Add("F_Name");
+            table.Rows.Add("001", "田径队");
+            table.Rows.Add("002", "游泳队");
+
+            var print = (PrintFrame)FrameworkGlobal.PrintFrameType.Assembly.CreateInstance(FrameworkGlobal.PrintFrameType.FullName,
+                false, BindingFlags.Default, null, new object[] { frame }, null, null);
+            var report = new GridReport();
+            print.LoadReportDataSet(report);
+            Synelix.Report.DataSet.DataTableItem item = report.DataSet.SourceList[0];
+
+            report.DataSet.Tables.Add("Org", "", "", item.TableName);
+            ReportPage page = report.Pages.Add();
+            page.MasterDataBand.DataSource = "Org";
+            for (int c = 0; c < 2; c++)
+            {
+                page.CellOf(Header, c).Text = item[c].DisplayName;
+                page.CellOf(Data, c).CellType = ReportCellType.DataType.DataSource;
+                page.CellOf(Data, c).DataSource = "Org";
+                page.CellOf(Data, c).DataColumn = item[c].ColumnName;
+            }
+            return report;
+        }
+
+        private static string[] RowText(ReportPage page, int row)
+        {
+            return new[] { page.CellOf(row, 0).Text, page.CellOf(row, 1).Text };
+        }
+
+        [Fact]
+        public void PrintFrameDataLaysOutUnderItsFieldTitlesOneRowPerDataRow()
+        {
+            GridReport report = BuildOrgReport();
+            using (PreviewReport preview = report.CreatePreviewReport())
+            {
+                Assert.Null(report.Compiler.CompileErrors);
+                Assert.Equal(new[] { "代码", "名称" }, RowText(preview.Pages[0], Header));
+                Assert.Equal(new[] { "001", "田径队" }, RowText(preview.Pages[0], Data));
+                Assert.Equal(new[] { "002", "游泳队" }, RowText(preview.Pages[0], Data + 1));
+            }
+        }
+
+        /// <summary>
+        /// DesignCompiler (the program's ReportCompilerType) compiles the report's before-print
+        /// event and an expression cell with Mono's CodeDom C# compiler; both run on the report.
+        /// </summary>
+        [Fact]
+        public void DesignCompilerCompilesAndRunsTheReportEventCode()
+        {
+            GridReport report = BuildOrgReport();
+            Assert.IsType<Synelix.Report.Design.DesignCompiler>(report.Compiler);
+            report.Pages[0].CellOf(Data, 0).CellType = ReportCellType.DataType.Expression;
+            report.Pages[0].CellOf(Data, 0).Text = "\"No.\" + (Org.RowIndex + 1)";
+            report.BeforePrintEvent = "SynelixReport.Pages[0].CellOf(0, 0).Text = \"机构名单\" + Org.RowCount;";
+            using (PreviewReport preview = report.CreatePreviewReport())
+            {
+                Assert.Null(report.Compiler.CompileErrors);
+                Assert.Equal("机构名单2", preview.Pages[0].CellOf(0, 0).Text);
+                Assert.Equal(new[] { "No.1", "田径队" }, RowText(preview.Pages[0], Data));
+                Assert.Equal(new[] { "No.2", "游泳队" }, RowText(preview.Pages[0], Data + 1));
+            }
+        }
+
+        /// <summary>
+        /// The preview form's export menu: a filter from ReportGlobal.FilterRegistry exports the
+        /// previewed report to a file, here as HTML and as PDF (the Chinese cells in a font of the
+        /// fonts folder that has Chinese glyphs); both files hold the cell values.
+        /// </summary>
+        [Fact]
+        public void PreviewExportsThroughTheRegisteredHTMLAndPDFFilters()
+        {
+            GridReport report = BuildOrgReport();
+            foreach (ReportCell cell in new[] { report.Pages[0].CellOf(Header, 0), report.Pages[0].CellOf(Header, 1), report.Pages[0].CellOf(Data, 1) })
+                cell.Font.Name = "Droid Sans Fallback"; // the codes stay in the default font, which Mono draws in DejaVu Sans
+            string html = Path.Combine(Path.GetTempPath(), "ReportTests.html"), pdf = Path.Combine(Path.GetTempPath(), "ReportTests.pdf");
+            using (PreviewReport preview = report.CreatePreviewReport())
+            {
+                foreach (string filterName in new[] { "HTMLFilter", "PDFFilter" })
+                    using (Synelix.Report.Filter.ReportFilter filter = ReportGlobal.FilterRegistry.ItemOf(filterName).CreateInstance())
+                    {
+                        filter.Report = preview;
+                        filter.ExportToFile(filterName == "PDFFilter" ? pdf : html);
+                    }
+            }
+            string htmlText = WebUtility.HtmlDecode(File.ReadAllText(html, Encoding.UTF8));
+            string pdfText = PdfPageText(pdf);
+            foreach (string value in new[] { "名称", "001", "田径队", "002", "游泳队" })
+            {
+                Assert.Contains(value, htmlText);
+                Assert.Contains(value, pdfText);
+            }
+        }
+
+        /// <summary>
+        /// The text shown on the PDF's one page: each shown string's glyph codes mapped back to
+        /// characters through the font's ToUnicode table.
+        /// </summary>
+        private static string PdfPageText(string fileName)
+        {
+            var reader = new PdfReader(fileName);
+            Assert.Equal(1, reader.NumberOfPages);
+            var toUnicode = new Dictionary<int, char>();
+            PdfDictionary fonts = reader.GetPageN(1).GetAsDict(PdfName.Resources).GetAsDict(PdfName.Font);
+            foreach (PdfName key in fonts.Keys)
+            {
+                var map = (PrStream)PdfReader.GetPdfObject(fonts.GetAsDict(key).Get(PdfName.Tounicode));
+                string cmap = Encoding.ASCII.GetString(PdfReader.GetStreamBytes(map));
+                foreach (Match m in Regex.Matches(cmap, "<([0-9a-fA-F]{4})>\\s*<([0-9a-fA-F]{4})>\\s*<([0-9a-fA-F]{4})>"))
+                    for (int g = Convert.ToInt32(m.Groups[1].Value, 16), u = Convert.ToInt32(m.Groups[3].Value, 16); g <= Convert.ToInt32(m.Groups[2].Value, 16); g++, u++)
+                        toUnicode[g] = (char)u;
+            }
+            var text = new StringBuilder();
+            var tokens = new PrTokeniser(reader.GetPageContent(1));
+            while (tokens.NextToken())
+                if (tokens.TokenType == PrTokeniser.TK_STRING)
+                {
+                    byte[] codes = Encoding.GetEncoding(28591).GetBytes(tokens.StringValue);
+                    for (int i = 0; i + 1 < codes.Length; i += 2)
+                        text.Append(toUnicode[codes[i] << 8 | codes[i + 1]]);
+                    text.Append('|');
+                }
+            return text.ToString();
+        }
+    }
+}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Runtime.CompilerServices;
 using System.Xml;
 using Synelix.Enterprise;
 
@@ -63,8 +64,10 @@ namespace Synelix.Database
         /// <summary>
         /// All three WriteLog overloads append one Log element with the same six attributes
         /// (Method, Operate, Position, Description, Message, Time), and the HTML output reads those
-        /// names back, so keep them in step.
+        /// names back, so keep them in step. They run one at a time (the web service's requests
+        /// write the one log from several threads).
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void WriteLog(string AMethodName, ServerOperate.OperateType AOperateType, string APosition,
             string ADescription, string AMessage)
         {
@@ -84,6 +87,7 @@ namespace Synelix.Database
         /// Builds the description from the operation text and the position, for example "查询" and
         /// "用户表" give "查询用户表错误", and puts the error text after the "错误信息:" prefix.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void WriteLog(string AMethodName, ServerOperate.OperateType AOperateType, string APosition,
             string AErrorMsg)
         {
@@ -103,6 +107,7 @@ namespace Synelix.Database
         /// Records only the exception's Message, not its type or stack trace; a null exception
         /// throws here instead of writing an entry.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void WriteLog(string AMethodName, ServerOperate.OperateType AOperateType, string APosition,
             Exception AException)
         {

@@ -140,7 +140,7 @@ namespace Province.CYSAVEX.Medal.Database
 			FRecordTypeName = FieldParams.Add("F_RecordTypeName", typeof(System.Int32), 0, "纪录", 4, ContentAlignment.MiddleCenter);
 			FBreakingType = FieldParams.Add("F_BreakingType", typeof(System.Int32));
 			FBreakingTypeName = FieldParams.Add("F_BreakingTypeName", typeof(System.Int32), 0, "类型", 4, ContentAlignment.MiddleCenter);
-			FRecordName = FieldParams.Add("F_RecordName", typeof(System.Int32), 0, "纪录名称", 4, ContentAlignment.MiddleCenter);
+			FRecordName = FieldParams.Add("F_RecordName", typeof(System.String), 20, "纪录名称", 4, ContentAlignment.MiddleCenter);
 			FDate = FieldParams.Add("F_Date", typeof(System.DateTime), 0, "日期", 4);
 			// Gold, silver, bronze and score are Single with a "0.00" format, so fractional
 			// credits are kept and shown with two decimals; 1.5 displays as 1.50.

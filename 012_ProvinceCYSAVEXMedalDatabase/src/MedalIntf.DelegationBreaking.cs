@@ -87,8 +87,8 @@ namespace Province.CYSAVEX.Medal.Database
             FBreakingType  = FieldParams.Add("F_BreakingType" , typeof(Int32));
             FBreakingTypeName = FieldParams.Add("F_BreakingTypeName", typeof(Int32)
                                                , 0, "类型", 4, ContentAlignment.MiddleCenter);
-            FRecordName    = FieldParams.Add("F_RecordName"   , typeof(Int32)
-                                               , 0, "纪录名称", 4, ContentAlignment.MiddleCenter);
+            FRecordName    = FieldParams.Add("F_RecordName"   , typeof(String)
+                                               , 20, "纪录名称", 4, ContentAlignment.MiddleCenter);
             FProperty      = FieldParams.Add("F_Property"     , typeof(Int32));
             FPropertyName  = FieldParams.Add("F_PropertyName" , typeof(String),     0, "来源"    ,4);
             FDate          = FieldParams.Add("F_Date"         , typeof(DateTime),   0, "日期"    ,4);

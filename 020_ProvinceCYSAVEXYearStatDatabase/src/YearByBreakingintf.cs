@@ -245,7 +245,7 @@ namespace Province.CYSAVEX.YearStat.Database
             this.FRecordTypeName = this.FieldParams.Add("F_RecordTypeName", typeof(int), 0, "纪录", 4);
             this.FBreakingType = this.FieldParams.Add("F_BreakingType", typeof(int));
             this.FBreakingTypeName = this.FieldParams.Add("F_BreakingTypeName", typeof(int), 0, "类型", 4);
-            this.FRecordName = this.FieldParams.Add("F_RecordName", typeof(int), 0, "纪录名称", 4);
+            this.FRecordName = this.FieldParams.Add("F_RecordName", typeof(string), 20, "纪录名称", 4);
             this.FProperty = this.FieldParams.Add("F_Property", typeof(int));
             this.FPropertyName = this.FieldParams.Add("F_PropertyName", typeof(string), 0, "来源", 4);
             this.FDate = this.FieldParams.Add("F_Date", typeof(System.DateTime), 0, "日期", 4);

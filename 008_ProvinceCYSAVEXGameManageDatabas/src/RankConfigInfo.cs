@@ -36,64 +36,14 @@ namespace Province.CYSAVEX.GameManage.Database
 		public float Multi3;
 
 		public RankConfigInfo(WDOleDbConnection Connection, int AID)
+			: this()
 		{
-			ID = 0;
-			EventID = 0;
-			Rank = 0;
-			Gold = 0;
-			Silver = 0;
-			Bronze = 0;
-			Score = 0;
-			Prop1 = 0;
-			Gold1 = 0;
-			Silver1 = 0;
-			Bronze1 = 0;
-			Score1 = 0;
-			Multi1 = 0;
-			Prop2 = 0;
-			Gold2 = 0;
-			Silver2 = 0;
-			Bronze2 = 0;
-			Score2 = 0;
-			Multi2 = 0;
-			Prop3 = 0;
-			Gold3 = 0;
-			Silver3 = 0;
-			Bronze3 = 0;
-			Score3 = 0;
-			Multi3 = 0;
-
 			GetInfo(Connection, AID);
 		}
 
 		public RankConfigInfo(WDOleDbConnection Connection, int AEventID, int ARank)
+			: this()
 		{
-			ID = 0;
-			EventID = 0;
-			Rank = 0;
-			Gold = 0;
-			Silver = 0;
-			Bronze = 0;
-			Score = 0;
-			Prop1 = 0;
-			Gold1 = 0;
-			Silver1 = 0;
-			Bronze1 = 0;
-			Score1 = 0;
-			Multi1 = 0;
-			Prop2 = 0;
-			Gold2 = 0;
-			Silver2 = 0;
-			Bronze2 = 0;
-			Score2 = 0;
-			Multi2 = 0;
-			Prop3 = 0;
-			Gold3 = 0;
-			Silver3 = 0;
-			Bronze3 = 0;
-			Score3 = 0;
-			Multi3 = 0;
-
 			GetInfo(Connection, AEventID, ARank);
 		}
 

@@ -47,6 +47,7 @@ namespace Synelix.Framework.Win
 
             if (result == UserLogin.DataType.OK)
             {
+                GlobalDatabase.LocalConnection.UserInfo.Password = this.TextBox_NewPassword.Text;
                 MessageBox.Show(this, "密码修改成功！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.DialogResult = DialogResult.OK;
                 this.Close();

@@ -938,9 +938,10 @@ namespace Synelix.Framework.Win
 			{
                 if (frmConfig.ShowSelect(conn, this) == DialogResult.OK)
 				{
-					conn.ConfigParams.ConnectionType = frmConfig.ConnectionType;
-
-					conn.ShowDesign(Title);
+					if (frmConfig.ConnectionType == ConnectionInfo.ConnectionType.Local)
+						conn.ShowLocalDesign(Title);
+					else
+						conn.ShowRemoteDesign(Title);
 				}
 			}
 		}

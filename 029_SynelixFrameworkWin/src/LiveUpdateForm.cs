@@ -73,12 +73,13 @@ namespace Synelix.Framework.Win
                 return;
             }
             // The updater copies update\* over the program files and then starts the program
-            // named by its argument, so this program has to end first.
+            // named by its argument, so this program has to end first: the result OK tells the
+            // main form to close itself.
             Process process = new Process();
             process.StartInfo.FileName = updater;
             process.StartInfo.Arguments = "\"" + Path.GetFileName(Application.ExecutablePath) + "\"";
             process.Start();
-            Application.Exit();
+            this.DialogResult = DialogResult.OK;
         }
 
         private void Button_Close_Click(object sender, EventArgs e)
@@ -110,7 +111,6 @@ namespace Synelix.Framework.Win
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.ListBox_Message.FormattingEnabled = true;
             this.ListBox_Message.HorizontalScrollbar = true;
-            this.ListBox_Message.ItemHeight = 12;
             this.ListBox_Message.Location = new System.Drawing.Point(12, 12);
             this.ListBox_Message.Name = "ListBox_Message";
             this.ListBox_Message.Size = new System.Drawing.Size(440, 244);

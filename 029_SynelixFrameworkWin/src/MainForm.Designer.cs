@@ -1555,7 +1555,7 @@ namespace Synelix.Framework.Win
 		{
 			LiveUpdateForm liveUpdate = new LiveUpdateForm(GlobalDatabase.LocalConnection);
 
-			liveUpdate.ShowDialog();
+			if (liveUpdate.ShowDialog() == DialogResult.OK) this.Close();
 		}
 
 		private void MenuItem_Tools_Licence_Click(object sender, System.EventArgs e)
@@ -1619,7 +1619,7 @@ namespace Synelix.Framework.Win
                             {
                                 LiveUpdateForm liveUpdate = new LiveUpdateForm(GlobalDatabase.LocalConnection);
 
-                                liveUpdate.ShowDialog();
+                                if (liveUpdate.ShowDialog() == DialogResult.OK) this.Close();
                             }
                         }
                     }

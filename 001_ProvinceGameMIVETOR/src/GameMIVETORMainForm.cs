@@ -11,5 +11,13 @@ namespace Province.Game.MIVETOR
         public GameMIVETORMainForm()
         {
         }
+
+        /// <summary>
+        /// 登录后模块树的根节点显示操作员所属单位
+        /// </summary>
+        protected override void ShowCaptionInfo()
+        {
+            MasterModule.Caption = Synelix.Database.GlobalDatabase.LocalConnection.UserInfo.OrgName;
+        }
     }
 }

@@ -1619,7 +1619,8 @@ namespace Synelix.Framework.Win
                             {
                                 LiveUpdateForm liveUpdate = new LiveUpdateForm(GlobalDatabase.LocalConnection);
 
-                                if (liveUpdate.ShowDialog() == DialogResult.OK) this.Close();
+                                // Closed once the login that runs this has finished with the window.
+                                if (liveUpdate.ShowDialog() == DialogResult.OK) this.BeginInvoke(new MethodInvoker(this.Close));
                             }
                         }
                     }

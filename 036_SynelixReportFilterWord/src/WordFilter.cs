@@ -133,6 +133,8 @@ namespace Synelix.Report.Filter.Word
             {
                 object theMissing = System.Reflection.Missing.Value;
                 FWordApplication.Quit(ref theMissing, ref theMissing, ref theMissing);
+                // Only Word's COM object has a reference to release (not the plain Word of stubs/Office).
+                if (System.Runtime.InteropServices.Marshal.IsComObject(FWordApplication))
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(FWordApplication);            
                 FWordDocument = null;
                 FWordDocuments = null;

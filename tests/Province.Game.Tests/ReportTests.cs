@@ -126,6 +126,26 @@ namespace GameTests
         }
 
         /// <summary>
+        /// The Word filter exports the previewed report through Word's document (here the
+        /// stand-in of stubs/Office, which saves the text of the document's table cells); each row's
+        /// cells come out in order.
+        /// </summary>
+        [Fact]
+        public void PreviewExportsThroughTheRegisteredWordFilter()
+        {
+            string doc = Path.Combine(Path.GetTempPath(), "ReportTests.doc");
+            using (PreviewReport preview = BuildOrgReport().CreatePreviewReport())
+            using (Synelix.Report.Filter.ReportFilter filter = ReportGlobal.FilterRegistry.ItemOf("WordFilter").CreateInstance())
+            {
+                filter.Report = preview;
+                filter.ExportToFile(doc);
+            }
+            string text = File.ReadAllText(doc, Encoding.UTF8);
+            foreach (string row in new[] { "代码\t名称", "001\t田径队", "002\t游泳队" })
+                Assert.Contains(row, text);
+        }
+
+        /// <summary>
         /// The text shown on the PDF's one page: each shown string's glyph codes mapped back to
         /// characters through the font's ToUnicode table.
         /// </summary>

@@ -3,6 +3,7 @@ using iTextSharp.text.pdf;
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Synelix.Report;
 using Synelix.Enterprise;
@@ -182,6 +183,19 @@ namespace Synelix.Report.Filter.PDF
             else
             {
                 _basefont = _aaa.BaseFont;
+            }
+
+            // 字体本身缺少要显示的文字(如宋体以无中文的DejaVu Sans代替)的场合，同字体不存在一样使用内嵌的华文宋体
+            if (_encoding == "Identity-H" && !s.All(c => _basefont.CharExists(c)))
+            {
+                iTextFontName = "STSong-Light" + (base.Font.Bold ? (base.Font.Italic ? ",BoldItalic" : ",Bold") : (base.Font.Italic ? ",Italic" : ""));
+                _encoding = "UniGB-UCS2-H";
+                _basefont = FPDFFontList.BaseFontOf(iTextFontName, _encoding);
+                if (Object.ReferenceEquals(_basefont, null))
+                {
+                    _basefont = BaseFont.CreateFont(iTextFontName, _encoding, false);
+                    FPDFFontList.Add(iTextFontName, _encoding, _basefont);
+                }
             }
 
             FPDFContentByte.BeginText();

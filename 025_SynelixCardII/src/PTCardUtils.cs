@@ -35,7 +35,7 @@ namespace Synelix.CardII
         public static IntPtr CardII_LoadLibrary()
         {
             IntPtr LibHandle = Synelix.Enterprise.Win32.LoadLibrary(PT_API_Name);
-            if ((Int32)LibHandle <= 0)
+            if (LibHandle == IntPtr.Zero)
             {
                 throw new Exception(String.Format(MSG_Library_Load_Failed, PT_API_Name));
             }

@@ -439,10 +439,10 @@ namespace Province.CYSAVEX.GameEntry.Database
             // is rejected exactly like a missing photo unless empty photos are allowed.
             if (!object.ReferenceEquals(APhoto, null) && APhoto is byte[])
             {
-                // The limit is in kilobytes and any negative value turns the size check off.
+                // The limit is in kilobytes and 0 (or a negative value) turns the size check off.
                 // Example: a limit of 200 allows up to 204800 bytes, so a 204801-byte photo
-                // throws. A limit of 0 rejects every non-empty photo.
-                if ((intAllowSize >= 0) && (((byte[])APhoto).Length > intAllowSize * 1024))
+                // throws.
+                if ((intAllowSize > 0) && (((byte[])APhoto).Length > intAllowSize * 1024))
                 {
                     throw (new Exception(string.Format("照片超出最大限制值[{0}K]!", intAllowSize)));
                 }

@@ -1307,9 +1307,9 @@ namespace Province.CYSAVEX.GameEntry.Win
             object photo = this.Photo;
             if (!object.ReferenceEquals(photo, null) && photo is byte[])
             {
-                // A negative size setting turns the limit off, while zero rejects any photo with
-                // content. The setting is in kilobytes: 50 allows up to 51200 bytes.
-                if (FConfigParams.Athlete_PhotoSize >= 0 &&
+                // A size setting of 0 (or a negative one) turns the limit off. The setting is in
+                // kilobytes: 50 allows up to 51200 bytes.
+                if (FConfigParams.Athlete_PhotoSize > 0 &&
                     ((byte[])photo).Length > FConfigParams.Athlete_PhotoSize * 1024)
                 {
                     throw new Exception(string.Format("照片超出最大限制值[{0}K]!", FConfigParams.Athlete_PhotoSize));

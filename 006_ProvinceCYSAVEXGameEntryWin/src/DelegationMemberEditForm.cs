@@ -510,8 +510,8 @@ namespace Province.CYSAVEX.GameEntry.Win
             }
             else if (photo is byte[])
             {
-                // The setting is in kilobytes; a negative value turns the limit off.
-                if (FConfigParams.Delegation_PhotoSize >= 0 &&
+                // The setting is in kilobytes; 0 (or a negative value) turns the limit off.
+                if (FConfigParams.Delegation_PhotoSize > 0 &&
                     ((byte[])photo).Length > FConfigParams.Delegation_PhotoSize * 1024)
                 {
                     throw new Exception(string.Format("照片超出最大限制值[{0}K]!", FConfigParams.Delegation_PhotoSize));

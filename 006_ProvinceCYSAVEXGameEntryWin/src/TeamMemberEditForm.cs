@@ -578,9 +578,10 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             base.DoShowControlsState();
 
-            // The identity fields are typed in only when the source is manual input; with the
-            // card reader as source they come from the card.
-            bool input = FConfigParams.Team_Source == TeamMemberSourceType.DataType.Input;
+            // The identity fields are typed in only when the source is manual input, and not in
+            // view mode; with the card reader as source they come from the card.
+            bool input = FConfigParams.Team_Source == TeamMemberSourceType.DataType.Input &&
+                OperationMode != DataOperatorType.DataType.Property;
             textBox_Code.ReadOnly = !input;
             textBox_Name.ReadOnly = !input;
             comboBox_Gender.Enabled = input;

@@ -510,8 +510,8 @@ namespace Province.CYSAVEX.GameEntry.Win
             }
             else if (photo is byte[])
             {
-                // The setting is in kilobytes; a negative value turns the limit off.
-                if (FConfigParams.Delegation_PhotoSize >= 0 &&
+                // The setting is in kilobytes; 0 (or a negative value) turns the limit off.
+                if (FConfigParams.Delegation_PhotoSize > 0 &&
                     ((byte[])photo).Length > FConfigParams.Delegation_PhotoSize * 1024)
                 {
                     throw new Exception(string.Format("照片超出最大限制值[{0}K]!", FConfigParams.Delegation_PhotoSize));
@@ -523,9 +523,10 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             base.DoShowControlsState();
 
-            // The identity fields are typed in only when the source is manual input; with the
-            // card reader as source they come from the card.
-            bool input = FConfigParams.Delegation_Source == DelegationMemberSourceType.DataType.Input;
+            // The identity fields are typed in only when the source is manual input, and not in
+            // view mode; with the card reader as source they come from the card.
+            bool input = FConfigParams.Delegation_Source == DelegationMemberSourceType.DataType.Input &&
+                OperationMode != DataOperatorType.DataType.Property;
             textBox_Code.ReadOnly = !input;
             textBox_Name.ReadOnly = !input;
             comboBox_Gender.Enabled = input;

@@ -565,8 +565,8 @@ namespace Province.CYSAVEX.GameEntry.Win
             }
             else if (photo is byte[])
             {
-                // The setting is in kilobytes; a negative value turns the limit off.
-                if (FConfigParams.Team_PhotoSize >= 0 &&
+                // The setting is in kilobytes; 0 (or a negative value) turns the limit off.
+                if (FConfigParams.Team_PhotoSize > 0 &&
                     ((byte[])photo).Length > FConfigParams.Team_PhotoSize * 1024)
                 {
                     throw new Exception(string.Format("照片超出最大限制值[{0}K]!", FConfigParams.Team_PhotoSize));
@@ -578,9 +578,10 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             base.DoShowControlsState();
 
-            // The identity fields are typed in only when the source is manual input; with the
-            // card reader as source they come from the card.
-            bool input = FConfigParams.Team_Source == TeamMemberSourceType.DataType.Input;
+            // The identity fields are typed in only when the source is manual input, and not in
+            // view mode; with the card reader as source they come from the card.
+            bool input = FConfigParams.Team_Source == TeamMemberSourceType.DataType.Input &&
+                OperationMode != DataOperatorType.DataType.Property;
             textBox_Code.ReadOnly = !input;
             textBox_Name.ReadOnly = !input;
             comboBox_Gender.Enabled = input;

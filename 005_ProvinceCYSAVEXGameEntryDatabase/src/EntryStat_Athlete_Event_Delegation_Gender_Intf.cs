@@ -79,7 +79,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // name, total, men, women. Together with the fields from base.DoCreate, this count is
             // what CreateParams tests before it adds the per-team columns.
             FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序", 4);
-            FName = FieldParams.Add("F_Name", typeof(string), 0, "代表团", 4);
+            FName = FieldParams.Add("F_Name", typeof(string), 0, "项目", 4);
 
             FTotal = FieldParams.Add("F_Total", typeof(int), 0, "合计", 4);
             FMale = FieldParams.Add("F_Male", typeof(int), 0, "男", 4);

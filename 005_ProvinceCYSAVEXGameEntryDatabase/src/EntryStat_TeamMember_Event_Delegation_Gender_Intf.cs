@@ -17,7 +17,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private FieldParam FName;
         /// summary
         /// type: field
-        /// DisplayName: 代表团
+        /// DisplayName: 项目
         /// FieldName: Name
         /// FieldType: string
         /// /summary
@@ -81,7 +81,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // F_Total, F_Male, F_Female) are the aliases the generated SQL uses, so renaming one
             // here renames it in every query below.
             FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序", 4);
-            FName = FieldParams.Add("F_Name", typeof(string), 0, "代表团", 4);  
+            FName = FieldParams.Add("F_Name", typeof(string), 0, "项目", 4);  
             FTotal = FieldParams.Add("F_Total", typeof(int), 0, "合计", 4);                      
             FMale = FieldParams.Add("F_Male", typeof(int), 0, "男", 4);
             FFemale = FieldParams.Add("F_Female", typeof(int), 0, "女", 4);

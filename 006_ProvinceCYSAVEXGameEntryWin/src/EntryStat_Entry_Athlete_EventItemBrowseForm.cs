@@ -146,7 +146,7 @@ namespace Province.CYSAVEX.GameEntry.Win
       }
       if (checkBox_Name.Checked)
       {
-        _Condition += " and " + GameEntryIntf.Athlete.Code.FieldName + " like '%" + AthleteName.Replace("'", "''") + "%'";
+        _Condition += " and " + GameEntryIntf.Athlete.Name.FieldName + " like '%" + AthleteName.Replace("'", "''") + "%'";
       }
       return _Condition;
     }

@@ -117,7 +117,7 @@ namespace System.Data.OleDb
             inner.Connection = FConnection.Inner;
             OleDbTransaction transaction = Transaction;
             inner.Transaction = transaction == null ? null : transaction.Inner;
-            inner.CommandText = FCommandText;
+            inner.CommandText = OracleOuterJoin.Rewrite(FCommandText);
             inner.CommandTimeout = FCommandTimeout;
             inner.CommandType = FCommandType;
             foreach (OleDbParameter parameter in FParameters)

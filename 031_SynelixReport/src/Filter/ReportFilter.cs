@@ -638,12 +638,12 @@ namespace Synelix.Report.Filter
 		#region Virtual
 
         /// <summary>
-        /// Only drops the report reference; the finalizer calls this too, so it must stay cheap and
-        /// free of other managed objects.
+        /// Only drops the report reference; a filter disposed here is not finalized again.
         /// </summary>
         public virtual void Dispose()
         {
             this.FReport = null;
+            GC.SuppressFinalize(this);
         }
 		
 		#endregion

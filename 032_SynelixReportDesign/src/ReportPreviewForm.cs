@@ -499,6 +499,11 @@ namespace Synelix.Report.Design
         {
             FReport.ShowPrint(this, true);
         }
+
+        private void MenuFile_Close_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
         #endregion
 
         #region Dispose
@@ -982,6 +987,7 @@ namespace Synelix.Report.Design
             this.MenuFile_Close.Name = "MenuFile_Close";
             this.MenuFile_Close.Size = new System.Drawing.Size(165, 22);
             this.MenuFile_Close.Text = "关闭(&X)";
+            this.MenuFile_Close.Click += new System.EventHandler(this.MenuFile_Close_Click);
             // 
             // Menu_Location
             // 

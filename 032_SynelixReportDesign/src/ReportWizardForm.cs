@@ -594,10 +594,9 @@ namespace Synelix.Report.Design
 
         private void ShowReportTaleInfo()
         {
-            if (Grid_ReportTable.CurrentRow != null)
+            // A row being added becomes current before its cells get their values; it is skipped.
+            if (Grid_ReportTable.CurrentRow != null && Grid_ReportTable.CurrentRow.Cells[1].Value != null)
             {
-                // Assumes every cell in the row has a value. Rows are only added by this form with
-                // all five values.
                 textBox_TableName.Text = Grid_ReportTable.CurrentRow.Cells[1].Value.ToString();
                 textBox_Sort.Text = Grid_ReportTable.CurrentRow.Cells[2].Value.ToString();
                 textBox_Filter.Text = Grid_ReportTable.CurrentRow.Cells[3].Value.ToString();

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using Province.CYSAVEX.GameEntry.Business;
 using Province.CYSAVEX.GameEntry.Database;
 using Province.CYSAVEX.GameManage.Database;
 using Synelix.Database;
@@ -87,6 +88,42 @@ namespace GameTests
                 Db.Sql("delete from T_RegOrg where F_ID = ?", regOrg);
                 Db.Sql("delete from T_OperatorRegOrg where F_ID = ?", regOrg);
                 Db.Sql("delete from T_OperatorSport where F_ID = ?", sport);
+            }
+        }
+
+        /// <summary>
+        /// 统计表 #21 代表队工作人员及运动员名单 (EntryStat_Entry_TeamMember_AthleteFrame's query, with
+        /// the browse form's delegation and event; its Oracle (+) outer joins run by the OleDb
+        /// stand-in): a delegation's staff member, its athlete with the item entered, and its
+        /// athlete with no entry, listed without item.
+        /// </summary>
+        [Fact]
+        public void TheStaffAndAthleteListShowsADelegationsStaffAndAthletesEnteredOrNot()
+        {
+            WSConnection c = Db.Login();
+            int id = Db.NewGameID();
+            try
+            {
+                Db.Sql("insert into T_Delegation (F_ID, F_GameID, F_Order, F_Code, F_Name, F_ShortName, F_OrgID) values (?, ?, 1, 'X', '代表团X', '代表团X', 1)", id, id);
+                Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID) values (?, ?, 1, 'TJ', '田径', ?)", id, id, id);
+                Db.Sql("insert into T_MemberType (F_ID, F_Code, F_Name) values (?, '02', '领队')", id);
+                Db.Sql("insert into T_TeamMember (F_ID, F_Name, F_Gender, F_DelegationID, F_EventID, F_MemberTypeID, F_State) values (?, '赵领队', 1, ?, ?, ?, 3)", id, id, id, id);
+                Db.Sql("insert into T_Athlete (F_ID, F_Name, F_Gender, F_GameID, F_DelegationID, F_EventID, F_State) values (?, '张伟', 1, ?, ?, ?, 3), (?, '李娜', 0, ?, ?, ?, 3)",
+                    id, id, id, id, id + 1, id, id, id);
+                Db.Sql("insert into T_AgeGroup (F_ID, F_GameID, F_Order, F_Name, F_EventID) values (?, ?, 1, '甲组', ?)", id, id, id);
+                Db.Sql("insert into T_EventItem (F_ID, F_GameID, F_Order, F_Name, F_EventID, F_AgeGroupID) values (?, ?, 1, '男子100米', ?, ?)", id, id, id, id);
+                Db.Sql("insert into T_Entry (F_ID, F_DelegationID, F_EventID, F_EventItemID, F_State) values (?, ?, ?, ?, 3)", id, id, id, id);
+                Db.Sql("insert into T_EntryMember (F_ID, F_AthleteID, F_EntryID) values (?, ?, ?)", id, id, id);
+
+                var frame = new EntryStat_Entry_TeamMember_AthleteFrame { Connection = c, GetValueEvent = (sender, e) => new[] { id, id } };
+                Assert.Equal(new[] { "领队 赵领队 ", "运动员 李娜 ", "运动员 张伟 甲组男子100米" }, c.GetData(frame.GetCommandText()).Rows.Cast<DataRow>()
+                    .Select(r => r["F_MemberTypeName"] + " " + r["F_Name"] + " " + r["F_AgeGroupName"] + r["F_EventItemName"]));
+            }
+            finally
+            {
+                foreach (string table in new[] { "T_Delegation", "T_Event", "T_MemberType", "T_TeamMember", "T_AgeGroup", "T_EventItem", "T_Entry", "T_EntryMember" })
+                    Db.Sql("delete from " + table + " where F_ID = ?", id);
+                Db.Sql("delete from T_Athlete where F_GameID = ?", id);
             }
         }
     }

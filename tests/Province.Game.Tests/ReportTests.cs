@@ -126,6 +126,29 @@ namespace GameTests
         }
 
         /// <summary>
+        /// The preview's export disposes its filter when the dialog returns; when the collector
+        /// later finalizes it, the filter is not disposed again (HTMLFilter.Dispose on its cleared
+        /// fields threw on the finalizer thread, which ends the program).
+        /// </summary>
+        [Fact]
+        public void AnExportedFilterDisposedByItsCallerIsNotDisposedAgainWhenCollected()
+        {
+            GridReport report = BuildOrgReport();
+            string html = Path.Combine(Path.GetTempPath(), "ReportTests.collected.html");
+            Synelix.Report.Filter.ReportFilter collected;
+            using (PreviewReport preview = report.CreatePreviewReport())
+            using (Synelix.Report.Filter.ReportFilter filter = ReportGlobal.FilterRegistry.ItemOf("HTMLFilter").CreateInstance())
+            {
+                filter.Report = preview;
+                filter.ExportToFile(html);
+                collected = filter;
+            }
+            // What the collector runs on it (this test host ignores exceptions on the finalizer thread).
+            typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(collected, null);
+            Assert.Contains("田径队", WebUtility.HtmlDecode(File.ReadAllText(html, Encoding.UTF8)));
+        }
+
+        /// <summary>
         /// The text shown on the PDF's one page: each shown string's glyph codes mapped back to
         /// characters through the font's ToUnicode table.
         /// </summary>

@@ -11,6 +11,7 @@ namespace Synelix.Report.Filter
 		private Design.DesignState.DataType FReportState;
         private FilterType.DataType FFilterDataType;
 		private string FFileName;
+		private bool FDisposed;
 
 		public ReportFilter()
 		{
@@ -20,7 +21,8 @@ namespace Synelix.Report.Filter
 
 		~ReportFilter()
 		{
-			Dispose();
+			if (!FDisposed)
+				Dispose();
 		}
 
 		/// <summary>
@@ -638,12 +640,13 @@ namespace Synelix.Report.Filter
 		#region Virtual
 
         /// <summary>
-        /// Only drops the report reference; a filter disposed here is not finalized again.
+        /// Only drops the report reference; the finalizer calls this for a filter its caller did not
+        /// dispose (the filters' own Dispose clears their fields, so it runs once).
         /// </summary>
         public virtual void Dispose()
         {
             this.FReport = null;
-            GC.SuppressFinalize(this);
+            this.FDisposed = true;
         }
 		
 		#endregion

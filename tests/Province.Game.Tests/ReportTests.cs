@@ -105,7 +105,7 @@ namespace GameTests
         {
             GridReport report = BuildOrgReport();
             foreach (ReportCell cell in new[] { report.Pages[0].CellOf(Header, 0), report.Pages[0].CellOf(Header, 1), report.Pages[0].CellOf(Data, 1) })
-                cell.Font.Name = "Droid Sans Fallback"; // the codes stay in the default font, which Mono draws in DejaVu Sans
+                cell.Font.Name = "Droid Sans Fallback"; // the codes stay in the default font
             string html = Path.Combine(Path.GetTempPath(), "ReportTests.html"), pdf = Path.Combine(Path.GetTempPath(), "ReportTests.pdf");
             using (PreviewReport preview = report.CreatePreviewReport())
             {
@@ -181,6 +181,8 @@ namespace GameTests
             foreach (PdfName key in fonts.Keys)
             {
                 var map = (PrStream)PdfReader.GetPdfObject(fonts.GetAsDict(key).Get(PdfName.Tounicode));
+                if (map == null)
+                    continue; // the built-in STSong-Light (UniGB-UCS2-H): its codes are the characters
                 string cmap = Encoding.ASCII.GetString(PdfReader.GetStreamBytes(map));
                 foreach (Match m in Regex.Matches(cmap, "<([0-9a-fA-F]{4})>\\s*<([0-9a-fA-F]{4})>\\s*<([0-9a-fA-F]{4})>"))
                     for (int g = Convert.ToInt32(m.Groups[1].Value, 16), u = Convert.ToInt32(m.Groups[3].Value, 16); g <= Convert.ToInt32(m.Groups[2].Value, 16); g++, u++)
@@ -193,7 +195,7 @@ namespace GameTests
                 {
                     byte[] codes = Encoding.GetEncoding(28591).GetBytes(tokens.StringValue);
                     for (int i = 0; i + 1 < codes.Length; i += 2)
-                        text.Append(toUnicode[codes[i] << 8 | codes[i + 1]]);
+                        text.Append(toUnicode.TryGetValue(codes[i] << 8 | codes[i + 1], out char c) ? c : (char)(codes[i] << 8 | codes[i + 1]));
                     text.Append('|');
                 }
             return text.ToString();

@@ -1752,7 +1752,7 @@ CREATE SEQUENCE IF NOT EXISTS T_DelegationRK_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_DiffusionJpeg_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_DiffusionReport_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_DiffusionXml_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_District_Mivetor START WITH 2;
+CREATE SEQUENCE IF NOT EXISTS T_District_Mivetor START WITH 6;
 CREATE SEQUENCE IF NOT EXISTS T_Entry_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_EntryMember_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Event_Mivetor START WITH 1;
@@ -1761,20 +1761,20 @@ CREATE SEQUENCE IF NOT EXISTS T_EventSub_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_FileCatalog_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Game_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_GameConfig_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_GameType_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_GameType_Mivetor START WITH 3;
 CREATE SEQUENCE IF NOT EXISTS T_JpegFile_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_MatchGroup_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_MatchReport_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_MemberType_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_MemberType_Mivetor START WITH 5;
 CREATE SEQUENCE IF NOT EXISTS T_Nation_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Operator_Mivetor START WITH 2;
 CREATE SEQUENCE IF NOT EXISTS T_OperatorApproveOrg_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_OperatorGame_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_OperatorRegOrg_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_OperatorGame_Mivetor START WITH 2;
+CREATE SEQUENCE IF NOT EXISTS T_OperatorRegOrg_Mivetor START WITH 4;
 CREATE SEQUENCE IF NOT EXISTS T_OperatorRole_Mivetor START WITH 2;
-CREATE SEQUENCE IF NOT EXISTS T_OperatorSport_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_OperatorSport_Mivetor START WITH 3;
 CREATE SEQUENCE IF NOT EXISTS T_OperatorYearStat_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_Org_Mivetor START WITH 2;
+CREATE SEQUENCE IF NOT EXISTS T_Org_Mivetor START WITH 4;
 CREATE SEQUENCE IF NOT EXISTS T_OrgApproveOrg_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_OrgRegOrg_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_OrgRole_Mivetor START WITH 2;
@@ -1787,17 +1787,17 @@ CREATE SEQUENCE IF NOT EXISTS T_RankingMember_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_RealDFJpeg_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_RealDFReport_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_RealDFXml_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_RecordType_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_RecordType_Mivetor START WITH 3;
 CREATE SEQUENCE IF NOT EXISTS T_RegAthlete_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_RegOrg_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_RegOrg_Mivetor START WITH 4;
 CREATE SEQUENCE IF NOT EXISTS T_ReportFile_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Role_Mivetor START WITH 2;
 CREATE SEQUENCE IF NOT EXISTS T_RoleAuthority_Mivetor START WITH 129;
 CREATE SEQUENCE IF NOT EXISTS T_Schedule_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_ScheduleEvent_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_ScheduleItem_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_Sport_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_SportItem_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_Sport_Mivetor START WITH 3;
+CREATE SEQUENCE IF NOT EXISTS T_SportItem_Mivetor START WITH 5;
 CREATE SEQUENCE IF NOT EXISTS T_SportItemConfig_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_SportScore_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_SportSub_Mivetor START WITH 1;
@@ -1814,7 +1814,7 @@ CREATE SEQUENCE IF NOT EXISTS T_TeamMember_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_TriggerConfig_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_TriggerMonitor_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Venue_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_Version_Mivetor START WITH 2;
+CREATE SEQUENCE IF NOT EXISTS T_Version_Mivetor START WITH 4;
 CREATE SEQUENCE IF NOT EXISTS T_XmlFile_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Year_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_YearBeforeRK_Mivetor START WITH 1;
@@ -1840,6 +1840,9 @@ INSERT IGNORE INTO T_Org (F_ID, F_Code, F_Name, F_ShortName, F_DistrictID, F_Lev
 INSERT IGNORE INTO T_Operator (F_ID, F_Code, F_Name, F_Password, F_State, F_OrgID, F_Flag) VALUES (1, 'admin', '系统管理员', md5('admin'), 0, 1, 0);
 -- The version the program logs in with (Program.Main: VersionInfo Code and Number).
 INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (1, 1, 'Province.Game.MIVETOR', '年度赛事竞赛报名系统', 100);
+-- The game management (043) and the entry administration (044) programs log in with their own.
+INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (2, 2, 'Province.Game.Manage.MIVETOR', '年度赛事管理系统', 100);
+INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (3, 3, 'Province.Game.Entry.MIVETOR', '年度赛事人员注册管理系统', 100);
 -- The game with ID 0: under the main module of the program every child module works on game 0, and
 -- the entry statistics take their total line (合计) from this row.
 INSERT IGNORE INTO T_Game (F_ID, F_Code, F_Name, F_ShortName) VALUES (0, '0', '年度赛事', '年度赛事');
@@ -2120,3 +2123,45 @@ INSERT IGNORE INTO T_RoleAuthority (F_ID, F_RoleID, F_AuthorityID, F_State) VALU
 INSERT IGNORE INTO T_RoleAuthority (F_ID, F_RoleID, F_AuthorityID, F_State) VALUES (128, 1, 128, 1);
 INSERT IGNORE INTO T_OrgRole (F_ID, F_RoleID, F_OrgID) VALUES (1, 1, 1);
 INSERT IGNORE INTO T_OperatorRole (F_ID, F_RoleID, F_OperatorID) VALUES (1, 1, 1);
+-- Reference rows the game management and entry jobs pick from and that no screen of the programs
+-- manages. Cities and counties of the province (level 2 and 3, flag 0 = other; the county lists
+-- take the codes below the administration's district code).
+INSERT IGNORE INTO T_District (F_ID, F_Code, F_Name, F_ShortName, F_ShortCode, F_ParentID, F_Level, F_Flag) VALUES (2, '000100', '一市', '一市', '01', 1, 2, 0);
+INSERT IGNORE INTO T_District (F_ID, F_Code, F_Name, F_ShortName, F_ShortCode, F_ParentID, F_Level, F_Flag) VALUES (3, '000101', '一市一区', '一区', '011', 2, 3, 0);
+INSERT IGNORE INTO T_District (F_ID, F_Code, F_Name, F_ShortName, F_ShortCode, F_ParentID, F_Level, F_Flag) VALUES (4, '000200', '二市', '二市', '02', 1, 2, 0);
+INSERT IGNORE INTO T_District (F_ID, F_Code, F_Name, F_ShortName, F_ShortCode, F_ParentID, F_Level, F_Flag) VALUES (5, '000201', '二市一区', '一区', '021', 4, 3, 0);
+-- Organisations a delegation can stand for (OrgIntf.GetCommandText_ByDelegation: class 0 below an
+-- organisation of a flag-1 district), each a registration organisation (T_RegOrg) granted to the
+-- administrator (T_OperatorRegOrg), as DelegationIntf.GetCommandText_ByGrant_ByGameID asks; the
+-- administrator's own organisation is one too.
+INSERT IGNORE INTO T_Org (F_ID, F_Code, F_Name, F_ShortName, F_DistrictID, F_Level, F_Class, F_ParentID) VALUES (2, '000100', '一市体育局', '一市', 2, 2, 0, 1);
+INSERT IGNORE INTO T_Org (F_ID, F_Code, F_Name, F_ShortName, F_DistrictID, F_Level, F_Class, F_ParentID) VALUES (3, '000200', '二市体育局', '二市', 4, 2, 0, 1);
+INSERT IGNORE INTO T_RegOrg (F_ID, F_Order, F_OrgID) VALUES (1, 1, 1);
+INSERT IGNORE INTO T_RegOrg (F_ID, F_Order, F_OrgID) VALUES (2, 2, 2);
+INSERT IGNORE INTO T_RegOrg (F_ID, F_Order, F_OrgID) VALUES (3, 3, 3);
+INSERT IGNORE INTO T_OperatorRegOrg (F_ID, F_OperatorID, F_RelationOrgID) VALUES (1, 1, 1);
+INSERT IGNORE INTO T_OperatorRegOrg (F_ID, F_OperatorID, F_RelationOrgID) VALUES (2, 1, 2);
+INSERT IGNORE INTO T_OperatorRegOrg (F_ID, F_OperatorID, F_RelationOrgID) VALUES (3, 1, 3);
+-- The administrator may work on game 0 (GameRootModuleWin.GetAllowGame).
+INSERT IGNORE INTO T_OperatorGame (F_ID, F_OperatorID, F_GameID) VALUES (1, 1, 0);
+-- Member types (职务) of delegation members.
+INSERT IGNORE INTO T_MemberType (F_ID, F_Code, F_Name) VALUES (1, '01', '团长');
+INSERT IGNORE INTO T_MemberType (F_ID, F_Code, F_Name) VALUES (2, '02', '副团长');
+INSERT IGNORE INTO T_MemberType (F_ID, F_Code, F_Name) VALUES (3, '03', '秘书长');
+INSERT IGNORE INTO T_MemberType (F_ID, F_Code, F_Name) VALUES (4, '04', '工作人员');
+-- Sports (an event is a sport of the game; its two-character code heads the age group and item
+-- codes) and their items (gender 0 female, 1 male; match type 1 individual), granted to the
+-- administrator (T_OperatorSport, which the athlete and entry jobs check).
+INSERT IGNORE INTO T_Sport (F_ID, F_Order, F_Code, F_Name) VALUES (1, 1, '01', '田径');
+INSERT IGNORE INTO T_Sport (F_ID, F_Order, F_Code, F_Name) VALUES (2, 2, '02', '游泳');
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (1, 1, 1, '01001', '男子100米', 1, 1, 1, 1);
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (2, 1, 2, '01002', '女子100米', 0, 1, 1, 1);
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (3, 2, 1, '02001', '男子50米自由泳', 1, 1, 1, 1);
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (4, 2, 2, '02002', '女子50米自由泳', 0, 1, 1, 1);
+INSERT IGNORE INTO T_OperatorSport (F_ID, F_OperatorID, F_SportID) VALUES (1, 1, 1);
+INSERT IGNORE INTO T_OperatorSport (F_ID, F_OperatorID, F_SportID) VALUES (2, 1, 2);
+-- Game types (the game edit form) and record types (the breaking configs).
+INSERT IGNORE INTO T_GameType (F_ID, F_Order, F_Name) VALUES (1, 1, '综合运动会');
+INSERT IGNORE INTO T_GameType (F_ID, F_Order, F_Name) VALUES (2, 2, '单项比赛');
+INSERT IGNORE INTO T_RecordType (F_ID, F_Order, F_Name) VALUES (1, 1, '全国纪录');
+INSERT IGNORE INTO T_RecordType (F_ID, F_Order, F_Name) VALUES (2, 2, '全省纪录');

@@ -16,7 +16,7 @@ namespace Province.Game.MIVETOR
     }
     #endregion
 
-    static class Program
+    public static class Program
     {
         /// <summary>
         /// 应用程序的主入口点。
@@ -25,6 +25,16 @@ namespace Province.Game.MIVETOR
         static void Main()
         {
             FrameworkGlobal.LimitLevel = Synelix.Framework.LimitLevel.DataType.Work;
+            Start(() => new MainModule(), "Province.Game.MIVETOR", "年度赛事竞赛报名系统", "竞赛报名系统");
+        }
+
+        /// <summary>
+        /// The start every program of the games office shares (this one, the game management and
+        /// the entry administration): settings, grant codes, version, the main form with the given
+        /// master module and the exception handlers. The caller sets the limit level first.
+        /// </summary>
+        public static void Start(Func<BSModule> createMasterModule, string versionCode, string versionName, string shortText)
+        {
             FrameworkGlobal.BusinessType = Synelix.Framework.BusinessType.DataType.BusinessType1;
             Synelix.Database.GlobalDatabase.Config_FilePath = Synelix.Enterprise.SysIO.GetApplicationPath(true);
             Synelix.Database.GlobalDatabase.Config_AppName = "Province.Game.Application.xml";
@@ -53,12 +63,12 @@ namespace Province.Game.MIVETOR
                     ProgramGlobal.Start();
                     // Version details are set after ProgramGlobal.Start, on the connection that
                     // exists once startup has run.
-                    Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Code = "Province.Game.MIVETOR";
-                    Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Name = "年度赛事竞赛报名系统";
+                    Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Code = versionCode;
+                    Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Name = versionName;
                     Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Number = 100;
                     var mainForm = new GameMIVETORMainForm();
-                    mainForm.Text = "年度赛事竞赛报名系统";
-                    mainForm.MasterModule = new MainModule();
+                    mainForm.Text = versionName;
+                    mainForm.MasterModule = createMasterModule();
                     // The tree view must share the module instance just assigned, so this line
                     // follows the MasterModule assignment.
                     mainForm.TreeView.Module = mainForm.MasterModule;
@@ -89,13 +99,13 @@ namespace Province.Game.MIVETOR
                 Application.SetCompatibleTextRenderingDefault(false);
                 GrantCode.InitGrantCode();
                 ProgramGlobal.Start();
-                Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Code = "Province.Game.MIVETOR";
-                Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Name = "年度赛事竞赛报名系统";
+                Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Code = versionCode;
+                Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Name = versionName;
                 Synelix.Database.GlobalDatabase.LocalConnection.VersionInfo.Number = 100;
                 var mainForm = new GameMIVETORMainForm();
                 // This branch uses a shorter window title than the non-debug branch.
-                mainForm.Text = "竞赛报名系统";
-                mainForm.MasterModule = new MainModule();
+                mainForm.Text = shortText;
+                mainForm.MasterModule = createMasterModule();
                 mainForm.TreeView.Module = mainForm.MasterModule;
                 mainForm.MasterModule.Caption = "未登录";
                 Application.Run(mainForm);

@@ -1816,7 +1816,7 @@ CREATE SEQUENCE IF NOT EXISTS T_TriggerMonitor_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Venue_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_Version_Mivetor START WITH 4;
 CREATE SEQUENCE IF NOT EXISTS T_XmlFile_Mivetor START WITH 1;
-CREATE SEQUENCE IF NOT EXISTS T_Year_Mivetor START WITH 1;
+CREATE SEQUENCE IF NOT EXISTS T_Year_Mivetor START WITH 2;
 CREATE SEQUENCE IF NOT EXISTS T_YearBeforeRK_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_YearByBefore_Mivetor START WITH 1;
 CREATE SEQUENCE IF NOT EXISTS T_YearByBreaking_Mivetor START WITH 1;
@@ -1844,8 +1844,10 @@ INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (
 INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (2, 2, 'Province.Game.Manage.MIVETOR', '年度赛事管理系统', 100);
 INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (3, 3, 'Province.Game.Entry.MIVETOR', '年度赛事人员注册管理系统', 100);
 -- The game with ID 0: under the main module of the program every child module works on game 0, and
--- the entry statistics take their total line (合计) from this row.
-INSERT IGNORE INTO T_Game (F_ID, F_Code, F_Name, F_ShortName) VALUES (0, '0', '年度赛事', '年度赛事');
+-- the entry statistics take their total line (合计) from this row. The game lists (GameIntf) join
+-- its year and game type (rows below), so that the management and entry programs list it.
+INSERT IGNORE INTO T_Year (F_ID, F_Year, F_State) VALUES (1, 2026, 0);
+INSERT IGNORE INTO T_Game (F_ID, F_YearID, F_Code, F_Name, F_ShortName, F_GameTypeID) VALUES (0, 1, '0', '年度赛事', '年度赛事', 1);
 -- One authority type per subsystem (the two-digit prefix of its codes), and every code that
 -- GrantCode.InitGrantCode assigns.
 INSERT IGNORE INTO T_AuthorityType (F_ID, F_Code, F_Name) VALUES (1, '01', '公共信息子系统');

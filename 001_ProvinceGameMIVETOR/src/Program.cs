@@ -31,7 +31,8 @@ namespace Province.Game.MIVETOR
         /// <summary>
         /// The start every program of the games office shares (this one, the game management and
         /// the entry administration): settings, grant codes, version, the main form with the given
-        /// master module and the exception handlers. The caller sets the limit level first.
+        /// master module and the exception handlers. The limit level is set before the master module
+        /// is made (here in Main, in the others by their createMasterModule).
         /// </summary>
         public static void Start(Func<BSModule> createMasterModule, string versionCode, string versionName, string shortText)
         {

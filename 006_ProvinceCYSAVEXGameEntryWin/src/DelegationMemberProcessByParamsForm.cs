@@ -265,8 +265,8 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             get
             {
-                // DataFrame must be an AthleteFrame that is also a CYSAVEXWorkFlowFrame.
-                return ((DataFrame as GameEntry.Business.AthleteFrame) as GameEntry.Business.CYSAVEXWorkFlowFrame).GameID;
+                // DataFrame is the delegation member frame, a CYSAVEXWorkFlowFrame.
+                return (DataFrame as GameEntry.Business.CYSAVEXWorkFlowFrame).GameID;
             }
         }
 

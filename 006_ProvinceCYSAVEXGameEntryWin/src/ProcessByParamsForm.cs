@@ -632,9 +632,9 @@ namespace Province.CYSAVEX.GameEntry.Win
         {
             get
             {
-                // DataFrame must be an AthleteFrame; otherwise the cast yields null and this
-                // throws.
-                return ( DataFrame as AthleteFrame ).GameID;
+                // DataFrame is the athlete, team member or entry frame, each a
+                // CYSAVEXWorkFlowFrame.
+                return ( DataFrame as CYSAVEXWorkFlowFrame ).GameID;
             }
         }
 

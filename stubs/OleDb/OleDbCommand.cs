@@ -181,8 +181,51 @@ namespace System.Data.OleDb
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             MySqlCommand inner = CreateInner();
-            // The reader keeps the command until it is closed.
-            return inner.ExecuteReader(behavior);
+            try
+            {
+                // The reader keeps the command until it is closed.
+                return inner.ExecuteReader(behavior);
+            }
+            catch (MySqlException e) when (e.ErrorCode == MySqlErrorCode.DuplicateFieldName && CountWrapper.IsMatch(FCommandText))
+            {
+                inner.Dispose();
+                return CountRows();
+            }
+        }
+
+        /// <summary>" select Count(*) as F_Count from ( &lt;select&gt; ) ", the row count wrapper of WDOleDbConnection and DatabaseUtils.</summary>
+        private static readonly System.Text.RegularExpressions.Regex CountWrapper = new System.Text.RegularExpressions.Regex(
+            @"^\s*select\s+count\(\*\)\s+as\s+(\w+)\s+from\s*\((.*)\)\s*$",
+            System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+
+        /// <summary>
+        /// Oracle counts the rows of a subquery whose select list repeats a column name (a
+        /// "select *" over a join); MariaDB refuses such a derived table. Runs the subquery with the
+        /// same parameters and hands back its row count as the one-row result of the wrapper.
+        /// </summary>
+        private DbDataReader CountRows()
+        {
+            System.Text.RegularExpressions.Match match = CountWrapper.Match(FCommandText);
+            string text = FCommandText;
+            int count = 0;
+            FCommandText = match.Groups[2].Value;
+            try
+            {
+                using (MySqlCommand inner = CreateInner())
+                using (MySqlDataReader reader = inner.ExecuteReader())
+                {
+                    while (reader.Read())
+                        count++;
+                }
+            }
+            finally
+            {
+                FCommandText = text;
+            }
+            DataTable table = new DataTable();
+            table.Columns.Add(match.Groups[1].Value, typeof(long));
+            table.Rows.Add((long)count);
+            return table.CreateDataReader();
         }
     }
 }

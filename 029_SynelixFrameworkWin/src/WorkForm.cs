@@ -85,18 +85,34 @@ namespace Synelix.Framework.Win
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            this.DoCreated();
+            try
+            {
+                this.DoCreated();
+            }
+            catch (Exception ex)
+            {
+                Application.OnThreadException(ex);
+            }
         }
 
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            if (!this.FShowedOnce)
+            // As on the message loop: an exception surfaces as the program's message
+            // (Application.ThreadException) and the form stays usable.
+            try
             {
-                this.FShowedOnce = true;
-                this.DoShowOnce();
+                if (!this.FShowedOnce)
+                {
+                    this.FShowedOnce = true;
+                    this.DoShowOnce();
+                }
+                this.DoShown();
             }
-            this.DoShown();
+            catch (Exception ex)
+            {
+                Application.OnThreadException(ex);
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

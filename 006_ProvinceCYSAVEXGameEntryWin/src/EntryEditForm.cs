@@ -375,12 +375,13 @@ namespace Province.CYSAVEX.GameEntry.Win {
         /// 显示数据
         /// </summary>
         protected override void DoShowData() {
-            // SelectedValue is set from strings. Each combo change is ignored while Locked,
+            // SelectedValue is set from the IDs as integers, the type of the lists' ID columns (a
+            // string matches no item under Mono). Each combo change is ignored while Locked,
             // otherwise the handlers reload child lists and refresh both grids.
-            comboBox_Delegation.SelectedValue = Grid.CurrentRow.Cells[GameEntryIntf.Entry.DelegationID.FieldName].Value.ToString();
-            comboBox_Event.SelectedValue = Grid.CurrentRow.Cells[GameEntryIntf.Entry.EventID.FieldName].Value.ToString();
-            comboBox_AgeGroup.SelectedValue = Grid.CurrentRow.Cells[GameEntryIntf.Entry.AgeGroupID.FieldName].Value.ToString();
-            comboBox_EventItem.SelectedValue = Grid.CurrentRow.Cells[GameEntryIntf.Entry.EventItemID.FieldName].Value.ToString();
+            comboBox_Delegation.SelectedValue = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Entry.DelegationID.FieldName].Value.ToString());
+            comboBox_Event.SelectedValue = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Entry.EventID.FieldName].Value.ToString());
+            comboBox_AgeGroup.SelectedValue = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Entry.AgeGroupID.FieldName].Value.ToString());
+            comboBox_EventItem.SelectedValue = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Entry.EventItemID.FieldName].Value.ToString());
             textBox_Result.Text = Grid.CurrentRow.Cells[GameEntryIntf.Entry.Result.FieldName].Value.ToString();
             textBox_Description.Text = Grid.CurrentRow.Cells[GameEntryIntf.Entry.Description.FieldName].Value.ToString();
             textBox_EntryName.Text = Grid.CurrentRow.Cells[GameEntryIntf.Entry.Name.FieldName].Value.ToString();

@@ -193,7 +193,10 @@ namespace System.Data.OleDb
             }
         }
 
-        /// <summary>" select Count(*) as F_Count from ( &lt;select&gt; ) ", the row count wrapper of WDOleDbConnection and DatabaseUtils.</summary>
+        /// <summary>
+        /// " select Count(*) as F_Count from ( &lt;select&gt; ) ", the row count wrapper of
+        /// WDOleDbConnection.GetRecordCount and DatabaseUtils.
+        /// </summary>
         private static readonly System.Text.RegularExpressions.Regex CountWrapper = new System.Text.RegularExpressions.Regex(
             @"^\s*select\s+count\(\*\)\s+as\s+(\w+)\s+from\s*\((.*)\)\s*$",
             System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);

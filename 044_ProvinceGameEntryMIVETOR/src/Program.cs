@@ -1,6 +1,7 @@
 using System;
 using Province.CYSAVEX.GameEntry.Win;
 using Synelix.Framework;
+using Synelix.Framework.Win;
 
 namespace Province.Game.Entry.MIVETOR
 {
@@ -22,7 +23,46 @@ namespace Province.Game.Entry.MIVETOR
         public static BSModule CreateMasterModule()
         {
             FrameworkGlobal.LimitLevel = Synelix.Framework.LimitLevel.DataType.Admin;
+            return new EntryAdminModule();
+        }
+    }
+
+    /// <summary>
+    /// The root: a page list, as 001's and the game management's roots are. The main window shows
+    /// the root's page before anyone logs in; 人员注册's game list there would ask for a login by
+    /// itself, past File > 登录, and leave the status bar and root at 未登录.
+    /// </summary>
+    public class EntryAdminModule : BSModule
+    {
+        public EntryAdminModule()
+        {
+            HasChild = true;
+            Caption = "人员注册管理";
+            ModuleName = "EntryAdmin";
+        }
+
+        protected override void DoCreateFrames()
+        {
+            AddFrame(new EntryAdminFrameWin());
+        }
+
+        protected override BSModule DoCreateChildModule(int CreateIndex)
+        {
             return new EntryGameModuleWin();
+        }
+    }
+
+    public class EntryAdminFrameWin : ManageFrameWin
+    {
+        public EntryAdminFrameWin()
+        {
+            this.Caption = "人员注册管理";
+            this.FrameName = "EntryAdmin";
+        }
+
+        protected override void DoCreateChildren()
+        {
+            PageTable.Rows.Add(1, "人员注册");
         }
     }
 }

@@ -315,7 +315,7 @@ namespace Province.CYSAVEX.GameEntry.Business
 
             // The local grid row is added only after the database insert returns its key. If the
             // insert throws, no local row is added.
-            LocalInsert(LKeyValue, AName, ADelegationID, ADelegationName, AEventID, AEventName, AAgeGroupID, AAgeGroupName, AEventItemID, AEventItemName, AResult, ADescription, Connection.UserInfo.ID, Connection.UserInfo.Name);
+            LocalInsert(LKeyValue, AName, ADelegationID, ADelegationName, AEventID, AEventName, AAgeGroupID, AAgeGroupName, AEventItemID, AEventItemName, AResult, ADescription, DataFlowState2.DataType.Apply, DataFlowState2.ToLocal(DataFlowState2.DataType.Apply), Connection.UserInfo.ID, Connection.UserInfo.Name);
         }
 
         /// <summary>

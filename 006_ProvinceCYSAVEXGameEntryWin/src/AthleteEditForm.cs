@@ -1108,36 +1108,19 @@ namespace Province.CYSAVEX.GameEntry.Win
             EventID = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.EventID.FieldName].Value.ToString());
             Bib = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Bib.FieldName].Value.ToString());
             Description = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Description.FieldName].Value.ToString();
-            // In Data mode the photos come from the entry table by row ID. Otherwise they come
-            // from the registration table, matched by the athlete code.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
-            {
-                IDPhoto = Connection.GetFieldValue(
-                    GameEntryIntf.Athlete.TableName,
-                    GameEntryIntf.Athlete.IDPhoto.FieldName,
-                    GameEntryIntf.Athlete.ID.FieldName,
-                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
+            // The photos are saved with the athlete row in either mode, so they are read back from it by
+            // row ID, as the athlete property form does.
+            IDPhoto = Connection.GetFieldValue(
+                GameEntryIntf.Athlete.TableName,
+                GameEntryIntf.Athlete.IDPhoto.FieldName,
+                GameEntryIntf.Athlete.ID.FieldName,
+                Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
 
-                Photo = Connection.GetFieldValue(
-                    GameEntryIntf.Athlete.TableName,
-                    GameEntryIntf.Athlete.Photo.FieldName,
-                    GameEntryIntf.Athlete.ID.FieldName,
-                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
-            }
-            else
-            {
-                IDPhoto = Connection.GetFieldValue(
-                    RegistrationIntf.RegAthlete.TableName,
-                    RegistrationIntf.RegAthlete.IDPhoto.FieldName,
-                    RegistrationIntf.RegAthlete.Code.FieldName,
-                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Code.FieldName].Value);
-
-                Photo = Connection.GetFieldValue(
-                    RegistrationIntf.RegAthlete.TableName,
-                    RegistrationIntf.RegAthlete.Photo.FieldName,
-                    RegistrationIntf.RegAthlete.Code.FieldName,
-                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Code.FieldName].Value);
-            }
+            Photo = Connection.GetFieldValue(
+                GameEntryIntf.Athlete.TableName,
+                GameEntryIntf.Athlete.Photo.FieldName,
+                GameEntryIntf.Athlete.ID.FieldName,
+                Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
         }
 
         protected override void DoShowInsert()

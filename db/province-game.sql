@@ -2222,14 +2222,15 @@ INSERT IGNORE INTO T_MemberType (F_ID, F_Code, F_Name) VALUES (2, '02', '副团�
 INSERT IGNORE INTO T_MemberType (F_ID, F_Code, F_Name) VALUES (3, '03', '秘书长');
 INSERT IGNORE INTO T_MemberType (F_ID, F_Code, F_Name) VALUES (4, '04', '工作人员');
 -- Sports (an event is a sport of the game; its two-character code heads the age group and item
--- codes) and their items (gender 0 female, 1 male; match type 1 individual), granted to the
+-- codes) and their items (gender 0 female, 1 male; match type 1 individual: one member, of the
+-- item's gender, as the entry form reads the limits), granted to the
 -- administrator (T_OperatorSport, which the athlete and entry jobs check).
 INSERT IGNORE INTO T_Sport (F_ID, F_Order, F_Code, F_Name) VALUES (1, 1, '01', '田径');
 INSERT IGNORE INTO T_Sport (F_ID, F_Order, F_Code, F_Name) VALUES (2, 2, '02', '游泳');
-INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (1, 1, 1, '01001', '男子100米', 1, 1, 1, 1);
-INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (2, 1, 2, '01002', '女子100米', 0, 1, 1, 1);
-INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (3, 2, 1, '02001', '男子50米自由泳', 1, 1, 1, 1);
-INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum) VALUES (4, 2, 2, '02002', '女子50米自由泳', 0, 1, 1, 1);
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum, F_MaxMale, F_MinMale, F_MaxFemale, F_MinFemale) VALUES (1, 1, 1, '01001', '男子100米', 1, 1, 1, 1, 1, 1, 0, 0);
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum, F_MaxMale, F_MinMale, F_MaxFemale, F_MinFemale) VALUES (2, 1, 2, '01002', '女子100米', 0, 1, 1, 1, 0, 0, 1, 1);
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum, F_MaxMale, F_MinMale, F_MaxFemale, F_MinFemale) VALUES (3, 2, 1, '02001', '男子50米自由泳', 1, 1, 1, 1, 1, 1, 0, 0);
+INSERT IGNORE INTO T_SportItem (F_ID, F_SportID, F_Order, F_Code, F_Name, F_Gender, F_MatchType, F_MaxNum, F_MinNum, F_MaxMale, F_MinMale, F_MaxFemale, F_MinFemale) VALUES (4, 2, 2, '02002', '女子50米自由泳', 0, 1, 1, 1, 0, 0, 1, 1);
 INSERT IGNORE INTO T_OperatorSport (F_ID, F_OperatorID, F_SportID) VALUES (1, 1, 1);
 INSERT IGNORE INTO T_OperatorSport (F_ID, F_OperatorID, F_SportID) VALUES (2, 1, 2);
 -- Game types (the game edit form) and record types (the breaking configs).

@@ -1108,19 +1108,53 @@ namespace Province.CYSAVEX.GameEntry.Win
             EventID = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.EventID.FieldName].Value.ToString());
             Bib = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Bib.FieldName].Value.ToString());
             Description = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Description.FieldName].Value.ToString();
-            // The photos are saved with the athlete row in either mode, so they are read back from it by
-            // row ID, as the athlete property form does.
-            IDPhoto = Connection.GetFieldValue(
-                GameEntryIntf.Athlete.TableName,
-                GameEntryIntf.Athlete.IDPhoto.FieldName,
-                GameEntryIntf.Athlete.ID.FieldName,
-                Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
+            // In Data mode the photos come from the entry table by row ID. Otherwise they come
+            // from the registration table, matched by the athlete code.
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
+            {
+                IDPhoto = Connection.GetFieldValue(
+                    GameEntryIntf.Athlete.TableName,
+                    GameEntryIntf.Athlete.IDPhoto.FieldName,
+                    GameEntryIntf.Athlete.ID.FieldName,
+                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
 
-            Photo = Connection.GetFieldValue(
-                GameEntryIntf.Athlete.TableName,
-                GameEntryIntf.Athlete.Photo.FieldName,
-                GameEntryIntf.Athlete.ID.FieldName,
-                Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
+                Photo = Connection.GetFieldValue(
+                    GameEntryIntf.Athlete.TableName,
+                    GameEntryIntf.Athlete.Photo.FieldName,
+                    GameEntryIntf.Athlete.ID.FieldName,
+                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
+            }
+            else
+            {
+                IDPhoto = Connection.GetFieldValue(
+                    RegistrationIntf.RegAthlete.TableName,
+                    RegistrationIntf.RegAthlete.IDPhoto.FieldName,
+                    RegistrationIntf.RegAthlete.Code.FieldName,
+                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Code.FieldName].Value);
+
+                Photo = Connection.GetFieldValue(
+                    RegistrationIntf.RegAthlete.TableName,
+                    RegistrationIntf.RegAthlete.Photo.FieldName,
+                    RegistrationIntf.RegAthlete.Code.FieldName,
+                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Code.FieldName].Value);
+
+                // An athlete typed in for the game has no registration row: his photos are the
+                // ones saved with his own row.
+                if (Photo == null || Photo is DBNull)
+                {
+                    IDPhoto = Connection.GetFieldValue(
+                        GameEntryIntf.Athlete.TableName,
+                        GameEntryIntf.Athlete.IDPhoto.FieldName,
+                        GameEntryIntf.Athlete.ID.FieldName,
+                        Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
+
+                    Photo = Connection.GetFieldValue(
+                        GameEntryIntf.Athlete.TableName,
+                        GameEntryIntf.Athlete.Photo.FieldName,
+                        GameEntryIntf.Athlete.ID.FieldName,
+                        Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
+                }
+            }
         }
 
         protected override void DoShowInsert()

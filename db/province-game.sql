@@ -780,7 +780,9 @@ CREATE TABLE IF NOT EXISTS T_EntryMember (
   F_Order INT,
   F_AthleteID INT,
   F_EntryID INT,
-  F_Position VARCHAR2(20)
+  F_Position VARCHAR2(20),
+  -- An entry's members go with it (the entry deletes of GameEntryImpl delete the entry alone).
+  FOREIGN KEY (F_EntryID) REFERENCES T_Entry (F_ID) ON DELETE CASCADE
 );
 CREATE TABLE IF NOT EXISTS T_Event (
   F_ID INT NOT NULL PRIMARY KEY,

@@ -94,8 +94,8 @@ namespace Province.CYSAVEX.GameEntry.Database
             return null;
         }
         /// <summary>
-        /// Deletes an entry while it is in the Fill state, and then its members, as Update replaces
-        /// them. Only its applying operator may do this, under the apply switch.
+        /// Deletes an entry while it is in the Fill state. Only its applying operator may do this,
+        /// under the apply switch.
         /// </summary>
         private static object Entry_Delete(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
@@ -112,9 +112,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             Entry_CheckState_Match((WDOleDbConnection)Sender, InputParams[0], DataType.Apply);
             Entry_CheckOperatorDelegationAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
             Entry_CheckOperatorEventAuthorityByID((WDOleDbConnection)Sender, InputParams[0], UserCode);
-            object Ret = CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, InputParams[0], true);
-            DatabaseUtils.DeleteRecord((WDOleDbConnection)Sender, GameEntryIntf.EntryMember.TableName, new string[] { GameEntryIntf.EntryMember.EntryID.FieldName }, new object[] { KeyValue }, true);
-            return Ret;
+            return CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameEntryIntf.Entry, InputParams[0], true);
         }
         /// <summary>
         /// Administrative delete. It uses the admin switch and does not check the applying

@@ -1108,23 +1108,9 @@ namespace Province.CYSAVEX.GameEntry.Win
             EventID = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.EventID.FieldName].Value.ToString());
             Bib = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Bib.FieldName].Value.ToString());
             Description = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Description.FieldName].Value.ToString();
-            // In Data mode the photos come from the entry table by row ID. Otherwise they come
-            // from the registration table, matched by the athlete code.
-            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
-            {
-                IDPhoto = Connection.GetFieldValue(
-                    GameEntryIntf.Athlete.TableName,
-                    GameEntryIntf.Athlete.IDPhoto.FieldName,
-                    GameEntryIntf.Athlete.ID.FieldName,
-                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
-
-                Photo = Connection.GetFieldValue(
-                    GameEntryIntf.Athlete.TableName,
-                    GameEntryIntf.Athlete.Photo.FieldName,
-                    GameEntryIntf.Athlete.ID.FieldName,
-                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
-            }
-            else
+            // Outside Data mode the photos come from the registration table, matched by the
+            // athlete code.
+            if (FrameworkGlobal.BusinessType != BusinessType.DataType.BusinessType2)
             {
                 IDPhoto = Connection.GetFieldValue(
                     RegistrationIntf.RegAthlete.TableName,
@@ -1137,23 +1123,22 @@ namespace Province.CYSAVEX.GameEntry.Win
                     RegistrationIntf.RegAthlete.Photo.FieldName,
                     RegistrationIntf.RegAthlete.Code.FieldName,
                     Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Code.FieldName].Value);
+            }
+            // In Data mode, and for an athlete with no registration row (typed in or read from the
+            // card), they come from the entry table by row ID.
+            if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2 || Photo == null || Photo is DBNull)
+            {
+                IDPhoto = Connection.GetFieldValue(
+                    GameEntryIntf.Athlete.TableName,
+                    GameEntryIntf.Athlete.IDPhoto.FieldName,
+                    GameEntryIntf.Athlete.ID.FieldName,
+                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
 
-                // An athlete typed in for the game has no registration row: his photos are the
-                // ones saved with his own row.
-                if (Photo == null || Photo is DBNull)
-                {
-                    IDPhoto = Connection.GetFieldValue(
-                        GameEntryIntf.Athlete.TableName,
-                        GameEntryIntf.Athlete.IDPhoto.FieldName,
-                        GameEntryIntf.Athlete.ID.FieldName,
-                        Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
-
-                    Photo = Connection.GetFieldValue(
-                        GameEntryIntf.Athlete.TableName,
-                        GameEntryIntf.Athlete.Photo.FieldName,
-                        GameEntryIntf.Athlete.ID.FieldName,
-                        Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
-                }
+                Photo = Connection.GetFieldValue(
+                    GameEntryIntf.Athlete.TableName,
+                    GameEntryIntf.Athlete.Photo.FieldName,
+                    GameEntryIntf.Athlete.ID.FieldName,
+                    Grid.CurrentRow.Cells[GameEntryIntf.Athlete.ID.FieldName].Value);
             }
         }
 

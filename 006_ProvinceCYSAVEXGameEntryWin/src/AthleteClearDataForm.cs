@@ -29,6 +29,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             // clearing; the IDs are ints, so concatenation cannot inject text.
             return " select a." + Athlete.ID.FieldName +
                 "      , a." + Athlete.Code.FieldName +
+                "      , a." + Athlete.Name.FieldName +
                 " from " + Athlete.TableName + " a" +
                 "  where a." + Athlete.DelegationID.FieldName + " = " + ADelegationID +
                 "   and a." + Athlete.EventID.FieldName + " = " + AEventID +
@@ -41,8 +42,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         }
 
         /// <summary>
-        /// The list query selects only ID and Code, so the Name column must come from elsewhere or
-        /// this lookup fails.
+        /// Reads the Code and Name columns that the list query selects.
         /// </summary>
         protected override string GetDataInfoByRow(System.Data.DataRow row)
         {

@@ -69,13 +69,13 @@ namespace Province.CYSAVEX.GameEntry.Win
         #endregion
 
         /// <summary>
-        /// Only ID and Code are selected here, while GetDataInfoByRow also reads Name, so the base
-        /// form must supply a Name column from elsewhere.
+        /// Selects the ID, and the Code and Name that GetDataInfoByRow reads.
         /// </summary>
         protected override string GetProcessListSQL(int ADelegationID, int AEventID)
         {
                 return @"select a." + GameEntryIntf.Athlete.ID.FieldName + @"
-      , a." + GameEntryIntf.Athlete.Code.FieldName +
+      , a." + GameEntryIntf.Athlete.Code.FieldName + @"
+      , a." + GameEntryIntf.Athlete.Name.FieldName +
        @" from " + GameEntryIntf.Athlete.TableName + @" a
  where a." + GameEntryIntf.Athlete.DelegationID.FieldName + @" = " + ADelegationID +
    @"   and a." + GameEntryIntf.Athlete.EventID.FieldName + @" = " +  AEventID+

@@ -75,6 +75,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 			// Lists athletes of one delegation and event in state 4, the rows this form reopens.
 			return " select a." + GameEntryIntf.Athlete.ID.FieldName 
 				+ "      , a." + GameEntryIntf.Athlete.Code.FieldName 
+				+ "      , a." + GameEntryIntf.Athlete.Name.FieldName 
 				+ " from " + GameEntryIntf.Athlete.TableName + " a "
 				+ " where a." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegationID
 				+ "   and a." + GameEntryIntf.Athlete.EventID.FieldName + " = " + AEventID
@@ -96,8 +97,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 		/// <param name="row">记录行</param>
 		/// <returns>相关信息</returns>
 		protected override string GetDataInfoByRow(System.Data.DataRow row) {
-			// Expects Code and Name columns in the row; the list query selects Code but not Name,
-			// so the row must carry Name from elsewhere for this lookup to succeed.
+			// Expects the Code and Name columns that the list query selects.
 			string code = row[GameEntryIntf.Athlete.Code.FieldName].ToString();
 			string name = row[GameEntryIntf.Athlete.Name.FieldName].ToString();
 			return string.Format("身份证号：{0}， 姓名：{1}", code, name);

@@ -37,9 +37,9 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// <returns></returns>
         protected override string GetProcessListSQL(int ADelegationID, int AEventID)
         {
-            // Selects team members for one delegation and one event whose state equals exactly 3.
-            // That is a different filter from the delegation clearing form, which keeps states
-            // below 3. Both IDs are ints, so only numbers are concatenated into the SQL.
+            // Selects team members for one delegation and one event whose state is below 3, as the
+            // delegation clearing form does (the server refuses to clear from state 3). Both IDs
+            // are ints, so only numbers are concatenated into the SQL.
             return " select a." + GameEntryIntf.TeamMember.ID.FieldName
                 + "      , a." + GameEntryIntf.TeamMember.Code.FieldName
                 + "      , a." + GameEntryIntf.TeamMember.Name.FieldName
@@ -48,7 +48,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                 + " = " + ADelegationID
                 + "   and a." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEventID
                 //禁止修改状态的
-                + "   and a." + GameEntryIntf.TeamMember.State.FieldName + " = " + 3;
+                + "   and a." + GameEntryIntf.TeamMember.State.FieldName + " < " + 3;
         }
 
         /// <summary>

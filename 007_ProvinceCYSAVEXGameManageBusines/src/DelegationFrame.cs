@@ -25,7 +25,7 @@ namespace Province.CYSAVEX.GameManage.Business
             // 设置导入导出参数
             this.ExpParams.Add(GameManageIntf.Delegation.Order.FieldName);
             // These names are the columns read back by DoLoadDataRowFromXMLNode. The OrgName
-            // column holds the value that is matched against the organisation Code field.
+            // column holds the value that is matched against the organisation Name field.
             this.ExpParams.Add(GameManageIntf.Delegation.Code.FieldName);
             this.ExpParams.Add(GameManageIntf.Delegation.Name.FieldName);
             this.ExpParams.Add(GameManageIntf.Delegation.ShortName.FieldName);
@@ -38,6 +38,7 @@ namespace Province.CYSAVEX.GameManage.Business
         /// <param name="Node">Xml节点</param>
         public override void DoLoadDataRowFromXMLNode(XmlElement Node)
         {
+            base.DoLoadDataRowFromXMLNode(Node);
             //导入文件的参数
             int AOrder = this.ExpParams.ItemOfName(GameManageIntf.Delegation.Order.FieldName).AsInteger;
             // The code is the natural key for import. It decides between insert and update.
@@ -50,7 +51,7 @@ namespace Province.CYSAVEX.GameManage.Business
 
             //查询机构ID
             object AOrgID = this.Connection.GetFieldValue(SecurityIntf.Org.TableName,
-                SecurityIntf.Org.ID.FieldName, SecurityIntf.Org.Code.FieldName, ARegOrgName);
+                SecurityIntf.Org.ID.FieldName, SecurityIntf.Org.Name.FieldName, ARegOrgName);
             // A missing parent organisation aborts the whole row before anything is written.
             // Convert.ToInt32 below relies on this check having passed.
             if (AOrgID == null)

@@ -795,7 +795,7 @@ CREATE TABLE IF NOT EXISTS T_Event (
   F_Title VARCHAR2(100),
   F_OpenDate DATE,
   F_CloseDate DATE,
-  F_Place INT,
+  F_Place VARCHAR2(60),
   F_MaxNum INT DEFAULT 0,
   F_MaxMember INT DEFAULT 0,
   F_MaxAthlete INT DEFAULT 0,

@@ -70,7 +70,7 @@ namespace Province.CYSAVEX.GameManage.Database
 			FTitle = this.FieldParams.Add("F_Title", typeof(String), 100, "冠名", 40);
 			FOpenDate = this.FieldParams.Add("F_OpenDate", typeof(DateTime), 0, "开赛日期", 10);
 			FCloseDate = this.FieldParams.Add("F_CloseDate", typeof(DateTime), 0, "结束日期", 10);
-			FPlace = this.FieldParams.Add("F_Place", typeof(Int32), 60, "比赛地点", 60);
+			FPlace = this.FieldParams.Add("F_Place", typeof(String), 60, "比赛地点", 60);
 			FMaxNum = this.FieldParams.Add("F_MaxNum", typeof(Int32), 0, "最多报名数", 8);
 			FMaxMember = this.FieldParams.Add("F_MaxMember", typeof(Int32), 0, "最多工作人员数", 8);
 			FMaxAthlete = this.FieldParams.Add("F_MaxAthlete", typeof(Int32), 0, "最多运动员数", 8);

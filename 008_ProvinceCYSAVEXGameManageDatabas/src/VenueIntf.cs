@@ -21,7 +21,7 @@ namespace Province.CYSAVEX.GameManage.Database
         {
             base.DoCreate();
             FGameID = FieldParams.Add("F_GameID", typeof(System.Int32), 0, "赛事ID", 0);
-            FCode = FieldParams.Add("F_Code", typeof(System.String), 4, "代码", 4);
+            FCode = FieldParams.Add("F_Code", typeof(System.String), 2, "代码", 4);
             FName = FieldParams.Add("F_Name", typeof(System.String), 40, "名称", 30);
 
             TableProps.TableName = "T_Venue";

@@ -1859,9 +1859,12 @@ INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (
 INSERT IGNORE INTO T_Version (F_ID, F_Order, F_Code, F_Name, F_Version) VALUES (3, 3, 'Province.Game.Entry.MIVETOR', '年度赛事人员注册管理系统', 100);
 -- The game with ID 0: under the main module of the program every child module works on game 0, and
 -- the entry statistics take their total line (合计) from this row. The game lists (GameIntf) join
--- its year and game type (rows below), so that the management and entry programs list it.
+-- its year and game type (rows below), so that the management and entry programs list it. Its
+-- values are such as 赛事 > 新建 writes (RSS_GameEditForm): a code of the full width, level 2 (省级)
+-- and property 1 (综合) as list positions, and the year's dates.
 INSERT IGNORE INTO T_Year (F_ID, F_Year, F_State) VALUES (1, 2026, 0);
-INSERT IGNORE INTO T_Game (F_ID, F_YearID, F_Code, F_Name, F_ShortName, F_GameTypeID) VALUES (0, 1, '0', '年度赛事', '年度赛事', 1);
+INSERT IGNORE INTO T_Game (F_ID, F_YearID, F_Code, F_Name, F_ShortName, F_Primary, F_Responsible, F_Place, F_Level, F_GameTypeID, F_Property, F_OpenDate, F_CloseDate)
+  VALUES (0, 1, '0000000000', '年度赛事', '年度赛事', '本省体育局', '本省体育局', '本省', 2, 1, 1, DATE '2026-01-01', DATE '2026-12-31');
 -- One authority type per subsystem (the two-digit prefix of its codes), and every code that
 -- GrantCode.InitGrantCode assigns.
 INSERT IGNORE INTO T_AuthorityType (F_ID, F_Code, F_Name) VALUES (1, '01', '公共信息子系统');

@@ -97,17 +97,14 @@ namespace GameTests
 
         /// <summary>
         /// The preview form's export menu: a filter from ReportGlobal.FilterRegistry exports the
-        /// previewed report to a file, here as HTML and as PDF (the Chinese cells in a font of the
-        /// fonts folder that has Chinese glyphs); both files hold the cell values.
+        /// previewed report to a file, here as HTML and as PDF (the cells in the report's 宋体, which
+        /// the PDF filter writes with the fonts folder's simsun.ttc); both files hold the cell values.
         /// </summary>
         [Fact]
         public void PreviewExportsThroughTheRegisteredHTMLAndPDFFilters()
         {
-            GridReport report = BuildOrgReport();
-            foreach (ReportCell cell in new[] { report.Pages[0].CellOf(Header, 0), report.Pages[0].CellOf(Header, 1), report.Pages[0].CellOf(Data, 1) })
-                cell.Font.Name = "Droid Sans Fallback"; // the codes stay in the default font
             string html = Path.Combine(Path.GetTempPath(), "ReportTests.html"), pdf = Path.Combine(Path.GetTempPath(), "ReportTests.pdf");
-            using (PreviewReport preview = report.CreatePreviewReport())
+            using (PreviewReport preview = BuildOrgReport().CreatePreviewReport())
             {
                 foreach (string filterName in new[] { "HTMLFilter", "PDFFilter" })
                     using (Synelix.Report.Filter.ReportFilter filter = ReportGlobal.FilterRegistry.ItemOf(filterName).CreateInstance())

@@ -296,7 +296,8 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <summary>
         /// Fills the fields from one row, with the same mode split as StructureFields. A NULL
         /// numeric, date or GameID column makes Convert throw, because the empty string that
-        /// ToString gives cannot be parsed.
+        /// ToString gives cannot be parsed; the approver, empty until the athlete is passed,
+        /// reads as 0.
         /// </summary>
         private void AssignFrom(DataRow Row)
         {
@@ -327,7 +328,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 Description = Row[GameEntryIntf.Athlete.Description.FieldName].ToString();
                 State = Convert.ToInt32(Row[GameEntryIntf.Athlete.State.FieldName].ToString());
                 ApplyOperatorID = Convert.ToInt32(Row[GameEntryIntf.Athlete.ApplyOperatorID.FieldName].ToString());
-                ApproveOperatorID = Convert.ToInt32(Row[GameEntryIntf.Athlete.ApproveOperatorID.FieldName].ToString());
+                int.TryParse(Row[GameEntryIntf.Athlete.ApproveOperatorID.FieldName].ToString(), out ApproveOperatorID);
                 // In Game mode GameID is set to 0 on purpose, because the column was never
                 // selected and the row has no such field to read.
                 GameID = 0;
@@ -357,7 +358,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 Description = Row[GameEntryIntf.Athlete.Description.FieldName].ToString();
                 State = Convert.ToInt32(Row[GameEntryIntf.Athlete.State.FieldName].ToString());
                 ApplyOperatorID = Convert.ToInt32(Row[GameEntryIntf.Athlete.ApplyOperatorID.FieldName].ToString());
-                ApproveOperatorID = Convert.ToInt32(Row[GameEntryIntf.Athlete.ApproveOperatorID.FieldName].ToString());
+                int.TryParse(Row[GameEntryIntf.Athlete.ApproveOperatorID.FieldName].ToString(), out ApproveOperatorID);
                 // This branch runs only when StructureFields also added GameID, so the column is
                 // present in the row.
                 GameID = Convert.ToInt32(Row[GameEntryIntf.Athlete.GameID.FieldName].ToString());

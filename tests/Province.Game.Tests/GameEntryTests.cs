@@ -92,6 +92,39 @@ namespace GameTests
         }
 
         /// <summary>
+        /// 参赛报项 审核 > 通过 (EntryFrame.AuditPass: EntryIntf.AuditPass -> GameEntryImpl
+        /// Entry_AuditPass) of an entry whose athlete was never passed (no approver yet) is refused
+        /// with the check's own message.
+        /// </summary>
+        [Fact]
+        public void PassingAnEntryWithAnAthleteNotPassedIsRefusedWithTheCodesMessage()
+        {
+            WSConnection c = Db.Login();
+            int game = Db.NewGameID(), del = 0;
+            try
+            {
+                Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_EntryByEventAuditSwitch) values (?, ?, 1, 'TJ', '田径', 1, 0)", game, game);
+                Db.Sql("insert into T_AgeGroup (F_ID, F_GameID, F_Order, F_Name, F_EventID) values (?, ?, 1, '甲组', ?)", game, game, game);
+                Db.Sql("insert into T_EventItem (F_ID, F_GameID, F_Order, F_Name, F_EventID, F_AgeGroupID) values (?, ?, 1, '100米', ?, ?)", game, game, game, game);
+                del = GameManageIntf.Delegation.Insert(c, game, 1, "X", "代表团X" + game, "甲团", 1, 0, 0);
+                int athlete = GameEntryIntf.Athlete.Insert(c, "110101200001010011", "张三", 1, new DateTime(2000, 1, 1), 1, "系统公安局", "", "", 170, 60, 1, "", 0, 0, del, game, 0, "", c.UserInfo.ID, null, null, game);
+                Db.Sql("insert into T_Entry (F_ID, F_DelegationID, F_EventID, F_EventItemID, F_State, F_ApproveOperatorID) values (?, ?, ?, ?, 2, ?)", game, del, game, game, c.UserInfo.ID);
+                Db.Sql("insert into T_EntryMember (F_ID, F_AthleteID, F_EntryID) values (?, ?, ?)", game, athlete, game);
+
+                Exception refused = Assert.ThrowsAny<Exception>(() => GameEntryIntf.Entry.AuditPass(c, game));
+                Assert.Contains("参赛运动员[身份证：110101200001010011，姓名：张三]的报名数据未审核通过！", refused.Message);
+            }
+            finally
+            {
+                Db.Sql("delete from T_Entry where F_ID = ?", game);
+                Db.Sql("delete from T_Athlete where F_GameID = ?", game);
+                Db.Sql("delete from T_Delegation where F_GameID = ?", game);
+                foreach (string table in new[] { "T_Event", "T_AgeGroup", "T_EventItem" })
+                    Db.Sql("delete from " + table + " where F_ID = ?", game);
+            }
+        }
+
+        /// <summary>
         /// 统计表 #21 代表队工作人员及运动员名单 (EntryStat_Entry_TeamMember_AthleteFrame's query, with
         /// the browse form's delegation and event; its Oracle (+) outer joins run by the OleDb
         /// stand-in): a delegation's staff member, its athlete with the item entered, and its

@@ -122,7 +122,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// Registered as the frame's GetValueEvent. Each ticked filter appends " and field =
         /// value", so the result always starts with " and " and is empty when nothing is ticked;
         /// the caller must join it onto an existing condition. Filters combine with AND, in a fixed
-        /// order: delegation, partner delegation, event, name, ID number.
+        /// order: delegation, partner delegation, event, name, ID number, gender.
         /// </summary>
         public object GetCondition(object sender, EventArgs e)
         {
@@ -158,6 +158,11 @@ namespace Province.CYSAVEX.GameEntry.Win
                 strSelCondition = strSelCondition + " and " + Protocol.Code.FieldName + " like '%" + this.Code.Replace("'", "''") + "%'";
             }
 
+            if (checkBox_Gender.Checked == true)
+            {
+                strSelCondition = strSelCondition + " and " + Protocol.Gender.FieldName + " = " + this.Gender;
+            }
+
             return strSelCondition;
         }
 
@@ -178,8 +183,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         }
 
         /// <summary>
-        /// The gender list index, not a stored code; it relies on GetNameList order. It is never
-        /// added to the condition.
+        /// The gender list index, taken as the stored code; it relies on GetNameList order.
         /// </summary>
         public int Gender
         {

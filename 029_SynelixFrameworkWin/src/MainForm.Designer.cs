@@ -944,6 +944,9 @@ namespace Synelix.Framework.Win
 						conn.ShowRemoteDesign(Title);
 				}
 			}
+
+			if (this.SelectedDataFrame != null)
+				this.SetMenuItem_File_Items_Status();
 		}
 
 		protected virtual void SetMenuItem_File_Items_Status()

@@ -417,10 +417,10 @@ namespace Synelix.Database
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The expected check code is worked out from the user code and name. An exact text
-            // match marks the install as licensed.
+            // The expected check code is worked out from the user code and name. A match marks the
+            // install as licensed; with no code or name there is none (GetCheckCodeWithCPU gives "").
             string Code = LicenceType.GetCheckCodeWithCPU(textBox_UserCode.Text, textBox_UserName.Text);
-            if (Code == textBox_CheckCode.Text)
+            if (LicenceType.CheckLicenceWithCPU(textBox_UserCode.Text, textBox_UserName.Text, textBox_CheckCode.Text))
             {
                 FConnection.ConfigParams.LicenceInfo.Code = textBox_UserCode.Text;
                 FConnection.ConfigParams.LicenceInfo.Name = textBox_UserName.Text;

@@ -420,7 +420,7 @@ namespace Synelix.Database
             // The expected check code is worked out from the user code and name. A match marks the
             // install as licensed; with no code or name there is none (GetCheckCodeWithCPU gives "").
             string Code = LicenceType.GetCheckCodeWithCPU(textBox_UserCode.Text, textBox_UserName.Text);
-            if (LicenceType.CheckLicenceWithCPU(textBox_UserCode.Text, textBox_UserName.Text, textBox_CheckCode.Text))
+            if (Code.Length > 0 && Code == textBox_CheckCode.Text)
             {
                 FConnection.ConfigParams.LicenceInfo.Code = textBox_UserCode.Text;
                 FConnection.ConfigParams.LicenceInfo.Name = textBox_UserName.Text;

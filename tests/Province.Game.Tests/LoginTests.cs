@@ -179,7 +179,8 @@ namespace GameTests
             return messages;
         }
 
-        private static T Field<T>(object owner, string name)
+        /// <summary>A field of a form or control, declared by its type or a base type.</summary>
+        internal static T Field<T>(object owner, string name)
         {
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
             {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Synelix.Database;
 using Synelix.Framework.Win;
 using Xunit;
+using static GameTests.LoginTests;
 
 namespace GameTests
 {
@@ -73,7 +73,7 @@ namespace GameTests
                     }
                     else if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
                     {
-                        messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        messages.Add(Field<string>(form, "msgbox_text"));
                         form.DialogResult = DialogResult.OK;
                     }
                 });
@@ -119,11 +119,6 @@ namespace GameTests
             Assert.True(thread.Join(120000), "a dialog stayed open");
             if (failure != null)
                 throw new Exception("window thread failed", failure);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
     }
 }

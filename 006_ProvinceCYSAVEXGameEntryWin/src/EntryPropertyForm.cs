@@ -61,14 +61,14 @@ namespace Province.CYSAVEX.GameEntry.Win
             this.components = new Container();
             this.EditPanel.SuspendLayout();
 
-            this.textBox_Delegation = NewField(GameEntryIntf.Entry.DelegationName.DisplayName, 12, 12, 180);
-            this.textBox_Event = NewField(GameEntryIntf.Entry.EventName.DisplayName, 300, 12, 180);
-            this.textBox_AgeGroup = NewField(GameEntryIntf.Entry.AgeGroupName.DisplayName, 12, 40, 180);
-            this.textBox_EventItem = NewField(GameEntryIntf.Entry.EventItemName.DisplayName, 300, 40, 180);
-            this.textBox_Name = NewField(GameEntryIntf.Entry.Name.DisplayName, 12, 68, 180);
-            this.textBox_Result = NewField(GameEntryIntf.Entry.Result.DisplayName, 300, 68, 180);
-            this.textBox_State = NewField(GameEntryIntf.Entry.StateName.DisplayName, 12, 96, 180);
-            this.textBox_Description = NewField(GameEntryIntf.Entry.Description.DisplayName, 12, 124, 468);
+            this.textBox_Delegation = NewField(GameEntryIntf.Entry.DelegationName.DisplayName, 12, 12, 156);
+            this.textBox_Event = NewField(GameEntryIntf.Entry.EventName.DisplayName, 264, 12, 156);
+            this.textBox_AgeGroup = NewField(GameEntryIntf.Entry.AgeGroupName.DisplayName, 12, 40, 156);
+            this.textBox_EventItem = NewField(GameEntryIntf.Entry.EventItemName.DisplayName, 264, 40, 156);
+            this.textBox_Name = NewField(GameEntryIntf.Entry.Name.DisplayName, 12, 68, 156);
+            this.textBox_Result = NewField(GameEntryIntf.Entry.Result.DisplayName, 264, 68, 156);
+            this.textBox_State = NewField(GameEntryIntf.Entry.StateName.DisplayName, 12, 96, 156);
+            this.textBox_Description = NewField(GameEntryIntf.Entry.Description.DisplayName, 12, 124, 408);
 
             this.label_Member = new Label();
             this.label_Member.AutoSize = true;
@@ -78,7 +78,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
             this.Grid_Member = new FrameGridView();
             this.Grid_Member.Location = new Point(12, 176);
-            this.Grid_Member.Size = new Size(552, 220);
+            this.Grid_Member.Size = new Size(492, 199);
             this.Grid_Member.ReadOnly = true;
             this.Grid_Member.AllowUserToAddRows = false;
             this.Grid_Member.AllowUserToDeleteRows = false;

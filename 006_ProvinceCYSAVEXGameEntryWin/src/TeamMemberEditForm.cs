@@ -120,19 +120,19 @@ namespace Province.CYSAVEX.GameEntry.Win
             this.comboBox_MemberType = NewControl(new ComboBox(), 96, 292, 200);
             this.comboBox_MemberType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.label_Description = NewLabel(GameEntryIntf.TeamMember.Description.DisplayName, 12, 320);
-            this.textBox_Description = NewControl(new TextBox(), 96, 320, 440);
+            this.textBox_Description = NewControl(new TextBox(), 96, 320, 408);
             this.textBox_Description.Multiline = true;
-            this.textBox_Description.Size = new Size(440, 60);
+            this.textBox_Description.Size = new Size(408, 60);
 
-            this.label_IDPhoto = NewLabel("身份证照片", 316, 12);
+            this.label_IDPhoto = NewLabel("身份证照片", 304, 12);
             this.ImgIDPhoto = new JPEGImageBox();
-            this.ImgIDPhoto.Location = new Point(316, 36);
-            this.ImgIDPhoto.Size = new Size(102, 126);
+            this.ImgIDPhoto.Location = new Point(304, 36);
+            this.ImgIDPhoto.Size = new Size(96, 126);
             this.EditPanel.Controls.Add(this.ImgIDPhoto);
-            this.label_Photo = NewLabel("注册照片", 434, 12);
+            this.label_Photo = NewLabel("注册照片", 408, 12);
             this.ImgPhoto = new JPEGImageBox();
-            this.ImgPhoto.Location = new Point(434, 36);
-            this.ImgPhoto.Size = new Size(102, 126);
+            this.ImgPhoto.Location = new Point(408, 36);
+            this.ImgPhoto.Size = new Size(96, 126);
             this.EditPanel.Controls.Add(this.ImgPhoto);
 
             this.button_CardII = new ToolStripButton();

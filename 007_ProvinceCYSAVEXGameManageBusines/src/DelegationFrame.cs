@@ -41,7 +41,8 @@ namespace Province.CYSAVEX.GameManage.Business
             base.DoLoadDataRowFromXMLNode(Node);
             //导入文件的参数
             int AOrder = this.ExpParams.ItemOfName(GameManageIntf.Delegation.Order.FieldName).AsInteger;
-            // The code is the natural key for import. It decides between insert and update.
+            // The code, with the game outside package mode, is the natural key for import. It decides
+            // between insert and update.
             string ACode = this.ExpParams.ItemOfName(GameManageIntf.Delegation.Code.FieldName).AsString;
             string AName = this.ExpParams.ItemOfName(GameManageIntf.Delegation.Name.FieldName).AsString;
             string AShortName = this.ExpParams.ItemOfName(GameManageIntf.Delegation.ShortName.FieldName).AsString;
@@ -60,8 +61,10 @@ namespace Province.CYSAVEX.GameManage.Business
             }
 
             //查询代办机构编码在是否已存在
-            object AID = this.Connection.GetFieldValue(this.TableIntf.TableName,
-                this.TableIntf.ID.FieldName, GameManageIntf.Delegation.Code.FieldName, ACode);
+            object AID = FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2
+                ? this.Connection.GetFieldValue(this.TableIntf.TableName, this.TableIntf.ID.FieldName, GameManageIntf.Delegation.Code.FieldName, ACode)
+                : this.Connection.GetFieldValue(this.TableIntf.TableName, this.TableIntf.ID.FieldName,
+                    new string[] { GameManageIntf.Delegation.GameID.FieldName, GameManageIntf.Delegation.Code.FieldName }, new object[] { this.GameID, ACode });
 
            
 

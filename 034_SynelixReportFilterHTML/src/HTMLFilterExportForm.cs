@@ -26,11 +26,12 @@ namespace Synelix.Report.Filter.HTML
             this.CheckBox_Standlone.Text = "单一文件(图像嵌入HTML文档)";
             this.CheckBox_Standlone.UseVisualStyleBackColor = true;
             // The option box grows by one line and the progress box moves down with it; the buttons
-            // are anchored to the bottom, so they follow the taller form.
+            // are placed below it as the base does (Mono doesn't move them with the taller form).
             this.groupBox_Option.Height += 24;
             this.groupBox_Option.Controls.Add(this.CheckBox_Standlone);
             this.GroupBox_Progress.Top += 24;
             this.ClientSize = new Size(this.ClientSize.Width, this.ClientSize.Height + 24);
+            this.Button_Export.Top = this.Button_Close.Top = this.GroupBox_Progress.Bottom + 12;
             this.Name = "HTMLFilterExportForm";
             this.ResumeLayout(false);
             this.PerformLayout();

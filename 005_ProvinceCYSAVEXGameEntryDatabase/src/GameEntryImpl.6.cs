@@ -313,7 +313,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         {
             object QValue = DatabaseUtils.GetFieldValue(Connection, GameEntryIntf.TeamMember.TableName, GameEntryIntf.TeamMember.EventID.FieldName, GameEntryIntf.TeamMember.ID.FieldName, AKeyValue);
             if (!object.ReferenceEquals(QValue, null))
-                CheckEntryByNameAdminSwitch_ByEventID(Connection, Convert.ToInt32(QValue.ToString()));
+                CheckTeamAdminSwitch_ByEventID(Connection, Convert.ToInt32(QValue.ToString()));
             else
                 throw (new Exception("当前项目已经被其它操作员删除!"));
         }

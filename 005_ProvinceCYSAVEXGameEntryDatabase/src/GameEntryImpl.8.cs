@@ -279,7 +279,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static void CheckEntryByNameAdminSwitch_ByEventID(WDOleDbConnection Connection, int AEventID)
         {
             EventInfo eventInfo = new EventInfo(Connection, AEventID, false);
-            if (!eventInfo.EntryByNameAuditSwitchActive)
+            if (!eventInfo.EntryByNameAdminSwitchActive)
             {
                 throw (new Exception("本项目的运动员报名管理开关已经关闭！"));
             }
@@ -288,7 +288,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static void CheckEntryByNameAdminSwitch_ByEventCode(WDOleDbConnection Connection, string AEventCode)
         {
             EventInfo eventInfo = new EventInfo(Connection, AEventCode, false);
-            if (!eventInfo.EntryByNameAuditSwitchActive)
+            if (!eventInfo.EntryByNameAdminSwitchActive)
             {
                 throw (new Exception("本项目的运动员报名管理开关已经关闭！"));
             }

@@ -125,6 +125,37 @@ namespace GameTests
         }
 
         /// <summary>
+        /// 044's 归档/取回 of 运动员 and 队部人员 (GameEntryIntf.Athlete/TeamMember.Over and UnOver, as
+        /// AthleteOverForm and the admin frames call them) follow each one's own 管理 switch of the
+        /// event: with only the athletes' 审核 switch closed both go through; with the 管理 switches
+        /// closed both are refused with their own message.
+        /// </summary>
+        [Fact]
+        public void ArchivingFollowsTheAdminSwitchesAndNotTheAuditSwitch()
+        {
+            WSConnection c = Db.Login();
+            int id = Db.NewGameID();
+            try
+            {
+                Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_EntryByNameAuditSwitch) values (?, ?, 1, 'TJ', '田径', 1, 1)", id, id);
+                Db.Sql("insert into T_Delegation (F_ID, F_GameID, F_Order, F_Code, F_Name, F_ShortName, F_OrgID) values (?, ?, 1, 'X', '代表团X', '代表团X', 1)", id, id);
+                Db.Sql("insert into T_Athlete (F_ID, F_Name, F_Gender, F_GameID, F_DelegationID, F_EventID, F_State) values (?, '张伟', 1, ?, ?, ?, 3)", id, id, id, id);
+                Db.Sql("insert into T_TeamMember (F_ID, F_Name, F_Gender, F_DelegationID, F_EventID, F_State) values (?, '赵领队', 1, ?, ?, 3)", id, id, id);
+                GameEntryIntf.Athlete.Over(c, id);
+                GameEntryIntf.TeamMember.Over(c, id);
+
+                Db.Sql("update T_Event set F_EntryByNameAuditSwitch = 0, F_EntryByNameAdminSwitch = 1, F_TeamAdminSwitch = 1 where F_ID = ?", id);
+                Assert.Contains("本项目的运动员报名管理开关已经关闭！", Assert.ThrowsAny<Exception>(() => GameEntryIntf.Athlete.UnOver(c, id)).Message);
+                Assert.Contains("本项目的队部人员管理开关已经关闭！", Assert.ThrowsAny<Exception>(() => GameEntryIntf.TeamMember.UnOver(c, id)).Message);
+            }
+            finally
+            {
+                foreach (string table in new[] { "T_Event", "T_Delegation", "T_Athlete", "T_TeamMember" })
+                    Db.Sql("delete from " + table + " where F_ID = ?", id);
+            }
+        }
+
+        /// <summary>
         /// 统计表 #21 代表队工作人员及运动员名单 (EntryStat_Entry_TeamMember_AthleteFrame's query, with
         /// the browse form's delegation and event; its Oracle (+) outer joins run by the OleDb
         /// stand-in): a delegation's staff member, its athlete with the item entered, and its

@@ -875,11 +875,11 @@ namespace Province.CYSAVEX.GameManage.Win
 
             this.EntryByNameAdminSwitch = Convert.ToInt32(Grid.CurrentRow.Cells[Event.EntryByNameAdminSwitch.FieldName].Value.ToString());
 
-            this.EntryByEventApplySwitch = Convert.ToInt32(Grid.CurrentRow.Cells[Event.EntryByNameApplySwitch.FieldName].Value.ToString());
+            this.EntryByEventApplySwitch = Convert.ToInt32(Grid.CurrentRow.Cells[Event.EntryByEventApplySwitch.FieldName].Value.ToString());
 
-            this.EntryByEventAuditSwitch = Convert.ToInt32(Grid.CurrentRow.Cells[Event.EntryByNameAuditSwitch.FieldName].Value.ToString());
+            this.EntryByEventAuditSwitch = Convert.ToInt32(Grid.CurrentRow.Cells[Event.EntryByEventAuditSwitch.FieldName].Value.ToString());
 
-            this.EntryByEventAdminSwitch = Convert.ToInt32(Grid.CurrentRow.Cells[Event.EntryByNameAdminSwitch.FieldName].Value.ToString());
+            this.EntryByEventAdminSwitch = Convert.ToInt32(Grid.CurrentRow.Cells[Event.EntryByEventAdminSwitch.FieldName].Value.ToString());
 
             // The result switches are read with the same 0 = open rule as the registration
             // switches.

@@ -41,9 +41,16 @@ namespace Province.Game.TALBERIO.MIVETOR
                     }
                     try
                     {
-                        // Recursive delete removes the folder and any subfolders, even when some
-                        // copies failed.
-                        Directory.Delete(updateDir, true);
+                        // Recursive delete removes the folder and any subfolders, only when every
+                        // copy succeeded; otherwise the folder is kept and the failures are logged.
+                        if (sb.Length == 0)
+                        {
+                            Directory.Delete(updateDir, true);
+                        }
+                        else
+                        {
+                            System.IO.File.WriteAllLines(System.IO.Path.Combine(dir, "Province.CYSAVEX.MIVETOR.Log"), new string[] { sb.ToString() });
+                        }
                     }
                     catch (Exception e)
                     {

@@ -119,15 +119,15 @@ namespace Province.CYSAVEX.GameEntry.Database
                     GameEntryIntf.Athlete.Photo.FieldName
                 }, InputParams, true);
 
-            // Outside Local mode the first seven inputs are numeric IDs in the order read below.
-            // Non-numeric text throws before any data is read.
+            // Outside Local mode the seven inputs are numbers in the order that the seven-number
+            // AthleteIntf.Import sends them. Non-numeric text throws before any data is read.
             Int32 CLS_GameID = Convert.ToInt32(InputParams[0].ToString());
-            Int32 CLS_SystemNation = Convert.ToInt32(InputParams[1].ToString());
+            Int32 CLS_DelegationID = Convert.ToInt32(InputParams[1].ToString());
             Int32 CLS_RegisterID = Convert.ToInt32(InputParams[2].ToString());
-            Int32 CLS_DelegationID = Convert.ToInt32(InputParams[3].ToString());
-            Int32 CLS_EventID = Convert.ToInt32(InputParams[4].ToString());
-            Int32 CLS_TeamMemberTypeID = Convert.ToInt32(InputParams[5].ToString());
-            Int32 CLS_ApplyOperatorID = Convert.ToInt32(InputParams[6].ToString());
+            Int32 CLS_EventID = Convert.ToInt32(InputParams[3].ToString());
+            Int32 CLS_ApplyOperatorID = Convert.ToInt32(InputParams[4].ToString());
+            Int32 CLS_ApproveOperatorID = Convert.ToInt32(InputParams[5].ToString());
+            Int32 CLS_State = Convert.ToInt32(InputParams[6].ToString());
 
             // Reads the registered athlete record. If the ID matches no row, Rows[0] throws before
             // anything is inserted.
@@ -176,7 +176,30 @@ namespace Province.CYSAVEX.GameEntry.Database
                 GameEntryIntf.Athlete.ApplyOperatorID.FieldName,
                 GameEntryIntf.Athlete.ApproveOperatorID.FieldName,
                 GameEntryIntf.Athlete.State.FieldName
-            }, InputParams, true);
+            }, new object[]
+            {
+                CLS_GameID,
+                CLS_RegisterID,
+                CLS_Code,
+                CLS_Name,
+                CLS_Gender,
+                CLS_Birthday,
+                CLS_NationID,
+                CLS_GrantDept,
+                CLS_Address,
+                CLS_Link,
+                CLS_Height,
+                CLS_Weight,
+                CLS_CountyID,
+                CLS_RegCode,
+                CLS_TechRank,
+                CLS_Bone,
+                CLS_DelegationID,
+                CLS_EventID,
+                CLS_ApplyOperatorID,
+                CLS_ApproveOperatorID,
+                CLS_State
+            }, true);
         }
 
 

@@ -202,10 +202,11 @@ namespace Province.CYSAVEX.GameEntry.Win
             NationName = Grid.CurrentRow.Cells[Athlete.NationName.FieldName].Value.ToString();
             GrantDept = Grid.CurrentRow.Cells[Athlete.GrantDept.FieldName].Value.ToString();
             Address = Grid.CurrentRow.Cells[Athlete.Address.FieldName].Value.ToString();
-            // Round-trips through DateTime to drop the time part; an empty or unparsable cell
-            // throws here rather than showing blank. Date keeps a 00:00:00 time, which ToString
+            // Round-trips through DateTime to drop the time part; an empty cell shows blank and an
+            // unparsable cell throws here. Date keeps a 00:00:00 time, which ToString
             // still prints.
-            Birthday = Convert.ToDateTime(Grid.CurrentRow.Cells[Athlete.Birthday.FieldName].Value.ToString()).Date.ToString();
+            string birthday = Grid.CurrentRow.Cells[Athlete.Birthday.FieldName].Value.ToString();
+            Birthday = birthday.Length == 0 ? string.Empty : Convert.ToDateTime(birthday).Date.ToString();
             Link = Grid.CurrentRow.Cells[Athlete.Link.FieldName].Value.ToString();
             AthleteHeight = Grid.CurrentRow.Cells[Athlete.Height.FieldName].Value.ToString();
             AthleteWeight = Grid.CurrentRow.Cells[Athlete.Weight.FieldName].Value.ToString();

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Synelix.Framework;
 using Synelix.Enterprise;
@@ -339,9 +340,13 @@ namespace Province.CYSAVEX.GameEntry.Win
 		{
 			if (!Locked)
 			{
-				// Copies the index rather than the ID, which assumes the sport and event lists
-				// come back in the same row order.
-				comboBox_Event.SelectedIndex = comboBox_Sport.SelectedIndex;
+				// Selects the event whose ID matches the chosen sport row; no event is selected
+				// when that ID is not in the event list.
+				if (comboBox_Sport.SelectedIndex >= 0)
+				{
+					object sportItem = comboBox_Sport.SelectedItem;
+					comboBox_Event.SelectedValue = TypeDescriptor.GetProperties(sportItem)[Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName].GetValue(sportItem);
+				}
 			}
 		}
     }

@@ -389,9 +389,9 @@ namespace Province.CYSAVEX.GameEntry.Win
                 " Select a." + RegistrationIntf.RegAthlete.Bone.FieldName +
                 " from " + RegistrationIntf.RegAthlete.TableName + " a " +
                 " where a." + RegistrationIntf.RegAthlete.Code.FieldName + " = '" + (ALocalCode ?? string.Empty).Replace("'", "''") + "'");
-            // An athlete whose code has no registration row is skipped, and the entry record is
-            // left as it was. When several rows match, only the first is used.
-            if (dt.Rows.Count > 0)
+            // An athlete whose code has no registration row, or whose registered bone is empty, is
+            // skipped, and the entry record is left as it was. When several rows match, only the first is used.
+            if (dt.Rows.Count > 0 && !string.IsNullOrEmpty(dt.Rows[0][RegistrationIntf.RegAthlete.Bone.FieldName].ToString()))
             {
                 int ABone = Convert.ToInt32(dt.Rows[0][RegistrationIntf.RegAthlete.Bone.FieldName].ToString());
                 GameEntryIntf.Athlete.UpdateBone(Connection, ALocalID, ABone);

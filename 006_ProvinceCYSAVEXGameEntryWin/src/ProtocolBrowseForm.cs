@@ -293,10 +293,10 @@ namespace Province.CYSAVEX.GameEntry.Win
             // 
             // textBox_Name
             // 
-            this.textBox_Name.Location = new System.Drawing.Point(312, 45);
+            this.textBox_Name.Location = new System.Drawing.Point(103, 45);
             this.textBox_Name.Name = "textBox_Name";
             this.textBox_Name.Size = new System.Drawing.Size(99, 21);
-            this.textBox_Name.TabIndex = 9;
+            this.textBox_Name.TabIndex = 7;
             // 
             // comboBox_Gender
             // 
@@ -384,10 +384,10 @@ namespace Province.CYSAVEX.GameEntry.Win
             // 
             // textBox_Code
             // 
-            this.textBox_Code.Location = new System.Drawing.Point(103, 45);
+            this.textBox_Code.Location = new System.Drawing.Point(312, 45);
             this.textBox_Code.Name = "textBox_Code";
             this.textBox_Code.Size = new System.Drawing.Size(99, 21);
-            this.textBox_Code.TabIndex = 7;
+            this.textBox_Code.TabIndex = 9;
             // 
             // checkBox_OtherDelegation
             // 

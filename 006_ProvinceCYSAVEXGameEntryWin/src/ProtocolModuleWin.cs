@@ -123,7 +123,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 
                     // The base query is wrapped as a subquery so the appended conditions can refer
                     // to its output columns.
-                    return " select * from ( " + _Result + " ) where 1 = 1 " + _condition;
+                    return " select * from ( " + _Result + " ) T where 1 = 1 " + _condition;
                 }
 
                 return _Result;

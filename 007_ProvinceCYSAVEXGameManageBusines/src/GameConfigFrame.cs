@@ -75,7 +75,7 @@ namespace Province.CYSAVEX.GameManage.Business
     }
 
     /// <summary>
-    /// Imported rows are matched on the Order column alone; an existing Order is updated in place,
+    /// Imported rows are matched on the Order column within GameID; an existing Order is updated in place,
     /// otherwise a new row is inserted for GameID.
     /// </summary>
     public override void DoLoadDataRowFromXMLNode(XmlElement Node)
@@ -84,9 +84,11 @@ namespace Province.CYSAVEX.GameManage.Business
       string AName = ExpParams.ItemOfName(GameManageIntf.GameConfig.Name.FieldName).AsString;
       string AValue = ExpParams.ItemOfName(GameManageIntf.GameConfig.Value.FieldName).AsString;
       string ADescription = ExpParams.ItemOfName(GameManageIntf.GameConfig.Description.FieldName).AsString;
-      // The lookup filters only by Order, not by GameID, so a row with the same Order in another
-      // game can be picked up and updated.
-      object key = Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName, GameManageIntf.GameConfig.Order.FieldName, AOrder);
+      // The lookup searches the loaded rows, which hold only the settings of the current GameID.
+      object key = null;
+      DataRow[] FoundRows = LocalDataSet.Tables[0].Select("[" + GameManageIntf.GameConfig.Order.FieldName + "] = " + AOrder.ToString());
+      if (FoundRows.Length > 0)
+        key = FoundRows[0][TableIntf.ID.FieldName];
       if (key == null)
       { key = (TableIntf as GameConfigIntf).Insert(Connection, GameID, AOrder, AName, AValue, ADescription);
       }

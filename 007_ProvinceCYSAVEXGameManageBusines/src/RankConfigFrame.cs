@@ -35,7 +35,7 @@ namespace Province.CYSAVEX.GameManage.Business
       { string ser = GetValueEvent(this, null).ToString();
         // The base query is wrapped as a sub-query so the extra condition can filter its result
         // columns.
-        Result = " select * from ( " + Result + " ) where 1 = 1 " + ser;
+        Result = " select * from ( " + Result + " ) T where 1 = 1 " + ser;
       }
       return Result;
     }

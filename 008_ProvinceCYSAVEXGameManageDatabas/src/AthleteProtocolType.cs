@@ -42,7 +42,7 @@ namespace Province.CYSAVEX.GameManage.Database
 			switch (dt)
 			{
 				case 0:
-					return "协议";
+					return "单计";
 				case 1:
 					return "双计";
 				default:

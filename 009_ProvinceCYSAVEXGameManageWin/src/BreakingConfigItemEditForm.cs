@@ -1132,6 +1132,7 @@ namespace Province.CYSAVEX.GameManage.Win
         /// </summary>
         protected override void DoInsertData()
         {
+            CheckValues();
             (DataFrame as BreakingConfigItemFrame).Insert(
                 EventID,
                 comboBox_Event.Text,
@@ -1173,6 +1174,7 @@ namespace Province.CYSAVEX.GameManage.Win
         /// </summary>
         protected override void DoUpdateData()
         {
+            CheckValues();
             (DataFrame as BreakingConfigItemFrame).Update(
                 Convert.ToInt32(Grid.CurrentRow.Cells[GameManageIntf.BreakingConfigItem.ID.FieldName].Value),
                 EventID,
@@ -1301,14 +1303,14 @@ namespace Province.CYSAVEX.GameManage.Win
         }
 
         /// <summary>
-        /// The text is parsed as an integer with 0 passed as the fallback, then widened to float.
-        /// For example, "3" gives 3.0.
+        /// The text is parsed as a float with -1 passed as the fallback, which CheckValues rejects.
+        /// For example, "3.5" gives 3.5.
         /// </summary>
         protected float Gold
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Gold.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Gold.Text.Trim(), -1);
             }
             // This writes the float's default string form. For example, 0 is shown as "0".
             set
@@ -1321,7 +1323,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Silver.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Silver.Text.Trim(), -1);
             }
             set
             {
@@ -1333,7 +1335,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Bronze.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Bronze.Text.Trim(), -1);
             }
             set
             {
@@ -1345,7 +1347,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Score.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Score.Text.Trim(), -1);
             }
             set
             {
@@ -1372,7 +1374,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Gold1.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Gold1.Text.Trim(), -1);
             }
             set
             {
@@ -1384,7 +1386,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Silver1.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Silver1.Text.Trim(), -1);
             }
             set
             {
@@ -1396,7 +1398,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Bronze1.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Bronze1.Text.Trim(), -1);
             }
             set
             {
@@ -1408,7 +1410,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Score1.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Score1.Text.Trim(), -1);
             }
             set
             {
@@ -1448,7 +1450,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Gold2.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Gold2.Text.Trim(), -2);
             }
             set
             {
@@ -1460,7 +1462,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Silver2.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Silver2.Text.Trim(), -2);
             }
             set
             {
@@ -1472,7 +1474,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Bronze2.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Bronze2.Text.Trim(), -2);
             }
             set
             {
@@ -1484,7 +1486,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Score2.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Score2.Text.Trim(), -2);
             }
             set
             {
@@ -1521,7 +1523,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Gold3.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Gold3.Text.Trim(), -3);
             }
             set
             {
@@ -1533,7 +1535,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Silver3.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Silver3.Text.Trim(), -3);
             }
             set
             {
@@ -1545,7 +1547,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Bronze3.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Bronze3.Text.Trim(), -3);
             }
             set
             {
@@ -1557,7 +1559,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToInt32(textBox_Score3.Text.Trim(), 0);
+                return ConvertTool.TryToFloat(textBox_Score3.Text.Trim(), -3);
             }
             set
             {

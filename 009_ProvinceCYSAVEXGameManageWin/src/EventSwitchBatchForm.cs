@@ -98,9 +98,9 @@ namespace Province.CYSAVEX.GameManage.Win
 			this.EntryByNameAuditSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByNameAuditSwitch.FieldName].Value.ToString());
 			this.EntryByNameAdminSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByNameAdminSwitch.FieldName].Value.ToString());
  
-			this.EntryByEventApplySwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByNameApplySwitch.FieldName].Value.ToString());
-			this.EntryByEventAuditSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByNameAuditSwitch.FieldName].Value.ToString());
-			this.EntryByEventAdminSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByNameAdminSwitch.FieldName].Value.ToString());
+			this.EntryByEventApplySwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByEventApplySwitch.FieldName].Value.ToString());
+			this.EntryByEventAuditSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByEventAuditSwitch.FieldName].Value.ToString());
+			this.EntryByEventAdminSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.EntryByEventAdminSwitch.FieldName].Value.ToString());
  
 			this.ResultGatherSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.ResultGatherSwitch.FieldName].Value.ToString());
 			this.ResultManageSwitch = Convert.ToInt32(this.Grid.CurrentRow.Cells[GameManageIntf.Event.ResultManageSwitch.FieldName].Value.ToString());

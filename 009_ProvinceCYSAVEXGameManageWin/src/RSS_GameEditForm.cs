@@ -157,6 +157,7 @@ namespace Province.CYSAVEX.GameManage.Win
             // YearID selects by value; if no year row has that ID, SelectedValue leaves the combo
             // without the intended year.
             YearID = Convert.ToInt32(Grid.CurrentRow.Cells[(((this.DataSetFrame.TableIntf) as GameIntf).YearID.FieldName)].Value.ToString());
+            GameTypeID = Convert.ToInt32(Grid.CurrentRow.Cells[(((this.DataSetFrame.TableIntf) as GameIntf).GameTypeID.FieldName)].Value.ToString());
 
             #region 图片数据
             // Images are fetched with a separate query keyed on the row's ID rather than read from

@@ -453,9 +453,9 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                // Text that does not parse as an integer yields the fallback 0, which is passed in
+                // Text that does not parse as an integer yields the fallback -1, which is passed in
                 // here.
-                return ConvertTool.TryToInt32(textBox_Rank.Text, 0);
+                return ConvertTool.TryToInt32(textBox_Rank.Text, -1);
             }
             set
             {
@@ -470,9 +470,9 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                // Text that does not parse yields the fallback 0. Values are written back with the
+                // Text that does not parse yields the fallback -1. Values are written back with the
                 // current culture's float formatting.
-                return ConvertTool.TryToFloat(textBox_Gold.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Gold.Text, -1);
             }
             set
             {
@@ -487,7 +487,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Silver.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Silver.Text, -1);
             }
             set
             {
@@ -502,7 +502,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Bronze.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Bronze.Text, -1);
             }
             set
             {
@@ -517,7 +517,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Score.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Score.Text, -1);
             }
             set
             {
@@ -550,7 +550,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Gold1.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Gold1.Text, -1);
             }
             set
             {
@@ -565,7 +565,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Silver1.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Silver1.Text, -1);
             }
             set
             {
@@ -580,7 +580,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Bronze1.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Bronze1.Text, -1);
             }
             set
             {
@@ -595,7 +595,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Score1.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Score1.Text, -1);
             }
             set
             {
@@ -640,7 +640,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Gold2.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Gold2.Text, -2);
             }
             set
             {
@@ -655,7 +655,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Silver2.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Silver2.Text, -2);
             }
             set
             {
@@ -670,7 +670,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Bronze2.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Bronze2.Text, -2);
             }
             set
             {
@@ -685,7 +685,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Score2.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Score2.Text, -2);
             }
             set
             {
@@ -730,7 +730,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Gold3.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Gold3.Text, -3);
             }
             set
             {
@@ -745,7 +745,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Silver3.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Silver3.Text, -3);
             }
             set
             {
@@ -760,7 +760,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Bronze3.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Bronze3.Text, -3);
             }
             set
             {
@@ -775,7 +775,7 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             get
             {
-                return ConvertTool.TryToFloat(textBox_Score3.Text, 0);
+                return ConvertTool.TryToFloat(textBox_Score3.Text, -3);
             }
             set
             {

@@ -1177,9 +1177,17 @@ namespace Province.CYSAVEX.GameManage.Win
         /// </summary>
         protected override void DoAfterInsert()
         {
-            // Changing Rank raises textBox_Rank_TextChanged, which also calls DoSetRankParams
-            // while in insert mode and not Locked.
-            Rank++;
+            // Rank is changed while Locked, so textBox_Rank_TextChanged does not also call
+            // DoSetRankParams here.
+            Lock();
+            try
+            {
+                Rank++;
+            }
+            finally
+            {
+                Unlock();
+            }
 
             Gold = 0f;
             Silver = 0f;

@@ -51,9 +51,11 @@ namespace Province.CYSAVEX.Gather.Business
         /// </summary>
         private void DoCalcScore()
         {
-            // Scores are computed only for Competition matches; for any other match type this
-            // method writes nothing.
-            if (SportItemInfo.MatchType != GameMatchType.DataType.Competition) return;
+            // Scores are computed only for Competition, Ladder and DoubleTrackLadder matches; for
+            // any other match type this method writes nothing.
+            if (SportItemInfo.MatchType != GameMatchType.DataType.Competition &&
+                SportItemInfo.MatchType != GameMatchType.DataType.Ladder &&
+                SportItemInfo.MatchType != GameMatchType.DataType.DoubleTrackLadder) return;
             for (int LocalCount = 0; LocalCount < LocalDataSet.Tables[0].Rows.Count; LocalCount++)
             {
                 float SValue = 0;
@@ -424,7 +426,7 @@ namespace Province.CYSAVEX.Gather.Business
                     CommandText = GameGatherIntf.Competitor.GetCommandText_BySchedueItemID(ScheduleItemID);
                     break;
                 case MatchReportType.DataType.Ranking:
-                    CommandText = CommandText + " order by " + 
+                    CommandText = " select * from ( " + GameGatherIntf.Competitor.GetCommandText_BySchedueItemID(ScheduleItemID) + " ) order by " + 
                         GameGatherIntf.Competitor.RankOrder.FieldName + " ,  " +
                         GameGatherIntf.Competitor.GroupRankOrder.FieldName;
                     break;
@@ -941,8 +943,8 @@ namespace Province.CYSAVEX.Gather.Business
                         case 2:
                             return CanInsert;
                         case 3:
-                        case 4:
                             return CanEdit;
+                        case 4:
                         case 5:
                             return CanDelete;
                     }
@@ -1252,7 +1254,7 @@ namespace Province.CYSAVEX.Gather.Business
         {
             LoadDataSourceToMatchReport(Report, IsReportDesign);
             System.Data.DataTable LocalSourceTable = Connection.GetData(
-                GameGatherIntf.MatchReport.GetCommandText_ByPrint(Connection.ProviderType, 0));
+                GameGatherIntf.MatchReport.GetCommandText_ByPrint(Connection.ProviderType, Convert.ToInt32(KeyValue)));
             LocalSourceTable.TableName = GameGatherIntf.MatchReport.TableName;
             Synelix.Report.DataSet.DataTableItem LocalTableItem = Report.DataSet.SourceList.Add(LocalSourceTable, GameGatherIntf.MatchReport.DisplayName);
             FrameworkGlobal.LoadTableIntfToDataTableItem(GameGatherIntf.MatchReport, LocalTableItem);

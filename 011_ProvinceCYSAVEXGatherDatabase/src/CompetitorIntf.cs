@@ -251,11 +251,10 @@ namespace Province.CYSAVEX.Gather.Database
 			string AResult, int ARank, int ARankOrder, string ADIFF, string ARemark,
 			int AGroup, int AGroupOrder, int AGroupRank, int AGroupRankOrder, string AGroupDIFF, string AGroupRemark)
 		{
-			// Import sends its sixteen-value list to "Competitor_Promotioning", the same procedure
-			// Promotioning calls with only a key and a promotion string. The returned object is
+			// Import sends its fifteen-value list to "Competitor_Import". The returned object is
 			// cast straight to int, so a null or non-integer result throws InvalidCastException
 			// here.
-			return (int)Execute(Connection, "Competitor_Promotioning", GameGatherIntf.GrantCode.Competitor,
+			return (int)Execute(Connection, "Competitor_Import", GameGatherIntf.GrantCode.Competitor,
 				new object[] { 
 					AScheduleItemID, ADelegationID, AName, APriorResult, AResult, ARank, ARankOrder, ADIFF, ARemark, 
 					AGroup, AGroupOrder, AGroupRank, AGroupRankOrder, AGroupDIFF, AGroupRemark });

@@ -53,6 +53,7 @@ namespace Province.CYSAVEX.Gather.Database
             DatabaseServer.WebMethodEvents.RegisterMethod("Competitor_Ranking", new WebMethodExecuteEventHandler(Competitor_Ranking));
             DatabaseServer.WebMethodEvents.RegisterMethod("Competitor_DIFF", new WebMethodExecuteEventHandler(Competitor_DIFF));
             DatabaseServer.WebMethodEvents.RegisterMethod("Competitor_Promotioning", new WebMethodExecuteEventHandler(Competitor_Promotioning));
+            DatabaseServer.WebMethodEvents.RegisterMethod("Competitor_Import", new WebMethodExecuteEventHandler(Competitor_Import));
             DatabaseServer.WebMethodEvents.RegisterMethod("MatchGroup_Insert", new WebMethodExecuteEventHandler(MatchGroup_Insert));
             DatabaseServer.WebMethodEvents.RegisterMethod("MatchGroup_Update", new WebMethodExecuteEventHandler(MatchGroup_Update));
             DatabaseServer.WebMethodEvents.RegisterMethod("MatchGroup_Delete", new WebMethodExecuteEventHandler(MatchGroup_Delete));

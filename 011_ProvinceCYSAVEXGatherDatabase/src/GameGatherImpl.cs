@@ -398,6 +398,7 @@ namespace Province.CYSAVEX.Gather.Database
 
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
+            Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion
 
@@ -421,6 +422,7 @@ namespace Province.CYSAVEX.Gather.Database
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_MatchReportProtect((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[0].ToString()));
+            Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion
 
@@ -524,6 +526,7 @@ namespace Province.CYSAVEX.Gather.Database
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_MatchReportProtect((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[0].ToString()));
+            Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion
 
@@ -640,7 +643,7 @@ namespace Province.CYSAVEX.Gather.Database
 
             #endregion
 
-            DatabaseUtils.UpdateRecord((WDOleDbConnection)Sender, GameGatherIntf.Competitor.TableName, new string[] { GameGatherIntf.Competitor.Group.FieldName }, new object[] { 0 }, new string[] { GameGatherIntf.Competitor.Group.FieldName }, new object[] { _MatchGroupInfo.Order }, true);
+            DatabaseUtils.UpdateRecord((WDOleDbConnection)Sender, GameGatherIntf.Competitor.TableName, new string[] { GameGatherIntf.Competitor.Group.FieldName }, new object[] { 0 }, new string[] { GameGatherIntf.Competitor.Group.FieldName, GameGatherIntf.Competitor.ScheduleItemID.FieldName }, new object[] { _MatchGroupInfo.Order, _MatchGroupInfo.ScheduleItemID }, true);
 
             return CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameGatherIntf.MatchGroup, InputParams[0], true); 
         }
@@ -1222,12 +1225,12 @@ namespace Province.CYSAVEX.Gather.Database
 
         public static object Competitor_Import(object Sender, string UserCode, string Password, string AuthorityCode, object[] InputParams)
         {
-            int _ScheduleItemID = System.Convert.ToInt32(InputParams[1]);
+            int _ScheduleItemID = System.Convert.ToInt32(InputParams[0]);
 
             #region "插入检查"
 
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
-            Check_GameScheduleItemProtect((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[1]));
+            Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion

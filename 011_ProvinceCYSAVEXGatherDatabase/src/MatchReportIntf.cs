@@ -235,6 +235,7 @@ namespace Province.CYSAVEX.Gather.Database
                 "   and c." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = d." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName + "\n" +
                 "   and d." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = e." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName + "\n" +
                 "   and c." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = " + AAgeGroupID + "\n" +
+                "   and a." + Report.FieldName + " is not null\n" +
                 " order by b." + Order.FieldName + "\n" +
                 "        , a." + Order.FieldName
                 ;

@@ -416,10 +416,10 @@ namespace Province.CYSAVEX.Gather.Database
 
         public void GetInfo(System.Data.OleDb.OleDbConnection Connection, int AID, bool AWithBlob = false)
         {
-            // StructureFields(false) is always used here, so the blob column is never selected on
-            // this connection type; AWithBlob still controls whether AssignFrom reads it.
+            // AWithBlob controls both whether the blob column is selected on this connection type
+            // and whether AssignFrom reads it.
             System.Data.DataTable dt = DatabaseUtils.GetData(Connection, GameGatherIntf.SportTemplate.TableName
-                , StructureFields(false)
+                , StructureFields(AWithBlob)
                 , new string[] { GameGatherIntf.SportTemplate.ID.FieldName }, new object[] { AID }
                 , GameGatherIntf.SportTemplate.ID.FieldName);
             if (dt.Rows.Count > 0)
@@ -430,10 +430,10 @@ namespace Province.CYSAVEX.Gather.Database
         
         public void GetInfo(WDOleDbConnection Connection, int AID, bool AWithBlob = false)
         {
-            // As in the OleDb overload, the field list here always omits the blob column
-            // regardless of AWithBlob.
+            // As in the OleDb overload, the field list here includes the blob column only
+            // when AWithBlob is set.
             System.Data.DataTable dt = DatabaseUtils.GetData(Connection, GameGatherIntf.SportTemplate.TableName
-                , StructureFields(false)
+                , StructureFields(AWithBlob)
                 , new string[] { GameGatherIntf.SportTemplate.ID.FieldName }, new object[] { AID }
                 , GameGatherIntf.SportTemplate.ID.FieldName);
             if (dt.Rows.Count > 0)

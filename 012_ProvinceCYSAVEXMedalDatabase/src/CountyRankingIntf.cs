@@ -235,7 +235,7 @@ namespace Province.CYSAVEX.Medal.Database
         public string GetCommandText_ByStat()
         {
             return
-                @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"as " + this.CountyID.FieldName + @"
+                @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @" as " + this.CountyID.FieldName + @"
        , (select sum(x." + this.Gold.FieldName + @") 
           from " + this.TableName + @" x 
           where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
@@ -269,7 +269,7 @@ namespace Province.CYSAVEX.Medal.Database
         public string GetCommandText_ByStat(int AGameID)
         {
             return
-                @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"as " + this.CountyID.FieldName + @"
+                @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @" as " + this.CountyID.FieldName + @"
        , (select sum(x." + this.Gold.FieldName + @") 
           from " + this.TableName + @" x 
              , " + ((TableIntf)GameManageIntf.EventItem).TableName + @" x1 

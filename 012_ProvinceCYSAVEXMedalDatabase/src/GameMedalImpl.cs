@@ -1041,7 +1041,7 @@ namespace Province.CYSAVEX.Medal.Database
             else
             {
                 // The game is looked up from the event item ID.
-                int FGameID = GameResultIntf.Ranking.GetGameIDByID((WDOleDbConnection)Sender, EventItemID);
+                int FGameID = GameManageIntf.EventItem.GetGameIDByID((WDOleDbConnection)Sender, EventItemID, true);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, FGameID);
             }
             // 2、计算并写结果

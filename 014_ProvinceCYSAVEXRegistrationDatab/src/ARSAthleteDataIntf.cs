@@ -154,7 +154,7 @@ namespace Province.CYSAVEX.Registration.Database
             FCode = FieldParams.Add("F_Code", typeof(string), 18, "身份证号", 18);
             FName = FieldParams.Add("F_Name", typeof(string), 20, "姓名", 8);
             FGender = FieldParams.Add("F_Gender", typeof(int), 0, "性别值", 0);
-            FGenderName = FieldParams.Add("F_GenderName", typeof(int), 0, "性别", 2);
+            FGenderName = FieldParams.Add("F_GenderName", typeof(string), 0, "性别", 2);
             FBirthday = FieldParams.Add("F_Birthday", typeof(System.DateTime), 0, "出生日期", 10);
             FNationID = FieldParams.Add("F_NationID", typeof(int), 0, "民族ID", 0);
             FNationName = FieldParams.Add("F_NationName", typeof(string), 0, "民族", 4);

@@ -224,7 +224,7 @@ namespace Province.CYSAVEX.Registration.Database
 			FTechRankName =	FieldParams.Add("F_TechRankName",	typeof(string),	0,	"技术等级",		8	);
 			FRegOrgID =	FieldParams.Add("F_RegOrgID",		typeof(int),	0,	"注册机构iD",		0	);
 			FRegOrgCode =	FieldParams.Add("F_RegOrgCode",		typeof(string),	0,	"注册机构代码",		0	);
-			FRegOrgName =	FieldParams.Add("F_RegOrgName",		typeof(string),	40,	"注册单位",		40	);
+			FRegOrgName =	FieldParams.Add("F_RegOrgName",		typeof(string),	0,	"注册单位",		40	);
 			// The photos are typed as object so binary image data can be stored. They have no
 			// display width, so they are not shown as grid columns.
 			FIDPhoto =	FieldParams.Add("F_IDPhoto",		typeof(object),	0,  "身份证照片",		0	);

@@ -136,14 +136,14 @@ namespace Province.CYSAVEX.GameResult.Database{
         }
 
         /// <summary>
-        /// Wraps the joined query as an unaliased derived table and filters it by record. Oracle
-        /// accepts this form; other databases may require an alias on the subquery.
+        /// Wraps the joined query as an aliased derived table and filters it by record. The alias
+        /// is written without "as", a form accepted by Oracle and by databases that require it.
         /// </summary>
         public string GetCommandTextByID(DataType pt, int ABreakID)
         {
 			// BreakingID and Order are referenced unqualified here, which works because the inner
 			// select exposes them under their own column names.
-			return @" select * from ( " + GetCommandText(pt) + @" )  where " + BreakingID.FieldName + @" = " + ABreakID.ToString() + @" order by " + Order.FieldName;
+			return @" select * from ( " + GetCommandText(pt) + @" ) t where " + BreakingID.FieldName + @" = " + ABreakID.ToString() + @" order by " + Order.FieldName;
         }
 
 		/// <summary>

@@ -69,7 +69,7 @@ namespace Province.CYSAVEX.Schedule.Business
                     // text from GetValueEvent reaches the query.
                     result = " select * from ("
                             + result
-                            + " )  where "
+                            + " ) T where "
                             + GameScheduleIntf.Schedule.StageID.FieldName + " = " + stageId;
                 }
             }

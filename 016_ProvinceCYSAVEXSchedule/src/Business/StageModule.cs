@@ -108,8 +108,8 @@ namespace Province.CYSAVEX.Schedule.Business
             object KeyValue = Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName, (TableIntf as StageIntf).Order.FieldName, AOrder);
             if (KeyValue == null)
             {
-                // This path writes no game ID and does not update the local rows.
-                GameScheduleIntf.Stage.Insert(Connection, AOrder, AName, AStart, AEnd);
+                // This path writes the game ID as Insert does and updates the local rows.
+                Insert(AOrder, AName, AStart, AEnd);
             }
             else
             {

@@ -28,7 +28,7 @@ namespace Province.CYSAVEX.Schedule.Database
 				// Trims the per-day fields added by a previous call so repeated calls do not keep
 				// growing the field list; the count and start index used here must stay in step
 				// with the fields registered in DoCreate.
-				this.FieldParams.List.RemoveRange(11, this.FieldParams.List.Count - 12);
+				this.FieldParams.List.RemoveRange(12, this.FieldParams.List.Count - 12);
 			}
 			int i;
 			string str;

@@ -222,7 +222,7 @@ namespace Province.CYSAVEX.Schedule.Database
         public string GetCommandText(DataType pt)
         {
             // The start time is rendered as text in SQL, with a different function for each
-            // provider. Oracle gets to_char with hh24:mi, Access gets Convert with hh:nn, and
+            // provider. Oracle gets to_char with hh24:mi, Access gets Format with hh:nn, and
             // every other type falls through to Format. The aliased column keeps the StartTime
             // field name, so readers bind to it unchanged.
             string sStartTime = "";
@@ -232,7 +232,7 @@ namespace Province.CYSAVEX.Schedule.Database
                     sStartTime = "to_char(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh24:mi') as " + StartTime.FieldName;
                     break;
                 case DataType.Access:
-                    sStartTime = "Convert(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh:nn') as " + StartTime.FieldName;
+                    sStartTime = "Format(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh:nn') as " + StartTime.FieldName;
                     break;
                 default:
                     sStartTime = "Format(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh:nn') as " + StartTime.FieldName;
@@ -298,7 +298,7 @@ namespace Province.CYSAVEX.Schedule.Database
                     sStartTime = "to_char(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh24:mi') as " + StartTime.FieldName;
                     break;
                 case DataType.Access:
-                    sStartTime = "Convert(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh:nn') as " + StartTime.FieldName;
+                    sStartTime = "Format(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh:nn') as " + StartTime.FieldName;
                     break;
                 default:
                     sStartTime = "Format(a." + StartTime.FieldName + ", 'yyyy-mm-dd hh:nn') as " + StartTime.FieldName;

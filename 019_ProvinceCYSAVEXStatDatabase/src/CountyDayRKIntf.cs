@@ -303,7 +303,7 @@ namespace Province.CYSAVEX.Stat.Database
  from " + ((TableIntf)SecurityIntf.District).TableName + @" a 
         , " + ((TableIntf)SecurityIntf.District).TableName + @" b 
         , " + ((TableIntf)SecurityIntf.District).TableName + @" c 
-        , " + ((TableIntf)GameScheduleIntf.Schedule).TableName + @"d 
+        , " + ((TableIntf)GameScheduleIntf.Schedule).TableName + @" d 
  where a." + SecurityIntf.District.ParentID.FieldName + @" = b." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
    and a." + SecurityIntf.District.Level.FieldName + @" = " + 3.ToString() + @"
    and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"

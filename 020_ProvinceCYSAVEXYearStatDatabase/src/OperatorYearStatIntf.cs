@@ -57,7 +57,7 @@ namespace Province.CYSAVEX.YearStat.Database
 
             FOperatorID = FieldParams.Add("F_OperatorID", typeof(Int32));
             FCode = FieldParams.Add("F_OperatorCode", typeof(String), 0, "代码", 5);
-            FName = FieldParams.Add("F_OperatorCode", typeof(String), 0, "姓名", 8);
+            FName = FieldParams.Add("F_OperatorName", typeof(String), 0, "姓名", 8);
             FYearStatID = FieldParams.Add("F_YearStatID", typeof(Int32));
             FYearStatName = FieldParams.Add("F_YearStatName", typeof(String), 0, "统计项", 40);
             FYear = FieldParams.Add("F_Year", typeof(String), 0, "年度", 40);

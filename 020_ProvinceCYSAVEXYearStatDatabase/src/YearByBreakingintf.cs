@@ -242,9 +242,9 @@ namespace Province.CYSAVEX.YearStat.Database
             this.FOrgName = this.FieldParams.Add("F_OrgName", typeof(string), 0, "代表单位", 6);
             this.FName = this.FieldParams.Add("F_Name", typeof(string), 0, "参赛者", 6);
             this.FRecordTypeID = this.FieldParams.Add("F_RecordTypeID", typeof(int));
-            this.FRecordTypeName = this.FieldParams.Add("F_RecordTypeName", typeof(int), 0, "纪录", 4);
+            this.FRecordTypeName = this.FieldParams.Add("F_RecordTypeName", typeof(string), 0, "纪录", 4);
             this.FBreakingType = this.FieldParams.Add("F_BreakingType", typeof(int));
-            this.FBreakingTypeName = this.FieldParams.Add("F_BreakingTypeName", typeof(int), 0, "类型", 4);
+            this.FBreakingTypeName = this.FieldParams.Add("F_BreakingTypeName", typeof(string), 0, "类型", 4);
             this.FRecordName = this.FieldParams.Add("F_RecordName", typeof(string), 20, "纪录名称", 4);
             this.FProperty = this.FieldParams.Add("F_Property", typeof(int));
             this.FPropertyName = this.FieldParams.Add("F_PropertyName", typeof(string), 0, "来源", 4);

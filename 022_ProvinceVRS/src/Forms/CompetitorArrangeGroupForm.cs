@@ -577,6 +577,7 @@ namespace Province.VRS.Forms
         /// </summary>
         private void Button_OK_Click(object sender, EventArgs e) {
             if (listBox_This.Items.Count > 0) {
+                LineSplitMode_Changed(this, EventArgs.Empty);
                 string s = textBox_LineFirst.Text;
                 string[] ss = s.Split(',');
                 // There must be at least one lane entry per member. Otherwise the dialog throws

@@ -89,6 +89,10 @@ namespace Province.VRS.Forms
         {
             FrameGridView mGrid = (this.DataSetFrame.WorkForm as BrowseForm).Grid;
 
+            if (mGrid.CurrentRow == null)
+            {
+                return;
+            }
             int mKey = Convert.ToInt32(mGrid.CurrentRow.Cells[GameGatherIntf.Competitor.ID.FieldName].Value.ToString());
             DoDeleteByID(mKey);
         }

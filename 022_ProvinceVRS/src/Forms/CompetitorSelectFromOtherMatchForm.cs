@@ -199,6 +199,7 @@ namespace Province.VRS.Forms
             try
             {
                 // Items are cleared before the new DataSource is assigned.
+                comboBox_OtherMatch.DataSource = null;
                 comboBox_OtherMatch.Items.Clear();
                 // Lists every schedule item of the same event item except the current one, so a
                 // session cannot import from itself.

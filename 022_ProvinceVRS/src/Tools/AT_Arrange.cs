@@ -165,7 +165,13 @@ namespace Province.VRS.Tools
                         FMemberList[t].GroupIndex = t % GroupList.Count;
                     }
                     else
-                        FMemberList[t].GroupIndex = GroupList.Count - t % GroupList.Count - 1;
+                    {
+                        // Only groups that still have slot x take part in this round.
+                        int gc = 0;
+                        while (gc < GroupList.Count && GroupList[gc].Count > x)
+                            gc++;
+                        FMemberList[t].GroupIndex = gc - t % GroupList.Count - 1;
+                    }
                     FMemberList[t].ItemIndex = x;
                     // Takes the snaked slot out of the pool so unranked entrants cannot draw it.
                     // The slot must exist, because later rounds can reach beyond a short group.
@@ -250,11 +256,15 @@ namespace Province.VRS.Tools
                     }
 
                     l6.Clear();
-                    // The remaining entrants draw from lanes starting at l4.Count. Front lanes not
-                    // taken by l4 are therefore not offered here.
-                    for (int j = l4.Count; j < FGroupList[k].Count; j++)
+                    // The remaining entrants draw from every lane not taken by l4.
+                    for (int j = 0; j < FGroupList[k].Count; j++)
                     {
-                        l6.Add(k, FGroupList[k][j], j);
+                        bool taken = false;
+                        for (int q = 0; q < l4.Count; q++)
+                            if (l4[q].GroupOrder == FGroupList[k][j])
+                                taken = true;
+                        if (!taken)
+                            l6.Add(k, FGroupList[k][j], j);
                     }
 
                     for (int j = 0; j < l5.Count; j++)

@@ -709,7 +709,7 @@ namespace Province.VRS.Tools
             FLosRoundList.Add(mDuelTable);
             mdr = new DuelRecord();
 
-            mdr.PriorOrderA = FLosRoundList.GetMatchTotalOrder(FLosRoundList.Count - 1, 0);
+            mdr.PriorOrderA = FLosRoundList.GetMatchTotalOrder(FLosRoundList.Count - 2, 0);
             mdr.KeyA = null;
             mdr.DrawNumA = 0;
             mdr.PropertyA = 1;

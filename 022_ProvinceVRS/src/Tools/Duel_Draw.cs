@@ -210,9 +210,9 @@ namespace Province.VRS.Tools
             FTool.Sort(SortMode.ASC, true);
             for (int i = 0; i < FTool.Count; i++)
             {
-                // The i-th seed in ascending order must have Rank i + 1; otherwise the draw stops
-                // here, before any seed is placed.
-                if (FTool[i].Rank != (i + 1))
+                // The i-th seed in ascending order must be seed number i + 1; otherwise the draw
+                // stops here, before any seed is placed.
+                if (Convert.ToInt32(FTool[i].Result) != (i + 1))
                 {
                     throw new Exception("种子签号不是一组连续的最小签号！");
                 }

@@ -332,6 +332,7 @@ namespace Province.VRS.Tools
             {
                 MemberItem item = new MemberItem();
                 item.Assign(one);
+                item.Rank = one.Rank;
                 list.Add(item);
             }
             #endregion

@@ -47,7 +47,6 @@ namespace Province.VRS.SW.Database
       , a.{6}
       , a.{7}
       , a.{8}
-      , a.{9}
 ", ID.FieldName, Name.FieldName, DelegationID.FieldName, GameManageIntf.Delegation.ShortName.FieldName, DelegationName.FieldName, PriorResult.FieldName, Group.FieldName, GroupOrder.FieldName, GroupReturn.FieldName);
 
             // The loop starts at 1 and stops before ASection, so ASection 4 adds splits 1 to 3 and

@@ -23,9 +23,14 @@ namespace Province.VRS.SW.Win
         {
             InitializeComponent();
 
-            // The competitor spinner only accepts 1 to 99, so a table with zero or more than 99
-            // rows makes this assignment throw.
-            this.CompetitorCount = CompetitorFrame.LocalDataSet.Tables[0].Rows.Count;
+            // The competitor and heat spinners are widened as needed so the entered row count
+            // and the resulting heat count always fit.
+            int count = CompetitorFrame.LocalDataSet.Tables[0].Rows.Count;
+            num_Competitor.Minimum = Math.Min(num_Competitor.Minimum, count);
+            num_Competitor.Maximum = Math.Max(num_Competitor.Maximum, count);
+            num_Group.Minimum = Math.Min(num_Group.Minimum, count);
+            num_Group.Maximum = Math.Max(num_Group.Maximum, MathUtils.Ceil(count, (int)num_LineMax.Minimum));
+            this.CompetitorCount = count;
             // Heat count is the swimmer count divided by lanes, rounded up: 19 swimmers over 8
             // lanes gives 3 heats.
             this.GroupCount = MathUtils.Ceil(CompetitorCount, LineMax);

@@ -64,7 +64,7 @@ namespace Province.VRS.SW.Win
 			// Rank must be set before RankOrder. Setting Rank fires textBox_Rank_TextChanged,
 			// which can copy the placing into RankOrder. Assigning RankOrder afterwards keeps the
 			// stored ranking order.
-			RankOrder = Convert.ToInt32(base.Grid.CurrentRow.Cells[VRS_SW_Intf.SWCompetitor.RankOrder.FieldName].Value.ToString());
+			RankOrder = ConvertTool.TryToInt32(base.Grid.CurrentRow.Cells[VRS_SW_Intf.SWCompetitor.RankOrder.FieldName].Value.ToString(), 0);
 
 			//是否积分赛.
 			if(CompetitorFrame.SportItemInfo.MatchType == GameMatchType.DataType.Point || CompetitorFrame.SportItemInfo.MatchType == GameMatchType.DataType.Total)

@@ -45,11 +45,11 @@ namespace Province.VRS.TK.Win
             InitializeComponent();
 
             // The competitor count is the row count of the first local table. num_Competitor only
-            // allows 1 to 99, so 0 rows or more than 99 rows make this assignment throw.
-            CompetitorCount = DataSetFrame.LocalDataSet.Tables[0].Rows.Count;
-            // The round value is 2 raised to MathUtils.Ceil(CompetitorCount, 2). It must also land
-            // in num_Round's range of 1 to 99, otherwise the setter throws.
-            RoundCount = (int)Math.Pow(2, MathUtils.Ceil(CompetitorCount, 2));
+            // allows 1 to 99, so the row count is clamped into that range before assignment.
+            CompetitorCount = (int)Math.Max(num_Competitor.Minimum, Math.Min(num_Competitor.Maximum, DataSetFrame.LocalDataSet.Tables[0].Rows.Count));
+            // The round value is 2 raised to MathUtils.Ceil(CompetitorCount, 2), clamped the same
+            // way into num_Round's range of 1 to 99.
+            RoundCount = (int)Math.Min(num_Round.Maximum, (decimal)Math.Pow(2, MathUtils.Ceil(CompetitorCount, 2)));
         }
 
         #region 方法

@@ -159,8 +159,8 @@ namespace Province.VRS.TK.Win
       this.Delegation = base.Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.DelegationName.FieldName].Value.ToString();
       this.Competitor = base.Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Name.FieldName].Value.ToString();
       // The draw number is stored in the GroupOrder column. An empty cell turns into "" here,
-      // which makes Convert.ToInt32 throw FormatException, so the row must already hold a number.
-      this.DrawNumber = Convert.ToInt32(base.Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.GroupOrder.FieldName].Value.ToString());
+      // which is read as 0.
+      this.DrawNumber = ConvertTool.TryToInt32(base.Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.GroupOrder.FieldName].Value.ToString(), 0);
     
     }
      

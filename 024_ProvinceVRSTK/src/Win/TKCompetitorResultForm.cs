@@ -35,13 +35,13 @@ namespace Province.VRS.TK.Win {
 			base.DoShowData();
 
 			// Each cell is read with Value.ToString(), so a cell whose Value is null fails here.
-			// RankOrder and GroupRankOrder also need cell text that Convert.ToInt32 can parse.
+			// GroupRankOrder also needs cell text that Convert.ToInt32 can parse.
 			Delegation = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.DelegationName.FieldName].Value.ToString();
 			Competitor = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Name.FieldName].Value.ToString();
 			Group = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Group.FieldName].Value.ToString();
 			GroupOrder = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.GroupOrder.FieldName].Value.ToString();
 			Rank = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Rank.FieldName].Value;
-			RankOrder = Convert.ToInt32( Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.RankOrder.FieldName].Value.ToString() );
+			RankOrder = ConvertTool.TryToInt32( Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.RankOrder.FieldName].Value.ToString(), 0 );
 			RT = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.GroupReturn.FieldName].Value.ToString();
 			Result = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Result.FieldName].Value.ToString();
 			Score = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Score.FieldName].Value.ToString();

@@ -88,6 +88,10 @@ namespace Synelix.CardII
                     // written to the settings file.
                     ClosePort();
                     Port = ReaderConfigForm.Port;
+                    if (FConnected)
+                    {
+                        OpenPort();
+                    }
                     SaveConfig();
                 }
             }
@@ -127,14 +131,14 @@ namespace Synelix.CardII
                 {
                     if (value)
                     {
-                        // The library and port are only loaded when no handle is held yet. If
+                        // The library is only loaded when no handle is held yet. If
                         // OpenPort throws, FConnected stays false while the library remains
                         // loaded.
                         if (FHandle == IntPtr.Zero)
                         {
                             LoadLibrary();
-                            OpenPort();
                         }
+                        OpenPort();
                         FConnected = true;
                     }
                     else

@@ -48,7 +48,10 @@ namespace Synelix.Database
                     XmlElement xe = xmlDoc.CreateElement("User");
                     xeLogin.AppendChild(xe);
                     xe.SetAttribute("Code", UserInfos[i].Code);
-                    xe.SetAttribute("Password", UserInfos[i].Password);
+                    if (SavePassword)
+                    {
+                        xe.SetAttribute("Password", UserInfos[i].Password);
+                    }
                 }
             }
             xmlDoc.Save(xmlFileName);            

@@ -304,7 +304,11 @@ namespace Synelix.Database
             oValue = Connection.GetFieldValue(this.TableName, this.ID.FieldName, this.Code.FieldName, ACode);
             if (oValue == null)
             {
-                throw new Exception(string.Format("代码为[{0}]的{1}不存在!", ACode, this.TableProps.DisplayName));
+                if (throwError)
+                {
+                    throw new Exception(string.Format("代码为[{0}]的{1}不存在!", ACode, this.TableProps.DisplayName));
+                }
+                return 0;
             }
             else
             {

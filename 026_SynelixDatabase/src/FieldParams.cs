@@ -281,10 +281,9 @@ namespace Synelix.Database
             {
                 Param.Alignment = System.Drawing.ContentAlignment.MiddleCenter;
             }
-            // For a DateTime field, this overload always replaces the caller's DisplayFormat with
-            // "yyyy-MM-dd", because this check runs after Format is assigned. The overload without
-            // sort mode or freezing keeps the caller's format.
-            if (FieldType == typeof(DateTime))
+            // For a DateTime field, this overload uses "yyyy-MM-dd" only when no DisplayFormat is
+            // passed. The overload without sort mode or freezing keeps the caller's format.
+            if (FieldType == typeof(DateTime) && DisplayFormat == null)
             {
                 Param.Format = "yyyy-MM-dd";
             }
@@ -311,9 +310,9 @@ namespace Synelix.Database
             {
                 Param.Alignment = System.Drawing.ContentAlignment.MiddleCenter;
             }
-            // As in the overload with a sort mode, a DateTime field ends with "yyyy-MM-dd" here,
-            // whatever DisplayFormat was passed.
-            if (FieldType == typeof(DateTime))
+            // As in the overload with a sort mode, a DateTime field gets "yyyy-MM-dd" here only
+            // when no DisplayFormat was passed.
+            if (FieldType == typeof(DateTime) && DisplayFormat == null)
             {
                 Param.Format = "yyyy-MM-dd";
             }
@@ -341,9 +340,8 @@ namespace Synelix.Database
             {
                 Param.Alignment = System.Drawing.ContentAlignment.MiddleCenter;
             }
-            // DateTime overrides DisplayFormat here too, so a caller cannot pick a date format
-            // through this overload.
-            if (FieldType == typeof(DateTime))
+            // DateTime gets "yyyy-MM-dd" here too, but only when no DisplayFormat was passed.
+            if (FieldType == typeof(DateTime) && DisplayFormat == null)
             {
                 Param.Format = "yyyy-MM-dd";
             }

@@ -933,8 +933,18 @@ namespace Synelix.Database
                    string ACode, string AName, string APassword, int AOrgID,
                    OperatorState.DataType AState)
         {
+            string psw = "";
+            if (GlobalDatabase.LocalParams.Delphi_PasswordVerify)
+            {
+                psw = Synelix.Enterprise.DelphiMD5.Get_Delphi_MD5_32(APassword);
+            }
+            else
+            {
+                psw = Synelix.Enterprise.MD5Cryptography.GetMD5_32(APassword);
+            }
+
             Update(Connection, new object[] { KeyValue,
-                ACode, AName, APassword, AOrgID, AState });
+                ACode, AName, psw, AOrgID, AState });
         }
 
         public void Update(WSConnection Connection, object KeyValue,

@@ -99,7 +99,7 @@ namespace Synelix.Database
 				"      , b."+ SecurityIntf.Operator.Code.FieldName + " as " + OperatorCode.FieldName +
 				"      , b."+ SecurityIntf.Operator.Name.FieldName + " as " + OperatorName.FieldName +
 				"      , a." + OperatorID.FieldName +
-				"      , c." + SecurityIntf.Operator.Code.FieldName + " as " + RoleCode.FieldName +
+				"      , c." + SecurityIntf.Role.Code.FieldName + " as " + RoleCode.FieldName +
 				"      , c." + SecurityIntf.Role.Name.FieldName     + " as " + RoleName.FieldName +
 				" from "  + TableName +
 				" a     , "    + SecurityIntf.Operator.TableName +
@@ -140,7 +140,7 @@ namespace Synelix.Database
 				"        , "+SecurityIntf.OrgRole.TableName+" c \n"+
 				" where b."+SecurityIntf.Operator.OrgID.FieldName+"= c."+SecurityIntf.OrgRole.OrgID.FieldName+"\n"+
 				"    and a."+SecurityIntf.Role.ID.FieldName+" = c."+SecurityIntf.OrgRole.RoleID.FieldName+"\n"+
-				"    and b."+SecurityIntf.Operator.ID.FieldName+" = '"+AOperatorID+"'"+"\n"+
+				"    and b."+SecurityIntf.Operator.ID.FieldName+" = "+AOperatorID.ToString()+"\n"+
 				"    and not exists ( \n"+
 				"                       select x."+ID.FieldName+"\n"+
 				"                       from "+TableName+ " x \n"+

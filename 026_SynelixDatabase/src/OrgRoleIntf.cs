@@ -97,7 +97,7 @@ namespace Synelix.Database
 				"      , b." +SecurityIntf.Org.Code.FieldName+ " as "+OrgCode.FieldName+
 				"      , b." +SecurityIntf.Org.Name.FieldName+ " as "+OrgName.FieldName+
 				"      , a." +OrgID.FieldName +
-				"      , c." +SecurityIntf.Org.Code.FieldName+" as "+RoleCode.FieldName+
+				"      , c." +SecurityIntf.Role.Code.FieldName+" as "+RoleCode.FieldName+
 				"      , c." +SecurityIntf.Role.Name.FieldName+" as "+RoleName.FieldName+
 				" from " +TableName+" a "+
 				"    , "+ SecurityIntf.Org.TableName+" b "+

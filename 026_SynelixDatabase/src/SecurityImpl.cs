@@ -247,6 +247,10 @@ namespace Synelix.Database
 					}
 					
 					_Operator = new OperatorInfo (_OperateCon, Convert.ToInt32 (InputParams [0] .ToString ()));
+					if (_Operator .Code == SecurityIntf.SupervisorOperatorCode)
+					{
+						throw new Exception ("不能修改[系统管理员]帐号资料！");
+					}
 					if (UserCode == _Operator .Code)
 					{
 						throw new Exception ("不能修改自己操作帐号资料!");
@@ -258,6 +262,14 @@ namespace Synelix.Database
 					
 					_LoginOrg = new OrgInfo (_OperateCon, _LoginOperator .OrgID);	
 					if (_OrgBelonged .Code != _LoginOrg .Code 
+							&& !SecurityIntf.Org.HasChild (_LoginOrg .Code, _OrgBelonged .Code)
+					)
+					{
+						throw new Exception ("超出当前操作员机构管辖范围！");
+					}
+					
+					_OrgBelonged = new OrgInfo (_OperateCon, Convert.ToInt32 (InputParams [InputParams .Length == 6 ? 4 : 3] .ToString ()));
+					if (_OrgBelonged .Code != _LoginOrg .Code
 							&& !SecurityIntf.Org.HasChild (_LoginOrg .Code, _OrgBelonged .Code)
 					)
 					{
@@ -1165,7 +1177,8 @@ namespace Synelix.Database
 	  		
 				if (GlobalDatabase.LocalParams .VerifyAuthority)
 				{
-					if (InputParams [1] .ToString () == SecurityIntf.SupervisorRoleCode)
+					if (InputParams [1] .ToString () == SecurityIntf.SupervisorRoleCode
+							|| new RoleInfo (_OperateCon, Convert.ToInt32 (InputParams [0] .ToString ())) .Code == SecurityIntf.SupervisorRoleCode)
 					{
 						throw new Exception ("不能修改[系统管理员角色]资料！");
 					}

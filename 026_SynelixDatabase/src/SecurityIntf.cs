@@ -21,23 +21,23 @@ namespace Synelix.Database
         private static VersionIntf FVersionIntf = null;
         private static SysConfigIntf FSysConfigIntf = null;
         /// <summary>
-        /// Creates every module again and overwrites all eleven fields, including ones that were
-        /// already set. Because of this, a null read on any one property also resets any modules
-        /// that were assigned earlier.
+        /// Creates every module whose field is still null and keeps the ones that were
+        /// already set. Because of this, a null read on any one property leaves any modules
+        /// that were assigned earlier in place.
         /// </summary>
         public static void Register()
         {
-            AuthorityType = new AuthorityTypeIntf();
-            Authority = new AuthorityIntf();
-            Role = new RoleIntf();
-            RoleAuthority = new RoleAuthorityIntf();
-            Operator = new OperatorIntf();
-            OperatorRole = new OperatorRoleIntf();
-            District = new DistrictIntf();
-            Org = new OrgIntf();
-            OrgRole = new OrgRoleIntf();
-            Version = new VersionIntf();
-            SysConfig = new SysConfigIntf();
+            if (object.ReferenceEquals(FAuthorityType, null)) FAuthorityType = new AuthorityTypeIntf();
+            if (object.ReferenceEquals(FAuthority, null)) FAuthority = new AuthorityIntf();
+            if (object.ReferenceEquals(FRoleIntf, null)) FRoleIntf = new RoleIntf();
+            if (object.ReferenceEquals(FRoleAuthorityIntf, null)) FRoleAuthorityIntf = new RoleAuthorityIntf();
+            if (object.ReferenceEquals(FOperatorIntf, null)) FOperatorIntf = new OperatorIntf();
+            if (object.ReferenceEquals(FOperatorRoleIntf, null)) FOperatorRoleIntf = new OperatorRoleIntf();
+            if (object.ReferenceEquals(FDistrictIntf, null)) FDistrictIntf = new DistrictIntf();
+            if (object.ReferenceEquals(FOrgIntf, null)) FOrgIntf = new OrgIntf();
+            if (object.ReferenceEquals(FOrgRoleIntf, null)) FOrgRoleIntf = new OrgRoleIntf();
+            if (object.ReferenceEquals(FVersionIntf, null)) FVersionIntf = new VersionIntf();
+            if (object.ReferenceEquals(FSysConfigIntf, null)) FSysConfigIntf = new SysConfigIntf();
         }
         public static AuthorityTypeIntf AuthorityType
         {
@@ -51,8 +51,8 @@ namespace Synelix.Database
                 }
                 return FAuthorityType;
             }
-            // Assigning null makes the next read call Register, which rebuilds all modules, not
-            // just this one.
+            // Assigning null makes the next read call Register, which creates this module and any
+            // other module that is still null.
             set { FAuthorityType = value; }
         }
         public static AuthorityIntf Authority

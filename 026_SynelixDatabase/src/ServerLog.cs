@@ -35,6 +35,14 @@ namespace Synelix.Database
             byte[] tempBuffer = Encoding.UTF8.GetBytes(S);
             Stream.Write(tempBuffer, 0, tempBuffer.Length);
         }
+
+        /// <summary>
+        /// Escapes quotes, ampersands and angle brackets so a value can sit inside an attribute.
+        /// </summary>
+        private static string EscapeAttr(string S)
+        {
+            return System.Security.SecurityElement.Escape(S);
+        }
         #endregion
 
         #region 属性
@@ -238,16 +246,16 @@ namespace Synelix.Database
             for (int Index = 0; Index < XmlDoc.DocumentElement.ChildNodes.Count; Index++)
             {
                 XmlElement node = (XmlElement)XmlDoc.DocumentElement.ChildNodes[Index];
-                // Attribute values are put into the markup exactly as logged, so a value holding a
-                // double quote or an angle bracket changes the structure of the embedded data.
+                // Attribute values are escaped before being put into the markup, so quotes and
+                // angle brackets do not change the structure of the embedded data.
                 WriteLine(Stream,
                     string.Format(
                         "<Log ID = \"{0}\" Method = \"{1}\" Position = \"{2}\" Description = \"{3}\" Message = \"{4}\" Time = \"{5}\" />",
                         Index.ToString(),
-                        node.GetAttribute("Method"),
-                        node.GetAttribute("Position"),
-                        node.GetAttribute("Description"),
-                        node.GetAttribute("Message"),
+                        EscapeAttr(node.GetAttribute("Method")),
+                        EscapeAttr(node.GetAttribute("Position")),
+                        EscapeAttr(node.GetAttribute("Description")),
+                        EscapeAttr(node.GetAttribute("Message")),
                         node.GetAttribute("Time")));
             }
 
@@ -365,10 +373,10 @@ namespace Synelix.Database
                     string.Format(
                         "<Log ID = \"{0}\" Method = \"{1}\" Position = \"{2}\" Description = \"{3}\" Message = \"{4}\" Time = \"{5}\" />",
                         Index.ToString(),
-                        node.GetAttribute("Method"),
-                        node.GetAttribute("Position"),
-                        node.GetAttribute("Description"),
-                        node.GetAttribute("Message"),
+                        EscapeAttr(node.GetAttribute("Method")),
+                        EscapeAttr(node.GetAttribute("Position")),
+                        EscapeAttr(node.GetAttribute("Description")),
+                        EscapeAttr(node.GetAttribute("Message")),
                         node.GetAttribute("Time")));
             }
             Stream.Append("</WebSevice>");

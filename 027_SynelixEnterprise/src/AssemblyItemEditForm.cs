@@ -129,9 +129,8 @@ namespace Synelix.Enterprise
 
 		private void button_Check_Click(object sender, EventArgs e)
 		{
-			// Checks the path taken from the name box, which holds the assembly name filled in by
-			// a previous check.
-			CheckAsseblyFileName(textBox_Name.Text);
+			// Checks the path taken from the file box, which holds the chosen or typed file.
+			CheckAsseblyFileName(textBox_File.Text);
 		}
 
 		/// <summary>

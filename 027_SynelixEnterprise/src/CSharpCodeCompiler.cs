@@ -100,12 +100,11 @@ namespace Synelix.Enterprise
             CodeDomProvider iProvider = CodeDomProvider.CreateProvider("CSharp");
             try
             {
-                // Errors.Count also counts warnings, so a warning alone makes the build report
-                // failure.
+                // Errors.Count also counts warnings, so failure is decided by HasErrors.
                 CompilerResults iCompilerResults = iProvider.CompileAssemblyFromSource(iCompilerParameters, CSharpCode);
 
                 // 是否有错误
-                if (iCompilerResults.Errors.Count>0)
+                if (iCompilerResults.Errors.HasErrors)
                 {
                     Errors = new String[iCompilerResults.Errors.Count];
                     for (Int32 i=0; i<iCompilerResults.Errors.Count; i++)
@@ -149,7 +148,7 @@ namespace Synelix.Enterprise
                 CompilerResults iCompilerResults = iProvider.CompileAssemblyFromSource(iCompilerParameters, CSharpCode);
 
                 // 是否有错误
-                if (iCompilerResults.Errors.Count>0)
+                if (iCompilerResults.Errors.HasErrors)
                 {
                     Errors = new String[iCompilerResults.Errors.Count];
                     for (Int32 i=0; i<iCompilerResults.Errors.Count; i++)
@@ -192,7 +191,7 @@ namespace Synelix.Enterprise
                 CompilerResults iCompilerResults = iProvider.CompileAssemblyFromSource(iCompilerParameters, CSharpCode);
 
                 // 是否有错误
-                if (iCompilerResults.Errors.Count>0)
+                if (iCompilerResults.Errors.HasErrors)
                 {
                     Errors = new String[iCompilerResults.Errors.Count];
                     for (Int32 i=0; i<iCompilerResults.Errors.Count; i++)

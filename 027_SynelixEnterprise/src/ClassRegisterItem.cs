@@ -96,7 +96,9 @@ namespace Synelix.Enterprise {
                 this.FInnerList.Add(Value);
                 // Must run after the item is in the list: SetCollection removes it from its old
                 // collection, which, if that is this one, would drop it again.
-                Value.SetCollection(this);
+                if (!object.ReferenceEquals(Value.Collection, this)) {
+                    Value.SetCollection(this);
+                }
                 DoAfterAdd(Value);
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -119,9 +120,9 @@ namespace Synelix.Enterprise
             
             MemoryStream Mem = new MemoryStream();
             Image.Save(Mem, ImageFormat);
-            // GetBuffer returns the stream's whole internal buffer, which can be longer than the
-            // written data. ToArray would return only the written bytes.
-            return Mem.GetBuffer();
+            // ToArray returns only the written bytes, not the stream's whole internal buffer,
+            // which can be longer than the written data.
+            return Mem.ToArray();
         }
         
         /// <summary>
@@ -596,35 +597,35 @@ namespace Synelix.Enterprise
                 case 2:
                     return GetValue3(AValue);
                 default:
-                    // Truncates rather than rounds by cutting the formatted text at the decimal
-                    // point. For example, "1.2345" gives 1234.5, which becomes 1234. Float
-                    // precision and exponent formatting of very large values can change the
-                    // result, and a value beyond the int range makes Convert.ToInt32 throw.
+                    // Truncates rather than rounds by cutting the decimal text of the float,
+                    // which keeps its seven digits, at the decimal point. For example, "1.2345"
+                    // gives 1234.5, which becomes 1234. Float precision can change the result,
+                    // and a value beyond the int range makes Convert.ToInt32 throw.
                     float x = ConvertTool.TryToFloat(AValue, 0) * 1000;
-                    string s = x.ToString();
+                    string s = ((decimal)x).ToString(CultureInfo.InvariantCulture);
                     I = s.IndexOf('.');
                     if (I > 0)
                     {
                         s = s.Substring(0, I);
                     }
-                    return Convert.ToInt32(s);
+                    return Convert.ToInt32(s, CultureInfo.InvariantCulture);
             }
         }
         
         ///<summary>将浮点数转为整数, 并且不用凑整, 留下小数点后三位</summary>
         public static int StringResult2Integer(string AValue)
         {
-            // Scales by 1000 and drops the fraction by cutting the text at the decimal point. For
-            // example, "3.14159" gives 3141.59, which becomes 3141. Text that does not parse gives
-            // 0.
+            // Scales by 1000 and drops the fraction by cutting the decimal text at the decimal
+            // point. For example, "3.14159" gives 3141.59, which becomes 3141. Text that does not
+            // parse gives 0.
             float x = ConvertTool.TryToFloat(AValue, 0) * 1000;
-            string s = x.ToString();
+            string s = ((decimal)x).ToString(CultureInfo.InvariantCulture);
             int I = s.IndexOf('.');
             if (I > 0)
             {
                 s = s.Substring(0, I);
             }
-            return Convert.ToInt32(s);
+            return Convert.ToInt32(s, CultureInfo.InvariantCulture);
         }
         #endregion
     }

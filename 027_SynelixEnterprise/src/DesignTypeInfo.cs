@@ -399,8 +399,8 @@ namespace Synelix.Enterprise
         /// </summary> 
         public static MethodInfo[] GetMethods(Type Type)
         {
-            // Public methods only. GetMethod below looks up non-public instance methods, so the
-            // two cover different sets.
+            // Public methods only. GetMethod below looks up public and non-public instance
+            // methods, so the two cover different sets.
             return Type.GetMethods();
         }
 
@@ -434,10 +434,9 @@ namespace Synelix.Enterprise
         /// </summary> 
         public static MethodInfo GetMethod(Type Type, string MethodName)
         {
-            // Only non-public instance methods are searched, so a public method returns null here,
-            // and MethodExists reports it as missing. Overloads with the same name throw
-            // AmbiguousMatchException.
-            return Type.GetMethod(MethodName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.ExactBinding);
+            // Public and non-public instance methods are searched; static methods are not.
+            // Overloads with the same name throw AmbiguousMatchException.
+            return Type.GetMethod(MethodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.ExactBinding);
         }
 
         public static MethodInfo GetMethod(Type Type, string MethodName, BindingFlags BindingFlags)
@@ -459,7 +458,7 @@ namespace Synelix.Enterprise
         public static object ExecuteMethod(object obj, string MethodName, object[] Params)
         {
             MethodInfo MI = GetMethod(obj, MethodName);
-            // Uses the non-public lookup above. When the method isn't found MI is null and the
+            // Uses the instance-method lookup above. When the method isn't found MI is null and the
             // call throws NullReferenceException.
             return MI.Invoke(obj, Params);
         }

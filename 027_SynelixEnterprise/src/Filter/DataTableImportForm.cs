@@ -426,8 +426,16 @@ namespace Synelix.Enterprise.Filter
             SetSatus(true);
             // The typed folder and file name override any name chosen earlier in the browse
             // dialog.
-            FFilter.FileName = Path.Combine(TextBox_Path.Text, TextBox_File.Text);
-            FFilter.Import(this.FFilter.DataTable, false, null);
+            try
+            {
+                FFilter.FileName = Path.Combine(TextBox_Path.Text, TextBox_File.Text);
+                FFilter.Import(this.FFilter.DataTable, false, null);
+            }
+            catch
+            {
+                SetSatus(false);
+                throw;
+            }
             // Runs only after Import returns without throwing, so the folder is saved for that
             // case alone.
             SaveConfig();

@@ -165,7 +165,10 @@ namespace Synelix.Enterprise
                                 String mFileName = Path.Combine(FilePath, FLinkDataTable.Rows[mIndex][FFileNameMember].ToString());
                                 if (File.Exists(mFileName))
                                 {
-                                    Rows[iRow].Cells[iCol].Value = ConvertTool.ToBytes(Image.FromFile(mFileName), ImageFormat.Jpeg);
+                                    using (Image mImage = Image.FromFile(mFileName))
+                                    {
+                                        Rows[iRow].Cells[iCol].Value = ConvertTool.ToBytes(mImage, ImageFormat.Jpeg);
+                                    }
                                 }
                             }
                             else

@@ -9,8 +9,8 @@ namespace Synelix.Enterprise
     public partial class JPEGImageBox : UserControl
     {
         /// <summary>
-        /// The designer does not read the button styles back from this field, so it holds Image
-        /// only after the setter has run; before that it keeps the enum default.
+        /// The designer does not read the button styles back from this field, so the constructor
+        /// copies the style the operation buttons start with; the setter updates it later.
         /// </summary>
         private ToolStripItemDisplayStyle FOperBarDisplayStyle;
 
@@ -25,6 +25,8 @@ namespace Synelix.Enterprise
             InitializeComponent();
 
             LoadButtonImages();
+
+            FOperBarDisplayStyle = Tool_Button_Open.DisplayStyle;
         }
         private void LoadButtonImages()
         {
@@ -362,9 +364,10 @@ namespace Synelix.Enterprise
                 System.Drawing.Imaging.EncoderParameters ep = new System.Drawing.Imaging.EncoderParameters(1);
                 ep.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
 
-                // This throws if no image is shown, because PictureBox.Image is null after Clear
+                // Nothing is saved if no image is shown, because PictureBox.Image is null after Clear
                 // or before Open.
-                PictureBox.Image.Save(SaveFileDialog.FileName, encode, ep);
+                if (PictureBox.Image != null)
+                    PictureBox.Image.Save(SaveFileDialog.FileName, encode, ep);
             }
         }
 

@@ -110,7 +110,7 @@ namespace Synelix.Enterprise
             // 
             // SaveFileDialog
             // 
-            this.SaveFileDialog.DefaultExt = "*.png";
+            this.SaveFileDialog.DefaultExt = "png";
             this.SaveFileDialog.Filter = resources.GetString("SaveFileDialog.Filter");
             this.SaveFileDialog.Title = "另存图像文件";
             // 

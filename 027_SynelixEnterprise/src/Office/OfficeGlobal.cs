@@ -145,13 +145,12 @@ namespace Synelix.Enterprise.Office
         }
 
         /// <summary>
-        /// The pixel width is first converted to whole points, so 1 px rounds to 1 pt (0.75 pt
-        /// rounds up) and falls in the lowest band, 0.25 pt; the bands compare against 25, 50 and
-        /// so on, so almost any realistic width gives the thinnest line.
+        /// The pixel width is first converted to hundredths of a point, so 1 px becomes 75 and
+        /// falls in the 0.75 pt band; the bands compare against 25, 50 and so on.
         /// </summary>
         public static Word.WdLineWidth LineWidth2WdLineWidth(Int32 LineWidth)
         {
-            Int32 Temp = MathUtils.Round(LineWidth * PixelToPoints);
+            Int32 Temp = MathUtils.Round(LineWidth * PixelToPoints * 100);
             if (Temp <= 25)
             {
                 return Word.WdLineWidth.wdLineWidth025pt;

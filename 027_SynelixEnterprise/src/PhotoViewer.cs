@@ -48,6 +48,10 @@ namespace Synelix.Enterprise
                     // Pumps messages between images so the UI stays responsive while every file is
                     // loaded and scaled during painting.
                     Application.DoEvents();
+                    if (i >= FImageList.Count)
+                    {
+                        break;
+                    }
                     PaintImageItem(g, FImageList[i], i);
                 }
             }

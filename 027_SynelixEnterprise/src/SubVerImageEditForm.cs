@@ -235,13 +235,18 @@ namespace Synelix.Enterprise
                 Bitmap bitmap = (Bitmap)(FModuleManage.ImageList[e.Index] as Bitmap).Clone();
 
                 // 画图标号
-                e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '), comboBox_ImageIndex.Font, 
-                            new SolidBrush(comboBox_ImageIndex.ForeColor), e.Bounds.Left, e.Bounds.Top);
+                using (SolidBrush brush = new SolidBrush(comboBox_ImageIndex.ForeColor))
+                {
+                    e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '), comboBox_ImageIndex.Font, 
+                                brush, e.Bounds.Left, e.Bounds.Top);
+                }
 
                 // 画图标
                 bitmap.MakeTransparent(Color.Fuchsia);
 
                 e.Graphics.DrawImage(bitmap, e.Bounds.Right - bitmap.Width - 8, e.Bounds.Top + (e.Bounds.Height - bitmap.Height)/2);
+
+                bitmap.Dispose();
             }
         }
 

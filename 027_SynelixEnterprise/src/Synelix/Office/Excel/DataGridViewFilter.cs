@@ -62,13 +62,19 @@ namespace Synelix.Office.Excel
             if (!object.ReferenceEquals(FExcelApplication, null))
             {
                 int Executable;
-                // Hwnd is the application's main window handle. The process ID of the thread that
-                // owns it identifies the process to end.
-                Win32.GetWindowThreadProcessId(new IntPtr(FExcelApplication.Hwnd), out Executable);
-                Process Proc = Process.GetProcessById(Executable);
-                // Throws if the process has already exited after Quit, and the references below
-                // are then left set.
-                Proc.Kill();
+                try
+                {
+                    // Hwnd is the application's main window handle. The process ID of the thread that
+                    // owns it identifies the process to end.
+                    Win32.GetWindowThreadProcessId(new IntPtr(FExcelApplication.Hwnd), out Executable);
+                    Process Proc = Process.GetProcessById(Executable);
+                    // If the process has already exited after Quit, there is nothing left to end
+                    // and the references below are still cleared.
+                    Proc.Kill();
+                }
+                catch (Exception)
+                {
+                }
                 FWorkSheet = null;
                 FWorkBook = null;
                 FWorkBooks = null;

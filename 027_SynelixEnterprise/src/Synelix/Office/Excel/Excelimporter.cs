@@ -46,7 +46,7 @@ namespace Synelix.Office.Excel
 
         public Single ReadFloat(Worksheet Sheet, Int32 RowIndex, Int32 ColumnIndex)
         {
-            Object iValue = Sheet.Cells[RowIndex, ColumnIndex].Text;
+            Object iValue = Sheet.Cells[RowIndex, ColumnIndex].Value2;
 
             // 如果没有值
             if (Object.ReferenceEquals(iValue, null))
@@ -143,15 +143,16 @@ namespace Synelix.Office.Excel
 
 
             Workbooks workbooks = app.Workbooks;
-            // If Open throws, for example on a missing file, the try below is never entered and
-            // the Excel instance started above stays alive.
-            Workbook workbook = workbooks.Open(
+            // Open runs inside the try, so if it throws, for example on a missing file, the
+            // Excel instance started above is still shut down.
+            Workbook workbook = null;
+            try {
+                workbook = workbooks.Open(
                     FileName,
                     Missing.Value, Missing.Value, Missing.Value, Missing.Value,
                     Missing.Value, Missing.Value, Missing.Value, Missing.Value,
                     Missing.Value, Missing.Value, Missing.Value, Missing.Value,
                     Missing.Value, Missing.Value);
-            try {
                 if (Object.ReferenceEquals(app, null)) {
                     MessageBox.Show("无法创建Excel对象，您的计算机系统可能未安装Excel", "错误信息",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -27,7 +27,7 @@ namespace Synelix.Enterprise.SyntaxEditor {
 
 		/// <summary>
 		/// Gives "style,colorName", e.g. "Bold, Italic,Red"; a combined style's ToString uses ", "
-		/// as separator, which ConvertFrom does not split back.
+		/// as separator, which ConvertFrom also accepts.
 		/// </summary>
 		public override String ToString() {
 			return String.Format("{0},{1}", FStyle.ToString(), FColor.Name);
@@ -98,32 +98,32 @@ namespace Synelix.Enterprise.SyntaxEditor {
 		}
 
 		/// <summary>
-		/// Expects exactly one comma, e.g. "Bold|Italic,Red" gives Bold|Italic in red; other comma
-		/// counts throw ArgumentException.
+		/// Expects "style,colorName", e.g. "Bold|Italic,Red" gives Bold|Italic in red; the text after
+		/// the last comma is the color, earlier commas separate styles; no comma throws ArgumentException.
 		/// </summary>
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) {
 			if (value is string) {
 				String tx = value.ToString();
 				String[] temp = tx.Split(',');
-				if (temp.GetLength(0) != 2) {
+				if (temp.GetLength(0) < 2) {
 					throw new ArgumentException("非法参数格式");
 				}
 
-				String[] tFontStyle = temp[0].Split('|');
+				String[] tFontStyle = String.Join("|", temp, 0, temp.Length - 1).Split('|');
 				FontStyle fs = FontStyle.Regular;
 				for (int i = 0; i < tFontStyle.Length; i++) {
-					fs |= Chinese2FontStyle(tFontStyle[i]);
+					fs |= Chinese2FontStyle(tFontStyle[i].Trim());
 				}
 
 				// Color.FromName does not throw on an unknown name; it returns a color with zero
 				// components.
-				Color c = Color.FromName(temp[1]);
+				Color c = Color.FromName(temp[temp.Length - 1]);
 				FontTable ft = new FontTable(fs,c);
-				System.Windows.Forms.MessageBox.Show("OK");
+				System.Diagnostics.Debug.WriteLine("OK");
 				return ft;
 			}
 
-			System.Windows.Forms.MessageBox.Show("Other");
+			System.Diagnostics.Debug.WriteLine("Other");
 			return base.ConvertFrom(context,culture, value);
 		}
 

@@ -228,6 +228,7 @@ namespace Synelix.Enterprise.SyntaxEditor
 			if (ModifierKeys == Keys.Control && e.KeyCode == Keys.Z)
 			{
 				Undo();
+				e.Handled = true;
 			}
 		}
 
@@ -264,7 +265,7 @@ namespace Synelix.Enterprise.SyntaxEditor
 			int j = 0;
 			for (var i = 0; i < Lines.Length; i++)
 			{
-				if ((j + Lines[i].Length + 1) < Position)
+				if ((j + Lines[i].Length + 1) <= Position)
 				{
 					j += Lines[i].Length + 1;
 				}
@@ -421,9 +422,9 @@ namespace Synelix.Enterprise.SyntaxEditor
 			FLocked = true;
 			try
 			{
-				// The text is parsed only when there is no earlier result. Otherwise the sentences
-				// from the last parse are formatted.
-				if (FPaser.SentencesList == null)
+				// The text is parsed when there is no earlier result or the text changed since the
+				// last rebuild. Otherwise the sentences from the last parse are formatted.
+				if (FPaser.SentencesList == null || FTextChanged)
 				{
 					FPaser.Paser(this);
 				}

@@ -349,9 +349,20 @@ namespace Synelix.Enterprise.SyntaxEditor
 
             // 剥离备注
             int AnoteIdx = FS.IndexOf(SyntaxGlobal.NoteChars);
+            int QIdx = FS.IndexOf(SyntaxGlobal.QuoteChar);
+            // A quoted value that starts before any comment is kept whole as one Text node, and
+            // the text around it is analysed on its own.
+            if (QIdx >= 0 && (AnoteIdx < 0 || QIdx < AnoteIdx))
+            {
+                int QEnd = FS.IndexOf(SyntaxGlobal.QuoteChar, QIdx + 1);
+                if (QEnd < 0) { QEnd = FS.Length - 1; }
+                if (QIdx > 0) { AnalyseText(FS.Substring(0, QIdx), StartPos); }
+                FChildren.Add(StringProp.Text, FS.Substring(QIdx, QEnd - QIdx + 1), StartPos + QIdx);
+                if (QEnd < FS.Length - 1) { AnalyseText(FS.Substring(QEnd + 1), StartPos + QEnd + 1); }
+            }
             // The comment is split off before operator splitting. This keeps "//" from being cut
             // into two "/" operators, and everything from it to the end becomes one Note.
-            if (AnoteIdx >= 0)
+            else if (AnoteIdx >= 0)
             {
                 if (AnoteIdx > 0) { FChildren.Add(StringProp.None, FS.Substring(0, AnoteIdx), this.FPosition); }
                 FChildren.Add(StringProp.Note, FS.Substring(AnoteIdx), this.FPosition + AnoteIdx);
@@ -486,7 +497,11 @@ namespace Synelix.Enterprise.SyntaxEditor
                     else
                     { return Text.Trim(); }
                 case StringProp.Text:
-                    return Text;
+                    // A quoted value is kept as written; like the tokens above, it is followed by
+                    // one space unless it is last or a comma or a dot comes next.
+                    if (Index < Collection.Count - 1 && Collection[Index + 1].Text.Trim() != SyntaxGlobal.CommaChar && Collection[Index + 1].Text.Trim() != SyntaxGlobal.DotChar)
+                    { return Text + " "; }
+                    else { return Text; }
                 // None and Word nodes are composites and only join their children's output.
                 default:
                     string f = "";

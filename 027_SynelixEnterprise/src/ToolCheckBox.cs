@@ -42,7 +42,7 @@ namespace Synelix.Enterprise
         /// </summary>
         /// <param name="c">控件</param>
         public ToolStripCheckBox(Control c)
-            : base(new ToolCheckBox())
+            : base(c)
         {// 初始化
         }
 
@@ -57,7 +57,7 @@ namespace Synelix.Enterprise
         {
             get
             {
-                // Control is the ToolCheckBox given to the base constructor. Every property below
+                // Control is the check box given to the base constructor. Every property below
                 // reads and writes that hosted check box and keeps no state of its own.
                 return Control as CheckBox;
             }

@@ -354,8 +354,8 @@ namespace Synelix.Enterprise.Tools
                 else
                 {
                     // Ties are detected by text, so 5 and "5" share a rank. A null Result reached
-                    // here when blanks are not last makes ToString throw.
-                    if (LastResult.ToString() == this[i].Result.ToString())
+                    // here when blanks are not last counts as empty text.
+                    if (Convert.ToString(LastResult) == Convert.ToString(this[i].Result))
                     {
                         LastMulti++;
                     }

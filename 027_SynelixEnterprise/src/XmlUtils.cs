@@ -134,6 +134,9 @@ namespace Synelix.Enterprise {
         /// </summary>
         public static string GetAttrbuteAsString(XmlElement XmlNode, string AttributeName, string DefaultValue = null) {
             try {
+                if (DefaultValue != null && !XmlNode.HasAttribute(AttributeName)) {
+                    return DefaultValue;
+                }
                 return XmlNode.GetAttribute(AttributeName);
             } catch (Exception) {
                 return DefaultValue;

@@ -717,17 +717,43 @@ namespace Synelix.Framework
                 // The page row and the full-table row are deleted together, so the page tables
                 // stay aligned with the local table. Accepting changes afterwards removes them at
                 // once, not just marks them deleted.
+                // This maps the page row back to the full table, trying PageIndex * PageSize +
+                // RowIndex first and otherwise searching for a row with the same values.
+                // On page 2 with a page size of 20, row 5 of the page is usually row 45 of the full table.
+                int LocalIndex = this.FindLocalRowIndex(this.PageTable.Rows[RowIndex], this.PageIndex * this.PageSize + RowIndex);
                 this.PageTable.Rows[RowIndex].Delete();
-                // This maps the page row back to the full table using PageIndex * PageSize +
-                // RowIndex. It assumes the page is an unchanged slice of LocalDataSet.Tables[0].
-                // On page 2 with a page size of 20, row 5 of the page is row 45 of the full table.
-                this.LocalDataSet.Tables[0].Rows[this.PageIndex * this.PageSize + RowIndex].Delete();
+                if (LocalIndex >= 0)
+                    this.LocalDataSet.Tables[0].Rows[LocalIndex].Delete();
                 this.PageTable.AcceptChanges();
                 this.LocalDataSet.Tables[0].AcceptChanges();
                 if (!object.ReferenceEquals(this.FOnDeleteRecord, null))
                     this.FOnDeleteRecord(this, null);
                 this.RecordChanged();
             }
+        }
+
+        private int FindLocalRowIndex(DataRow PageRow, int Expected)
+        {
+            DataTable table = this.LocalDataSet.Tables[0];
+            if (Expected >= 0 && Expected < table.Rows.Count && this.SameRowValues(table.Rows[Expected], PageRow))
+                return Expected;
+            for (int i = 0; i < table.Rows.Count; i++)
+                if (this.SameRowValues(table.Rows[i], PageRow))
+                    return i;
+            return -1;
+        }
+
+        private bool SameRowValues(DataRow LocalRow, DataRow PageRow)
+        {
+            if (LocalRow.RowState == DataRowState.Deleted)
+                return false;
+            object[] a = LocalRow.ItemArray, b = PageRow.ItemArray;
+            if (a.Length != b.Length)
+                return false;
+            for (int i = 0; i < a.Length; i++)
+                if (!object.Equals(a[i], b[i]))
+                    return false;
+            return true;
         }
 
         public virtual void LocalDelete(string KeyField, object KeyValue)
@@ -755,7 +781,7 @@ namespace Synelix.Framework
                 if (i == 0)
                     strFind = string.Format("{0} = {1}", KeyFields[i], KeyValues[i]);
                 else
-                    strFind += string.Format(" && {0} = {1}", KeyFields[i], KeyValues[i]);
+                    strFind += string.Format(" AND {0} = {1}", KeyFields[i], KeyValues[i]);
             }
 
             DataRow[] rows = this.PageTable.Select(strFind);

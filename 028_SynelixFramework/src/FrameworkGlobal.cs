@@ -189,7 +189,7 @@ namespace Synelix.Framework
 				int index = TableIntf.FieldParams.IndexOf(Item[i].ColumnName);
 				if((index>=0)
 					&&(TableIntf.FieldParams[index].DisplayName.Length>0)
-					&&(Item[i].ColumnName!=Item[i].DisplayName))
+					&&(Item[i].ColumnName==Item[i].DisplayName))
 				{
 					Item[i].DisplayName = TableIntf.FieldParams[index].DisplayName;
 				}

@@ -280,6 +280,7 @@ namespace Synelix.Framework.Win
             if (this.OperationMode == DataOperatorType.DataType.Insert)
             {
                 this.DoInsertData();
+                this.FOperateCount++;
                 this.DoAfterInsert();
             }
             else
@@ -287,6 +288,7 @@ namespace Synelix.Framework.Win
                 if (this.OperationMode == DataOperatorType.DataType.Update)
                 {
                     this.DoUpdateData();
+                    this.FOperateCount++;
                     this.DoAfterUpdate();
                 }
             }

@@ -988,15 +988,15 @@ public class FrameGridView : DataGridView
             // CheckColumnMode sets. A special column moved elsewhere is not found.
             if (CheckColumnMode == CheckColumnMode.ImageColumnFirst)
             {
-                return (Columns[0] is DataGridViewImageColumn && Columns[0].Tag.ToString() == "ImageColumn") ? Columns[0] as DataGridViewImageColumn : null;
+                return (Columns[0] is DataGridViewImageColumn && Columns[0].Tag?.ToString() == "ImageColumn") ? Columns[0] as DataGridViewImageColumn : null;
             }
 
-            if (Columns[0] is DataGridViewCheckBoxColumn && Columns[0].Tag.ToString() == "CheckBoxColumn")
+            if (Columns[0] is DataGridViewCheckBoxColumn && Columns[0].Tag?.ToString() == "CheckBoxColumn")
             {
-                return Columns.Count > 1 ? (Columns[1] is DataGridViewImageColumn && Columns[1].Tag.ToString() == "ImageColumn") ? Columns[1] as DataGridViewImageColumn : null : null;
+                return Columns.Count > 1 ? (Columns[1] is DataGridViewImageColumn && Columns[1].Tag?.ToString() == "ImageColumn") ? Columns[1] as DataGridViewImageColumn : null : null;
             }
 
-            return (Columns[0] is DataGridViewImageColumn && Columns[0].Tag.ToString() == "ImageColumn") ? Columns[0] as DataGridViewImageColumn : null;
+            return (Columns[0] is DataGridViewImageColumn && Columns[0].Tag?.ToString() == "ImageColumn") ? Columns[0] as DataGridViewImageColumn : null;
 
         }
     }
@@ -1019,15 +1019,15 @@ public class FrameGridView : DataGridView
 
             if (CheckColumnMode == CheckColumnMode.CheckBoxColumnFirst)
             {
-                return (Columns[0] is DataGridViewCheckBoxColumn && Columns[0].Tag.ToString() == "CheckBoxColumn") ? Columns[0] as DataGridViewCheckBoxColumn : null;
+                return (Columns[0] is DataGridViewCheckBoxColumn && Columns[0].Tag?.ToString() == "CheckBoxColumn") ? Columns[0] as DataGridViewCheckBoxColumn : null;
             }
 
-            if (Columns[0] is DataGridViewImageColumn && Columns[0].Tag.ToString() == "ImageColumn")
+            if (Columns[0] is DataGridViewImageColumn && Columns[0].Tag?.ToString() == "ImageColumn")
             {
-                return Columns.Count > 1 ? (Columns[1] is DataGridViewCheckBoxColumn && Columns[1].Tag.ToString() == "CheckBoxColumn") ? Columns[1] as DataGridViewCheckBoxColumn : null : null;
+                return Columns.Count > 1 ? (Columns[1] is DataGridViewCheckBoxColumn && Columns[1].Tag?.ToString() == "CheckBoxColumn") ? Columns[1] as DataGridViewCheckBoxColumn : null : null;
             }
 
-            return (Columns[0] is DataGridViewCheckBoxColumn && Columns[0].Tag.ToString() == "CheckBoxColumn") ? Columns[0] as DataGridViewCheckBoxColumn : null;
+            return (Columns[0] is DataGridViewCheckBoxColumn && Columns[0].Tag?.ToString() == "CheckBoxColumn") ? Columns[0] as DataGridViewCheckBoxColumn : null;
 
         }
     }

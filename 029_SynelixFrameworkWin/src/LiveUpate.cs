@@ -114,7 +114,10 @@ namespace Synelix.Framework.Win
                 continue;
               byte[] buffer = FConnection.DownloadFile(ProgramName, fileName) as byte[];
               if (buffer != null)
+              {
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.WriteAllBytes(target, ZipTool.InflateBytes(buffer));
+              }
             }
             isDown = true;
           }

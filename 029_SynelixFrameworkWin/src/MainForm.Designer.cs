@@ -1255,7 +1255,7 @@ namespace Synelix.Framework.Win
 
 		private void TreeView_BeforeSelect(object sender, TreeViewCancelEventArgs e)
 		{
-            if (!object.ReferenceEquals(e.Node, this.TreeView.TopNode))
+            if (!object.ReferenceEquals(e.Node, this.TreeView.Nodes[0]))
             {
                 e.Cancel = DoBeforeTreeViewSelect((BSModule)e.Node.Tag);
             }

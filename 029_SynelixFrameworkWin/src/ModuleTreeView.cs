@@ -108,11 +108,24 @@ namespace Synelix.Framework.Win
 		/// </summary>
 		public void LoadNodesFromModuleFrame(TreeNode Node,BSModule NodeMoudule)
 		{
+			UnhookChildNodes(Node.Nodes);
 			Node.Nodes.Clear();
 			
 			for (int i=0 ; i < NodeMoudule.ModuleList.Count ; i++)
 			{
 				AddModule(Node,NodeMoudule.ModuleList[i]);
+			}
+		}
+
+		private void UnhookChildNodes(TreeNodeCollection ChildNodes)
+		{
+			foreach (TreeNode Child in ChildNodes)
+			{
+				UnhookChildNodes(Child.Nodes);
+				if (Child.Tag is BSModule)
+				{
+					RemoveModuleFrameFromNode(Child, Child.Tag as BSModule);
+				}
 			}
 		}
 		#endregion

@@ -153,14 +153,16 @@ namespace Synelix.InfoDiffusion.Database
 		}
 
 		/// <summary>
-		/// Wraps the full query as a subquery so filtering can use the aliased column names; the
+		/// Wraps the query, without its ordering, as an aliased subquery so filtering can use the aliased column names; the
 		/// outer where names the columns unqualified, which works because the inner select exposes
 		/// a.SubscriberID and a.JpegFileID once each. Both ids are ints, so they add no quoting to
 		/// the SQL.
 		/// </summary>
 		public string GetCommandText(DataType pt, int ASubscriberID, int AJpegFileID)
 		{
-			return " select * from ( "+GetCommandText(pt)+" )"+
+			string inner=GetCommandText(pt);
+			inner=inner.Substring(0,inner.LastIndexOf(" order by "));
+			return " select * from ( "+inner+" ) t"+
 				"  where "+SubscriberID.FieldName+" = "+ASubscriberID+
 				"   and "+JpegFileID.FieldName+" = "+AJpegFileID;
 		}

@@ -812,7 +812,7 @@ namespace Synelix.InfoDiffusion.Database
             info.Name = AName;
             info.Table = ATable;
             info.KeyField = AKeyField;
-            info.FileField = ANameField;
+            info.NameField = ANameField;
             info.ReportField = AReportField;
             info.Directory = ADirectory;
             info.SQL = ASQL;

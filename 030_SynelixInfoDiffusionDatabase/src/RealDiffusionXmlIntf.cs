@@ -40,7 +40,7 @@ namespace Synelix.InfoDiffusion.Database
             // needs no stored value.
             FStateName = FieldParams.Add("F_StateName", typeof(string), 0, "状态", 4);
             FDescription = FieldParams.Add("F_Description", typeof(string), 200, "描述", 100);
-            FDate = FieldParams.Add("F_Date", typeof(DateTime), 0, "时间", 20, "yyyy-MM-dd hh:mm:ss");
+            FDate = FieldParams.Add("F_Date", typeof(DateTime), 0, "时间", 20, "yyyy-MM-dd HH:mm:ss");
             FFileCatalogID = FieldParams.Add("F_FileCatalogID", typeof(int));
             FFileCatalogName = FieldParams.Add("F_FileCatalogName", typeof(string), 0, "类别", 8);
             TableProps.TableName = "T_RealDFXml";

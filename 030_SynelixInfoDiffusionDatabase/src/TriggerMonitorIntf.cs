@@ -45,9 +45,9 @@ namespace Synelix.InfoDiffusion.Database
             // The key value is typed as object, so it can hold the key of any source table
             // whatever its type.
             FKeyValue = FieldParams.Add("F_KeyValue", typeof(object), 0, "标识值", 4);
-            // This format uses "hh", so times are shown on a 12-hour clock with no AM/PM marker.
-            // For example, 14:05 is shown as 02:05.
-            FDate = FieldParams.Add("F_Date", typeof(DateTime), 0, "生成时间", 10, "yyyy-MM-dd hh:mm:ss");
+            // This format uses "HH", so times are shown on a 24-hour clock.
+            // For example, 14:05 is shown as 14:05.
+            FDate = FieldParams.Add("F_Date", typeof(DateTime), 0, "生成时间", 10, "yyyy-MM-dd HH:mm:ss");
             // The state has no caption, so its readable label comes from the state-name column
             // that GetCommandText builds in SQL.
             FState = FieldParams.Add("F_State", typeof(int), 0);

@@ -1889,7 +1889,10 @@ namespace Synelix.Report
 		{
 			for (int i = 0;i < this.Count;i++)
 			{
-				this[i].EmbedObject.Dispose();
+				if (this[i].EmbedObject != null) 
+				{
+					this[i].EmbedObject.Dispose();
+				}
 				this[i].EmbedObject = null;
 			}
 		}
@@ -2035,13 +2038,15 @@ namespace Synelix.Report
 			Merge[] mers = this.IncludeMerges;
 			if (mers != null && mers.Length > 0) 
 			{
+				ReportCell tl = this.TopLeftCell;
+				ReportCell br = this.BottomRightCell;
 				for (int i = 0;i < mers.Length;i++)
 				{
 					mers[i].UnMerge();
 				}
 				// After the merges are undone, the selection is rebuilt from the grid rectangle
-				// between TopLeftCell and BottomRightCell.
-				this.SelectRange(this.Page.GetCellsBy(this.TopLeftCell, this.BottomRightCell));
+				// between TopLeftCell and BottomRightCell, as read before the unmerge.
+				this.SelectRange(this.Page.GetCellsBy(tl, br));
 			}
 		}
 
@@ -2132,9 +2137,9 @@ namespace Synelix.Report
 				ReportCell cell = this.FirstCell.OutBottomCell.MasterCell;
 				int rd = this.FirstCell.RowIndex - cell.RowIndex;
 				int cd = this.FirstCell.ColumnIndex - cell.ColumnIndex;
-				// Forward order as in MoveToUp. A list ordered top to bottom therefore moves its
-				// upper cells first.
-				for (int i = 0;i < this.Count;i++)
+				// Backward order as in MoveToRight. A list ordered top to bottom therefore moves its
+				// lower cells first.
+				for (int i = this.Count - 1;i >= 0;i--)
 				{
 					ReportCell fc = this.Page.CellOf(this[i].RowIndex - rd, this[i].ColumnIndex - cd);
 					this.Page.Cells.MoveTo(this[i], fc);

@@ -510,7 +510,7 @@ namespace Synelix.Report.DataSet
                         do
                         {
                             // Each occurrence is replaced only when the characters on both sides
-                            // are not letters or underscores, so renaming T1 leaves ABT1 and T1_X
+                            // are not letters, digits or underscores, so renaming T1 leaves ABT1 and T1_X
                             // untouched; digits do not count as boundaries, and letter case must
                             // match exactly.
                             POS = OLDTEXT.IndexOf(OldTableName);
@@ -526,7 +526,7 @@ namespace Synelix.Report.DataSet
                                 { 
                                     afc = OLDTEXT.Substring(POS + OldTableName.Length, 1); 
                                 }
-                                if (("ABCDEFGHIJKLMNOPQRSTUVWXYZ_".IndexOf(bfc.ToUpper()) == -1) && ("ABCDEFGHIJKLMNOPQRSTUVWXYZ_".IndexOf(afc.ToUpper()) == -1))
+                                if (("ABCDEFGHIJKLMNOPQRSTUVWXYZ_0123456789".IndexOf(bfc.ToUpper()) == -1) && ("ABCDEFGHIJKLMNOPQRSTUVWXYZ_0123456789".IndexOf(afc.ToUpper()) == -1))
                                 {
                                     NEWTEXT = NEWTEXT + OLDTEXT.Substring(0, POS) + this.TableName;
                                     // The search continues after the occurrence, so the new name

@@ -7,6 +7,7 @@ namespace Synelix.Report.Filter
     public partial class FilterExportForm : ReportAncestorForm
     {
         private ReportFilter FFilter;
+        private bool FExporting;
 
         public FilterExportForm()
         {
@@ -188,29 +189,38 @@ namespace Synelix.Report.Filter
         /// </summary>
         private void Button_Export_Click(object sender, EventArgs e)
         {
-            FFilter.DoShowDialog(this);
-            if (radioButton_All.Checked)
+            if (FExporting) return;
+            FExporting = true;
+            try
             {
-                FFilter.ExportToFile(this.FileName);
-            }
-            else
-            {
-                int[] PageIndex = FFilter.ParsePageNumber(textBox_PageNumber.Text);
-                if (object.ReferenceEquals(PageIndex, null) || PageIndex.Length == 0)
+                FFilter.DoShowDialog(this);
+                if (radioButton_All.Checked)
                 {
-                    MessageBox.Show(this, String.Format("指定页码[{0}]不正确", this.textBox_PageNumber.Text), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
+                    FFilter.ExportToFile(this.FileName);
                 }
-                // File name and data type are set only on the chosen-pages path. The all-pages
-                // call receives the path as an argument only.
-                FFilter.FileName = this.FileName;
-                FFilter.FilterDataType = FilterType.DataType.File;
-                // A single page goes through the single-page export call, and two or more pages go
-                // through the multi-page call.
-                if (PageIndex.Length == 1) FFilter.ExportPageToFile(this.FileName, PageIndex[0]);
-                else FFilter.ExportPagesToFile(this.FileName, PageIndex); 
+                else
+                {
+                    int[] PageIndex = FFilter.ParsePageNumber(textBox_PageNumber.Text);
+                    if (object.ReferenceEquals(PageIndex, null) || PageIndex.Length == 0)
+                    {
+                        MessageBox.Show(this, String.Format("指定页码[{0}]不正确", this.textBox_PageNumber.Text), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
+                    // File name and data type are set only on the chosen-pages path. The all-pages
+                    // call receives the path as an argument only.
+                    FFilter.FileName = this.FileName;
+                    FFilter.FilterDataType = FilterType.DataType.File;
+                    // A single page goes through the single-page export call, and two or more pages go
+                    // through the multi-page call.
+                    if (PageIndex.Length == 1) FFilter.ExportPageToFile(this.FileName, PageIndex[0]);
+                    else FFilter.ExportPagesToFile(this.FileName, PageIndex); 
+                }
+                this.DialogResult = DialogResult.OK;
             }
-            this.DialogResult = DialogResult.OK;
+            finally
+            {
+                FExporting = false;
+            }
         }
 
         private void Button_File_Click(object sender, EventArgs e)

@@ -97,8 +97,8 @@ namespace Synelix.Report
             if (Source is FrameLine)
             {
                 FStyle = (Source as FrameLine).FStyle;
-                // The colour reference is shared with the source, not copied.
-                FColor = (Source as FrameLine).FColor;
+                // The colour is copied into a new ReportColor, so neither line shares the other's.
+                FColor = new ReportColor((Source as FrameLine).FColor);
                 FWidth = (Source as FrameLine).FWidth;
             }
         }

@@ -1048,7 +1048,8 @@ namespace Synelix.Report
 				FInnerVersion = (Source as GridReport).FInnerVersion;
 				FUserVersion = (Source as GridReport).FUserVersion;
 				FDescription = (Source as GridReport).FDescription;
-				FInductions = (Source as GridReport).FInductions;
+				if (!Recursion)
+					FInductions.Assign((Source as GridReport).FInductions, false);
 
 				// Without Recursion only the header fields are copied; the data set and pages stay
 				// untouched.

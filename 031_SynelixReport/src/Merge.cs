@@ -118,7 +118,7 @@ namespace Synelix.Report
         /// </summary>
         public void InsertColumn(int ColumnIndex)
         {
-            for (int i = 0; i < Collection.Page.RowCount - 1; i++)
+            for (int i = 0; i < Collection.Page.RowCount; i++)
             {
                 ReportCell Cell = Collection.Page.CellOf(i, ColumnIndex);
                 // The bounds are read again for each cell, so they reflect any cells merged
@@ -139,7 +139,7 @@ namespace Synelix.Report
         /// </summary>
         public void InsertRow(int RowIndex)
         {
-            for (int i = 0; i < Collection.Page.ColumnCount - 1; i++)
+            for (int i = 0; i < Collection.Page.ColumnCount; i++)
             {
                 ReportCell Cell = Collection.Page.CellOf(RowIndex, i);
                 if (Cell.RowIndex >= MinRowIndex && Cell.RowIndex <= MaxRowIndex && Cell.ColumnIndex >= MinColumnIndex && Cell.ColumnIndex <= MaxColumnIndex)

@@ -105,8 +105,12 @@ namespace Synelix.Report
 				System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
 				gp.AddBezier(this.P1, this.P2, this.P3, this.P4);
 				gs.FillPath(fb, gp);
+				gp.Dispose();
 			}
 			gs.DrawBezier(lp, this.P1, this.P2, this.P3, this.P4);
+			lp.Dispose();
+			fb.Dispose();
+			gs.Dispose();
 			return res;
 		}
     	

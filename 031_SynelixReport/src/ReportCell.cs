@@ -151,6 +151,8 @@ namespace Synelix.Report
                 ReportGlobal.ReportPaintStringsTool.SetPaintParams(CellFont, CellFont, FForceColor.Color, FParagraphGap * this.Scale / 100, FLineGap * this.Scale / 100, FCharGap * this.Scale / 100, FCliped, FAutoWrap, FTextAlign);
                 Graphics g = Graphics.FromHwnd(this.Report.DesignWorkSpace.Handle);
                 Rectangle rect = ReportGlobal.ReportPaintStringsTool.CalcTextRect(FLines, g, InnerRect);
+                g.Dispose();
+                CellFont.Dispose();
                 // Grown by one pixel on every side so the measured box covers the text's
                 // anti-aliased edges.
                 return Rectangle.Inflate(rect, 1, 1);
@@ -1007,6 +1009,7 @@ namespace Synelix.Report
                 }
                 SolidBrush brush = new SolidBrush(brushColor);
                 g.FillRectangle(brush, Rect);
+                brush.Dispose();
             }
             else
             {
@@ -1014,6 +1017,7 @@ namespace Synelix.Report
                 {
                     SolidBrush brush = new SolidBrush(FBackColor.Color);
                     g.FillRectangle(brush, this.DesignRect);
+                    brush.Dispose();
                 }
             }
         }
@@ -1060,6 +1064,7 @@ namespace Synelix.Report
             pen.DashStyle = this.Frame.Left.Style;
             pen.Width = this.Frame.Left.Width;
             g.DrawLine(pen, BeginPoint, EndPoint);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -1080,6 +1085,7 @@ namespace Synelix.Report
             pen.DashStyle = this.Frame.Top.Style;
             pen.Width = this.Frame.Top.Width;
             g.DrawLine(pen, BeginPoint, EndPoint);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -1104,6 +1110,7 @@ namespace Synelix.Report
                 pen.DashStyle = this.Frame.Right.Style;
                 pen.Width = this.Frame.Right.Width;
                 g.DrawLine(pen, BeginPoint, EndPoint);
+                pen.Dispose();
             }
         }
 
@@ -1130,6 +1137,7 @@ namespace Synelix.Report
                 pen.DashStyle = this.Frame.Bottom.Style;
                 pen.Width = this.Frame.Bottom.Width;
                 g.DrawLine(pen, BeginPoint, EndPoint);
+                pen.Dispose();
             }
         }
 
@@ -1151,6 +1159,7 @@ namespace Synelix.Report
             pen.DashStyle = this.Frame.LeftDiagonal.Style;
             pen.Width = this.Frame.LeftDiagonal.Width;
             g.DrawLine(pen, BeginPoint, EndPoint);
+            pen.Dispose();
         }
         /// <summary>
         /// 重绘右对角线边框
@@ -1170,6 +1179,7 @@ namespace Synelix.Report
             pen.DashStyle = this.Frame.RightDiagonal.Style;
             pen.Width = this.Frame.RightDiagonal.Width;
             g.DrawLine(pen, BeginPoint, EndPoint);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -1216,8 +1226,11 @@ namespace Synelix.Report
 
             // Gaps are stored at 100% and scaled here; with Scale 150, a LineGap of 2 becomes 3
             // and a ParagraphGap of 5 becomes 7 after integer division.
-            ReportGlobal.ReportPaintStringsTool.SetPaintParams(PrintFont, FFont.CreateFont(this.Scale), paintColor, FParagraphGap * this.Scale / 100, FLineGap * this.Scale / 100, FCharGap * this.Scale / 100, FCliped, FAutoWrap, FTextAlign);
+            Font ScaleFont = FFont.CreateFont(this.Scale);
+            ReportGlobal.ReportPaintStringsTool.SetPaintParams(PrintFont, ScaleFont, paintColor, FParagraphGap * this.Scale / 100, FLineGap * this.Scale / 100, FCharGap * this.Scale / 100, FCliped, FAutoWrap, FTextAlign);
             ReportGlobal.ReportPaintStringsTool.PaintStrings(lines, this.InnerRect, g);
+            ScaleFont.Dispose();
+            PrintFont.Dispose();
         }
 
         /// <summary>

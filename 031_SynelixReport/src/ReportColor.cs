@@ -97,6 +97,8 @@ namespace Synelix.Report
         /// </summary>
         public static bool operator !=(ReportColor left, ReportColor right)
         {
+            if (object.ReferenceEquals(left, right)) return false;
+            if (object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null)) return true;
             return (left.Value != right.Value) ||
                 (left.Color != right.Color) ||
                 (left.Name != right.Name) ||
@@ -109,6 +111,8 @@ namespace Synelix.Report
         /// </summary>
         public static bool operator ==(ReportColor left, ReportColor right)
         {
+            if (object.ReferenceEquals(left, right)) return true;
+            if (object.ReferenceEquals(left, null) || object.ReferenceEquals(right, null)) return false;
             return (left.Value == right.Value) &&
                 (left.Color == right.Color) &&
                 (left.Name == right.Name) &&

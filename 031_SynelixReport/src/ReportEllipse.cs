@@ -203,6 +203,9 @@ namespace Synelix.Report
 
             g.DrawEllipse(pen, LineWidth, LineWidth, Width - LineWidth * 2, Height - LineWidth * 2);
 
+            pen.Dispose();
+            brush.Dispose();
+            g.Dispose();
             return result;
         }
 

@@ -127,8 +127,12 @@ namespace Synelix.Report
 				this.GridLine.Color=ReportColors.ToReportColor(IniFileTool.ReadString("ReportOption","LineColor",this.GridLine.Color.Name,filename));
 
 				// The stored text is looked up with FindPaper. If no entry matches it,
-				// DefaultPaper becomes null.
-				this.DefaultPaper = this.FindPaper(IniFileTool.ReadString("ReportOption","Paper",this.DefaultPaper.PaperName,filename));
+				// DefaultPaper keeps its current value.
+				Paper paper = this.FindPaper(IniFileTool.ReadString("ReportOption","Paper",this.DefaultPaper.PaperName,filename));
+				if (paper != null)
+				{
+					this.DefaultPaper = paper;
+				}
 				this.PreviewProgress=IniFileTool.ReadBoolean("ReportOption","PreviewProgress",this.PreviewProgress,filename);
 				this.PrintProgress=IniFileTool.ReadBoolean("ReportOption","PrintProgress",this.PrintProgress,filename);
 			}
@@ -193,10 +197,10 @@ namespace Synelix.Report
 			{
 				if(FPapers==null)
 				{
-					// 104 slots. Sizes are in millimetres, width first and then height. Inch-based
+					// 105 slots. Sizes are in millimetres, width first and then height. Inch-based
 					// sizes are converted and rounded; for example, Letter is 8.5 x 11 in, giving
 					// 215.89 and 279.39 before rounding to whole millimetres.
-					Paper[] papers=new Paper[104];
+					Paper[] papers=new Paper[105];
 
 					/// Specifies a custom paper size.
 					papers[0] = new Paper(PaperKind.Custom, PaperKind.Custom.ToString(), "自定义纸张",0,0); 
@@ -339,7 +343,7 @@ namespace Synelix.Report
 					/// Letter Rotated, 11 x 8 1/2 in.
 					papers[69] = new Paper(PaperKind.LetterRotated, PaperKind.LetterRotated.ToString(), "横向信纸(11英寸×8.5英寸)",Synelix.Enterprise.MathUtils.Round(279.3888339996338),Synelix.Enterprise.MathUtils.Round(215.89137172698975)); 
 					/// A3 Rotated, 420 x 297 mm.
-					papers[76] = new Paper(PaperKind.A3Rotated, PaperKind.A3Rotated.ToString(), "横向A3纸(420毫米×297毫米)",420,297); 
+					papers[104] = new Paper(PaperKind.A3Rotated, PaperKind.A3Rotated.ToString(), "横向A3纸(420毫米×297毫米)",420,297); 
 					/// A4 Rotated, 297 x 210 mm.
 					papers[70] = new Paper(PaperKind.A4Rotated, PaperKind.A4Rotated.ToString(), "横向A4纸(297毫米×210毫米)",297,210); 
 					/// A5 Rotated, 210 x 148 mm.

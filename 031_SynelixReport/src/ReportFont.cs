@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 using System.Drawing;
 
 namespace Synelix.Report
@@ -79,7 +80,7 @@ namespace Synelix.Report
 		/// <returns></returns>
 		public override string ToDefaultString()
 		{
-			return string.Format("{0},{1},{2},{3}", 
+			return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", 
 									Name, Size, 
 									ReportFontStyle.ToDefaultString(FStyle), 
 									(int)CharSet);
@@ -125,7 +126,7 @@ namespace Synelix.Report
 			Name = rgbs[0].ToString();	
 			// A trailing "点" unit is removed so localized text also parses; a non-numeric size
 			// still throws.
-			Size = Convert.ToSingle(rgbs[1].Replace("点",""));	
+			Size = Convert.ToSingle(rgbs[1].Replace("点",""), CultureInfo.InvariantCulture);	
 			Style = ReportFontStyle.ToDataType(rgbs[2]);	
 			CharSet = FontCharSet.ToDataType(rgbs[3]);	
 		}

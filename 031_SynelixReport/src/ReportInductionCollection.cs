@@ -293,6 +293,7 @@ namespace Synelix.Report
                 for (int i = 0; i < (Source as ReportInductionCollection).Count; i++)
                 {
                     ReportInduction R = new ReportInduction(this);
+                    Add(R);
                     R.Assign((Source as ReportInductionCollection)[i], false);
                 }
                 #endregion

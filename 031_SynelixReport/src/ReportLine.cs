@@ -205,6 +205,7 @@ namespace Synelix.Report
 			pen.Width = LineWidth;
 
 			//画一条线
+			g.TranslateTransform(-Math.Min(P1.X, P2.X), -Math.Min(P1.Y, P2.Y));
 			g.DrawLine(pen, P1, P2);
 
 			return bm;

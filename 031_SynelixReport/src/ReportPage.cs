@@ -578,8 +578,6 @@ namespace Synelix.Report
                             this.CellOf(x, j).Assign(this.CellOf(x + 1, j), false);
                     }
                 }
-
-                this.Merges.InsertRow(x);
             }
 
             // 若超出页高，则缩减新行的高度
@@ -1010,6 +1008,7 @@ namespace Synelix.Report
                 this.DetailFooterBand.Assign((Source as ReportPage).DetailFooterBand, false);
                 this.ChildFooterBand.Assign((Source as ReportPage).ChildFooterBand, false);
                 this.MasterFooterBand.Assign((Source as ReportPage).MasterFooterBand, false);
+                this.PageFreeBand.Assign((Source as ReportPage).PageFreeBand, false);
                 this.PageFooterBand.Assign((Source as ReportPage).PageFooterBand, false);
 
                 this.FPrint = (Source as ReportPage).FPrint;

@@ -269,9 +269,8 @@ namespace Synelix.Report
 					for (int vIndex = 0; vIndex < (Source as ReportPageCollection).Count; vIndex++)
 					{
 						ReportPage vItem = Add();
-						// Each page is copied with Recursion false, so only the page itself is
-						// copied, not its children.
-						vItem.Assign((Source as ReportPageCollection)[vIndex], false);
+						// Each page is copied with Recursion true, so its children are copied too.
+						vItem.Assign((Source as ReportPageCollection)[vIndex], true);
 					}
 				}
 			}

@@ -67,8 +67,8 @@ namespace Synelix.Report
         #region 受保护的方法
 
         /// <summary>
-        /// Renders the polygon into a bitmap sized to the points' extent. Points are drawn at their
-        /// own coordinates with no shift, so points left of or above 0 fall outside the image.
+        /// Renders the polygon into a bitmap sized to the points' extent. Points are shifted so the
+        /// smallest X and Y land at the image's top-left corner.
         /// </summary>
         protected override System.Drawing.Image GetImage()
         {
@@ -83,6 +83,17 @@ namespace Synelix.Report
 
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height);
             System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
+            if (Points.Count > 0)
+            {
+                int minX = Points[0].X;
+                int minY = Points[0].Y;
+                for (int i = 1; i < Points.Count; i++)
+                {
+                    if (Points[i].X < minX) minX = Points[i].X;
+                    if (Points[i].Y < minY) minY = Points[i].Y;
+                }
+                graphics.TranslateTransform(-minX, -minY);
+            }
 
             System.Drawing.Brush FillBrush = new System.Drawing.SolidBrush(this.FillColor.Color);
             // The pen is built from the fill brush only so it can be constructed; its color is

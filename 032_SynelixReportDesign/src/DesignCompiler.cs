@@ -482,8 +482,8 @@ namespace Synelix.Report.Design
         }
 
         /// <summary>
-        /// Guards against cells whose scripts call each other endlessly. Each value method has a
-        /// call counter that only CompileReportProgram clears; past 100000 calls the shared flag is
+        /// Guards against cells whose scripts call each other endlessly. Each value method counts
+        /// its calls still in progress; past 100000 nested calls the shared flag is
         /// set and an exception names the cell.
         /// </summary>
         public override object GetCellValue(ReportCell Cell)
@@ -501,6 +501,7 @@ namespace Synelix.Report.Design
                     ExecuteItem.ExecuteTimes++;
                     if (ExecuteItem.ExecuteTimes > 100000)
                     {
+                        ExecuteItem.ExecuteTimes--;
                         MethodExecuteItems.StrackOverflow = true;
                         throw new Exception(string.Format(@"单元格[{0},{1}]存在循环调用！", Cell.RowIndex, Cell.ColumnIndex));
                     }
@@ -519,8 +520,16 @@ namespace Synelix.Report.Design
                         else
                             return '\u221E'.ToString();
                     }
+                    finally
+                    {
+                        if (ExecuteItem != null) ExecuteItem.ExecuteTimes--;
+                    }
                 }
-                else return '\u221E'.ToString();
+                else
+                {
+                    if (ExecuteItem != null) ExecuteItem.ExecuteTimes--;
+                    return '\u221E'.ToString();
+                }
             }
             else
             {

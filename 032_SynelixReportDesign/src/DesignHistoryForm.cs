@@ -36,6 +36,13 @@ namespace Synelix.Report.Design
             this.toolStrip_Undo.BackgroundImage = DesignResource.ToolbarBackImage1;
             this.Label_Caption.Text = "历史";
             this.CreateTable();
+            this.Grid.CurrentCellChanged += new EventHandler(this.Grid_CurrentCellChanged);
+        }
+
+        private void Grid_CurrentCellChanged(object sender, EventArgs e)
+        {
+            if (!object.ReferenceEquals(FUndoList, null))
+                this.ShowButtonButtonState();
         }
 
         /// <summary>

@@ -2334,7 +2334,7 @@ namespace Synelix.Report.Design
                         FUndoList.Add("删除页", string.Format("DeletePage({0})", Index));
                         FUndoList.Changed();
                     }
-                    Report.Pages.Delete(Page.Index);
+                    Report.Pages.Delete(Index);
                     Report.ReportChanged();
                     Report.Modified = true;
                 }
@@ -2788,21 +2788,22 @@ namespace Synelix.Report.Design
                             newPageIndex = PageIndex;
                             PageIndex = Report.PageCount - 1;
                         }
-                        CellIndex = Report.Pages[Report.PageCount - 1].CellCount - 1;
+                        CellIndex = Report.Pages[PageIndex].CellCount - 1;
                     }
                     if (PageIndex == CurrentPageIndex && CellIndex == CurrentCellIndex)
                     {
                         return;
                     }
-                    if (Report.Page.Cells[CellIndex].Merged)
+                    if (Report.Pages[PageIndex].Cells[CellIndex].Merged)
                     {
-                        if (!Report.Page.Cells[CellIndex].Merged) { continue; }
-                        if (!Report.Page.Cells[CellIndex].IsMastrCell) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].Merged) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].IsMastrCell) { continue; }
                     }
                     if (DoFindTextFromCell(FindText, Report.Pages[PageIndex].Cells[CellIndex], TextOption, ContentOption))
                     {
                         if (newPageIndex != PageIndex)
                         {
+                            Report.PageIndex = PageIndex;
                             Report.Page.Selection.Clear();
                             Report.Page.Selection.Select(Report.Page.Cells[CellIndex]);
                             Report.PageChanged();
@@ -2843,15 +2844,16 @@ namespace Synelix.Report.Design
                     {
                         return;
                     }
-                    if (Report.Page.Cells[CellIndex].Merged)
+                    if (Report.Pages[PageIndex].Cells[CellIndex].Merged)
                     {
-                        if (!Report.Page.Cells[CellIndex].Merged) { continue; }
-                        if (!Report.Page.Cells[CellIndex].IsMastrCell) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].Merged) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].IsMastrCell) { continue; }
                     }
                     if (DoFindTextFromCell(FindText, Report.Pages[PageIndex].Cells[CellIndex], TextOption, ContentOption))
                     {
                         if (newPageIndex != PageIndex)
                         {
+                            Report.PageIndex = PageIndex;
                             Report.Page.Selection.Clear();
                             Report.Page.Selection.Select(Report.Page.Cells[CellIndex]);
                             Report.PageChanged();
@@ -2874,13 +2876,13 @@ namespace Synelix.Report.Design
             // direction and stops at the first hit.
             if ((FindTextOption.TextOption.Up & TextOption) == FindTextOption.TextOption.Up)//向上搜索
             {
-                for (Index = (Report.Page.Selection.Count - 1); Index > 0; Index--)
+                for (Index = (Report.Page.Selection.Count - 1); Index >= 0; Index--)
                 {
                     if (!(Report.Page.Selection[Index].Merged) || ((Report.Page.Selection[Index].Merged && Report.Page.Selection[Index].IsMastrCell)))
                     {
                         if (DoFindTextFromCell(FindText, Report.Page.Selection[Index], TextOption, ContentOption))
                         {
-                            Report.Page.Selection.Select(Report.Page.Cells[Index]);
+                            Report.Page.Selection.Select(Report.Page.Selection[Index]);
                             Report.SelectionChanged();
                             return;
                         }
@@ -2890,13 +2892,13 @@ namespace Synelix.Report.Design
             }
             else//默认向下搜索
             {
-                for (Index = 1; Index < Report.Page.Selection.Count; Index++)
+                for (Index = 0; Index < Report.Page.Selection.Count; Index++)
                 {
                     if (!(Report.Page.Selection[Index].Merged) || ((Report.Page.Selection[Index].Merged && Report.Page.Selection[Index].IsMastrCell)))
                     {
                         if (DoFindTextFromCell(FindText, Report.Page.Selection[Index], TextOption, ContentOption))
                         {
-                            Report.Page.Selection.Select(Report.Page.Cells[Index]);
+                            Report.Page.Selection.Select(Report.Page.Selection[Index]);
                             Report.SelectionChanged();
                             return;
                         }
@@ -3153,22 +3155,23 @@ namespace Synelix.Report.Design
                             newPageIndex = PageIndex;
                             PageIndex = Report.PageCount - 1;
                         }
-                        CellIndex = Report.Pages[Report.PageCount - 1].CellCount - 1;
+                        CellIndex = Report.Pages[PageIndex].CellCount - 1;
                     }
                     if (PageIndex == CurrentPageIndex && CellIndex == CurrentCellIndex)
                     {
                         return;
                     }
-                    if (Report.Page.Cells[CellIndex].Merged)
+                    if (Report.Pages[PageIndex].Cells[CellIndex].Merged)
                     {
-                        if (!Report.Page.Cells[CellIndex].Merged) { continue; }
-                        if (!Report.Page.Cells[CellIndex].IsMastrCell) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].Merged) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].IsMastrCell) { continue; }
                     }
-                    if (DoReplaceTextFromCell(FindText, ReplaceText, Report.Page.Cells[CellIndex],
+                    if (DoReplaceTextFromCell(FindText, ReplaceText, Report.Pages[PageIndex].Cells[CellIndex],
                         TextOption, ContentOption))
                     {
                         if (newPageIndex != PageIndex)
                         {
+                            Report.PageIndex = PageIndex;
                             Report.Page.Selection.Clear();
                             Report.Page.Selection.Select(Report.Page.Cells[CellIndex]);
                             Report.PageChanged();
@@ -3207,16 +3210,17 @@ namespace Synelix.Report.Design
                     {
                         return;
                     }
-                    if (Report.Page.Cells[CellIndex].Merged)
+                    if (Report.Pages[PageIndex].Cells[CellIndex].Merged)
                     {
-                        if (!Report.Page.Cells[CellIndex].Merged) { continue; }
-                        if (!Report.Page.Cells[CellIndex].IsMastrCell) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].Merged) { continue; }
+                        if (!Report.Pages[PageIndex].Cells[CellIndex].IsMastrCell) { continue; }
                     }
-                    if (DoReplaceTextFromCell(FindText, ReplaceText, Report.Page.Cells[CellIndex],
+                    if (DoReplaceTextFromCell(FindText, ReplaceText, Report.Pages[PageIndex].Cells[CellIndex],
                         TextOption, ContentOption))
                     {
                         if (newPageIndex != PageIndex)
                         {
+                            Report.PageIndex = PageIndex;
                             Report.Page.Selection.Select(Report.Page.Cells[CellIndex]);
                             Report.PageChanged();
                         }
@@ -3248,7 +3252,7 @@ namespace Synelix.Report.Design
                             // moves and the loop ends.
                             if (!AllReplace)
                             {
-                                Report.Page.Selection.Select(Report.Page.Cells[Index]);
+                                Report.Page.Selection.Select(Report.Page.Selection[Index]);
                                 break;
                             }
                         }
@@ -3266,7 +3270,7 @@ namespace Synelix.Report.Design
                         {
                             if (!AllReplace)
                             {
-                                Report.Page.Selection.Select(Report.Page.Cells[Index]);
+                                Report.Page.Selection.Select(Report.Page.Selection[Index]);
                                 break;
                             }
                         }
@@ -3441,7 +3445,7 @@ namespace Synelix.Report.Design
                     string pre=string.Empty;
                     string suf=string.Empty;
                     if(iPos>0){pre=Source.Substring(0, iPos);}
-                    if(iPos+FindText.Length+1<Source.Length){suf=Source.Substring(iPos + FindText.Length);}
+                    if(iPos+FindText.Length<Source.Length){suf=Source.Substring(iPos + FindText.Length);}
                     ResultText=pre+ReplaceText;
                     // The recursion always ends, because each call works on a strictly shorter
                     // suffix. An empty suffix hits the guard at the top and is returned unchanged.

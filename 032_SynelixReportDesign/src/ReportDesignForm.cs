@@ -839,6 +839,7 @@ namespace Synelix.Report.Design
 				case WM_DRAWCLIPBOARD :
 					// Refreshes the paste state on every clipboard change.
 					DoMonitorClipboard();
+					MessageUtils.SendMessage(FNextClipboardViewer, m.Msg, m.WParam, m.LParam);
 					return;
 				case WM_CHANGECBCHAIN :
 					// When the window after this one leaves, the chain is relinked past it. Every

@@ -288,8 +288,9 @@ namespace Synelix.Report.Design
         FMouseMoveRect = new Rectangle(e.X, FMovingColumn.ClientRect.Top, 2, FMovingColumn.ClientRect.Height);
       }
       if (FMouseMoveRect != Rectangle.Empty) {
-        Graphics g = Graphics.FromHwnd(this.Handle);
-        ControlPaint.DrawFocusRectangle(g, FMouseMoveRect);
+        using (Graphics g = Graphics.FromHwnd(this.Handle)) {
+          ControlPaint.DrawFocusRectangle(g, FMouseMoveRect);
+        }
       }
     }
 

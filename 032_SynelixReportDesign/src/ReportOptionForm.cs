@@ -146,7 +146,10 @@ namespace Synelix.Report.Design
 			ReportGlobal.ReportEnvironment.GridLine.Color = this.FLineColor;
 			// The paper is looked up by index in Papers, relying on the same order that LoadPapers
 			// used.
-			ReportGlobal.ReportEnvironment.DefaultPaper = ReportGlobal.ReportEnvironment.Papers[this.comboBox_Paper.SelectedIndex];
+			if (this.comboBox_Paper.SelectedIndex >= 0)
+			{
+				ReportGlobal.ReportEnvironment.DefaultPaper = ReportGlobal.ReportEnvironment.Papers[this.comboBox_Paper.SelectedIndex];
+			}
 			ReportGlobal.ReportEnvironment.PreviewProgress = this.checkBox_PreviewProgress.Checked;
 			ReportGlobal.ReportEnvironment.PrintProgress = this.checkBox_PrintProgress.Checked;
 		}

@@ -473,10 +473,20 @@ namespace Synelix.Report.Design
         {
             if (!object.ReferenceEquals(FReport, null))
             {
-                FReport.LoadFromFile();
                 // Loading from a file can change the page set, so the tabs and the page count box
                 // are rebuilt.
-                this.LoadReport();
+                this.Lock();
+                try
+                {
+                    FReport.LoadFromFile();
+                    this.FReport.PageIndex = 0;
+                    this.LoadReport();
+                }
+                finally
+                {
+                    this.Unlock();
+                }
+                this.UpdateReport();
             }
         }
         private void ReportPreviewForm_FormClosed(object sender, FormClosedEventArgs e)

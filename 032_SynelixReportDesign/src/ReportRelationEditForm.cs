@@ -609,7 +609,7 @@ namespace Synelix.Report.Design
         protected void DoShowInsert()
         {
             Text = "新建";
-            textBox_Name.Clear();
+            CombinRleationName();
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace Synelix.Report.Design
         }
 
         /// <summary>
-        /// After a successful add, the dialog stays open in insert mode. Only the name is cleared.
+        /// After a successful add, the dialog stays open in insert mode. The name is rebuilt.
         /// The table and column selections are kept, so a similar relation can be entered next.
         /// </summary>
         protected void DoInsertData()

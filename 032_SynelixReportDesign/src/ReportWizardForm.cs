@@ -627,6 +627,7 @@ namespace Synelix.Report.Design
                 DataSet.ReportTable LReportTable = FReport.DataSet.Tables[Grid_ReportTable.CurrentRow.Index];
                 LReportTable.TableName = textBox_TableName.Text;
                 LReportTable.Sort = textBox_Sort.Text;
+                LReportTable.Filter = textBox_Filter.Text;
                 LReportTable.SourceName = FReport.DataSet.SourceList[ComboBox_DataSource_Source.SelectedIndex].TableName;
                 Grid_ReportTable.CurrentRow.Cells[1].Value = textBox_TableName.Text;
                 Grid_ReportTable.CurrentRow.Cells[2].Value = textBox_Sort.Text;

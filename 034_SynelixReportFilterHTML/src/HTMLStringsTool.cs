@@ -43,11 +43,13 @@ namespace Synelix.Report.Filter.HTML
             FFontStyleName = FontStyleName;
             // A 1x1 bitmap supplies a Graphics for measuring and layout; the drawing itself is
             // never used.
-            Bitmap oBMP = new Bitmap(1, 1);
-            Graphics ge = Graphics.FromImage(oBMP);
-            Font AFont = Cell.Font.CreateFont();
-            SetPaintParams(AFont, AFont, Cell.ForceColor.Color, Cell.ParagraphGap, Cell.LineGap, Cell.CharGap, Cell.Cliped, Cell.AutoWrap, Cell.TextAlign);
-            PaintStrings(strList, Cell.InnerRect, ge);
+            using (Bitmap oBMP = new Bitmap(1, 1))
+            using (Graphics ge = Graphics.FromImage(oBMP))
+            using (Font AFont = Cell.Font.CreateFont())
+            {
+                SetPaintParams(AFont, AFont, Cell.ForceColor.Color, Cell.ParagraphGap, Cell.LineGap, Cell.CharGap, Cell.Cliped, Cell.AutoWrap, Cell.TextAlign);
+                PaintStrings(strList, Cell.InnerRect, ge);
+            }
         }
 
         public override void DrawString(string s, SolidBrush brush, float x, float y, Graphics g)

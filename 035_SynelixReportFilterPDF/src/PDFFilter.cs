@@ -264,7 +264,7 @@ namespace Synelix.Report.Filter.PDF
                         // of a band that is followed by a free band. Every other bottom edge is
                         // left to the top line of the cell below it, so shared edges are not drawn
                         // twice.
-                        if (Cell.MergeBottomRightCell.RowIndex == Cell.Page.RowCount - 1 || (Cell.RowIndex == Cell.PageBand.EndRowIndex && Cell.NextPageBand is PageFreeBand))
+                        if (Cell.MergeBottomRightCell.RowIndex == Cell.Page.RowCount - 1 || (Cell.MergeBottomRightCell.RowIndex == Cell.PageBand.EndRowIndex && Cell.NextPageBand is PageFreeBand))
                         {
                             FPDFContentByte.SetRgbColorStroke(Cell.Frame.Bottom.Color.Color.R, Cell.Frame.Bottom.Color.Color.G, Cell.Frame.Bottom.Color.Color.B);
                             FPDFContentByte.SetLineWidth(Cell.Frame.Bottom.Width * 0.75f);

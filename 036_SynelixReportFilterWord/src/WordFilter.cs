@@ -353,25 +353,25 @@ namespace Synelix.Report.Filter.Word
                 WordCell.Range.Font.Underline = WdUnderline.wdUnderlineSingle;
                 if (Cell.Font.Strikeout)
                 WordCell.Range.Font.StrikeThrough = ConvertTool.ToInteger(Cell.Font.Strikeout);
-                // The mask drops the alpha byte and keeps only the 24 colour bits.
-                WordCell.Range.Font.Color = (WdColor)(Cell.ForceColor.Color.ToArgb() & 0x00ffffff);
+                // The colour is passed to Word as a 24-bit value in Word's byte order, without alpha.
+                WordCell.Range.Font.Color = (WdColor)ColorTranslator.ToWin32(Cell.ForceColor.Color);
                 SetTextAlignment(Cell, WordCell);             
             }
             if (Cell.BackColor != ReportColor.Transparent)
-            WordCell.Range.Shading.BackgroundPatternColor = (WdColor)(Cell.BackColor.Color.ToArgb() & 0x00ffffff);
+            WordCell.Range.Shading.BackgroundPatternColor = (WdColor)ColorTranslator.ToWin32(Cell.BackColor.Color);
             // A border is drawn only when it has a colour, a non-custom dash style and a positive
             // width. Left and top borders are always drawn from the cell itself.
             if (Cell.Frame.Left.Color != ReportColor.Transparent && Cell.Frame.Left.Style != System.Drawing.Drawing2D.DashStyle.Custom && Cell.Frame.Left.Width > 0)
             {
                 WordCell.Range.Borders[WdBorderType.wdBorderLeft].LineStyle = OfficeGlobal.LineStyle2WdLineStyle(Cell.Frame.Left.Style);
                 WordCell.Range.Borders[WdBorderType.wdBorderLeft].LineWidth = OfficeGlobal.LineWidth2WdLineWidth(Cell.Frame.Left.Width);
-                WordCell.Range.Borders[WdBorderType.wdBorderLeft].Color = ((WdColor)(Cell.Frame.Left.Color.Color.ToArgb() & 0x00ffffff));
+                WordCell.Range.Borders[WdBorderType.wdBorderLeft].Color = ((WdColor)ColorTranslator.ToWin32(Cell.Frame.Left.Color.Color));
             }
             if (Cell.Frame.Top.Color != ReportColor.Transparent && Cell.Frame.Top.Style != System.Drawing.Drawing2D.DashStyle.Custom && Cell.Frame.Top.Width > 0)
             {
                 WordCell.Range.Borders[WdBorderType.wdBorderTop].LineStyle = OfficeGlobal.LineStyle2WdLineStyle(Cell.Frame.Top.Style);
                 WordCell.Range.Borders[WdBorderType.wdBorderTop].LineWidth = OfficeGlobal.LineWidth2WdLineWidth(Cell.Frame.Top.Width);
-                WordCell.Range.Borders[WdBorderType.wdBorderTop].Color = ((WdColor)(Cell.Frame.Top.Color.Color.ToArgb() & 0x00ffffff));
+                WordCell.Range.Borders[WdBorderType.wdBorderTop].Color = ((WdColor)ColorTranslator.ToWin32(Cell.Frame.Top.Color.Color));
             }
             // The right border is set only for cells whose merge area reaches the last column;
             // other cells get their right edge from the next cell's left border.
@@ -381,7 +381,7 @@ namespace Synelix.Report.Filter.Word
                 {
                     WordCell.Range.Borders[WdBorderType.wdBorderRight].LineStyle = OfficeGlobal.LineStyle2WdLineStyle(Cell.Frame.Right.Style);
                     WordCell.Range.Borders[WdBorderType.wdBorderRight].LineWidth = OfficeGlobal.LineWidth2WdLineWidth(Cell.Frame.Right.Width);
-                    WordCell.Range.Borders[WdBorderType.wdBorderRight].Color = ((WdColor)(Cell.Frame.Right.Color.Color.ToArgb() & 0x00ffffff));
+                    WordCell.Range.Borders[WdBorderType.wdBorderRight].Color = ((WdColor)ColorTranslator.ToWin32(Cell.Frame.Right.Color.Color));
                 }
             }
             // The bottom border is set only on the last row, or on the last row of a band followed
@@ -392,7 +392,7 @@ namespace Synelix.Report.Filter.Word
                 {
                     WordCell.Range.Borders[WdBorderType.wdBorderBottom].LineStyle = OfficeGlobal.LineStyle2WdLineStyle(Cell.Frame.Bottom.Style);
                     WordCell.Range.Borders[WdBorderType.wdBorderBottom].LineWidth = OfficeGlobal.LineWidth2WdLineWidth(Cell.Frame.Bottom.Width);
-                    WordCell.Range.Borders[WdBorderType.wdBorderBottom].Color = ((WdColor)(Cell.Frame.Bottom.Color.Color.ToArgb() & 0x00ffffff));
+                    WordCell.Range.Borders[WdBorderType.wdBorderBottom].Color = ((WdColor)ColorTranslator.ToWin32(Cell.Frame.Bottom.Color.Color));
                 }
 
             }

@@ -618,6 +618,10 @@ namespace Synelix.Report.Preview
                     while (((PageDataBand)SourcePage.MasterDataBand).DataRowIndex < ((PageDataBand)SourcePage.MasterDataBand).DataTable.Rows.Count)
                     {
                         PrintPageBandFrom(SourcePage, SourcePage.MasterDataBand, DestPage, DestPage.MasterDataBand);
+                        if (((PageDataBand)SourcePage.ChildDataBand).DataTable != null)
+                        {
+                            ((PageDataBand)SourcePage.ChildDataBand).DataRowIndex = ((PageDataBand)SourcePage.ChildDataBand).StartDataRowIndex;
+                        }
                         PrintChileBandFrom(SourcePage, DestPage);
                         ((PageDataBand)SourcePage.MasterDataBand).DataRowIndex++;
 
@@ -684,6 +688,10 @@ namespace Synelix.Report.Preview
                     while (((PageDataBand)SourcePage.ChildDataBand).DataRowIndex < ((PageDataBand)SourcePage.ChildDataBand).DataTable.Rows.Count)
                     {
                         PrintPageBandFrom(SourcePage, SourcePage.ChildDataBand, DestPage, DestPage.MasterDataBand);
+                        if (((PageDataBand)SourcePage.DetailDataBand).DataTable != null)
+                        {
+                            ((PageDataBand)SourcePage.DetailDataBand).DataRowIndex = ((PageDataBand)SourcePage.DetailDataBand).StartDataRowIndex;
+                        }
                         PrintDetailBandFrom(SourcePage, DestPage);
                         ((PageDataBand)SourcePage.ChildDataBand).DataRowIndex++;
 

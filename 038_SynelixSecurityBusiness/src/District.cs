@@ -161,8 +161,8 @@ namespace Synelix.Security.Business
                 if (Module is DistrictModule)
                 {
                     ParamItem A = Module.Params.ItemOfName(SecurityIntf.District.Name.FieldName);
-                    // Unlike ParentID, a missing parameter is not checked here and would throw.
-                    FParentName = A.AsString;
+                    // As with ParentID, a missing parameter means the top level, with an empty name.
+                    FParentName = (A == null) ? String.Empty : A.AsString;
                 }
                 return FParentName;
             }
@@ -173,9 +173,9 @@ namespace Synelix.Security.Business
         {
             get
             {
-                // The parent code is cached after the first read, so a change of parent is not
-                // picked up until it is set again.
-                if (Module is DistrictModule && FParentCode == null)
+                // The parent code is read again on every access, so a change of parent is
+                // picked up at once.
+                if (Module is DistrictModule)
                 {
                     ParamItem A = Module.Params.ItemOfName(SecurityIntf.District.Code.FieldName);
                     // A parent of 0 uses the root code "000000".

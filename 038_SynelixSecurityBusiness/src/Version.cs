@@ -83,8 +83,8 @@ namespace Synelix.Security.Business
             string Name = ExpParams.ItemOfName(SecurityIntf.Version.Name.FieldName).AsString;
             int Version = ExpParams.ItemOfName(SecurityIntf.Version.Version.FieldName).AsInteger;
 
-            // The lookup matches the code field by the field name taken from the Role definition.
-            object KeyValue = this.Connection.GetFieldValue(this.TableIntf.TableName, this.TableIntf.ID.FieldName, SecurityIntf.Role.Code.FieldName, Code);
+            // The lookup matches the code field by the field name taken from the Version definition.
+            object KeyValue = this.Connection.GetFieldValue(this.TableIntf.TableName, this.TableIntf.ID.FieldName, SecurityIntf.Version.Code.FieldName, Code);
             // Import is an upsert by code: an existing version is updated in place and an unknown
             // one is inserted.
             if (KeyValue == null)

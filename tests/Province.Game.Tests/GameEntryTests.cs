@@ -190,5 +190,34 @@ namespace GameTests
                 Db.Sql("delete from T_Athlete where F_GameID = ?", id);
             }
         }
+
+        /// <summary>
+        /// 运动员 导入 from a registered athlete by numbers (AthleteIntf.Import with game, delegation,
+        /// registered athlete, event, applying and approving operator and state -> GameEntryImpl
+        /// Athlete_Import outside Local mode): the new athlete carries the registered athlete's
+        /// data and the delegation, event, operators and state that were sent.
+        /// </summary>
+        [Fact]
+        public void AnAthleteImportedFromARegisteredAthleteKeepsTheSentDelegationEventAndState()
+        {
+            WSConnection c = Db.Login();
+            int game = Db.NewGameID(), del = game + 1, ev = game + 2, reg = 0;
+            try
+            {
+                reg = Province.CYSAVEX.Registration.Database.RegistrationIntf.RegAthlete.Insert(c, "110101200001010011", "李四", 1, new DateTime(2000, 1, 1), 1, 160, 50,
+                    DBNull.Value, "公安局", "", "", "", "R001", 12, 1, 0, 1, null, null);
+                int id = GameEntryIntf.Athlete.Import(c, game, del, reg, ev, c.UserInfo.ID, c.UserInfo.ID, (int)DataFlowState2.DataType.Pass);
+
+                DataRow r = c.GetData("select * from T_Athlete where F_ID = " + id).Rows[0];
+                Assert.Equal(new object[] { game, reg, "李四", del, ev, c.UserInfo.ID, c.UserInfo.ID, (int)DataFlowState2.DataType.Pass },
+                    new object[] { Convert.ToInt32(r["F_GameID"]), Convert.ToInt32(r["F_RegAthleteID"]), r["F_Name"], Convert.ToInt32(r["F_DelegationID"]),
+                        Convert.ToInt32(r["F_EventID"]), Convert.ToInt32(r["F_ApplyOperatorID"]), Convert.ToInt32(r["F_ApproveOperatorID"]), Convert.ToInt32(r["F_State"]) });
+            }
+            finally
+            {
+                Db.Sql("delete from T_Athlete where F_GameID = ?", game);
+                Db.Sql("delete from T_RegAthlete where F_ID = ?", reg);
+            }
+        }
     }
 }

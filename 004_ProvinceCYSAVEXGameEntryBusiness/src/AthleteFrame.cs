@@ -242,7 +242,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             // concatenated as is, so it must start with its own connector and a leading space, or
             // the SQL will not parse. The subquery has no alias, so this form depends on a
             // provider that accepts an unaliased derived table.
-            ACommandText = " select * from ( " + ACommandText + " ) where 1 = 1 ";
+            ACommandText = " select * from ( " + ACommandText + " ) T where 1 = 1 ";
             if (!object.ReferenceEquals(GetValueEvent, null))
             {
                 // The handler's result is converted with ToString, so a handler that returns null

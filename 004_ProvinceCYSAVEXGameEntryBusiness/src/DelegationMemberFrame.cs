@@ -266,7 +266,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             }
 
             //在SQL的基础上再设置WHERE
-            SQL = " select * from ( " + SQL + " ) where 1 = 1 ";
+            SQL = " select * from ( " + SQL + " ) T where 1 = 1 ";
 
 
             // The handler's return value is appended directly after "where 1 = 1", so it must

@@ -266,7 +266,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             // The role query is wrapped as a subquery so a caller's filter can be added. "where 1
             // = 1" lets that filter start with " and ...". An unknown role and state still reach
             // this point with some query, because each switch has a default branch.
-            Ret = " select * from ( " + Ret + " ) where 1 = 1 ";
+            Ret = " select * from ( " + Ret + " ) T where 1 = 1 ";
             if (!ReferenceEquals(GetValueEvent, null))
             {
                 // The handler's result is appended as raw SQL text with no separator; it must

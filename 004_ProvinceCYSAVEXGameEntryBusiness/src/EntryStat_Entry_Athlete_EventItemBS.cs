@@ -38,7 +38,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             {
                 string s = GetValueEvent(this, null).ToString();
 
-                Result = @" select * from ( " + Result + " ) where 1 = 1 " + s;
+                Result = @" select * from ( " + Result + " ) T where 1 = 1 " + s;
             }
             return Result;
         }

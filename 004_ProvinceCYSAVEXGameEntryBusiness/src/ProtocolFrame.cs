@@ -33,7 +33,7 @@ namespace Province.CYSAVEX.GameEntry.Business
 
             if (!ReferenceEquals(GetValueEvent, null))
             {
-                Result = @" select * from ( " + Result + " ) where 1 = 1 " + GetValueEvent(this, null).ToString();
+                Result = @" select * from ( " + Result + " ) T where 1 = 1 " + GetValueEvent(this, null).ToString();
             }
 
             return Result;

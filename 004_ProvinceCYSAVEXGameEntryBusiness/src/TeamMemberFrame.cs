@@ -227,7 +227,7 @@ namespace Province.CYSAVEX.GameEntry.Business
             }
             // Wrapping the query in an outer select with "where 1 = 1" lets the handler's text be
             // appended as plain " and ..." clauses without knowing the inner query's shape.
-            CmdText = " select * from ( " + CmdText + " ) where 1 = 1 ";
+            CmdText = " select * from ( " + CmdText + " ) T where 1 = 1 ";
             // The handler's return value is appended as SQL text, so it must begin with a
             // connector such as " and " and must not be null, since ToString is called on it.
             if (GetValueEvent != null)

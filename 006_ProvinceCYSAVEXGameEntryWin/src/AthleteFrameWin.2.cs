@@ -340,7 +340,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                     String whereFilter = GetValueEvent(this, null).ToString();
                     commandText = " select * from ( "
                         + commandText
-                        + " ) where 1 = 1 "
+                        + " ) T where 1 = 1 "
                         + whereFilter;
                 }
 

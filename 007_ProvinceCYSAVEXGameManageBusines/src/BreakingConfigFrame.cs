@@ -53,7 +53,7 @@ namespace Province.CYSAVEX.GameManage.Business
                 string extraCondition = GetValueEvent(this, null).ToString();
                 // The base query is wrapped as a subquery so the handler's condition can be
                 // appended. It must begin with a connective, and it cannot add an order by.
-                cmdText = " select * from ( " + cmdText + " ) where 1 = 1 " + extraCondition;
+                cmdText = " select * from ( " + cmdText + " ) T where 1 = 1 " + extraCondition;
             }
 
             return cmdText;

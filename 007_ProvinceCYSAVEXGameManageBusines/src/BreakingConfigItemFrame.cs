@@ -57,7 +57,7 @@ namespace Province.CYSAVEX.GameManage.Business
                 // The handler's result must begin with a connective such as " and ", because it is
                 // concatenated directly after "where 1 = 1".
                 string extraCondition = GetValueEvent(this, null).ToString();
-                cmdText = " select * from ( " + cmdText + " ) where 1 = 1 " + extraCondition;
+                cmdText = " select * from ( " + cmdText + " ) T where 1 = 1 " + extraCondition;
             }
 
             return cmdText;

@@ -58,7 +58,7 @@ namespace Province.CYSAVEX.GameManage.Business
                 string sslWhereClause = this.GetValueEvent(this, null).ToString();
                 // The "where 1 = 1" lets the appended text always start with an operator, even
                 // when the event adds nothing.
-                FSqlText = " select * from ( " + FSqlText + " ) where 1 = 1 " + sslWhereClause;
+                FSqlText = " select * from ( " + FSqlText + " ) T where 1 = 1 " + sslWhereClause;
             }
             return FSqlText;
         }

@@ -53,7 +53,7 @@ namespace Province.CYSAVEX.GameManage.Business
                 String sFilter = this.GetValueEvent(this, null).ToString();
                 // The base query is wrapped as a subquery so the filter can refer to columns of
                 // the joined result, not just the underlying table.
-                sCommandText = " select * from ( " + sCommandText + " ) where 1 = 1 " + sFilter;
+                sCommandText = " select * from ( " + sCommandText + " ) T where 1 = 1 " + sFilter;
             }
             return sCommandText;
         }

@@ -111,7 +111,7 @@ namespace Province.CYSAVEX.GameManage.Win
 			    
 			    if (GetValueEvent != null)
 			    {
-			        Result = " select * from ( " + Result + " ) where 1 = 1 " + GetValueEvent(this, null).ToString();
+			        Result = " select * from ( " + Result + " ) T where 1 = 1 " + GetValueEvent(this, null).ToString();
 			    }
 
 			    return Result;

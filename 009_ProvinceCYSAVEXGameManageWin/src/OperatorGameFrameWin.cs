@@ -89,7 +89,7 @@ namespace Province.CYSAVEX.GameManage.Win
 			    if (GetValueEvent != null)
 			    {
 			        string GetValue = GetValueEvent(this, null).ToString();
-			        Result = " select * from ( " + Result + " ) where 1 = 1 " + GetValue;
+			        Result = " select * from ( " + Result + " ) T where 1 = 1 " + GetValue;
 			    }
 
 			    return Result;

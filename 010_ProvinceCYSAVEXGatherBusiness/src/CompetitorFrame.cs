@@ -436,7 +436,7 @@ namespace Province.CYSAVEX.Gather.Business
             }
             if (GetValueEvent != null)
             {
-                CommandText = " select * from ( " + CommandText + " ) where 1 = 1 " + GetValueEvent(this, null).ToString();
+                CommandText = " select * from ( " + CommandText + " ) T where 1 = 1 " + GetValueEvent(this, null).ToString();
             }
             return CommandText;
         }

@@ -51,7 +51,7 @@ namespace Province.CYSAVEX.Gather.Business
 
                 // Wraps the base query so these filters and the order by apply to its result
                 // columns; "1 = 1" lets every filter begin with "and".
-                vValue = " select * from ( " + vValue+" ) where 1 = 1";
+                vValue = " select * from ( " + vValue+" ) T where 1 = 1";
 
                 // An ID of 0 or below means no filter on that field.
                 if (vEventID > 0)

@@ -35,7 +35,7 @@ namespace Province.CYSAVEX.Registration.Business
             // Wrapping the query and adding "1 = 1" lets filter text from GetValueEvent be
             // appended as it stands. That text must therefore begin with a connector such as
             // "and". With no handler, every row is returned.
-            string SQLTemp = " select * from ( " + (base.TableIntf as RegAthleteIntf).GetCommandText(Connection.ProviderType) + " ) where 1 = 1 ";
+            string SQLTemp = " select * from ( " + (base.TableIntf as RegAthleteIntf).GetCommandText(Connection.ProviderType) + " ) T where 1 = 1 ";
             if (!Object.ReferenceEquals(base.GetValueEvent, null))
             {
                 string FConditions = base.GetValueEvent(this, new ValueEventArgs(null)).ToString();

@@ -131,7 +131,7 @@ namespace Synelix.Security.Business
                 int AuthorityType = Values[0], State = Values[1];
                 // Wrapping the query lets the filters refer to the columns it produces; "1 = 1"
                 // lets each filter be added with " and ".
-                CommandText = " select * from ( " + CommandText + " ) where 1 = 1";
+                CommandText = " select * from ( " + CommandText + " ) T where 1 = 1";
                 // An authority type of 0 or less means no category filter; a negative state means
                 // no state filter.
                 if (AuthorityType > 0) CommandText += " and " + SecurityIntf.Authority.AuthorityTypeID.FieldName + " = " + AuthorityType;

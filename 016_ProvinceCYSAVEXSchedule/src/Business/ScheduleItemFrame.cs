@@ -57,7 +57,7 @@ namespace Province.CYSAVEX.Schedule.Business
                 string param = wh[1].ToString();
                 // The base query is wrapped as a subquery so the filter can reference its computed
                 // columns.
-                return " select * from ( " + SQL + " ) where 1 = 1 " + filter + param;
+                return " select * from ( " + SQL + " ) T where 1 = 1 " + filter + param;
             }
             return SQL;
 		}

@@ -61,7 +61,7 @@ namespace Province.VRS.AT.Business
             // subquery lets that filter refer to the inner select's column names. GetValueEvent
             // must not return null, because ToString is called on its result.
             if (!ReferenceEquals(this.GetValueEvent, null))
-                vResult = " select * from ( " + vResult + " ) where 1 = 1 "
+                vResult = " select * from ( " + vResult + " ) T where 1 = 1 "
                         + this.GetValueEvent(this, null).ToString();
             return vResult;
         }

@@ -63,7 +63,7 @@ namespace Province.VRS.SW.Business
                 // Wrapping the query as a subquery lets the handler's filter refer to any column
                 // the inner select returns. The handler's text is appended after "where 1 = 1", so
                 // it has to begin with a connective such as " and ", or be empty.
-                LCommandText = @" select * from ( " + LCommandText + @" ) where 1 = 1 " + base.GetValueEvent(this, null).ToString();
+                LCommandText = @" select * from ( " + LCommandText + @" ) T where 1 = 1 " + base.GetValueEvent(this, null).ToString();
             }
 
             return LCommandText;

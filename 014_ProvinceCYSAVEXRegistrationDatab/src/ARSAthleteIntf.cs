@@ -149,9 +149,7 @@ namespace Province.CYSAVEX.Registration.Database
             FCode = FieldParams.Add("F_Code", typeof(System.String), 18, "身份证号", 18);
             FName = FieldParams.Add("F_Name", typeof(System.String), 20, "姓名", 8);
             FGender = FieldParams.Add("F_Gender", typeof(System.Int32), 0, "性别值", 0);
-            // GenderName is declared as Int32 even though it holds display text produced by
-            // GetEnumCommandText.
-            FGenderName = FieldParams.Add("F_GenderName", typeof(System.Int32), 0, "性别", 2);
+            FGenderName = FieldParams.Add("F_GenderName", typeof(System.String), 0, "性别", 2);
 
             FBirthday = FieldParams.Add("F_Birthday", typeof(System.DateTime), 0, "出生日期", 10);
 

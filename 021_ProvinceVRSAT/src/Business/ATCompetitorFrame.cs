@@ -382,7 +382,7 @@ namespace Province.VRS.AT.Business
                     VRS_AT_Intf.ATCompetitor.Rank.DisplayWidth = 4;
                     VRS_AT_Intf.ATCompetitor.Name.DisplayWidth = 20;
                     VRS_AT_Intf.ATCompetitor.DelegationName.DisplayWidth = 20;
-                    VRS_AT_Intf.ATCompetitor.Result.DisplayWidth = 20;
+                    VRS_AT_Intf.ATCompetitor.Total.DisplayWidth = 20;
                     VRS_AT_Intf.ATCompetitor.Remark.DisplayWidth = 10;
                     break;
             }

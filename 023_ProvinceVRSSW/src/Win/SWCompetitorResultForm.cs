@@ -102,9 +102,9 @@ namespace Province.VRS.SW.Win
             this.GroupOrder = this.Grid.CurrentRow.Cells[SWCompetitor.GroupOrder.FieldName].Value.ToString();
 
             this.Rank = this.Grid.CurrentRow.Cells[SWCompetitor.Rank.FieldName].Value;
-            // Rank order and group rank order go through Convert.ToInt32, so an empty cell throws
-            // here; the rank cells are passed through as objects and may be null.
-            this.RankOrder = Convert.ToInt32(this.Grid.CurrentRow.Cells[SWCompetitor.RankOrder.FieldName].Value.ToString());
+            // An empty rank order or group rank order cell is read as 0; the rank cells are
+            // passed through as objects and may be null.
+            this.RankOrder = ConvertTool.TryToInt32(this.Grid.CurrentRow.Cells[SWCompetitor.RankOrder.FieldName].Value.ToString(), 0);
             this.RT = this.Grid.CurrentRow.Cells[SWCompetitor.GroupReturn.FieldName].Value.ToString();
             this.Result = this.Grid.CurrentRow.Cells[SWCompetitor.Result.FieldName].Value.ToString();
 
@@ -127,7 +127,7 @@ namespace Province.VRS.SW.Win
 
 
             this.GroupRank = this.Grid.CurrentRow.Cells[SWCompetitor.GroupRank.FieldName].Value;
-            this.GroupRankOrder = Convert.ToInt32(this.Grid.CurrentRow.Cells[SWCompetitor.GroupRankOrder.FieldName].Value.ToString());
+            this.GroupRankOrder = ConvertTool.TryToInt32(this.Grid.CurrentRow.Cells[SWCompetitor.GroupRankOrder.FieldName].Value.ToString(), 0);
 
             switch (this.comboBox_Focus.SelectedIndex)
             {

@@ -339,7 +339,7 @@ namespace Province.VRS.TK.Win
 			// RankOrder afterwards keeps the saved value. Swapping these two lines would replace
 			// it with the rank.
 			Rank = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Rank.FieldName].Value;
-			RankOrder = Convert.ToInt32(Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.RankOrder.FieldName].Value.ToString());
+			RankOrder = ConvertTool.TryToInt32(Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.RankOrder.FieldName].Value.ToString(), 0);
 
             // Team matches keep their points in the Total column, and individual matches keep
             // theirs in Result. DoShowControlsState switches the label on the same test, so the

@@ -35,7 +35,6 @@ namespace Province.VRS.TK.Win {
 			base.DoShowData();
 
 			// Each cell is read with Value.ToString(), so a cell whose Value is null fails here.
-			// GroupRankOrder also needs cell text that Convert.ToInt32 can parse.
 			Delegation = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.DelegationName.FieldName].Value.ToString();
 			Competitor = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Name.FieldName].Value.ToString();
 			Group = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Group.FieldName].Value.ToString();
@@ -49,7 +48,7 @@ namespace Province.VRS.TK.Win {
             Shape= Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.Return.FieldName].Value.ToString();
             Remark = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.ResultRemark.FieldName].Value.ToString();
             GroupRank = Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.GroupRank.FieldName].Value;
-			GroupRankOrder = Convert.ToInt32( Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.GroupRankOrder.FieldName].Value.ToString() );
+			GroupRankOrder = ConvertTool.TryToInt32( Grid.CurrentRow.Cells[VRS_TK_Intf.TKCompetitor.GroupRankOrder.FieldName].Value.ToString(), 0 );
 
             // Selecting the whole result lets the next keystroke replace the old value.
             textBox_Result.SelectAll();

@@ -83,5 +83,37 @@ namespace GameTests
                 Assert.Equal(3, teamQuarters.Distinct().Count());
             }
         }
+
+        [Fact]
+        public void SnakeArrangementPlacesTenRankedRunnersInThreeUnevenHeats()
+        {
+            // 021 athletics heats (AT_Arrange, snake): 10 ranked runners, at most 4 a heat, make heats
+            // of 4, 3 and 3; rank 10 comes back along the snake to the one heat with a fourth place.
+            var arrange = new AT_Arrange();
+            for (int rank = 1; rank <= 10; rank++)
+                arrange.MemberList.Add("R" + rank, rank);
+            arrange.Arrange(4, AT_Arrange.GroupArrangeMode.Snake, new[] { 1, 2, 3, 4 });
+            var heats = Enumerable.Range(0, 10).Select(i => arrange.MemberList[i]).GroupBy(m => m.GroupIndex).ToList();
+            Assert.Equal(new[] { 3, 3, 4 }, heats.Select(h => h.Count()).OrderBy(n => n));
+            Assert.All(heats, h => Assert.Equal(h.Count(), h.Select(m => m.GroupOrder).Distinct().Count()));
+        }
+
+        [Fact]
+        public void SnakeArrangementGivesEveryRunnerOfAHeatItsOwnLane()
+        {
+            // One heat of 8 lanes, 2 ranked and 6 unranked runners: the ranked two draw from the four
+            // front lanes, the others from the lanes left, so the 8 lanes are each used once.
+            for (int run = 0; run < 20; run++)
+            {
+                var arrange = new AT_Arrange();
+                arrange.MemberList.Add("R1", 1);
+                arrange.MemberList.Add("R2", 2);
+                for (int i = 1; i <= 6; i++)
+                    arrange.MemberList.Add("U" + i, 0);
+                arrange.Arrange(8, AT_Arrange.GroupArrangeMode.Snake, new[] { 4, 5, 3, 6, 2, 7, 1, 8 });
+                Assert.Equal(Enumerable.Range(1, 8), Enumerable.Range(0, 8).Select(i => arrange.MemberList[i].GroupOrder).OrderBy(l => l));
+                System.Threading.Thread.Sleep(5);
+            }
+        }
     }
 }

@@ -468,7 +468,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             FRegCode = FieldParams.Add("F_RegCode", typeof(string), 20, "注册证号", 20);
             FBone = FieldParams.Add("F_Bone", typeof(int), 0, "骨龄", 4);
             FTechRank = FieldParams.Add("F_TechRank", typeof(int), 0, "技术等级值", 0);
-            FTechRankName = FieldParams.Add("F_TechRankName", typeof(int), 0, "技术等级", 8);
+            FTechRankName = FieldParams.Add("F_TechRankName", typeof(string), 0, "技术等级", 8);
             FDelegationID = FieldParams.Add("F_DelegationID", typeof(int), 0, "代表团ID", 0);
             FDelegationName = FieldParams.Add("F_DelegationName", typeof(string), 0, "代表团", 8);
             FRegAthleteID = FieldParams.Add("F_RegAthleteID", typeof(int), 0, "注册运动员ID", 0);

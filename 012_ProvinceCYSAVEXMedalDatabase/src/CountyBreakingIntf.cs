@@ -137,9 +137,9 @@ namespace Province.CYSAVEX.Medal.Database
 			FCountyName = FieldParams.Add("F_CountyName", typeof(System.String), 0, "代表团", 6);
 			FName = FieldParams.Add("F_Name", typeof(System.String), 0, "参赛者", 6);
 			FRecordTypeID = FieldParams.Add("F_RecordTypeID", typeof(System.Int32));
-			FRecordTypeName = FieldParams.Add("F_RecordTypeName", typeof(System.Int32), 0, "纪录", 4, ContentAlignment.MiddleCenter);
+			FRecordTypeName = FieldParams.Add("F_RecordTypeName", typeof(System.String), 0, "纪录", 4, ContentAlignment.MiddleCenter);
 			FBreakingType = FieldParams.Add("F_BreakingType", typeof(System.Int32));
-			FBreakingTypeName = FieldParams.Add("F_BreakingTypeName", typeof(System.Int32), 0, "类型", 4, ContentAlignment.MiddleCenter);
+			FBreakingTypeName = FieldParams.Add("F_BreakingTypeName", typeof(System.String), 0, "类型", 4, ContentAlignment.MiddleCenter);
 			FRecordName = FieldParams.Add("F_RecordName", typeof(System.String), 20, "纪录名称", 4, ContentAlignment.MiddleCenter);
 			FDate = FieldParams.Add("F_Date", typeof(System.DateTime), 0, "日期", 4);
 			// Gold, silver, bronze and score are Single with a "0.00" format, so fractional

@@ -79,13 +79,10 @@ namespace Province.CYSAVEX.Medal.Database
             FDelegationName= FieldParams.Add("F_DelegationName",typeof(String),     0, "代表团"  ,6);
             FName          = FieldParams.Add("F_Name"         , typeof(String),     0, "参赛者"  ,6);
             FRecordTypeID  = FieldParams.Add("F_RecordTypeID" , typeof(Int32));
-            // The name columns are declared Int32 here, though the query fills RecordTypeName from
-            // the record type name, BreakingTypeName from an enum mapping and RecordName from the
-            // table itself.
-            FRecordTypeName= FieldParams.Add("F_RecordTypeName",typeof(Int32)
+            FRecordTypeName= FieldParams.Add("F_RecordTypeName",typeof(String)
                                                , 0, "纪录", 4, ContentAlignment.MiddleCenter);
             FBreakingType  = FieldParams.Add("F_BreakingType" , typeof(Int32));
-            FBreakingTypeName = FieldParams.Add("F_BreakingTypeName", typeof(Int32)
+            FBreakingTypeName = FieldParams.Add("F_BreakingTypeName", typeof(String)
                                                , 0, "类型", 4, ContentAlignment.MiddleCenter);
             FRecordName    = FieldParams.Add("F_RecordName"   , typeof(String)
                                                , 20, "纪录名称", 4, ContentAlignment.MiddleCenter);

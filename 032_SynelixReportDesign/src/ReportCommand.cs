@@ -3018,7 +3018,7 @@ namespace Synelix.Report.Design
                     preText = Source.Substring(iPos - 1, 1);
                     if (Exp.IndexOf(preText) >= 0) { preText = string.Empty; }
                 }
-                if (iPos + FindText.Length + 1 < Source.Length)
+                if (iPos + FindText.Length < Source.Length)
                 {
                     sufText = Source.Substring(iPos + FindText.Length, 1);
                     if (Exp.IndexOf(sufText) >= 0) { sufText = string.Empty; }
@@ -3430,7 +3430,7 @@ namespace Synelix.Report.Design
                     preText = Source.Substring(iPos - 1, 1);
                     if (Exp.IndexOf(preText) >= 0) { preText = string.Empty; }
                 }
-                if (iPos + FindText.Length + 1 < Source.Length)
+                if (iPos + FindText.Length < Source.Length)
                 {
                     sufText = Source.Substring(iPos + FindText.Length, 1);
                     if (Exp.IndexOf(sufText) >= 0) { sufText = string.Empty; }

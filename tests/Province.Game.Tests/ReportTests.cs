@@ -96,6 +96,62 @@ namespace GameTests
         }
 
         /// <summary>
+        /// An expression cell is evaluated on every repaint and print without a new compile; it
+        /// keeps its value however often it is read (no false circular-call error).
+        /// </summary>
+        [Fact]
+        public void AnExpressionCellKeepsItsValueOverManyEvaluations()
+        {
+            GridReport report = BuildOrgReport();
+            ReportCell cell = report.Pages[0].CellOf(Data, 0);
+            cell.CellType = ReportCellType.DataType.Expression;
+            cell.Text = "\"No.\" + 1";
+            report.Compiler.CreateReportProgram(report);
+            Assert.Null(report.Compiler.CompileErrors);
+            for (int i = 0; i < 100001; i++)
+                cell.GetValues();
+            Assert.Equal("No.1", cell.GetValues());
+        }
+
+        /// <summary>
+        /// The designer's replace over all pages edits the matching cell on the page where it is
+        /// found and shows that page.
+        /// </summary>
+        [Fact]
+        public void ReplaceOverAllPagesEditsTheCellOnThePageWhereItIsFound()
+        {
+            ProgramStart.Run();
+            var report = new GridReport();
+            ReportPage first = report.Pages.Add(), second = report.Pages.Add();
+            second.CellOf(Data, 1).Text = "田径队";
+            report.PageIndex = 0;
+            first.Selection.Select(first.CellOf(Header, 0));
+            new Synelix.Report.Design.ReportCommand(report).ReplaceText("田径", "游泳", Synelix.Report.Design.FindTextOption.TextOption.Case,
+                Synelix.Report.Design.FindTextOption.ContentOption.Text, Synelix.Report.Design.FindTextOption.ScopeOption.All, false);
+            Assert.Equal("游泳队", second.CellOf(Data, 1).Text);
+            Assert.Equal(1, report.PageIndex);
+        }
+
+        /// <summary>
+        /// A whole-word replace keeps the character after the word, and a word followed by one
+        /// more letter is not a whole word.
+        /// </summary>
+        [Fact]
+        public void WholeWordReplaceKeepsTheTextAfterTheWord()
+        {
+            ProgramStart.Run();
+            var report = new GridReport();
+            ReportPage page = report.Pages.Add();
+            page.CellOf(Data, 0).Text = "SUM(A)";
+            page.CellOf(Data, 1).Text = "AB";
+            page.Selection.Select(page.CellOf(Header, 0));
+            new Synelix.Report.Design.ReportCommand(report).ReplaceText("A", "B",
+                Synelix.Report.Design.FindTextOption.TextOption.Case | Synelix.Report.Design.FindTextOption.TextOption.Word,
+                Synelix.Report.Design.FindTextOption.ContentOption.Text, Synelix.Report.Design.FindTextOption.ScopeOption.Page, true);
+            Assert.Equal(new[] { "SUM(B)", "AB" }, RowText(page, Data));
+        }
+
+        /// <summary>
         /// The preview form's export menu: a filter from ReportGlobal.FilterRegistry exports the
         /// previewed report to a file, here as HTML and as PDF (the cells in the report's 宋体, which
         /// the PDF filter writes with the fonts folder's simsun.ttc); both files hold the cell values.

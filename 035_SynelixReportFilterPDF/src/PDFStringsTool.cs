@@ -64,10 +64,11 @@ namespace Synelix.Report.Filter.PDF
             FPDFContentByte = aContentByte;
 
             // The same cell font is passed twice, so both font slots the base painter uses get
-            // separate instances of one face.
+            // separate instances of one face; both are disposed once the cell is drawn.
+            System.Drawing.Font PrintFont = Cell.Font.CreateFont(), ScaleFont = Cell.Font.CreateFont();
             base.SetPaintParams(
-                Cell.Font.CreateFont(),
-                Cell.Font.CreateFont(),
+                PrintFont,
+                ScaleFont,
                 Cell.ForceColor.Color,
                 Cell.ParagraphGap,
                 Cell.LineGap,
@@ -81,10 +82,14 @@ namespace Synelix.Report.Filter.PDF
             {
                 // A 1x1 bitmap only supplies a Graphics for the base class to measure text; all
                 // real drawing goes to the PDF content byte in DrawString.
-                Graphics noUseGraphics = Graphics.FromImage(noUseBitmap);
-                // 逐行打印
-                base.PaintStrings(Cell.Lines, Cell.InnerRect, noUseGraphics);
+                using (Graphics noUseGraphics = Graphics.FromImage(noUseBitmap))
+                {
+                    // 逐行打印
+                    base.PaintStrings(Cell.Lines, Cell.InnerRect, noUseGraphics);
+                }
             }
+            PrintFont.Dispose();
+            ScaleFont.Dispose();
         }
 
 

@@ -275,7 +275,7 @@ namespace Synelix.Report.Filter.Excel
             {
                 TempRange.Borders[XlBordersIndex.xlEdgeLeft].LineStyle = OfficeGlobal.DashStyle2XlLineStyle(Cell.Frame.Left.Style);
                 TempRange.Borders[XlBordersIndex.xlEdgeLeft].Weight = OfficeGlobal.LineWidth2XlBorderWeight(Cell.Frame.Left.Width);
-                TempRange.Borders[XlBordersIndex.xlEdgeLeft].Color = Cell.Frame.Left.Color.Color.ToArgb();
+                TempRange.Borders[XlBordersIndex.xlEdgeLeft].Color = ColorTranslator.ToWin32(Cell.Frame.Left.Color.Color);
             }
 
             if ((Cell.Frame.Top.Color != ReportColor.Transparent) && (Cell.Frame.Top.Style != System.Drawing.Drawing2D.DashStyle.Custom)
@@ -283,7 +283,7 @@ namespace Synelix.Report.Filter.Excel
             {
                 TempRange.Borders[XlBordersIndex.xlEdgeTop].LineStyle = OfficeGlobal.DashStyle2XlLineStyle(Cell.Frame.Top.Style);
                 TempRange.Borders[XlBordersIndex.xlEdgeTop].Weight = OfficeGlobal.LineWidth2XlBorderWeight(Cell.Frame.Top.Width);
-                TempRange.Borders[XlBordersIndex.xlEdgeTop].Color = Cell.Frame.Top.Color.Color.ToArgb();
+                TempRange.Borders[XlBordersIndex.xlEdgeTop].Color = ColorTranslator.ToWin32(Cell.Frame.Top.Color.Color);
             }
 
             // The right edge is written only when the block ends in the last page column.
@@ -294,7 +294,7 @@ namespace Synelix.Report.Filter.Excel
             {
                 TempRange.Borders[XlBordersIndex.xlEdgeRight].LineStyle = OfficeGlobal.DashStyle2XlLineStyle(Cell.Frame.Right.Style);
                 TempRange.Borders[XlBordersIndex.xlEdgeRight].Weight = OfficeGlobal.LineWidth2XlBorderWeight(Cell.Frame.Right.Width);
-                TempRange.Borders[XlBordersIndex.xlEdgeRight].Color = Cell.Frame.Right.Color.Color.ToArgb();
+                TempRange.Borders[XlBordersIndex.xlEdgeRight].Color = ColorTranslator.ToWin32(Cell.Frame.Right.Color.Color);
             }
 
             // The bottom edge is written only on the last page row, or on the last row of a band
@@ -308,7 +308,7 @@ namespace Synelix.Report.Filter.Excel
                 {
                     TempRange.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = OfficeGlobal.DashStyle2XlLineStyle(Cell.Frame.Bottom.Style);
                     TempRange.Borders[XlBordersIndex.xlEdgeBottom].Weight = OfficeGlobal.LineWidth2XlBorderWeight(Cell.Frame.Bottom.Width);
-                    TempRange.Borders[XlBordersIndex.xlEdgeBottom].Color = Cell.Frame.Bottom.Color.Color.ToArgb();
+                    TempRange.Borders[XlBordersIndex.xlEdgeBottom].Color = ColorTranslator.ToWin32(Cell.Frame.Bottom.Color.Color);
                 }
             }
 
@@ -575,7 +575,7 @@ namespace Synelix.Report.Filter.Excel
                     }
                     // The text colour is set from the cell's foreground colour, as for plain cell
                     // text.
-                    TempTextBox.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = Cell.ForceColor.Color.ToArgb();
+                    TempTextBox.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ColorTranslator.ToWin32(Cell.ForceColor.Color);
                 }
             }
         }

@@ -104,6 +104,30 @@ namespace GameTests
         }
 
         /// <summary>
+        /// LoginForm's save of the login list with 记住用户 on and 记住密码 off: the code is kept,
+        /// the password is not written into the file.
+        /// </summary>
+        [Fact]
+        public void LoginListSavedWithoutRememberPasswordKeepsNoPassword()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "login-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                DatabaseXmlUtils.WriteLoginUserInfoList(file, new List<UserInfo> { new UserInfo { Code = AdminCode, Password = "secret" } }, true, false);
+                bool saveUser, savePassword;
+                UserInfo[] infos = DatabaseXmlUtils.LoadLoginUserInfos(file, out saveUser, out savePassword);
+
+                Assert.Equal(AdminCode, infos.Single().Code);
+                Assert.Equal("", infos.Single().Password);
+                Assert.DoesNotContain("secret", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// Builds the main window as Program.Main does, chooses File > Login, types the code and
         /// password into the LoginForm and presses OK, and answers every message box on the way.
         /// Returns the message boxes' texts.

@@ -46,5 +46,27 @@ namespace GameTests
                 Assert.Same(node.Nodes[1], tree.SelectedNode);
             }
         }
+
+        /// <summary>
+        /// BSDataSetFrame.LocalDelete of a row that LocalInsert just added to page 1 of two (page
+        /// size 10, 11 rows): the new row goes away from the full table, not the row of page 2.
+        /// </summary>
+        [Fact]
+        public void LocalDeleteOfARowJustInsertedRemovesThatRow()
+        {
+            var frame = new BSDataSetFrame();
+            frame.CreateDataSet();
+            var table = new System.Data.DataTable();
+            table.Columns.Add("F_ID", typeof(int));
+            for (int id = 1; id <= 11; id++)
+                table.Rows.Add(id);
+            frame.LocalDataSet.Tables.Add(table);
+            frame.PageSize = 10;
+
+            frame.LocalInsert(12);
+            frame.LocalDelete(10);
+
+            Assert.Equal(Enumerable.Range(1, 11).ToArray(), frame.LocalDataSet.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (int)r[0]).ToArray());
+        }
     }
 }

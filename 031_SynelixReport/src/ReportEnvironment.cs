@@ -197,10 +197,10 @@ namespace Synelix.Report
 			{
 				if(FPapers==null)
 				{
-					// 105 slots. Sizes are in millimetres, width first and then height. Inch-based
+					// 107 slots. Sizes are in millimetres, width first and then height. Inch-based
 					// sizes are converted and rounded; for example, Letter is 8.5 x 11 in, giving
 					// 215.89 and 279.39 before rounding to whole millimetres.
-					Paper[] papers=new Paper[105];
+					Paper[] papers=new Paper[107];
 
 					/// Specifies a custom paper size.
 					papers[0] = new Paper(PaperKind.Custom, PaperKind.Custom.ToString(), "自定义纸张",0,0); 
@@ -349,11 +349,11 @@ namespace Synelix.Report
 					/// A5 Rotated, 210 x 148 mm.
 					papers[71] = new Paper(PaperKind.A5Rotated, PaperKind.A5Rotated.ToString(), "横向A5纸(210毫米×148毫米)",210,148); 
 					/// B4 (JIS) Rotated, 364 x 257 mm.
-					papers[79] = new Paper(PaperKind.B4JisRotated, PaperKind.B4JisRotated.ToString(), "JIS横向B4纸(364毫米×257毫米)",364,257); 
+					papers[105] = new Paper(PaperKind.B4JisRotated, PaperKind.B4JisRotated.ToString(), "JIS横向B4纸(364毫米×257毫米)",364,257); 
 					/// B5 (JIS) Rotated, 257 x 182 mm.
 					papers[72] = new Paper(PaperKind.B5JisRotated, PaperKind.B5JisRotated.ToString(), "JIS横向B5纸(257毫米×182毫米)",257,182); 
 					/// Japanese Postcard Rotated, 148 x 100 mm.
-					papers[81] = new Paper(PaperKind.JapanesePostcardRotated, PaperKind.JapanesePostcardRotated.ToString(), "日式横向明信片(148毫米×100毫米)",148,100); 
+					papers[106] = new Paper(PaperKind.JapanesePostcardRotated, PaperKind.JapanesePostcardRotated.ToString(), "日式横向明信片(148毫米×100毫米)",148,100); 
 					/// Japanese Double Postcard Rotated, 148 x 200 mm.
 					papers[73] = new Paper(PaperKind.JapaneseDoublePostcardRotated, PaperKind.JapaneseDoublePostcardRotated.ToString(), "日式横向双面明信片(148毫米×200毫米)",148,200); 
 					/// A6 Rotated, 148 x 105 mm.

@@ -67,9 +67,9 @@ namespace Synelix.Report
 		}
     	
     	/// <summary>
-    	/// The bitmap covers only the span of the four points, but the curve is drawn at their raw
-    	/// coordinates, so points are expected to start near the origin; with points at x 10..50
-    	/// the image is 40 wide and anything past x 40 is clipped.
+    	/// The bitmap covers only the span of the four points, and the curve is shifted so the
+    	/// smallest X and Y land at the image's top-left corner; with points at x 10..50 the image
+    	/// is 40 wide and the curve is drawn from x 0 to 40.
     	/// </summary>
     	protected override Image GetImage()
 		{
@@ -91,6 +91,7 @@ namespace Synelix.Report
 			}
 			Bitmap res = new Bitmap(ImageWidth, ImageHeight);
 			Graphics gs = System.Drawing.Graphics.FromImage(res);
+			gs.TranslateTransform(-Math.Min(Math.Min(this.P1.X, this.P2.X), Math.Min(this.P3.X, this.P4.X)), -Math.Min(Math.Min(this.P1.Y, this.P2.Y), Math.Min(this.P3.Y, this.P4.Y)));
 			Brush fb = new System.Drawing.SolidBrush(this.FillColor.Color);
 			// The pen starts from the fill brush and then takes the line color, so fill and line
 			// colors stay independent.

@@ -291,10 +291,14 @@ DisplayName("起始角度")]
                 // slice.
                 myPath.AddArc(LineWidth, LineWidth, Width - LineWidth * 2, Height - LineWidth * 2, StartAngle, SweepAngle);
                 g.FillPath(B, myPath);
+                myPath.Dispose();
             }
 
             // The stroke is drawn after the fill so the line stays on top.
             g.DrawArc(P,LineWidth,LineWidth,Width - LineWidth * 2, Height - LineWidth * 2,StartAngle,SweepAngle);
+            P.Dispose();
+            B.Dispose();
+            g.Dispose();
 
             return rInnerImage;
         }

@@ -207,6 +207,9 @@ namespace Synelix.Report
 			//画一条线
 			g.TranslateTransform(-Math.Min(P1.X, P2.X), -Math.Min(P1.Y, P2.Y));
 			g.DrawLine(pen, P1, P2);
+			pen.Dispose();
+			brush.Dispose();
+			g.Dispose();
 
 			return bm;
 		}

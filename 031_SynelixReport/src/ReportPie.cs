@@ -257,6 +257,9 @@ namespace Synelix.Report
 
 			//画一个扇形
 			g.DrawPie(pen, LineWidth, LineWidth, Width-LineWidth*2, Height-LineWidth*2, StartAngle, SweepAngle);
+			pen.Dispose();
+			brush.Dispose();
+			g.Dispose();
 
 			return bm;
 		}

@@ -109,6 +109,9 @@ namespace Synelix.Report
                 graphics.FillPolygon(FillBrush, FInnerObject.CopyToPoints());
             }
             graphics.DrawPolygon(LinePen, FInnerObject.CopyToPoints());
+            LinePen.Dispose();
+            FillBrush.Dispose();
+            graphics.Dispose();
 
             return bitmap;
         }

@@ -232,6 +232,9 @@ namespace Synelix.Report
                 graph.FillRectangle(brush, LineWidth, LineWidth, Width - LineWidth*2, Height - LineWidth*2);
             }
             graph.DrawRectangle(pen, LineWidth, LineWidth, Width - LineWidth * 2, Height - LineWidth * 2);
+            pen.Dispose();
+            brush.Dispose();
+            graph.Dispose();
             return image;
         }
 

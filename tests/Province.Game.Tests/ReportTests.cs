@@ -222,6 +222,69 @@ namespace GameTests
         }
 
         /// <summary>
+        /// The designer's move-down command on a selection of two stacked cells: both texts move
+        /// one row down and the row below comes up, as moving up does the other way.
+        /// </summary>
+        [Fact]
+        public void MovingASelectionOfTwoRowsDownKeepsBothTexts()
+        {
+            ProgramStart.Run();
+            ReportPage page = new GridReport().Pages.Add();
+            page.CellOf(0, 0).Text = "机构名单";
+            page.CellOf(1, 0).Text = "2006年";
+            page.CellOf(2, 0).Text = "代码";
+            page.Selection.SelectRange(page.GetCellsBy(page.CellOf(0, 0), page.CellOf(1, 0)));
+            page.Selection.MoveToDown();
+            Assert.Equal(new[] { "代码", "机构名单", "2006年" },
+                new[] { page.CellOf(0, 0).Text, page.CellOf(1, 0).Text, page.CellOf(2, 0).Text });
+        }
+
+        /// <summary>
+        /// A column inserted inside a merged block that reaches the page's last row joins the
+        /// block in every row, the last one too.
+        /// </summary>
+        [Fact]
+        public void AColumnInsertedInAMergedBlockOnTheLastRowsJoinsItInEveryRow()
+        {
+            ProgramStart.Run();
+            ReportPage page = new GridReport().Pages.Add();
+            int last = page.RowCount - 1;
+            page.Selection.SelectRange(page.GetCellsBy(page.CellOf(last - 1, 0), page.CellOf(last, 1)));
+            page.Selection.Merge();
+            page.InsertColumn(0, true);
+            Assert.True(page.CellOf(last - 1, 1).Merged);
+            Assert.True(page.CellOf(last, 1).Merged);
+        }
+
+        /// <summary>
+        /// A report copied with its children (GridReport.Assign with Recursion) gets the pages'
+        /// cells and the references, and the source keeps its own references.
+        /// </summary>
+        [Fact]
+        public void ARecursiveReportCopyTakesThePageCellsAndTheReferences()
+        {
+            ProgramStart.Run();
+            var source = new GridReport();
+            source.Pages.Add().CellOf(0, 0).Text = "机构名单";
+            source.Inductions.Add("机构", "Province.Game.MIVETOR");
+            var copy = new GridReport();
+            copy.Assign(source, true);
+            Assert.Equal("机构名单", copy.Pages[0].CellOf(0, 0).Text);
+            Assert.Equal(1, copy.Inductions.Count);
+            Assert.Equal(1, source.Inductions.Count);
+        }
+
+        /// <summary>
+        /// Every rotated paper of the page setup's list is found by its kind.
+        /// </summary>
+        [Fact]
+        public void TheRotatedPapersAreFoundByKind()
+        {
+            foreach (var kind in new[] { System.Drawing.Printing.PaperKind.A3Rotated, System.Drawing.Printing.PaperKind.B4JisRotated, System.Drawing.Printing.PaperKind.JapanesePostcardRotated })
+                Assert.Equal(kind, ReportGlobal.ReportEnvironment.FindPaper(kind).Kind);
+        }
+
+        /// <summary>
         /// The text shown on the PDF's one page: each shown string's glyph codes mapped back to
         /// characters through the font's ToUnicode table.
         /// </summary>

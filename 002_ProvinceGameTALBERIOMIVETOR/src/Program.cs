@@ -24,15 +24,17 @@ namespace Province.Game.TALBERIO.MIVETOR
                 if (System.IO.Directory.Exists(updateDir))
                 {
                     DirectoryInfo updateDirInfo = new DirectoryInfo(updateDir);
-                    FileInfo[] newFiles = updateDirInfo.GetFiles();
+                    FileInfo[] newFiles = updateDirInfo.GetFiles("*", SearchOption.AllDirectories);
                     foreach (FileInfo fileInfo in newFiles)
                     {
                         try
                         {
-                            // Only top-level files are copied, and existing installed files are
-                            // overwritten. A failing file is recorded and the loop moves on to the
-                            // rest.
-                            System.IO.File.Copy(fileInfo.FullName, System.IO.Path.Combine(dir, fileInfo.Name), true);
+                            // Files of subfolders go to the same subfolders of the installed
+                            // files, and existing installed files are overwritten. A failing file
+                            // is recorded and the loop moves on to the rest.
+                            string target = System.IO.Path.Combine(dir, fileInfo.FullName.Substring(updateDirInfo.FullName.Length + 1));
+                            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
+                            System.IO.File.Copy(fileInfo.FullName, target, true);
                         }
                         catch (Exception e)
                         {

@@ -327,11 +327,15 @@ namespace Synelix.Enterprise
                 Bitmap b = (Bitmap)(this.ModuleManage.ImageList[e.Index] as Bitmap).Clone();
                 // The index is padded to two characters so numbers line up, and it is drawn 3
                 // pixels below the row top.
-                e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '), this.comboBox_ImageIndex.Font, new SolidBrush(this.comboBox_ImageIndex.ForeColor), e.Bounds.Left, e.Bounds.Top + 3);
+                using (SolidBrush brush = new SolidBrush(this.comboBox_ImageIndex.ForeColor))
+                {
+                    e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '), this.comboBox_ImageIndex.Font, brush, e.Bounds.Left, e.Bounds.Top + 3);
+                }
                 b.MakeTransparent(Color.Fuchsia);
                 // The image is right-aligned 8 pixels in and centred vertically, so an 18-pixel
                 // row with a 16-pixel image starts 1 pixel down.
                 e.Graphics.DrawImage(b, e.Bounds.Right - b.Width - 8, e.Bounds.Top + (e.Bounds.Height - b.Height) / 2);
+                b.Dispose();
             }
         }
 

@@ -164,11 +164,14 @@ namespace Synelix.Enterprise {
                 // is right-padded to two places and the icon is right-aligned 8 pixels from the
                 // edge and centred vertically.
                 var mBitmap = (ModuleManage.ImageList[e.Index] as Bitmap).Clone() as Bitmap;
-                e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '), comboBox_ImageIndex.Font,
-                                      new SolidBrush(comboBox_ImageIndex.ForeColor), e.Bounds.Left, e.Bounds.Top + 3);
+                using (var mBrush = new SolidBrush(comboBox_ImageIndex.ForeColor)) {
+                    e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '), comboBox_ImageIndex.Font,
+                                          mBrush, e.Bounds.Left, e.Bounds.Top + 3);
+                }
                 mBitmap.MakeTransparent(Color.Fuchsia);
                 e.Graphics.DrawImage(mBitmap, e.Bounds.Right - mBitmap.Width - 8,
                                      e.Bounds.Top + (e.Bounds.Height - mBitmap.Height) / 2);
+                mBitmap.Dispose();
             }
         }
 

@@ -469,14 +469,18 @@ namespace Synelix.Enterprise
                     (Bitmap)((Image)FModuleManage.ImageList[e.Index]).Clone();
                 // The number is padded to two characters so indexes below 10 line up with
                 // two-digit ones.
-                e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '),
-                    comboBox_ImageIndex.Font, new SolidBrush(comboBox_ImageIndex.ForeColor),
-                    e.Bounds.Left, e.Bounds.Top);
+                using (SolidBrush brush = new SolidBrush(comboBox_ImageIndex.ForeColor))
+                {
+                    e.Graphics.DrawString(e.Index.ToString().PadLeft(2, ' '),
+                        comboBox_ImageIndex.Font, brush,
+                        e.Bounds.Left, e.Bounds.Top);
+                }
                 bitmap.MakeTransparent(Color.Fuchsia);
                 // The icon is right-aligned 8 pixels from the edge and centred vertically; for an
                 // 18-pixel item with a 16-pixel icon it sits 1 pixel down.
                 e.Graphics.DrawImage(bitmap, (e.Bounds.Right - bitmap.Width - 8),
                     e.Bounds.Top + (e.Bounds.Height - bitmap.Height) / 2);
+                bitmap.Dispose();
             }
         }
 

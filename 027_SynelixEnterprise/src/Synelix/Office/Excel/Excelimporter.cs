@@ -28,7 +28,7 @@ namespace Synelix.Office.Excel
 
         public Int32 ReadInteger(Worksheet Sheet, Int32 RowIndex, Int32 ColumnIndex)
         {
-            Object iValue = Sheet.Cells[RowIndex, ColumnIndex].Text;
+            Object iValue = Sheet.Cells[RowIndex, ColumnIndex].Value2;
 
             // 如果没有值
             if (Object.ReferenceEquals(iValue, null))

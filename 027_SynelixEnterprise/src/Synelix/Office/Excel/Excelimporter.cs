@@ -172,9 +172,13 @@ namespace Synelix.Office.Excel
                     Int32 hwnd;
                     // Hwnd is read after Quit and its process is killed, so the Excel process ends
                     // even if COM references are still held. The out value is a process id, even
-                    // though the variable is named hwnd.
-                    Win32.GetWindowThreadProcessId(new IntPtr(app.Hwnd), out hwnd);
-                    Process.GetProcessById(hwnd).Kill();                
+                    // though the variable is named hwnd. If the process has already exited after
+                    // Quit, there is nothing left to end and the references below are still cleared.
+                    try {
+                        Win32.GetWindowThreadProcessId(new IntPtr(app.Hwnd), out hwnd);
+                        Process.GetProcessById(hwnd).Kill();
+                    } catch (Exception) {
+                    }
 
                     workbook = null;
                     workbooks = null;

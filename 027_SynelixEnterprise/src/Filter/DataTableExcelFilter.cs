@@ -42,8 +42,16 @@ namespace Synelix.Enterprise.Filter
                 this.FWorkBook.Close(missing, missing, missing);
                 this.FExcelApplication.Quit();
                 int theProcessId;
-                Win32.GetWindowThreadProcessId(new IntPtr(this.FExcelApplication.Hwnd), out theProcessId);
-                Process.GetProcessById(theProcessId).Kill();
+                // If the process has already exited after Quit, there is nothing left to end and
+                // the references below are still cleared.
+                try
+                {
+                    Win32.GetWindowThreadProcessId(new IntPtr(this.FExcelApplication.Hwnd), out theProcessId);
+                    Process.GetProcessById(theProcessId).Kill();
+                }
+                catch (Exception)
+                {
+                }
 
                 // The export columns are cleared along with everything else, so they have to be
                 // set again before each export.

@@ -152,6 +152,21 @@ namespace GameTests
         }
 
         /// <summary>
+        /// Event code that draws only a compiler warning (an unused local) still compiles and runs.
+        /// </summary>
+        [Fact]
+        public void EventCodeWithOnlyAWarningCompilesAndRuns()
+        {
+            GridReport report = BuildOrgReport();
+            report.BeforePrintEvent = "int unused = 1; SynelixReport.Pages[0].CellOf(0, 0).Text = \"机构名单\";";
+            using (PreviewReport preview = report.CreatePreviewReport())
+            {
+                Assert.Null(report.Compiler.CompileErrors);
+                Assert.Equal("机构名单", preview.Pages[0].CellOf(0, 0).Text);
+            }
+        }
+
+        /// <summary>
         /// The preview form's export menu: a filter from ReportGlobal.FilterRegistry exports the
         /// previewed report to a file, here as HTML and as PDF (the cells in the report's 宋体, which
         /// the PDF filter writes with the fonts folder's simsun.ttc); both files hold the cell values.

@@ -45,13 +45,18 @@ namespace Synelix.Report
             Point valPointB = new Point(e.Bounds.Right - 2, e.Bounds.Top + MathUtils.Round((double)(ItemRectangle.Height / 2)));
             if (e.Index == 5) // 无线
             {
-                e.Graphics.DrawLine(new Pen(Color.Transparent), valPointA, valPointB);
+                using (Pen transparentPen = new Pen(Color.Transparent))
+                {
+                    e.Graphics.DrawLine(transparentPen, valPointA, valPointB);
+                }
             }
             else
             {
                 e.Graphics.DrawLine(valPen, valPointA, valPointB);
             }
             e.Graphics.DrawString(ReportDashStyle.ToLocalStirng((DashStyle)e.Index), this.Font, Brushes.Black, ItemRectangle);       
+            rootBrush.Dispose();
+            valPen.Dispose();
         }
         #endregion
     }

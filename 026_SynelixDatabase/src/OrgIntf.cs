@@ -96,8 +96,9 @@ namespace Synelix.Database
         {
             base.DoCreate();
 
-            // Field order after the inherited ID is the order Insert and Update pass values in.
-            // Reordering these Add calls shifts every value into the wrong column.
+            // Insert and Update pass their values in the order of the field list of the Org_Insert
+            // and Org_Update handlers (code, name, short name, level, class, parent, district),
+            // not in the order of these Add calls.
             FCode = this.FieldParams.Add("F_Code", typeof(string), 9, "代码", 9);
             FName = this.FieldParams.Add("F_Name", typeof(string), 40, "名称", 40);
             FShortName = this.FieldParams.Add("F_ShortName", typeof(string), 20, "简称", 20);

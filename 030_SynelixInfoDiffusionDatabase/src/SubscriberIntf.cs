@@ -68,8 +68,8 @@ namespace Synelix.InfoDiffusion.Database
 		}
 		
 		/// <summary>
-		/// The array puts AState second, but DoCreate adds F_State after F_Password. The base call
-		/// maps values by position.
+		/// The values follow the field list of the Subscriber_Insert handler (order, state, name,
+		/// URL, user, password), not the order in which DoCreate adds the fields.
 		/// </summary>
 		public int Insert(WSConnection Connection, int AOrder, int AState, string AName, string AURL, string AUser, string APassword)
 		{

@@ -447,6 +447,7 @@ namespace Province.CYSAVEX.Gather.Database
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_MatchReportProtect((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[0].ToString()));
+            Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion
 
@@ -467,6 +468,7 @@ namespace Province.CYSAVEX.Gather.Database
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_MatchReportProtect((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[0].ToString()));
+            Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion
 
@@ -487,6 +489,7 @@ namespace Province.CYSAVEX.Gather.Database
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_MatchReportProtect((WDOleDbConnection)Sender, System.Convert.ToInt32(InputParams[0].ToString()));
+            Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion
 
@@ -506,6 +509,7 @@ namespace Province.CYSAVEX.Gather.Database
 
             GameGather_Check_ResultGatherSwitch_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID);
             Check_GameScheduleItemProtect((WDOleDbConnection)Sender, _ScheduleItemID);
+            Check_Gather_EventAuthorityGrant_ByScheduleItemID((WDOleDbConnection)Sender, _ScheduleItemID, UserCode);
 
             #endregion
 

@@ -10,9 +10,10 @@ namespace GameTests
     {
         /// <summary>
         /// 011 成绩单 (MatchReport_Insert/_Update/_ControlState): a schedule item's match report is
-        /// made and edited while its event's result-gather switch is open; once the report is put
+        /// made and edited, by an operator with the rights of the schedule item's event (田径, sport 1,
+        /// granted to the administrator), while its event's result-gather switch is open; once the report is put
         /// under protection (ControlState.Protected) edits are refused, and a closed gather switch
-        /// refuses new reports.
+        /// refuses new reports, as does an event whose sport the operator has no rights for.
         /// </summary>
         [Fact]
         public void ProtectedReportAndClosedGatherSwitchRefuseEdits()
@@ -25,9 +26,11 @@ namespace GameTests
                     + " F_MaxTeamEntry, F_MaxTeamEntryInd, F_MaxTeamEntryGroup, F_MaxAthleteEntry, F_MaxAthleteEntryInd, F_MaxAthleteEntryGroup, F_MaxIndInTeam, F_MaxGroupInTeam,"
                     + " F_HostException, F_TeamApplySwitch, F_TeamAuditSwitch, F_TeamAdminSwitch, F_EntryByNameApplySwitch, F_EntryByNameAuditSwitch, F_EntryByNameAdminSwitch,"
                     + " F_EntryByEventApplySwitch, F_EntryByEventAuditSwitch, F_EntryByEventAdminSwitch, F_ResultGatherSwitch, F_ResultManageSwitch)"
-                    + " values (?, ?, 1, 'TJ', '田径', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, ev);
+                    + " values (?, ?, 1, 'TJ', '田径', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, ev);
+                Db.Sql("insert into T_AgeGroup (F_ID, F_GameID, F_Order, F_Name, F_EventID) values (?, ?, 1, '甲组', ?)", ev, ev, ev);
+                Db.Sql("insert into T_EventItem (F_ID, F_GameID, F_Order, F_Name, F_EventID, F_AgeGroupID) values (?, ?, 1, '男子100米', ?, ?)", ev, ev, ev, ev);
                 Db.Sql("insert into T_ScheduleItem (F_ID, F_Order, F_Name, F_EventID, F_EventItemID, F_ScheduleEventID, F_Round, F_GoldPoint, F_VenueID, F_StartTime, F_State, F_Protect)"
-                    + " values (?, 1, '男子100米决赛', ?, 0, 0, 1, 1, 0, sysdate, 0, 0)", si, ev);
+                    + " values (?, 1, '男子100米决赛', ?, ?, 0, 1, 1, 0, sysdate, 0, 0)", si, ev, ev);
 
                 int report = GameGatherIntf.MatchReport.Insert(c, si, 1, "成绩公告", 0, null, "", 0);
                 GameGatherIntf.MatchReport.Update(c, report, 1, "成绩公告(正式)", 0, "", 0);
@@ -42,11 +45,19 @@ namespace GameTests
                 refused = Assert.ThrowsAny<Exception>(() => GameGatherIntf.MatchReport.Insert(c, si, 2, "成绩公告2", 0, null, "", 0));
                 Assert.Contains("成绩采集开关已经关闭", refused.Message);
                 Assert.Equal(1, c.GetRecordCount("select F_ID from T_MatchReport where F_ScheduleItemID = ?", new object[] { si }));
+
+                // An event of a sport that the operator has no rights for refuses new reports.
+                Db.Sql("update T_Event set F_ResultGatherSwitch = 0, F_SportID = 0 where F_ID = ?", ev);
+                refused = Assert.ThrowsAny<Exception>(() => GameGatherIntf.MatchReport.Insert(c, si, 2, "成绩公告2", 0, null, "", 0));
+                Assert.Contains("没有项目[田径]的权限", refused.Message);
+                Assert.Equal(1, c.GetRecordCount("select F_ID from T_MatchReport where F_ScheduleItemID = ?", new object[] { si }));
             }
             finally
             {
                 Db.Sql("delete from T_MatchReport where F_ScheduleItemID = ?", si);
                 Db.Sql("delete from T_ScheduleItem where F_ID = ?", si);
+                Db.Sql("delete from T_EventItem where F_ID = ?", ev);
+                Db.Sql("delete from T_AgeGroup where F_ID = ?", ev);
                 Db.Sql("delete from T_Event where F_ID = ?", ev);
             }
         }

@@ -82,6 +82,16 @@ namespace GameTests
                     .Select(m => Array.FindIndex(quarters, q => q.Contains(m.DrawNum))).ToArray();
                 Assert.Equal(3, teamQuarters.Distinct().Count());
             }
+
+            // Seeds must be 1, 2, ... without a gap: seeds 1 and 3 are refused before any draw.
+            var gapped = new Duel_Draw();
+            gapped.AddDelegation(1);
+            gapped.AddCompetitor("S1", 1, 0, 1);
+            gapped.AddCompetitor("S3", 3, 0, 1);
+            foreach (string key in new[] { "U1", "U2" })
+                gapped.AddCompetitor(key, 0, 0, 1);
+            Exception refused = Assert.ThrowsAny<Exception>(() => gapped.Draw(true, false, false));
+            Assert.Contains("种子签号不是一组连续的最小签号", refused.Message);
         }
 
         [Fact]

@@ -31,12 +31,10 @@ namespace Synelix.Enterprise
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string str2 = "";
             if (destinationType == typeof(string))
             {
                 bool flag = (bool)value;
-                str2 = flag ? "是" : "否";
-                return str2;
+                return flag ? "是" : "否";
             }
             if (destinationType == typeof(InstanceDescriptor))
             {

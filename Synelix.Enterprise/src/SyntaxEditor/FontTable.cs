@@ -58,12 +58,9 @@ namespace Synelix.Enterprise.SyntaxEditor {
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value,
 			Type destinationType) {
 
-			string text1 = "";
-
 			if (destinationType == typeof(string)) {
 				FontTable ft = (FontTable) value;
-				text1 = ft.ToString();
-				return text1;
+				return ft.ToString();
 			}
 
 			if (destinationType == typeof(InstanceDescriptor)) {

@@ -33,7 +33,7 @@ namespace Synelix.Enterprise.Tools
         /// Minimum search used when blanks go last: a null or whitespace Result never wins while a
         /// non-blank one exists, so blanks are only picked once nothing else is left.
         /// </summary>
-        private int GetMinValueIndex1()
+        private int GetMinValueIndexNullLast()
         {
             if (this.Count == 0)
                 return -1;
@@ -41,8 +41,8 @@ namespace Synelix.Enterprise.Tools
             var min = this.FList[0].Result;
             int minIndex = 0;
 
-            var s1 = "";
-            var s2 = "";
+            var minText = "";
+            var itemText = "";
             int JustLength = 0;
             for (int i = 0; i < this.Count; i++)
             {
@@ -55,27 +55,27 @@ namespace Synelix.Enterprise.Tools
                 }
                 else
                 {
-                    s1 = min.ToString();
+                    minText = min.ToString();
                     if (this[i].Result != null && this[i].Result.ToString().Trim().Length > 0)
                     {
-                        s2 = this[i].Result.ToString();
+                        itemText = this[i].Result.ToString();
 
                         // Both strings are padded with '0' on the left to the longer length and
                         // then compared ordinally, so "9" versus "10" becomes "09" versus "10" and
                         // sorts numerically for plain non-negative integers.
-                        var s11 = Encoding.ASCII.GetBytes(s1);
-                        var s22 = Encoding.ASCII.GetBytes(s2);
+                        var minBytes = Encoding.ASCII.GetBytes(minText);
+                        var itemBytes = Encoding.ASCII.GetBytes(itemText);
 
-                        JustLength = s11.Length;
-                        if (JustLength < s22.Length)
-                            JustLength = s22.Length;
+                        JustLength = minBytes.Length;
+                        if (JustLength < itemBytes.Length)
+                            JustLength = itemBytes.Length;
 
-                        s1 = Encoding.ASCII.GetString(s11).PadLeft(JustLength, '0');
-                        s2 = Encoding.ASCII.GetString(s22).PadLeft(JustLength, '0');
+                        minText = Encoding.ASCII.GetString(minBytes).PadLeft(JustLength, '0');
+                        itemText = Encoding.ASCII.GetString(itemBytes).PadLeft(JustLength, '0');
 
                         // A strict greater-than keeps the earliest of equal values, so ties leave
                         // in input order.
-                        if (String.CompareOrdinal(s1, s2) > 0)
+                        if (String.CompareOrdinal(minText, itemText) > 0)
                         {
                             min = this[i].Result;
                             minIndex = i;
@@ -90,7 +90,7 @@ namespace Synelix.Enterprise.Tools
         /// Minimum search when blanks are not forced last: null turns into "" and pads to all
         /// zeros, so blanks count as the smallest value and come first in ascending order.
         /// </summary>
-        private int GetMinValueIndex2()
+        private int GetMinValueIndexNullAsEmpty()
         {
             if (this.Count == 0)
                 return -1;
@@ -98,32 +98,32 @@ namespace Synelix.Enterprise.Tools
             var min = this.FList[0].Result;
             int minIndex = 0;
 
-            var s1 = "";
-            var s2 = "";
+            var minText = "";
+            var itemText = "";
             int JustLength = 0;
             for (int i = 0; i < this.Count; i++)
             {
                 if (min == null)
-                    s1 = "";
+                    minText = "";
                 else
-                    s1 = min.ToString();
+                    minText = min.ToString();
 
                 if (this[i].Result == null)
-                    s2 = "";
+                    itemText = "";
                 else
-                    s2 = this[i].Result.ToString();
+                    itemText = this[i].Result.ToString();
 
-                var s11 = Encoding.ASCII.GetBytes(s1);
-                var s22 = Encoding.ASCII.GetBytes(s2);
+                var minBytes = Encoding.ASCII.GetBytes(minText);
+                var itemBytes = Encoding.ASCII.GetBytes(itemText);
 
-                JustLength = s11.Length;
-                if (JustLength < s22.Length)
-                    JustLength = s22.Length;
+                JustLength = minBytes.Length;
+                if (JustLength < itemBytes.Length)
+                    JustLength = itemBytes.Length;
 
-                s1 = Encoding.ASCII.GetString(s11).PadLeft(JustLength, '0');
-                s2 = Encoding.ASCII.GetString(s22).PadLeft(JustLength, '0');
+                minText = Encoding.ASCII.GetString(minBytes).PadLeft(JustLength, '0');
+                itemText = Encoding.ASCII.GetString(itemBytes).PadLeft(JustLength, '0');
 
-                if (String.CompareOrdinal(s1, s2) > 0)
+                if (String.CompareOrdinal(minText, itemText) > 0)
                 {
                     min = this[i].Result;
                     minIndex = i;
@@ -136,7 +136,7 @@ namespace Synelix.Enterprise.Tools
         /// Maximum search when blanks go last: the first blank entry found is returned at once,
         /// because under descending order blanks come out before the remaining values.
         /// </summary>
-        private int GetMaxValueIndex1()
+        private int GetMaxValueIndexNullLast()
         {
             if (this.Count == 0)
                 return -1;
@@ -144,8 +144,8 @@ namespace Synelix.Enterprise.Tools
             var max = this.FList[0].Result;
             int maxIndex = 0;
 
-            var s1 = "";
-            var s2 = "";
+            var maxText = "";
+            var itemText = "";
             int JustLength = 0;
 
             for (int i = 0; i < this.Count; i++)
@@ -165,20 +165,20 @@ namespace Synelix.Enterprise.Tools
                     }
                     else
                     {
-                        s1 = max.ToString();
-                        s2 = this[i].Result.ToString();
+                        maxText = max.ToString();
+                        itemText = this[i].Result.ToString();
 
-                        var s11 = Encoding.ASCII.GetBytes(s1);
-                        var s22 = Encoding.ASCII.GetBytes(s2);
+                        var maxBytes = Encoding.ASCII.GetBytes(maxText);
+                        var itemBytes = Encoding.ASCII.GetBytes(itemText);
 
-                        JustLength = s11.Length;
-                        if (JustLength < s22.Length)
-                            JustLength = s22.Length;
+                        JustLength = maxBytes.Length;
+                        if (JustLength < itemBytes.Length)
+                            JustLength = itemBytes.Length;
 
-                        s1 = Encoding.ASCII.GetString(s11).PadLeft(JustLength, '0');
-                        s2 = Encoding.ASCII.GetString(s22).PadLeft(JustLength, '0');
+                        maxText = Encoding.ASCII.GetString(maxBytes).PadLeft(JustLength, '0');
+                        itemText = Encoding.ASCII.GetString(itemBytes).PadLeft(JustLength, '0');
 
-                        if (String.CompareOrdinal(s1, s2) < 0)
+                        if (String.CompareOrdinal(maxText, itemText) < 0)
                         {
                             max = this[i].Result;
                             maxIndex = i;
@@ -193,7 +193,7 @@ namespace Synelix.Enterprise.Tools
         /// Maximum search when blanks are not forced last: blanks pad to all zeros and lose to any
         /// real value, so they end up last in descending order anyway.
         /// </summary>
-        private int GetMaxValueIndex2()
+        private int GetMaxValueIndexNullAsEmpty()
         {
             if (this.Count == 0)
                 return -1;
@@ -201,35 +201,35 @@ namespace Synelix.Enterprise.Tools
             var max = this.FList[0].Result;
             int maxIndex = 0;
 
-            var s1 = "";
-            var s2 = "";
+            var maxText = "";
+            var itemText = "";
             int JustLength = 0;
 
             for (int i = 0; i < this.Count; i++)
             {
                 if (max == null)
-                    s1 = "";
+                    maxText = "";
                 else
-                    s1 = max.ToString();
+                    maxText = max.ToString();
 
                 if (this[i].Result == null)
-                    s2 = "";
+                    itemText = "";
                 else
-                    s2 = this[i].Result.ToString();
+                    itemText = this[i].Result.ToString();
 
-                var s11 = Encoding.ASCII.GetBytes(s1);
-                var s22 = Encoding.ASCII.GetBytes(s2);
+                var maxBytes = Encoding.ASCII.GetBytes(maxText);
+                var itemBytes = Encoding.ASCII.GetBytes(itemText);
 
-                JustLength = s11.Length;
-                if (JustLength < s22.Length)
-                    JustLength = s22.Length;
+                JustLength = maxBytes.Length;
+                if (JustLength < itemBytes.Length)
+                    JustLength = itemBytes.Length;
 
-                s1 = Encoding.ASCII.GetString(s11).PadLeft(JustLength, '0');
-                s2 = Encoding.ASCII.GetString(s22).PadLeft(JustLength, '0');
+                maxText = Encoding.ASCII.GetString(maxBytes).PadLeft(JustLength, '0');
+                itemText = Encoding.ASCII.GetString(itemBytes).PadLeft(JustLength, '0');
 
                 // A strict less-than keeps the earliest of equal values, so equal entries keep
                 // their input order.
-                if (String.CompareOrdinal(s1, s2) < 0)
+                if (String.CompareOrdinal(maxText, itemText) < 0)
                 {
                     max = this[i].Result;
                     maxIndex = i;
@@ -290,11 +290,11 @@ namespace Synelix.Enterprise.Tools
         {
             if (this.FNullLast)
             {
-                return this.GetMaxValueIndex1();
+                return this.GetMaxValueIndexNullLast();
             }
             else
             {
-                return this.GetMaxValueIndex2();
+                return this.GetMaxValueIndexNullAsEmpty();
             }
         }
 
@@ -302,11 +302,11 @@ namespace Synelix.Enterprise.Tools
         {
             if (this.FNullLast)
             {
-                return this.GetMinValueIndex1();
+                return this.GetMinValueIndexNullLast();
             }
             else
             {
-                return this.GetMinValueIndex2();
+                return this.GetMinValueIndexNullAsEmpty();
             }
         }
 

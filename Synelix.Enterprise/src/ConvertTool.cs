@@ -542,7 +542,7 @@ namespace Synelix.Enterprise
         /// Reads "m:s" with fractional seconds as milliseconds, rounded up. For example, "1:2.5"
         /// gives (60 + 2.5) * 1000 = 62500. A part that does not parse counts as 0.
         /// </summary>
-        private static int GetValue2(string S)
+        private static int MinuteSecondToMillisecond(string S)
         {
             int I = S.IndexOf(':');
             string M = S.Substring(0, I);
@@ -559,18 +559,18 @@ namespace Synelix.Enterprise
         /// (3600 + 120 + 3) * 1000 = 3723000. A fractional seconds part fails to parse and counts
         /// as 0.
         /// </summary>
-        private static int GetValue3(string S)
+        private static int HourMinuteSecondToMillisecond(string S)
         {
             int I = S.IndexOf(':');
             string H = S.Substring(0, I);
-            string S1 = S.Substring(I + 1);
+            string M = S.Substring(I + 1);
             
-            I = S1.IndexOf(':');
-            string F = S1.Substring(I + 1);
-            S1 = S1.Substring(0, I);
+            I = M.IndexOf(':');
+            string F = M.Substring(I + 1);
+            M = M.Substring(0, I);
 
             int x = TryToInt32(H, 0) * 3600;
-            int y = TryToInt32(S1, 0) * 60;
+            int y = TryToInt32(M, 0) * 60;
             int z = TryToInt32(F, 0);
 
             // The sum is an int, so an hour value above about 596 overflows int before the
@@ -593,9 +593,9 @@ namespace Synelix.Enterprise
             switch (I)
             {
                 case 1:
-                    return GetValue2(AValue);
+                    return MinuteSecondToMillisecond(AValue);
                 case 2:
-                    return GetValue3(AValue);
+                    return HourMinuteSecondToMillisecond(AValue);
                 default:
                     // Truncates rather than rounds by cutting the decimal text of the float,
                     // which keeps its seven digits, at the decimal point. For example, "1.2345"

@@ -75,8 +75,8 @@ namespace Synelix.Enterprise
         {
             Rectangle TextRect = GetItemTextRect(Rect);
             String s = Path.GetFileName(Item);
-            Rectangle Rect2 = GetItemDrawTextRect(g, s, TextRect);
-            g.DrawString(s, Font, new SolidBrush(Color.Black), Rect2);
+            Rectangle DrawRect = GetItemDrawTextRect(g, s, TextRect);
+            g.DrawString(s, Font, new SolidBrush(Color.Black), DrawRect);
         }
 
         private void DrawItemImage(Graphics g, String Item, Rectangle Rect)

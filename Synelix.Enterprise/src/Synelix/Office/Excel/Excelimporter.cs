@@ -87,15 +87,15 @@ namespace Synelix.Office.Excel
             // Excel collections are 1-based, so the loop runs from 1 to Count inclusive.
             for (Int32 k=1; k<=pictures.Count; k++)
             {
-                Picture shape1 = (Picture)pictures.Item(k);
-                if (!Object.ReferenceEquals(shape1, null) &&
-                    shape1.TopLeftCell.Row==RowIndex &&
-                    shape1.TopLeftCell.Column==ColumnIndex
+                Picture picture = (Picture)pictures.Item(k);
+                if (!Object.ReferenceEquals(picture, null) &&
+                    picture.TopLeftCell.Row==RowIndex &&
+                    picture.TopLeftCell.Column==ColumnIndex
                 )
                 {
                     // The picture reaches .NET through the system clipboard, which overwrites
                     // whatever the user had copied; Clipboard calls need an STA thread.
-                    shape1.CopyPicture(XlPictureAppearance.xlPrinter, XlCopyPictureFormat.xlBitmap);
+                    picture.CopyPicture(XlPictureAppearance.xlPrinter, XlCopyPictureFormat.xlBitmap);
                     // If the copy leaves no image on the clipboard, the search goes on to the next
                     // matching picture instead of failing.
                     if (Clipboard.ContainsImage())
@@ -112,13 +112,13 @@ namespace Synelix.Office.Excel
             {
                 // Shapes includes pictures, charts and drawn objects, so this also finds what
                 // ReadPicture finds.
-                Shape shape1 = shapes.Item(i);                
-                if (!Object.ReferenceEquals(shape1, null) &&
-                    shape1.TopLeftCell.Row==RowIndex &&
-                    shape1.TopLeftCell.Column==ColumnIndex)
+                Shape shape = shapes.Item(i);                
+                if (!Object.ReferenceEquals(shape, null) &&
+                    shape.TopLeftCell.Row==RowIndex &&
+                    shape.TopLeftCell.Column==ColumnIndex)
                 {
                     // Missing.Value leaves the appearance argument at Excel's default.
-                    shape1.CopyPicture(Missing.Value, XlCopyPictureFormat.xlBitmap);
+                    shape.CopyPicture(Missing.Value, XlCopyPictureFormat.xlBitmap);
                     if (Clipboard.ContainsImage())
                         return Clipboard.GetImage();
                 }

@@ -111,7 +111,6 @@ namespace Synelix.Enterprise.Filter
             {
                 return;
             }
-            object missing = Missing.Value;
             // The header is written while handling the first row, so an empty table produces no
             // header.
             if (Index == 0)
@@ -128,12 +127,12 @@ namespace Synelix.Enterprise.Filter
                 object obj = row[this.FExportColumns[i].ColumnName];
                 if (obj != null && obj.ToString().Trim().Length > 0)
                 {
-                    if (ConvertTool.TryToDouble(obj,out double LongObj))
+                    if (ConvertTool.TryToDouble(obj,out double Number))
                     {
                         // Numbers above 10,000,000,000 get text format before the value is
                         // written, so Excel keeps all their digits instead of showing them in
                         // scientific notation.
-                        if (LongObj >10000000000)
+                        if (Number >10000000000)
                         {
                             FWorkSheet.Cells[Index + 2, iCol].NumberFormat = "@";
                         }

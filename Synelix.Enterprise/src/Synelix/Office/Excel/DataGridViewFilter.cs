@@ -61,13 +61,13 @@ namespace Synelix.Office.Excel
         {
             if (!object.ReferenceEquals(FExcelApplication, null))
             {
-                int Executable;
+                int ProcessId;
                 try
                 {
                     // Hwnd is the application's main window handle. The process ID of the thread that
                     // owns it identifies the process to end.
-                    Win32.GetWindowThreadProcessId(new IntPtr(FExcelApplication.Hwnd), out Executable);
-                    Process Proc = Process.GetProcessById(Executable);
+                    Win32.GetWindowThreadProcessId(new IntPtr(FExcelApplication.Hwnd), out ProcessId);
+                    Process Proc = Process.GetProcessById(ProcessId);
                     // If the process has already exited after Quit, there is nothing left to end
                     // and the references below are still cleared.
                     Proc.Kill();
@@ -196,7 +196,6 @@ namespace Synelix.Office.Excel
                 OnStartExportGrid(this, new EventArgs());
             }
 
-            object missing = Type.Missing;
             try
             {
                 // Only visible text-box columns are exported. Their grid order decides the sheet
@@ -237,21 +236,21 @@ namespace Synelix.Office.Excel
                             // Export Column Headers
                             ExportGridColumn(WorkSheet, idx + 1, TextColumns[idx] as DataGridViewColumn);
                         }
-                        object ob = Grid.Rows[RowIndex].Cells[(TextColumns[idx] as DataGridViewColumn).Index].Value;
-                        if (ob != null)
+                        object CellValue = Grid.Rows[RowIndex].Cells[(TextColumns[idx] as DataGridViewColumn).Index].Value;
+                        if (CellValue != null)
                         {
-                            double dou;
+                            double Number;
                             // Values above 1e10 are stored as text, so the spreadsheet doesn't
                             // show them in scientific notation or round long numbers such as
                             // account IDs past 15 digits. The check is done per cell, before the
                             // value is written.
-                            if (ConvertTool.TryToDouble(ob, out dou) && dou > 10000000000)
+                            if (ConvertTool.TryToDouble(CellValue, out Number) && Number > 10000000000)
                             {
                                 WorkSheet.Cells[RowIndex + 2, idx + 1].NumberFormat = "@";
                             }
                             // Null cells are skipped and left blank. Every other value is written
                             // as its trimmed string form.
-                            WorkSheet.Cells[RowIndex + 2, idx + 1] = ob.ToString().Trim();
+                            WorkSheet.Cells[RowIndex + 2, idx + 1] = CellValue.ToString().Trim();
                         }
                     }
                     RowIndex++;

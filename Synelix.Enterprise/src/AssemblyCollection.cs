@@ -60,8 +60,7 @@ namespace Synelix.Enterprise
 		public virtual void Delete(int Index)
 		{
 			// An out-of-range Index throws from the underlying ArrayList.
-			AssemblyItem AssemblyItem=this[Index];
-			this.Remove(AssemblyItem);
+			this.Remove(this[Index]);
 		}
 		///<summary>
 		///Remove the specified instance of Value.

@@ -108,8 +108,7 @@ namespace Synelix.Enterprise {
         /// </summary>
         public virtual void Delete(int Index) {
             // An out-of-range Index throws from the indexer before any hook runs.
-            ClassRegistryItem Value = this[Index];
-            Remove(Value);
+            Remove(this[Index]);
         }
 
         /// <summary>

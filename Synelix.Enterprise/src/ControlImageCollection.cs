@@ -65,8 +65,7 @@ namespace Synelix.Enterprise
         /// <param name="Index">图标表项索引。</param>
         public virtual void Delete(int Index)
         {
-            ControlImageItem Value = this[Index];
-            Remove(Value);
+            Remove(this[Index]);
         }
 
         /// <summary>

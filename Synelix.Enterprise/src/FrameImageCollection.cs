@@ -39,8 +39,7 @@ namespace Synelix.Enterprise
         }
 
         public virtual void Delete(Int32 Index) {
-            FrameImageItem temp = this[Index];
-            Remove(temp);
+            Remove(this[Index]);
         }
 
         public virtual void Remove(FrameImageItem Value) {

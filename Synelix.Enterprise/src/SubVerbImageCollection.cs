@@ -41,9 +41,7 @@ namespace Synelix.Enterprise
 
         virtual public void Delete(int Index)
         {
-            SubVerbImageItem item = this[Index];
-
-            Remove(item);
+            Remove(this[Index]);
         }
 
         virtual public void Remove(SubVerbImageItem Value)

@@ -51,9 +51,7 @@ namespace Synelix.Enterprise
         {
             // Index is a position in the list, not a VerbIndex; an out-of-range position throws
             // from the indexer before anything is removed.
-            VerbImageItem item = this[Index];
-
-            Remove(item);
+            Remove(this[Index]);
         }
 
         virtual public void Remove(VerbImageItem Value)

@@ -101,12 +101,12 @@ namespace Synelix.Enterprise.SyntaxEditor {
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) {
 			if (value is string) {
 				String tx = value.ToString();
-				String[] temp = tx.Split(',');
-				if (temp.GetLength(0) < 2) {
+				String[] Parts = tx.Split(',');
+				if (Parts.GetLength(0) < 2) {
 					throw new ArgumentException("非法参数格式");
 				}
 
-				String[] tFontStyle = String.Join("|", temp, 0, temp.Length - 1).Split('|');
+				String[] tFontStyle = String.Join("|", Parts, 0, Parts.Length - 1).Split('|');
 				FontStyle fs = FontStyle.Regular;
 				for (int i = 0; i < tFontStyle.Length; i++) {
 					fs |= Chinese2FontStyle(tFontStyle[i].Trim());
@@ -114,7 +114,7 @@ namespace Synelix.Enterprise.SyntaxEditor {
 
 				// Color.FromName does not throw on an unknown name; it returns a color with zero
 				// components.
-				Color c = Color.FromName(temp[temp.Length - 1]);
+				Color c = Color.FromName(Parts[Parts.Length - 1]);
 				FontTable ft = new FontTable(fs,c);
 				System.Diagnostics.Debug.WriteLine("OK");
 				return ft;

@@ -26,7 +26,7 @@ namespace Synelix.Enterprise.Filter {
         /// Integer ==> Mode
         /// </summary>
         public static Mode ToMode(int Value) {
-            return (Mode)(int)Value;
+            return (Mode)Value;
         }
 
         /// <summary>

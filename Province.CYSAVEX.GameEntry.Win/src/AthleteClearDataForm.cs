@@ -46,9 +46,9 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         protected override string GetDataInfoByRow(System.Data.DataRow row)
         {
-            string s1 = row[Athlete.Code.FieldName].ToString();
-            string s2 = row[Athlete.Name.FieldName].ToString();
-            return string.Format("身份证号：{0}， 姓名：{1}", s1, s2);
+            string code = row[Athlete.Code.FieldName].ToString();
+            string name = row[Athlete.Name.FieldName].ToString();
+            return string.Format("身份证号：{0}， 姓名：{1}", code, name);
         }
     }
 }

@@ -29,18 +29,18 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         protected override string GetDataInfoByRow(DataGridViewRow row)
         {
-            string s1 = row.Cells[DelegationMember.Code.FieldName].Value.ToString();
-            string s2 = row.Cells[DelegationMember.Name.FieldName].Value.ToString();
-            return string.Format("身份证号：{0}， 姓名：{1}", s1, s2);
+            string code = row.Cells[DelegationMember.Code.FieldName].Value.ToString();
+            string name = row.Cells[DelegationMember.Name.FieldName].Value.ToString();
+            return string.Format("身份证号：{0}， 姓名：{1}", code, name);
         }
 
 
 
         protected override string GetDataInfoByRow(DataRow row)
         {
-            string s1 = row[DelegationMember.Code.FieldName].ToString();
-            string s2 = row[DelegationMember.Name.FieldName].ToString();
-            return string.Format("身份证号：{0}， 姓名：{1}", s1, s2);
+            string code = row[DelegationMember.Code.FieldName].ToString();
+            string name = row[DelegationMember.Name.FieldName].ToString();
+            return string.Format("身份证号：{0}， 姓名：{1}", code, name);
         }
 
         /// <summary>

@@ -36,10 +36,10 @@ namespace Province.CYSAVEX.GameEntry.Win
         #region Init
         private void DoLoadPropertyList()
         {
-            string[] s = AthleteProtocolType.GetNameList();
-            foreach (string s1 in s)
+            string[] names = AthleteProtocolType.GetNameList();
+            foreach (string name in names)
             {
-                this.comboBox_Property.Items.Add(s1);
+                this.comboBox_Property.Items.Add(name);
             }
             // Selecting the first type by default keeps ProtocolProperty from being -1 on a new
             // record.

@@ -417,11 +417,11 @@ namespace Province.CYSAVEX.GameEntry.Win
     /// </summary>
     private void LoadGenderList()
     {
-      string[] s = Game.Foundation.Database.GenderType.GetNameList();
+      string[] names = Game.Foundation.Database.GenderType.GetNameList();
 
-      foreach ( string c in s )
+      foreach ( string name in names )
       {
-        comboBox_Gender.Items.Add( c );
+        comboBox_Gender.Items.Add( name );
       }
 
       // Preselects the second gender name. This needs GetNameList to return at least two entries,

@@ -133,9 +133,9 @@ namespace Province.CYSAVEX.GameManage.Database
         /// </summary>
         public string GetStringValueByOrder(WSConnection Connection, int AGameID, int AOrder)
         {
-            object v = GetValueByOrder(Connection, AGameID, AOrder);
-            if (ReferenceEquals(v, null)) return "";
-            return v.ToString();
+            object value = GetValueByOrder(Connection, AGameID, AOrder);
+            if (ReferenceEquals(value, null)) return "";
+            return value.ToString();
         }
 
         #endregion

@@ -538,9 +538,9 @@ namespace Province.CYSAVEX.GameManage.Win
         public void LoadGameLevelList()
         {
             string[] levelName = GameLevel.GetNameList();
-            foreach (string str in levelName)
+            foreach (string name in levelName)
             {
-                ComboBox_Level.Items.Add(str);
+                ComboBox_Level.Items.Add(name);
             }
             // Selecting index 0 throws if GetNameList returns an empty array, so the form cannot
             // open without at least one level.

@@ -60,9 +60,8 @@ namespace Province.CYSAVEX.GameEntry.Win
         private void ShowInfo(Int32 Level, String info, Color color)
         {
             this.RichTextBox_Info.SelectionColor = color;
-            string s = "";
             // Each level indents by 8 spaces, e.g. level 1 gives 8.
-            this.RichTextBox_Info.AppendText(s.PadLeft(Level * 8) + info + "\r\n");
+            this.RichTextBox_Info.AppendText("".PadLeft(Level * 8) + info + "\r\n");
         }
 
         /// <summary>

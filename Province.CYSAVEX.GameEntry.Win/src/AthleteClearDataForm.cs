@@ -33,7 +33,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                 " from " + Athlete.TableName + " a" +
                 "  where a." + Athlete.DelegationID.FieldName + " = " + ADelegationID +
                 "   and a." + Athlete.EventID.FieldName + " = " + AEventID +
-                "   and a." + Athlete.State.FieldName + " < " + 3;
+                "   and a." + Athlete.State.FieldName + " < " + (int)DataFlowState2.DataType.Pass;
         }
 
         protected override void Process_ByRow(int AID)

@@ -42,7 +42,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                 + " a  where a."+GameEntryIntf.DelegationMember.DelegationID.FieldName
                 + " = "+ADelegationID
                 //禁止修改状态的
-                + "   and a."+GameEntryIntf.DelegationMember.State.FieldName + " < " + 3;
+                + "   and a."+GameEntryIntf.DelegationMember.State.FieldName + " < " + (int)DataFlowState2.DataType.Pass;
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                    "      , a." + GameEntryIntf.DelegationMember.Name.FieldName +
                    " from " + GameEntryIntf.DelegationMember.TableName + " a" +
                    "  where a." + GameEntryIntf.DelegationMember.DelegationID.FieldName + " = " + ADelegationID +
-                   "   and a." + GameEntryIntf.DelegationMember.State.FieldName + " = " + 3;
+                   "   and a." + GameEntryIntf.DelegationMember.State.FieldName + " = " + (int)DataFlowState2.DataType.Pass;
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                          "   and d." + GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = e." + GameManage.Database.GameManageIntf.Event.ID.FieldName +
                          "   and b." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + " = " + ADelegationID +
                          "   and e." + GameManage.Database.GameManageIntf.Event.ID.FieldName + " = " + AEventID +
-                         "   and a." + GameEntryIntf.Entry.State.FieldName + " < " + 3;
+                         "   and a." + GameEntryIntf.Entry.State.FieldName + " < " + (int)Synelix.Framework.DataFlowState2.DataType.Pass;
             return SQL;
         }
 

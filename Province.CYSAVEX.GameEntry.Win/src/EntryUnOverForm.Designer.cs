@@ -61,7 +61,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                     "   and d." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = e." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
                     "   and b." + GameManageIntf.Delegation.ID.FieldName + " = " + ADelegationID.ToString () +
                     "   and e." + GameManageIntf.Event.ID.FieldName + " = " + AEventID.ToString () +
-                    "   and a." + GameEntryIntf.Entry.State.FieldName + " = " + 4.ToString ();
+                    "   and a." + GameEntryIntf.Entry.State.FieldName + " = " + ((int)DataFlowState2.DataType.Over).ToString ();
         }
 
         protected override void Process_ByRow(int AID)

@@ -79,7 +79,7 @@ namespace Province.CYSAVEX.GameEntry.Win
 				+ " from " + GameEntryIntf.Athlete.TableName + " a "
 				+ " where a." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegationID
 				+ "   and a." + GameEntryIntf.Athlete.EventID.FieldName + " = " + AEventID
-				+ "   and a." + GameEntryIntf.Athlete.State.FieldName + " = " + 4;
+				+ "   and a." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)DataFlowState2.DataType.Over;
 		}
 
 		/// <summary>

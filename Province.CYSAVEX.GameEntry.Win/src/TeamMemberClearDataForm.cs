@@ -48,7 +48,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                 + " = " + ADelegationID
                 + "   and a." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEventID
                 //禁止修改状态的
-                + "   and a." + GameEntryIntf.TeamMember.State.FieldName + " < " + 3;
+                + "   and a." + GameEntryIntf.TeamMember.State.FieldName + " < " + (int)DataFlowState2.DataType.Pass;
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace Province.CYSAVEX.GameEntry.Win
                     " from " + GameEntryIntf.TeamMember.TableName + " a" +
                     "  where a." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = " + ADelegationID +
                     "   and a." + GameEntryIntf.TeamMember.EventID.FieldName + " = " + AEventID +
-                    "   and a." + GameEntryIntf.TeamMember.State.FieldName + " = " + 4 + "";
+                    "   and a." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)DataFlowState2.DataType.Over + "";
         }
 
         /// <summary>

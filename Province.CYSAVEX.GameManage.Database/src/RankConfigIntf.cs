@@ -306,9 +306,9 @@ namespace Province.CYSAVEX.GameManage.Database
                    "      ,   " + ScoreLimitType.GetEnumCommandText(pt, "a." + Multi3.FieldName, Multi3Name.FieldName) +
                    " from " + TableName + " a " +
                    " , " + GameManageIntf.Event.TableName + " b " +
-                   " , " + ((TableIntf)FoundationIntf.Sport).TableName + " c " +
+                   " , " + FoundationIntf.Sport.TableName + " c " +
                    " where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName +
-                   " and b." + GameManageIntf.Event.SportID.FieldName + " = c." + ((TableIntf)FoundationIntf.Sport).ID.FieldName +
+                   " and b." + GameManageIntf.Event.SportID.FieldName + " = c." + FoundationIntf.Sport.ID.FieldName +
                    " order by b." + GameManageIntf.Event.Order.FieldName +
                    " ,a." + Rank.FieldName;
         }
@@ -352,9 +352,9 @@ namespace Province.CYSAVEX.GameManage.Database
                    "      ,   " + ScoreLimitType.GetEnumCommandText(pt, "a." + Multi3.FieldName, Multi3Name.FieldName) +
                    " from " + TableName + " a " +
                    " , " + GameManageIntf.Event.TableName + " b " +
-                   " , " + ((TableIntf)FoundationIntf.Sport).TableName + " c " +
+                   " , " + FoundationIntf.Sport.TableName + " c " +
                    " where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName +
-                   " and b." + GameManageIntf.Event.SportID.FieldName + " = c." + ((TableIntf)FoundationIntf.Sport).ID.FieldName +
+                   " and b." + GameManageIntf.Event.SportID.FieldName + " = c." + FoundationIntf.Sport.ID.FieldName +
                    " and b." + GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
                    " order by b." + GameManageIntf.Event.Order.FieldName +
                    " ,a." + Rank.FieldName;

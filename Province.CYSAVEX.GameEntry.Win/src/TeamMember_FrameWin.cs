@@ -447,7 +447,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         // DisplayMember and ValueMember name columns of the returned table. ValueMember must be
         // the ID column because EventID converts SelectedValue to an int.
         comboBox_Event.DisplayMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Name.FieldName;  // comboBox. 和 DataGrid.的DisplayMember不一样
-        comboBox_Event.ValueMember = ((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName;
+        comboBox_Event.ValueMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName;
       }
       finally
       {
@@ -471,7 +471,7 @@ namespace Province.CYSAVEX.GameEntry.Win
           comboBox_Delegation.DataSource = Connection.GetData( GameManageIntf.Delegation.GetCommandText_ByGrant_ByGameID( Connection.UserInfo.ID, this.GameID ) );
         }
         comboBox_Delegation.DisplayMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.Name.FieldName;  // comboBox. 和 DataGrid.的DisplayMember不一样
-        comboBox_Delegation.ValueMember = ((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName;
+        comboBox_Delegation.ValueMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName;
       }
       finally
       {
@@ -656,7 +656,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             comboBox_Event.DataSource = Connection.GetData(Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetCommandText_ByGrant_ByGameID(Connection.UserInfo.ID, this.GameID));
           }
           comboBox_Event.DisplayMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Name.FieldName;  // comboBox. 和 DataGrid.的DisplayMember不一样
-          comboBox_Event.ValueMember = ((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName;
+          comboBox_Event.ValueMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName;
         }
         finally
         {
@@ -678,7 +678,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             comboBox_Delegation.DataSource = Connection.GetData(Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetCommandText_ByGrant_ByGameID(Connection.UserInfo.ID, this.GameID));
           }
           comboBox_Delegation.DisplayMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.Name.FieldName;  // comboBox. 和 DataGrid.的DisplayMember不一样
-          comboBox_Delegation.ValueMember = ((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName;
+          comboBox_Delegation.ValueMember = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName;
         }
         finally
         {

@@ -566,7 +566,7 @@ namespace Province.CYSAVEX.GameManage.Win
             // only in forms opened afterwards.
             comboBox_GameType.DataSource = Connection.GetData(FoundationIntf.GameType.GetCommandText());
             comboBox_GameType.DisplayMember = FoundationIntf.GameType.Name.FieldName;
-            comboBox_GameType.ValueMember = ((TableIntf)FoundationIntf.GameType).ID.FieldName;
+            comboBox_GameType.ValueMember = FoundationIntf.GameType.ID.FieldName;
         }
 
         //显示当前记录的值
@@ -590,13 +590,13 @@ namespace Province.CYSAVEX.GameManage.Win
             CloseDate = Convert.ToDateTime(Grid.CurrentRow.Cells[intf.CloseDate.FieldName].Value.ToString());
             // Images are read from the table by record ID rather than from the grid cells.
             Symbol = DataSetFrame.Connection.GetFieldValue(frame.TableIntf.TableName, intf.Symbol.FieldName,
-                                      frame.TableIntf.ID.FieldName, Grid.CurrentRow.Cells[((TableIntf)intf).ID.FieldName].
+                                      frame.TableIntf.ID.FieldName, Grid.CurrentRow.Cells[intf.ID.FieldName].
                                       Value.ToString());
             Mascot = DataSetFrame.Connection.GetFieldValue(frame.TableIntf.TableName, intf.Mascot.FieldName,
-                                            frame.TableIntf.ID.FieldName, Grid.CurrentRow.Cells[((TableIntf)intf).ID.FieldName].
+                                            frame.TableIntf.ID.FieldName, Grid.CurrentRow.Cells[intf.ID.FieldName].
                                             Value.ToString());
             Sponsor = DataSetFrame.Connection.GetFieldValue(frame.TableIntf.TableName, intf.Sponsor.FieldName,
-                                              frame.TableIntf.ID.FieldName, Grid.CurrentRow.Cells[((TableIntf)intf).ID.FieldName].
+                                              frame.TableIntf.ID.FieldName, Grid.CurrentRow.Cells[intf.ID.FieldName].
                                               Value.ToString());
         }
 

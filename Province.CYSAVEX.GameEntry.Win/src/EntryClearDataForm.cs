@@ -66,7 +66,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         protected override string GetProcessListSQL(int ADelegationID, int AEventID)
         {
-            string SQL = " select a." + GameEntryIntf.Entry.ID.FieldName +
+            return " select a." + GameEntryIntf.Entry.ID.FieldName +
                          "      , a." + GameEntryIntf.Entry.Name.FieldName +
                          "      , b." + GameManage.Database.GameManageIntf.Delegation.ShortName.FieldName + " as " + GameEntryIntf.Entry.DelegationName.FieldName +
                          "      , e." + GameManage.Database.GameManageIntf.Event.Name.FieldName + " as " + GameEntryIntf.Entry.EventName.FieldName +
@@ -84,7 +84,6 @@ namespace Province.CYSAVEX.GameEntry.Win
                          "   and b." + GameManage.Database.GameManageIntf.Delegation.ID.FieldName + " = " + ADelegationID +
                          "   and e." + GameManage.Database.GameManageIntf.Event.ID.FieldName + " = " + AEventID +
                          "   and a." + GameEntryIntf.Entry.State.FieldName + " < " + (int)Synelix.Framework.DataFlowState2.DataType.Pass;
-            return SQL;
         }
 
         /// <summary>
@@ -102,8 +101,8 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         protected override string GetDataInfoByRow(System.Data.DataRow row)
         {
-            string SQL = "代表团：{0}，参赛者：{1}, 项目：{2}， 年龄组：{3}，小项：{4}";
-            return string.Format( SQL, row[ GameEntryIntf.Entry.DelegationName.FieldName ].ToString(),
+            string format = "代表团：{0}，参赛者：{1}, 项目：{2}， 年龄组：{3}，小项：{4}";
+            return string.Format( format, row[ GameEntryIntf.Entry.DelegationName.FieldName ].ToString(),
                                       row[ GameEntryIntf.Entry.Name.FieldName ].ToString(),
                                       row[ GameEntryIntf.Entry.EventName.FieldName ].ToString(),
                                       row[ GameEntryIntf.Entry.AgeGroupName.FieldName ].ToString(),

@@ -368,8 +368,7 @@ namespace Province.CYSAVEX.GameEntry.Win
         private void ShowInfo( int Level, string info, Color color )
         {
             RichTextBox_Info.SelectionColor = color;
-            string pad = "";
-            RichTextBox_Info.AppendText( pad.PadLeft( Level * 8 ) + info + "\r\n" );
+            RichTextBox_Info.AppendText( "".PadLeft( Level * 8 ) + info + "\r\n" );
         }
 
         /// <summary>

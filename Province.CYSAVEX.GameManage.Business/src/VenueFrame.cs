@@ -44,12 +44,12 @@ namespace Province.CYSAVEX.GameManage.Business
 		/// </summary>
 		public void Insert(string ACode, string AName)
 		{
-			int i;
+			int id;
 			if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
-				i = (TableIntf as VenueIntf).Insert(this.Connection, ACode, AName);
+				id = (TableIntf as VenueIntf).Insert(this.Connection, ACode, AName);
 			else
-				i = (TableIntf as VenueIntf).Insert(this.Connection, GameID, ACode, AName);
-			LocalInsert(new object[]{i, ACode, AName});
+				id = (TableIntf as VenueIntf).Insert(this.Connection, GameID, ACode, AName);
+			LocalInsert(new object[]{id, ACode, AName});
 		}
 		
 		public void Update(object KeyValue, string ACode, string AName)

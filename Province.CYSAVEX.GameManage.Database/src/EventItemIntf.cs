@@ -113,7 +113,7 @@ namespace Province.CYSAVEX.GameManage.Database
         /// </summary>
         public string GetCommandText_ByID(int AEventItemID)
         {
-            string S =
+            return
 " select b." + Game.Foundation.Database.FoundationIntf.SportItem.MaxNum.FieldName +
 "\n      , b." + Game.Foundation.Database.FoundationIntf.SportItem.MinNum.FieldName +
 "\n      , b." + Game.Foundation.Database.FoundationIntf.SportItem.MaxMale.FieldName +
@@ -127,7 +127,6 @@ namespace Province.CYSAVEX.GameManage.Database
 "\n   and a." + this.AgeGroupID.FieldName + @" = c." + GameManageIntf.AgeGroup.ID.FieldName +
 "\n   and a." + this.ID.FieldName + @" = " + AEventItemID.ToString() +
 "\n order by a." + this.Order.FieldName;
-            return S;
         }
         /// <summary>
         /// Lists the sport items that could still be added to one age group. The inner query from
@@ -429,18 +428,18 @@ namespace Province.CYSAVEX.GameManage.Database
         /// </summary>
         public int GetEventIDByID(WSConnection Connection, int AID, bool ThrowError = true)
         {
-            int R = this.GetAgeGroupIDByID(Connection, AID, true);
-            return GameManageIntf.AgeGroup.GetEventIDByID(Connection, R);
+            int ageGroupID = this.GetAgeGroupIDByID(Connection, AID, true);
+            return GameManageIntf.AgeGroup.GetEventIDByID(Connection, ageGroupID);
         }
         public int GetEventIDByID(OleDbConnection Connection, int AID, bool ThrowError = true)
         {
-            int R = this.GetAgeGroupIDByID(Connection, AID, true);
-            return GameManageIntf.AgeGroup.GetEventIDByID(Connection, R);
+            int ageGroupID = this.GetAgeGroupIDByID(Connection, AID, true);
+            return GameManageIntf.AgeGroup.GetEventIDByID(Connection, ageGroupID);
         }
         public int GetEventIDByID(WDOleDbConnection Connection, int AID, bool ThrowError = true)
         {
-            int R = this.GetAgeGroupIDByID(Connection, AID, true);
-            return GameManageIntf.AgeGroup.GetEventIDByID(Connection, R);
+            int ageGroupID = this.GetAgeGroupIDByID(Connection, AID, true);
+            return GameManageIntf.AgeGroup.GetEventIDByID(Connection, ageGroupID);
         }
         /// <summary>
         /// Looks up a sub-event ID by age group and name together, since names are only compared

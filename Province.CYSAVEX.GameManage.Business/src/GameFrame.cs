@@ -55,10 +55,10 @@ namespace Province.CYSAVEX.GameManage.Business
             string FSqlText = (TableIntf as GameIntf).GetCommandText(this.Connection.ProviderType);
             if (!object.ReferenceEquals(this.GetValueEvent, null))
             {
-                string sslWhereClause = this.GetValueEvent(this, null).ToString();
+                string whereClause = this.GetValueEvent(this, null).ToString();
                 // The "where 1 = 1" lets the appended text always start with an operator, even
                 // when the event adds nothing.
-                FSqlText = " select * from ( " + FSqlText + " ) T where 1 = 1 " + sslWhereClause;
+                FSqlText = " select * from ( " + FSqlText + " ) T where 1 = 1 " + whereClause;
             }
             return FSqlText;
         }

@@ -32,10 +32,10 @@ namespace Province.CYSAVEX.GameManage.Business
       // When a handler is attached, its text is appended after "where 1 = 1", so it must start
       // with a connector such as "and".
       if (GetValueEvent != null)
-      { string ser = GetValueEvent(this, null).ToString();
+      { string extraCondition = GetValueEvent(this, null).ToString();
         // The base query is wrapped as a sub-query so the extra condition can filter its result
         // columns.
-        Result = " select * from ( " + Result + " ) T where 1 = 1 " + ser;
+        Result = " select * from ( " + Result + " ) T where 1 = 1 " + extraCondition;
       }
       return Result;
     }

@@ -88,8 +88,8 @@ namespace Province.CYSAVEX.GameManage.Win
 			    
 			    if (GetValueEvent != null)
 			    {
-			        string GetValue = GetValueEvent(this, null).ToString();
-			        Result = " select * from ( " + Result + " ) T where 1 = 1 " + GetValue;
+			        string extraCondition = GetValueEvent(this, null).ToString();
+			        Result = " select * from ( " + Result + " ) T where 1 = 1 " + extraCondition;
 			    }
 
 			    return Result;

@@ -335,10 +335,10 @@ namespace Province.CYSAVEX.GameManage.Database
             WSConnection connection = Connection;
             string tableName = GameManageIntf.BreakingConfig.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.BreakingConfig.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.BreakingConfig.ID.FieldName };
             object[] valueArray = new object[] { AID };
             // The result is ordered by ID, and only the first row is used.
-            DataTable table = connection.GetData(tableName, fieldArray, strArray2, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
+            DataTable table = connection.GetData(tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -350,9 +350,9 @@ namespace Province.CYSAVEX.GameManage.Database
             OleDbConnection connection = Connection;
             string tableName = GameManageIntf.BreakingConfig.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.BreakingConfig.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.BreakingConfig.ID.FieldName };
             object[] valueArray = new object[] { AID };
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -364,9 +364,9 @@ namespace Province.CYSAVEX.GameManage.Database
             WDOleDbConnection connection = Connection;
             string tableName = GameManageIntf.BreakingConfig.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.BreakingConfig.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.BreakingConfig.ID.FieldName };
             object[] valueArray = new object[] { AID };
-            DataTable table = connection.GetData(tableName, fieldArray, strArray2, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
+            DataTable table = connection.GetData(tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -383,11 +383,11 @@ namespace Province.CYSAVEX.GameManage.Database
             WSConnection connection = Connection;
             string tableName = GameManageIntf.BreakingConfig.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.BreakingConfig.EventID.FieldName, GameManageIntf.BreakingConfig.RecordTypeID.FieldName, GameManageIntf.BreakingConfig.Property.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.BreakingConfig.EventID.FieldName, GameManageIntf.BreakingConfig.RecordTypeID.FieldName, GameManageIntf.BreakingConfig.Property.FieldName };
             object[] valueArray = new object[] { AEventID, ARecordTypeID, ABreakingProperty };
             // When nothing matches, the struct keeps its earlier values, which are zeros when this
             // is called from a constructor.
-            DataTable table = connection.GetData(tableName, fieldArray, strArray2, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
+            DataTable table = connection.GetData(tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -399,9 +399,9 @@ namespace Province.CYSAVEX.GameManage.Database
             OleDbConnection connection = Connection;
             string tableName = GameManageIntf.BreakingConfig.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.BreakingConfig.EventID.FieldName, GameManageIntf.BreakingConfig.RecordTypeID.FieldName, GameManageIntf.BreakingConfig.Property.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.BreakingConfig.EventID.FieldName, GameManageIntf.BreakingConfig.RecordTypeID.FieldName, GameManageIntf.BreakingConfig.Property.FieldName };
             object[] valueArray = new object[] { AEventID, ARecordTypeID, ABreakingProperty };
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -413,9 +413,9 @@ namespace Province.CYSAVEX.GameManage.Database
             WDOleDbConnection connection = Connection;
             string tableName = GameManageIntf.BreakingConfig.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.BreakingConfig.EventID.FieldName, GameManageIntf.BreakingConfig.RecordTypeID.FieldName, GameManageIntf.BreakingConfig.Property.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.BreakingConfig.EventID.FieldName, GameManageIntf.BreakingConfig.RecordTypeID.FieldName, GameManageIntf.BreakingConfig.Property.FieldName };
             object[] valueArray = new object[] { AEventID, ARecordTypeID, ABreakingProperty };
-            DataTable table = connection.GetData(tableName, fieldArray, strArray2, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
+            DataTable table = connection.GetData(tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.BreakingConfig.ID.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -513,10 +513,10 @@ namespace Province.CYSAVEX.GameManage.Database
             WSConnection connection = Connection;
             string tableName = GameManageIntf.Venue.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.Venue.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.Venue.ID.FieldName };
             object[] valueArray = new object[] { AID };
             // The result is ordered by Code, and only the first row is read.
-            DataTable table = connection.GetData(tableName, fieldArray, strArray2, valueArray, GameManageIntf.Venue.Code.FieldName);
+            DataTable table = connection.GetData(tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.Venue.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -528,9 +528,9 @@ namespace Province.CYSAVEX.GameManage.Database
             OleDbConnection connection = Connection;
             string tableName = GameManageIntf.Venue.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.Venue.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.Venue.ID.FieldName };
             object[] valueArray = new object[] { AID };
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.Venue.Code.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.Venue.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -542,12 +542,12 @@ namespace Province.CYSAVEX.GameManage.Database
             WDOleDbConnection connection = Connection;
             string tableName = GameManageIntf.Venue.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.Venue.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.Venue.ID.FieldName };
             object[] valueArray = new object[] { AID };
             // The WDOleDbConnection overload calls DatabaseUtils.GetData here, while
             // BreakingConfigInfo calls the connection's own GetData. A change made in one of these
             // data paths does not reach the other.
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.Venue.Code.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.Venue.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.Assign(table.Rows[0]);
@@ -712,11 +712,11 @@ namespace Province.CYSAVEX.GameManage.Database
             WSConnection connection = Connection;
             string tableName = GameManageIntf.AgeGroup.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.AgeGroup.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.AgeGroup.ID.FieldName };
             object[] valueArray = new object[] { AID };
             // The result is ordered by Code, even though the filter is on ID, and only the first
             // row is read.
-            DataTable table = connection.GetData(tableName, fieldArray, strArray2, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
+            DataTable table = connection.GetData(tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.AssignFrom(table.Rows[0]);
@@ -735,9 +735,9 @@ namespace Province.CYSAVEX.GameManage.Database
             OleDbConnection connection = Connection;
             string tableName = GameManageIntf.AgeGroup.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.AgeGroup.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.AgeGroup.ID.FieldName };
             object[] valueArray = new object[] { AID };
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.AssignFrom(table.Rows[0]);
@@ -753,9 +753,9 @@ namespace Province.CYSAVEX.GameManage.Database
             WDOleDbConnection connection = Connection;
             string tableName = GameManageIntf.AgeGroup.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.AgeGroup.ID.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.AgeGroup.ID.FieldName };
             object[] valueArray = new object[] { AID };
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.AssignFrom(table.Rows[0]);
@@ -775,9 +775,9 @@ namespace Province.CYSAVEX.GameManage.Database
             WSConnection connection = Connection;
             string tableName = GameManageIntf.AgeGroup.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.AgeGroup.Code.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.AgeGroup.Code.FieldName };
             object[] valueArray = new object[] { ACode };
-            DataTable table = connection.GetData(tableName, fieldArray, strArray2, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
+            DataTable table = connection.GetData(tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.AssignFrom(table.Rows[0]);
@@ -795,9 +795,9 @@ namespace Province.CYSAVEX.GameManage.Database
             OleDbConnection connection = Connection;
             string tableName = GameManageIntf.AgeGroup.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.AgeGroup.Code.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.AgeGroup.Code.FieldName };
             object[] valueArray = new object[] { ACode };
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.AssignFrom(table.Rows[0]);
@@ -813,9 +813,9 @@ namespace Province.CYSAVEX.GameManage.Database
             WDOleDbConnection connection = Connection;
             string tableName = GameManageIntf.AgeGroup.TableName;
             string[] fieldArray = this.StructureFields();
-            string[] strArray2 = new string[] { GameManageIntf.AgeGroup.Code.FieldName };
+            string[] keyFieldArray = new string[] { GameManageIntf.AgeGroup.Code.FieldName };
             object[] valueArray = new object[] { ACode };
-            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, strArray2, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
+            DataTable table = DatabaseUtils.GetData(connection, tableName, fieldArray, keyFieldArray, valueArray, GameManageIntf.AgeGroup.Code.FieldName);
             if (table.Rows.Count > 0)
             {
                 this.AssignFrom(table.Rows[0]);

@@ -71,11 +71,11 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         private void LoadDataStateList()
         {
-            String[] _AStrList = DataFlowState2.GetNameList();
+            String[] stateNames = DataFlowState2.GetNameList();
 
-            for (int i = 0; i < _AStrList.Length; i++)
+            for (int i = 0; i < stateNames.Length; i++)
             {
-                this.comboBox_State.Items.Add(_AStrList[i]);
+                this.comboBox_State.Items.Add(stateNames[i]);
             }
 
             // The combo index is assumed to match the DataFlowState2 enum value, so GetNameList
@@ -103,11 +103,11 @@ namespace Province.CYSAVEX.GameEntry.Win
         /// </summary>
         private void LoadGenderList()
         {
-            String[] _AStrList = GenderType.GetNameList();
+            String[] genderNames = GenderType.GetNameList();
 
-            foreach (String _AStr in _AStrList)
+            foreach (String genderName in genderNames)
             {
-                this.comboBox_Gender.Items.Add(_AStr);
+                this.comboBox_Gender.Items.Add(genderName);
             }
 
             // Index 1 is the gender selected at start; the index is also the value written into

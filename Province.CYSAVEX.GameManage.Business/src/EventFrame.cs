@@ -96,10 +96,10 @@ namespace Province.CYSAVEX.GameManage.Business
 			string ACode = ExpParams.ItemOfName(GameManageIntf.Event.Code.FieldName).AsString;
 			string ATitle = ExpParams.ItemOfName(GameManageIntf.Event.Title.FieldName).AsString;
 			string AName = ExpParams.ItemOfName(GameManageIntf.Event.Name.FieldName).AsString;
-			string Asymbol = ExpParams.ItemOfName(GameManageIntf.Event.Symbol.FieldName).AsString;
+			string ASymbolText = ExpParams.ItemOfName(GameManageIntf.Event.Symbol.FieldName).AsString;
 			// The symbol travels through XML as a string and is turned back into bytes before it
 			// reaches the database.
-			byte[] ASymbol = ConvertTool.ToBytes(Asymbol);
+			byte[] ASymbol = ConvertTool.ToBytes(ASymbolText);
 			object AOpenDate = ExpParams.ItemOfName(GameManageIntf.Event.OpenDate.FieldName).ParamValue;
 			object ACloseDate = ExpParams.ItemOfName(GameManageIntf.Event.CloseDate.FieldName).ParamValue;
 			string APlace = ExpParams.ItemOfName(GameManageIntf.Event.Place.FieldName).AsString;	

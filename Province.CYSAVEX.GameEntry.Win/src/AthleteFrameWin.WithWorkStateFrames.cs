@@ -112,7 +112,7 @@ namespace Province.CYSAVEX.GameEntry.Win
             }
             else
             {
-                if (GameConfigGlobal.Get_Switch_AthleteData_Source_Value(Connection, GameID) == 0)
+                if (GameConfigGlobal.Get_Switch_AthleteData_Source_Value(Connection, GameID) == GameConfigGlobal.Switch_AthleteData_Source_Registration)
                 {
                     return DoShowInsertFromRegistration();
                 }

@@ -273,17 +273,17 @@ namespace Synelix.Report.Preview
                     OnStartParseMasterDataBand(this, new EventArgs());
                 }
 
-                if (((PageDataBand)SourcePage.MasterDataBand).DataTable != null)    // “主数据带”绑定数据表
+                if (SourcePage.MasterDataBand.DataTable != null)    // “主数据带”绑定数据表
                 {
 
                     // The master row index is reset only when a page is first parsed. Continuation
                     // pages must keep the position reached so far.
                     if (IsNewSource)
                     {
-                        ((PageDataBand)SourcePage.MasterDataBand).DataRowIndex = ((PageDataBand)SourcePage.MasterDataBand).StartDataRowIndex;
+                        SourcePage.MasterDataBand.DataRowIndex = SourcePage.MasterDataBand.StartDataRowIndex;
                     }
 
-                    while (((PageDataBand)SourcePage.MasterDataBand).DataRowIndex < ((PageDataBand)SourcePage.MasterDataBand).DataTable.Rows.Count)
+                    while (SourcePage.MasterDataBand.DataRowIndex < SourcePage.MasterDataBand.DataTable.Rows.Count)
                     {
                         if (OnParseMasterDataBand != null)
                         {
@@ -293,21 +293,21 @@ namespace Synelix.Report.Preview
                         PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.MasterDataBand, pPage);
                         PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.ChildHeaderBand, pPage);
 
-                        if (((PageDataBand)SourcePage.ChildDataBand).DataTable != null) // 如果“子数据带”绑定数据表
+                        if (SourcePage.ChildDataBand.DataTable != null) // 如果“子数据带”绑定数据表
                         {
-                            ((PageDataBand)SourcePage.ChildDataBand).DataRowIndex = ((PageDataBand)SourcePage.ChildDataBand).StartDataRowIndex;
-                            while (((PageDataBand)SourcePage.ChildDataBand).DataRowIndex < ((PageDataBand)SourcePage.ChildDataBand).DataTable.Rows.Count) // “子数据带”
+                            SourcePage.ChildDataBand.DataRowIndex = SourcePage.ChildDataBand.StartDataRowIndex;
+                            while (SourcePage.ChildDataBand.DataRowIndex < SourcePage.ChildDataBand.DataTable.Rows.Count) // “子数据带”
                             {
                                 PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.ChildDataBand, pPage);
                                 PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.DetailHeaderBand, pPage);
 
-                                if (((PageDataBand)SourcePage.DetailDataBand).DataTable != null)    // 如果“明细数据带”绑定数据表
+                                if (SourcePage.DetailDataBand.DataTable != null)    // 如果“明细数据带”绑定数据表
                                 {
-                                    ((PageDataBand)SourcePage.DetailDataBand).DataRowIndex = ((PageDataBand)SourcePage.DetailDataBand).StartDataRowIndex;
-                                    while (((PageDataBand)SourcePage.DetailDataBand).DataRowIndex < ((PageDataBand)SourcePage.DetailDataBand).DataTable.Rows.Count) // “明细数据带”
+                                    SourcePage.DetailDataBand.DataRowIndex = SourcePage.DetailDataBand.StartDataRowIndex;
+                                    while (SourcePage.DetailDataBand.DataRowIndex < SourcePage.DetailDataBand.DataTable.Rows.Count) // “明细数据带”
                                     {
                                         PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.DetailDataBand, pPage);
-                                        ((PageDataBand)SourcePage.DetailDataBand).DataRowIndex++;
+                                        SourcePage.DetailDataBand.DataRowIndex++;
                                     }
                                 }
                                 else // 如果没有绑定的话,则打一行
@@ -316,7 +316,7 @@ namespace Synelix.Report.Preview
                                 }
 
                                 PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.DetailFooterBand, pPage);
-                                ((PageDataBand)SourcePage.ChildDataBand).DataRowIndex++;
+                                SourcePage.ChildDataBand.DataRowIndex++;
 
                             }
                         }
@@ -328,12 +328,12 @@ namespace Synelix.Report.Preview
                             PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.DetailFooterBand, pPage);
                         }
                         PrintPageBandToPreviewVirtaulPage(SourcePage, SourcePage.ChildFooterBand, pPage);
-                        ((PageDataBand)SourcePage.MasterDataBand).DataRowIndex++;
+                        SourcePage.MasterDataBand.DataRowIndex++;
 
                         // With BreakPage set, each master record after the first starts its own
                         // preview page. The break is skipped after the last record, so no empty
                         // trailing page is produced.
-                        if (SourcePage.MasterDataBand.BreakPage && ((PageDataBand)SourcePage.MasterDataBand).DataRowIndex < ((PageDataBand)SourcePage.MasterDataBand).DataTable.Rows.Count)
+                        if (SourcePage.MasterDataBand.BreakPage && SourcePage.MasterDataBand.DataRowIndex < SourcePage.MasterDataBand.DataTable.Rows.Count)
                         {
                             breakPage = true;
                             break;
@@ -458,15 +458,15 @@ namespace Synelix.Report.Preview
                         int cellIndex = PreviewPage.Cells.IndexOf(Cell);
                         // The flat preview index is split back into row and column. For example,
                         // index 46 on a 4-column page is row 11, column 2.
-                        int r2 = (int)MathUtils.Div(cellIndex, SourcePage.ColumnCount);
-                        int c2 = cellIndex % SourcePage.ColumnCount;
+                        int previewRow = MathUtils.Div(cellIndex, SourcePage.ColumnCount);
+                        int previewColumn = cellIndex % SourcePage.ColumnCount;
                         ReportCell C = null;
 
                         // The merged cell's preview row is mapped onto the destination page by
                         // adding the rows already printed before the master data rows. Rows.Count
                         // minus the master data band row count is the number of rows printed so
                         // far outside that band.
-                        C = DestPage.Cells[r2 + DestPage.Rows.Count - GetPrintedMasterDataBandRowCount(DestPage), c2];
+                        C = DestPage.Cells[previewRow + DestPage.Rows.Count - GetPrintedMasterDataBandRowCount(DestPage), previewColumn];
 
                         C.MergeTo(SourceMerge);
 
@@ -553,9 +553,9 @@ namespace Synelix.Report.Preview
             DestPage.DetailFooterBand.RowCount = 0;
             DestPage.DetailDataBand.RowCount = 0;
             
-            ((PageDataBand)DestPage.MasterDataBand).DataSource = "";
-            ((PageDataBand)DestPage.ChildDataBand).DataSource = "";
-            ((PageDataBand)DestPage.DetailDataBand).DataSource = "";
+            DestPage.MasterDataBand.DataSource = "";
+            DestPage.ChildDataBand.DataSource = "";
+            DestPage.DetailDataBand.DataSource = "";
 
             DestPage.PageFreeBand.RowCount = 0;
             return DestPage;
@@ -609,29 +609,29 @@ namespace Synelix.Report.Preview
 		public void PrintMasterDataBandFrom(ReportPage SourcePage, ReportPage DestPage, out bool RestartPage)
         {
             RestartPage = false;
-            if (((PageBand)SourcePage.MasterDataBand).Visible)
+            if (SourcePage.MasterDataBand.Visible)
             {
-                if (((PageDataBand)SourcePage.MasterDataBand).DataTable != null)    // “主数据带”绑定数据表
+                if (SourcePage.MasterDataBand.DataTable != null)    // “主数据带”绑定数据表
                 {
                     // DataRowIndex is not reset here. The loop continues from wherever the
                     // previous page stopped.
-                    while (((PageDataBand)SourcePage.MasterDataBand).DataRowIndex < ((PageDataBand)SourcePage.MasterDataBand).DataTable.Rows.Count)
+                    while (SourcePage.MasterDataBand.DataRowIndex < SourcePage.MasterDataBand.DataTable.Rows.Count)
                     {
                         PrintPageBandFrom(SourcePage, SourcePage.MasterDataBand, DestPage, DestPage.MasterDataBand);
-                        if (((PageDataBand)SourcePage.ChildDataBand).DataTable != null)
+                        if (SourcePage.ChildDataBand.DataTable != null)
                         {
-                            ((PageDataBand)SourcePage.ChildDataBand).DataRowIndex = ((PageDataBand)SourcePage.ChildDataBand).StartDataRowIndex;
+                            SourcePage.ChildDataBand.DataRowIndex = SourcePage.ChildDataBand.StartDataRowIndex;
                         }
                         PrintChileBandFrom(SourcePage, DestPage);
-                        ((PageDataBand)SourcePage.MasterDataBand).DataRowIndex++;
+                        SourcePage.MasterDataBand.DataRowIndex++;
 
                         int freeHeight;
                         // While more master records remain, footer space is reserved only if the
                         // footer repeats on every page. On the last record it is always reserved,
                         // because the footer will be printed there.
-                        if (((PageDataBand)SourcePage.MasterDataBand).DataRowIndex < ((PageDataBand)SourcePage.MasterDataBand).DataTable.Rows.Count)
+                        if (SourcePage.MasterDataBand.DataRowIndex < SourcePage.MasterDataBand.DataTable.Rows.Count)
                         {
-                            if (((PageBand)SourcePage.MasterFooterBand).Visible && !SourcePage.MasterFooterBand.OnlyFirstPage)
+                            if (SourcePage.MasterFooterBand.Visible && !SourcePage.MasterFooterBand.OnlyFirstPage)
                             {
                                 freeHeight = DestPage.Height - DestPage.Rows.Height - SourcePage.PageFooterBand.Height - SourcePage.MasterFooterBand.Height;
                             }
@@ -647,7 +647,7 @@ namespace Synelix.Report.Preview
 
                         // A page break happens only if another master record remains and one more
                         // master band would not fit in the free height.
-                        if (freeHeight < ((PageBand)SourcePage.MasterDataBand).Height && ((PageDataBand)SourcePage.MasterDataBand).DataRowIndex < ((PageDataBand)SourcePage.MasterDataBand).DataTable.Rows.Count)
+                        if (freeHeight < SourcePage.MasterDataBand.Height && SourcePage.MasterDataBand.DataRowIndex < SourcePage.MasterDataBand.DataTable.Rows.Count)
                         {
                             // Before breaking, a repeating master footer closes the current page.
                             if (SourcePage.MasterFooterBand.Visible && !SourcePage.MasterFooterBand.OnlyFirstPage)
@@ -674,7 +674,7 @@ namespace Synelix.Report.Preview
 		/// <param name="DestPage">目的页面</param>
 		public void PrintChileBandFrom(ReportPage SourcePage, ReportPage DestPage)
         {
-            if (((PageBand)SourcePage.ChildDataBand).Visible)   // “子数据带”可用
+            if (SourcePage.ChildDataBand.Visible)   // “子数据带”可用
             {
                 // Child and detail bands are printed into the destination master data band, so
                 // their rows count as master data rows.
@@ -682,22 +682,22 @@ namespace Synelix.Report.Preview
 
                 bool restartPage = false;
 
-                if (((PageDataBand)SourcePage.ChildDataBand).DataTable != null) // “子数据带”绑定数据表
+                if (SourcePage.ChildDataBand.DataTable != null) // “子数据带”绑定数据表
                 {
 
-                    while (((PageDataBand)SourcePage.ChildDataBand).DataRowIndex < ((PageDataBand)SourcePage.ChildDataBand).DataTable.Rows.Count)
+                    while (SourcePage.ChildDataBand.DataRowIndex < SourcePage.ChildDataBand.DataTable.Rows.Count)
                     {
                         PrintPageBandFrom(SourcePage, SourcePage.ChildDataBand, DestPage, DestPage.MasterDataBand);
-                        if (((PageDataBand)SourcePage.DetailDataBand).DataTable != null)
+                        if (SourcePage.DetailDataBand.DataTable != null)
                         {
-                            ((PageDataBand)SourcePage.DetailDataBand).DataRowIndex = ((PageDataBand)SourcePage.DetailDataBand).StartDataRowIndex;
+                            SourcePage.DetailDataBand.DataRowIndex = SourcePage.DetailDataBand.StartDataRowIndex;
                         }
                         PrintDetailBandFrom(SourcePage, DestPage);
-                        ((PageDataBand)SourcePage.ChildDataBand).DataRowIndex++;
+                        SourcePage.ChildDataBand.DataRowIndex++;
 
                         // Fit is measured against the master data band height, without subtracting
                         // the page footer.
-                        if (DestPage.Height - DestPage.Rows.Height < ((PageBand)SourcePage.MasterDataBand).Height)
+                        if (DestPage.Height - DestPage.Rows.Height < SourcePage.MasterDataBand.Height)
                         {
                             restartPage = true;
                             break;
@@ -733,22 +733,22 @@ namespace Synelix.Report.Preview
 		/// <param name="DestPage">目的页面</param>
 		public void PrintDetailBandFrom(ReportPage SourcePage, ReportPage DestPage)
         {
-            if (((PageBand)SourcePage.DetailDataBand).Visible)  // “明细数据带”可用
+            if (SourcePage.DetailDataBand.Visible)  // “明细数据带”可用
             {
                 PrintPageBandFrom(SourcePage, SourcePage.DetailHeaderBand, DestPage, DestPage.MasterDataBand);
 
                 bool restartPage = false;
 
-                if (((PageDataBand)SourcePage.DetailDataBand).DataTable != null)    // “明细数据带”绑定数据表
+                if (SourcePage.DetailDataBand.DataTable != null)    // “明细数据带”绑定数据表
                 {
-                    while (((PageDataBand)SourcePage.DetailDataBand).DataRowIndex < ((PageDataBand)SourcePage.DetailDataBand).DataTable.Rows.Count)
+                    while (SourcePage.DetailDataBand.DataRowIndex < SourcePage.DetailDataBand.DataTable.Rows.Count)
                     {
                         PrintPageBandFrom(SourcePage, SourcePage.DetailDataBand, DestPage, DestPage.MasterDataBand);
-                        ((PageDataBand)SourcePage.DetailDataBand).DataRowIndex++;
+                        SourcePage.DetailDataBand.DataRowIndex++;
 
                         // The same fit rule as for child rows. A restart reprints the detail
                         // header and continues from the current detail row.
-                        if (DestPage.Height - DestPage.Rows.Height < ((PageBand)SourcePage.MasterDataBand).Height)
+                        if (DestPage.Height - DestPage.Rows.Height < SourcePage.MasterDataBand.Height)
                         {
                             restartPage = true;
                             break;

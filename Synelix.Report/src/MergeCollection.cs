@@ -74,7 +74,7 @@ namespace Synelix.Report
             get
             {
                 if (Count > 0)
-                    return this[0] as Merge;
+                    return this[0];
                 return null;
             }
         }
@@ -83,7 +83,7 @@ namespace Synelix.Report
             get
             {
                 if (Count > 0)
-                    return this[Count - 1] as Merge;
+                    return this[Count - 1];
                 return null;
             }
         }

@@ -126,7 +126,7 @@ namespace Synelix.Report
             {
                 // Landscape is stored as a second comma field after the kind code, for example
                 // "9,1"; the loader treats any second field as landscape, whatever its value.
-                Node.SetAttribute(Prefix + ".Kind", string.Format("{0},{1}", (int)this.FKind, (int)(this.FLandscape ? 1 : 0)));
+                Node.SetAttribute(Prefix + ".Kind", string.Format("{0},{1}", (int)this.FKind, this.FLandscape ? 1 : 0));
             }
             else
             {

@@ -74,13 +74,13 @@ namespace Synelix.Report.DataSet
         /// </summary>
         public override void SaveToXmlNode(XmlElement Node)
         {
-            XmlElement i1 = (XmlElement)(Node.OwnerDocument.CreateElement("Tables"));
-            Node.AppendChild(i1);
-            FTables.SaveToXmlNode(i1);
+            XmlElement tablesNode = Node.OwnerDocument.CreateElement("Tables");
+            Node.AppendChild(tablesNode);
+            FTables.SaveToXmlNode(tablesNode);
 
-            XmlElement i2 = (XmlElement)(Node.OwnerDocument.CreateElement("Relations"));
-            Node.AppendChild(i2);
-            FRelations.SaveToXmlNode(i2);
+            XmlElement relationsNode = Node.OwnerDocument.CreateElement("Relations");
+            Node.AppendChild(relationsNode);
+            FRelations.SaveToXmlNode(relationsNode);
         }
 
         /// <summary>

@@ -249,7 +249,7 @@ namespace Synelix.Report.DataSet
             base.SaveToXmlNode(Node);
             for (int i = 0; i < Count; i++)
             {
-                XmlElement relationNode = Node.OwnerDocument.CreateElement("Relation") as XmlElement;
+                XmlElement relationNode = Node.OwnerDocument.CreateElement("Relation");
                 Node.AppendChild(relationNode);
                 this[i].SaveToXmlNode(relationNode);
             }
@@ -266,7 +266,7 @@ namespace Synelix.Report.DataSet
                 // Only child elements with all five relation attributes are loaded; anything else,
                 // including comments and text nodes, is skipped. A non-element child makes E null
                 // and throws on HasAttribute.
-                if ((E as XmlElement).HasAttribute("RelationName") && (E as XmlElement).HasAttribute("ParentTable") && (E as XmlElement).HasAttribute("ParentColumn") && (E as XmlElement).HasAttribute("ChildTable") && (E as XmlElement).HasAttribute("ChildColumn"))
+                if (E.HasAttribute("RelationName") && E.HasAttribute("ParentTable") && E.HasAttribute("ParentColumn") && E.HasAttribute("ChildTable") && E.HasAttribute("ChildColumn"))
                 {
                     ReportRelation item = new ReportRelation(this);
                     Add(item);

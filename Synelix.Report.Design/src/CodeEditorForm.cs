@@ -50,7 +50,7 @@ namespace Synelix.Report.Design
         protected void DoInitCodeParse()
         {
             FCodeCompletionParams = new CodeCompletionParams();
-            FCodeCompletionParams.ParentForm = (Form)this;
+            FCodeCompletionParams.ParentForm = this;
             FCodeCompletionParams.Editor = this.Editor;
             Editor.SetHighlighting("C#");
 

@@ -416,7 +416,7 @@ namespace Synelix.Report.Design
             // This sets the language on the shared default project content, so other users of that
             // content see the change too.
             this.FCodeCompletionParams.ProjectContent.Language = this.FCodeCompletionParams.LanguageProperties;
-            this.FCodeCompletionParams.ParseInformation = new SynelixParseInformation((ISynelixCompilationUnit)new SynelixDefaultCompilationUnit(this.FCodeCompletionParams.ProjectContent));
+            this.FCodeCompletionParams.ParseInformation = new SynelixParseInformation(new SynelixDefaultCompilationUnit(this.FCodeCompletionParams.ProjectContent));
 
         }
 
@@ -503,7 +503,7 @@ namespace Synelix.Report.Design
                 lang = SupportedLanguage.CSharp;
             }
             var visitor = new SynelixReflectFactoryASTConvertVisitor(this.FCodeCompletionParams.ProjectContent, lang);
-            cu.AcceptVisitor((ISynelixAstVisitor)visitor, null);
+            cu.AcceptVisitor(visitor, null);
             return visitor.Cu;
         }
 

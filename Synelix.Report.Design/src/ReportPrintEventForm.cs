@@ -157,18 +157,18 @@ namespace Synelix.Report.Design
         private ISynelixCompilationUnit ConvertCompilationUnit(SynelixCompilationUnit cu)
         {
             // Must match the language chosen for the parser in ParseStep.
-            SupportedLanguage l;
+            SupportedLanguage lang;
             if ((this.FCodeCompletionParams.IsVisualBasic))
             {
-                l = SupportedLanguage.VBNet;
+                lang = SupportedLanguage.VBNet;
             }
             else
             {
-                l = SupportedLanguage.CSharp;
+                lang = SupportedLanguage.CSharp;
             }
-            SynelixReflectFactoryASTConvertVisitor visitor = new SynelixReflectFactoryASTConvertVisitor(this.FCodeCompletionParams.ProjectContent, l);
+            SynelixReflectFactoryASTConvertVisitor visitor = new SynelixReflectFactoryASTConvertVisitor(this.FCodeCompletionParams.ProjectContent, lang);
             cu.AcceptVisitor(visitor, null);
-            return ((SynelixReflectFactoryASTConvertVisitor)visitor).Cu;
+            return visitor.Cu;
         }
 
         /// <summary>

@@ -1767,7 +1767,7 @@ namespace Synelix.Report
                 throw new Exception("计算域包含了当前网格，导致循环引用!");
             }
             //运算算法
-            float result1 = 0, result2 = 0;
+            float firstSum = 0, secondSum = 0;
             for (int i = startrowindex; i <= endrowindex; i++)
                 for (int j = startcolumnindex; j <= endcolumnindex; j++)
                 {
@@ -1777,24 +1777,24 @@ namespace Synelix.Report
                     if (value.IndexOf(Delimiter) > 0)
                     {
                         int p = value.IndexOf(Delimiter);
-                        string v1 = value.Substring(0, p), v2 = value.Substring(p + Delimiter.Length);
-                        float d1 = 0, d2 = 0;
-                        if (ConvertTool.TryToFloat(v1, out d1) && ConvertTool.TryToFloat(v2, out d2))
+                        string firstText = value.Substring(0, p), secondText = value.Substring(p + Delimiter.Length);
+                        float firstValue = 0, secondValue = 0;
+                        if (ConvertTool.TryToFloat(firstText, out firstValue) && ConvertTool.TryToFloat(secondText, out secondValue))
                         {
 
-                            result1 = result1 + d1;
-                            result2 = result2 + d2;
+                            firstSum = firstSum + firstValue;
+                            secondSum = secondSum + secondValue;
                         }
                     }
                 }
             // ADec 1 gives "5.0/6.0", ADec 0 gives "5/6", and a negative ADec uses the default
             // float formatting.
             if (ADec > 0)
-                return string.Format("{0}" + Delimiter + "{1}", result1.ToString("#0." + "".PadLeft(ADec, '0')), result2.ToString("#0." + "".PadLeft(ADec, '0')));
+                return string.Format("{0}" + Delimiter + "{1}", firstSum.ToString("#0." + "".PadLeft(ADec, '0')), secondSum.ToString("#0." + "".PadLeft(ADec, '0')));
             else if (ADec == 0)
-                return string.Format("{0}" + Delimiter + "{1}", result1.ToString("#0"), result2.ToString("#0"));
+                return string.Format("{0}" + Delimiter + "{1}", firstSum.ToString("#0"), secondSum.ToString("#0"));
             else
-                return string.Format("{0}" + Delimiter + "{1}", result1, result2);
+                return string.Format("{0}" + Delimiter + "{1}", firstSum, secondSum);
         }
 
         /// <summary>
@@ -1903,7 +1903,7 @@ namespace Synelix.Report
                 throw new Exception("计算域包含了当前网格，导致循环引用!");
             }
             //运算算法
-            float result1 = 0, result2 = 0, count = 0;
+            float firstSum = 0, secondSum = 0, count = 0;
             for (int i = startrowindex; i <= endrowindex; i++)
                 for (int j = startcolumnindex; j <= endcolumnindex; j++)
                 {
@@ -1911,30 +1911,30 @@ namespace Synelix.Report
                     if (value.IndexOf(Delimiter) > 0)
                     {
                         int p = value.IndexOf(Delimiter);
-                        string v1 = value.Substring(0, p), v2 = value.Substring(p + Delimiter.Length);
-                        float d1 = 0, d2 = 0;
-                        if (ConvertTool.TryToFloat(v1, out d1) && ConvertTool.TryToFloat(v2, out d2))
+                        string firstText = value.Substring(0, p), secondText = value.Substring(p + Delimiter.Length);
+                        float firstValue = 0, secondValue = 0;
+                        if (ConvertTool.TryToFloat(firstText, out firstValue) && ConvertTool.TryToFloat(secondText, out secondValue))
                         {
-                            result1 = result1 + d1;
-                            result2 = result2 + d2;
+                            firstSum = firstSum + firstValue;
+                            secondSum = secondSum + secondValue;
                             count++;
                         }
                     }
                 }
-            float result11 = 0, result22 = 0;
+            float firstAverage = 0, secondAverage = 0;
             // With no valid pairs both averages stay 0, so the output is "0/0" plus the decimal
             // formatting.
             if (count > 0)
             {
-                result11 = result1 / count;
-                result22 = result2 / count;
+                firstAverage = firstSum / count;
+                secondAverage = secondSum / count;
             }
             if (ADec > 0)
-                return string.Format("{0}" + Delimiter + "{1}", result11.ToString("#0." + "".PadLeft(ADec, '0')), result22.ToString("#0." + "".PadLeft(ADec, '0')));
+                return string.Format("{0}" + Delimiter + "{1}", firstAverage.ToString("#0." + "".PadLeft(ADec, '0')), secondAverage.ToString("#0." + "".PadLeft(ADec, '0')));
             else if (ADec == 0)
-                return string.Format("{0}" + Delimiter + "{1}", result11.ToString("#0"), result22.ToString("#0"));
+                return string.Format("{0}" + Delimiter + "{1}", firstAverage.ToString("#0"), secondAverage.ToString("#0"));
             else
-                return string.Format("{0}" + Delimiter + "{1}", result11, result22);
+                return string.Format("{0}" + Delimiter + "{1}", firstAverage, secondAverage);
         }
 
         /// <summary>
@@ -2111,20 +2111,20 @@ namespace Synelix.Report
                     Node.SetAttribute("AutoWrap", FAutoWrap.ToString());
                 if (FCliped)
                     Node.SetAttribute("Cliped", FCliped.ToString());
-                if (FCellType != 0)
+                if (FCellType != ReportCellType.DataType.Const)
                     Node.SetAttribute("CellType", ((int)FCellType).ToString());
-                if (FDataType != 0)
+                if (FDataType != ReportDataType.DataType.String)
                     Node.SetAttribute("DataType", ((int)FDataType).ToString());
                 if (FDataType == ReportDataType.DataType.Float && FDec > 0)
                     Node.SetAttribute("Dec", FDec.ToString());
                 // The zero and repeat texts are written only with a non-None mode; loading reads
                 // them only then too.
-                if (FZeroMode != 0)
+                if (FZeroMode != ValueDisplayMode.DataType.None)
                 {
                     Node.SetAttribute("ZeroMode", ((int)FZeroMode).ToString());
                     Node.SetAttribute("Zero", FZeroValue);
                 }
-                if (FSameMode != 0)
+                if (FSameMode != ValueDisplayMode.DataType.None)
                 {
                     Node.SetAttribute("SameMode", ((int)FSameMode).ToString());
                     Node.SetAttribute("Same", FSameValue);
@@ -2264,13 +2264,13 @@ namespace Synelix.Report
             // Cleared before reading so a missing attribute gives an empty substitute, not a
             // leftover one.
             FZeroValue = "";
-            if (FZeroMode != 0 && Node.HasAttribute("Zero"))
+            if (FZeroMode != ValueDisplayMode.DataType.None && Node.HasAttribute("Zero"))
                 FZeroValue = XmlUtils.GetAttrbuteAsString(Node, "Zero", "");
             //重复相同显示
             if (Node.HasAttribute("SameMode"))
                 FSameMode = (ValueDisplayMode.DataType)XmlUtils.GetAttributeAsInt32(Node, "SameMode", 0);
             FSameValue = "";
-            if (FSameMode != 0 && Node.HasAttribute("Same"))
+            if (FSameMode != ValueDisplayMode.DataType.None && Node.HasAttribute("Same"))
                 FSameValue = XmlUtils.GetAttrbuteAsString(Node, "Same", "");
             //2次运算
             if (Node.HasAttribute("SecondCalc"))

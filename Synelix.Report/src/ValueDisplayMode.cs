@@ -117,19 +117,19 @@ namespace Synelix.Report
         {
             // The names are joined with commas and then split. This only works while no name
             // contains a comma.
-            string a = "";
+            string names = "";
             foreach (DataType d in Enum.GetValues(typeof(DataType)))
             {
-                if (object.ReferenceEquals(a, null) || (a.Length == 0))
+                if (object.ReferenceEquals(names, null) || (names.Length == 0))
                 {
-                    a = ToLocal(d);
+                    names = ToLocal(d);
                 }
                 else
                 {
-                    a = a + "," + ToLocal(d);
+                    names = names + "," + ToLocal(d);
                 }
             }
-            return a.Split(',');
+            return names.Split(',');
         }
 
         /// <summary>
@@ -138,19 +138,19 @@ namespace Synelix.Report
         /// <returns></returns>
         public static string[] GetNameList()
         {
-            string a = "";
+            string names = "";
             foreach (DataType d in Enum.GetValues(typeof(DataType)))
             {
-                if (object.ReferenceEquals(a, null) || (a.Length == 0))
+                if (object.ReferenceEquals(names, null) || (names.Length == 0))
                 {
-                    a = d.ToString();
+                    names = d.ToString();
                 }
                 else
                 {
-                    a = a + "," + d.ToString();
+                    names = names + "," + d.ToString();
                 }
             }
-            return a.Split(',');
+            return names.Split(',');
         }
     }
 }

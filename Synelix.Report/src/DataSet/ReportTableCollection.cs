@@ -300,9 +300,9 @@ namespace Synelix.Report.DataSet
             base.SaveToXmlNode(Node);
             for (int i = 0; i < Count; i++)
             {
-                XmlElement mw = Node.OwnerDocument.CreateElement("Table");
-                Node.AppendChild(mw);
-                this[i].SaveToXmlNode(mw);
+                XmlElement tableNode = Node.OwnerDocument.CreateElement("Table");
+                Node.AppendChild(tableNode);
+                this[i].SaveToXmlNode(tableNode);
             }
         }
 

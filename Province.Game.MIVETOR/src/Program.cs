@@ -90,8 +90,8 @@ namespace Province.Game.MIVETOR
                         exStr = "错误信息:" + ex.Message;
                     }
 
-                    string mstr = string.Format("错误类型:[{0}]\n{1}", ex.GetType().Name, exStr);
-                    MessageBox.Show(mstr, "程序运行错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    string message = string.Format("错误类型:[{0}]\n{1}", ex.GetType().Name, exStr);
+                    MessageBox.Show(message, "程序运行错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             else
@@ -129,8 +129,8 @@ namespace Province.Game.MIVETOR
                 exStr = "错误信息:" + e.Exception.Message;
             }
 
-            string mstr = string.Format("错误类型:[{0}]\n{1}", e.Exception.GetType().Name, exStr);
-            MessageBox.Show(mstr, "程序运行错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            string message = string.Format("错误类型:[{0}]\n{1}", e.Exception.GetType().Name, exStr);
+            MessageBox.Show(message, "程序运行错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -144,8 +144,8 @@ namespace Province.Game.MIVETOR
             {
                 // Unlike the other handlers, the message is always prefixed and bracketed, even if
                 // it already starts with the label.
-                string mstr = string.Format("错误类型:[{0}]\n错误信息:[{1}]", ex.GetType().Name, ex.Message);
-                MessageBox.Show(mstr, "程序运行错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                string message = string.Format("错误类型:[{0}]\n错误信息:[{1}]", ex.GetType().Name, ex.Message);
+                MessageBox.Show(message, "程序运行错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {

@@ -243,18 +243,18 @@ namespace Synelix.Report.Filter.HTML
                 string AHTMLDocName = AName + "." + DefaultExt;
                 string AZipFileName = AName + ".zip";
                 string AHTMLFileName = Path.Combine(ADirectory, AHTMLDocName);
-                string AZipFileName2 = Path.Combine(ABasePath, AZipFileName);
+                string AZipFilePath = Path.Combine(ABasePath, AZipFileName);
                 ExportToFile(AHTMLFileName);
-                ZipTool.ZipFileDirectory(ADirectory, AZipFileName2, "", "", 6);
+                ZipTool.ZipFileDirectory(ADirectory, AZipFilePath, "", "", 6);
 
-                using (FileStream AZipFile = new FileStream(AZipFileName2, FileMode.Open))
+                using (FileStream AZipFile = new FileStream(AZipFilePath, FileMode.Open))
                 {
                     // Appends from the stream's current position; the stream is not rewound.
                     AZipFile.CopyTo(stream);
                     AZipFile.Close();
                 }
                 // The temporary zip is removed once it has been copied.
-                File.Delete(AZipFileName2);
+                File.Delete(AZipFilePath);
             }
             finally
             {

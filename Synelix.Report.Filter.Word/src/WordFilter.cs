@@ -330,8 +330,8 @@ namespace Synelix.Report.Filter.Word
             }
             // The text always goes into the most recently added table, which is the current page's
             // table.
-            Microsoft.Office.Interop.Word.Table WordTable1 = FWordDocument.Tables[FWordDocument.Tables.Count];
-            Microsoft.Office.Interop.Word.Cell WordCell = WordTable1.Cell(Cell.RowIndex + 1, Cell.ColumnIndex + 1);
+            Microsoft.Office.Interop.Word.Table CurrentTable = FWordDocument.Tables[FWordDocument.Tables.Count];
+            Microsoft.Office.Interop.Word.Cell WordCell = CurrentTable.Cell(Cell.RowIndex + 1, Cell.ColumnIndex + 1);
             String CellText = Cell.GetPrintValues().ToString();
             // Font, padding and alignment are applied only when the text is not blank.
             if (!object.ReferenceEquals(CellText, null) && CellText.Trim().Length > 0)

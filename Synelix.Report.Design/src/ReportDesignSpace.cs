@@ -226,17 +226,17 @@ namespace Synelix.Report.Design
     {
       ReportCell cell = Page.GetCellByPoint(e.X, e.Y);
       if (!ReferenceEquals(cell, null) && Page.Selection.Count > 0) {
-        ReportCell cell1;
-        ReportCell cell2;
+        ReportCell startCell;
+        ReportCell endCell;
         // Range endpoints are ordered by cell index so GetCellsBy gets the lower cell first,
         // whichever direction the user shift-clicks.
         if (SelectedCell.Index < cell.Index)  {
-          cell1 = SelectedCell; cell2 = cell;
+          startCell = SelectedCell; endCell = cell;
         }
         else {
-          cell1 = cell; cell2 = SelectedCell;
+          startCell = cell; endCell = SelectedCell;
         }
-        ReportCell[] cells = Page.GetCellsBy(cell1, cell2);
+        ReportCell[] cells = Page.GetCellsBy(startCell, endCell);
         Invalidate(Rectangle.Inflate(FReport.Page.Selection.ClientRect, 1, 1));
         Report.Page.Selection.SelectRange(cells);
         Invalidate(Rectangle.Inflate(FReport.Page.Selection.ClientRect, 1, 1));

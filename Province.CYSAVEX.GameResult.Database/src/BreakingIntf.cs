@@ -150,16 +150,16 @@ namespace Province.CYSAVEX.GameResult.Database
                 + "\n       , a." + OldResult.FieldName
                 + "\n       , a." + Keeper.FieldName
                 + "\n  from    " + TableName + " a "
-                + "\n        , " + ((TableIntf)GameManageIntf.EventItem).TableName + " b "
-                + "\n        , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + " c "
-                + "\n        , " + ((TableIntf)GameManageIntf.Event).TableName + " d "
-                + "\n        , " + ((TableIntf)GameManageIntf.Delegation).TableName + " e "
-                + "\n        , " + ((TableIntf)Game.Foundation.Database.FoundationIntf.RecordType).TableName + " f"
-                + "\n where  a." + EventItemID.FieldName + " = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName
-                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                + "\n    and a." + DelegationID.FieldName + " = e." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
-                + "\n    and a." + RecordTypeID.FieldName + " = f." + ((TableIntf)Game.Foundation.Database.FoundationIntf.RecordType).ID.FieldName
+                + "\n        , " + GameManageIntf.EventItem.TableName + " b "
+                + "\n        , " + GameManageIntf.AgeGroup.TableName + " c "
+                + "\n        , " + GameManageIntf.Event.TableName + " d "
+                + "\n        , " + GameManageIntf.Delegation.TableName + " e "
+                + "\n        , " + Game.Foundation.Database.FoundationIntf.RecordType.TableName + " f"
+                + "\n where  a." + EventItemID.FieldName + " = b." + GameManageIntf.EventItem.ID.FieldName
+                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + GameManageIntf.AgeGroup.ID.FieldName
+                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + GameManageIntf.Event.ID.FieldName
+                + "\n    and a." + DelegationID.FieldName + " = e." + GameManageIntf.Delegation.ID.FieldName
+                + "\n    and a." + RecordTypeID.FieldName + " = f." + Game.Foundation.Database.FoundationIntf.RecordType.ID.FieldName
                 + "\n order by d." + GameManageIntf.Event.Order.FieldName
                 + "\n        , c." + GameManageIntf.AgeGroup.Order.FieldName
                 + "\n        , b." + GameManageIntf.EventItem.Order.FieldName
@@ -197,14 +197,14 @@ namespace Province.CYSAVEX.GameResult.Database
                 + "\n       , a." + OldResult.FieldName
                 + "\n       , a." + Keeper.FieldName
                 + "\n  from    " + TableName + " a "
-                + "\n        , " + ((TableIntf)GameManageIntf.EventItem).TableName + " b "
-                + "\n        , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + " c "
-                + "\n        , " + ((TableIntf)GameManageIntf.Event).TableName + " d "
-                + "\n        , " + ((TableIntf)GameManageIntf.Delegation).TableName + " e "
-                + "\n where  a." + EventItemID.FieldName + " = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName
-                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                + "\n    and a." + DelegationID.FieldName + " = e." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+                + "\n        , " + GameManageIntf.EventItem.TableName + " b "
+                + "\n        , " + GameManageIntf.AgeGroup.TableName + " c "
+                + "\n        , " + GameManageIntf.Event.TableName + " d "
+                + "\n        , " + GameManageIntf.Delegation.TableName + " e "
+                + "\n where  a." + EventItemID.FieldName + " = b." + GameManageIntf.EventItem.ID.FieldName
+                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + GameManageIntf.AgeGroup.ID.FieldName
+                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + GameManageIntf.Event.ID.FieldName
+                + "\n    and a." + DelegationID.FieldName + " = e." + GameManageIntf.Delegation.ID.FieldName
                 + "\n order by d." + GameManageIntf.Event.Order.FieldName
                 + "\n        , c." + GameManageIntf.AgeGroup.Order.FieldName
                 + "\n        , b." + GameManageIntf.EventItem.Order.FieldName
@@ -244,16 +244,16 @@ namespace Province.CYSAVEX.GameResult.Database
                 + "\n       , a." + OldResult.FieldName
                 + "\n       , a." + Keeper.FieldName
                 + "\n  from    " + TableName + " a "
-                + "\n        , " + ((TableIntf)GameManageIntf.EventItem).TableName + " b "
-                + "\n        , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + " c "
-                + "\n        , " + ((TableIntf)GameManageIntf.Event).TableName + " d "
-                + "\n        , " + ((TableIntf)GameManageIntf.Delegation).TableName + " e "
-                + "\n        , " + ((TableIntf)Game.Foundation.Database.FoundationIntf.RecordType).TableName + " f"
-                + "\n where  a." + EventItemID.FieldName + " = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName
-                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                + "\n    and a." + DelegationID.FieldName + " = e." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
-                + "\n    and a." + RecordTypeID.FieldName + " = f." + ((TableIntf)Game.Foundation.Database.FoundationIntf.RecordType).ID.FieldName
+                + "\n        , " + GameManageIntf.EventItem.TableName + " b "
+                + "\n        , " + GameManageIntf.AgeGroup.TableName + " c "
+                + "\n        , " + GameManageIntf.Event.TableName + " d "
+                + "\n        , " + GameManageIntf.Delegation.TableName + " e "
+                + "\n        , " + Game.Foundation.Database.FoundationIntf.RecordType.TableName + " f"
+                + "\n where  a." + EventItemID.FieldName + " = b." + GameManageIntf.EventItem.ID.FieldName
+                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + GameManageIntf.AgeGroup.ID.FieldName
+                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + GameManageIntf.Event.ID.FieldName
+                + "\n    and a." + DelegationID.FieldName + " = e." + GameManageIntf.Delegation.ID.FieldName
+                + "\n    and a." + RecordTypeID.FieldName + " = f." + Game.Foundation.Database.FoundationIntf.RecordType.ID.FieldName
                 + "\n    and d." + GameManageIntf.Event.GameID.FieldName + " = " + AGameID
                 + "\n    and e." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID
                 + "\n order by d." + GameManageIntf.Event.Order.FieldName
@@ -292,14 +292,14 @@ namespace Province.CYSAVEX.GameResult.Database
                 + "\n       , b." + GameManageIntf.EventItem.AgeGroupID.FieldName
                 + "\n       , c." + GameManageIntf.AgeGroup.EventID.FieldName
                 + "\n  from    " + TableName + " a "
-                + "\n        , " + ((TableIntf)GameManageIntf.EventItem).TableName + " b "
-                + "\n        , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + " c "
-                + "\n        , " + ((TableIntf)GameManageIntf.Event).TableName + " d "
-                + "\n        , " + ((TableIntf)GameManageIntf.Delegation).TableName + " e "
-                + "\n where  a." + EventItemID.FieldName + " = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName
-                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                + "\n    and a." + DelegationID.FieldName + " = e." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+                + "\n        , " + GameManageIntf.EventItem.TableName + " b "
+                + "\n        , " + GameManageIntf.AgeGroup.TableName + " c "
+                + "\n        , " + GameManageIntf.Event.TableName + " d "
+                + "\n        , " + GameManageIntf.Delegation.TableName + " e "
+                + "\n where  a." + EventItemID.FieldName + " = b." + GameManageIntf.EventItem.ID.FieldName
+                + "\n    and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = c." + GameManageIntf.AgeGroup.ID.FieldName
+                + "\n    and c." + GameManageIntf.AgeGroup.EventID.FieldName + " = d." + GameManageIntf.Event.ID.FieldName
+                + "\n    and a." + DelegationID.FieldName + " = e." + GameManageIntf.Delegation.ID.FieldName
                 + "\n    and d." + GameManageIntf.Event.GameID.FieldName + " = " + AGameID
                 + "\n    and e." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID
                 + "\n order by d." + GameManageIntf.Event.Order.FieldName

@@ -288,13 +288,13 @@ namespace Province.CYSAVEX.Gather.Database
 				"\n      , b." + GameGatherIntf.CompetitorDuel.CompetitorBID.FieldName +
 				"\n from " + GameGatherIntf.Competitor.TableName + 
 				" a \n    , " + GameGatherIntf.CompetitorDuel.TableName + 
-				" b \n    , " + ((TableIntf)GameScheduleIntf.ScheduleItem).TableName + 
-				" c \n    , " + ((TableIntf)GameScheduleIntf.ScheduleItem).TableName + 
-				" d \n where a." + GameGatherIntf.Competitor.ScheduleItemID.FieldName + " = c." + ((TableIntf)GameScheduleIntf.ScheduleItem).ID.FieldName + 
+				" b \n    , " + GameScheduleIntf.ScheduleItem.TableName + 
+				" c \n    , " + GameScheduleIntf.ScheduleItem.TableName + 
+				" d \n where a." + GameGatherIntf.Competitor.ScheduleItemID.FieldName + " = c." + GameScheduleIntf.ScheduleItem.ID.FieldName + 
 				"\n   and c." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + " = " + AEventItemID + 
 				"   and b." + GameGatherIntf.CompetitorDuel.CompetitorAID.FieldName + " = a." + GameGatherIntf.Competitor.ID.FieldName +
 				"\n   and c." + GameScheduleIntf.ScheduleItem.Order.FieldName + " <= d." + GameScheduleIntf.ScheduleItem.Order.FieldName + 
-				"\n   and d." + ((TableIntf)GameScheduleIntf.ScheduleItem).ID.FieldName + " = " + AScheduleItemID +
+				"\n   and d." + GameScheduleIntf.ScheduleItem.ID.FieldName + " = " + AScheduleItemID +
 				"\n union \n"+
 				" select a." + GameGatherIntf.Competitor.StartRemark.FieldName +
 				"\n      , a." + GameGatherIntf.Competitor.ID.FieldName + " as " + GameGatherIntf.CompetitorDuel.CompetitorAID.FieldName +
@@ -320,13 +320,13 @@ namespace Province.CYSAVEX.Gather.Database
 				"\n      , b." + GameGatherIntf.CompetitorDuel.CompetitorAID.FieldName + " as " + GameGatherIntf.CompetitorDuel.CompetitorBID.FieldName +
 				"\n from " + GameGatherIntf.Competitor.TableName + 
 				" a \n    , " + GameGatherIntf.CompetitorDuel.TableName + 
-				" b \n    , " + ((TableIntf)GameScheduleIntf.ScheduleItem).TableName + 
-				" c \n    , " + ((TableIntf)GameScheduleIntf.ScheduleItem).TableName + 
-				" d \n where a." + GameGatherIntf.Competitor.ScheduleItemID.FieldName + " = c." + ((TableIntf)GameScheduleIntf.ScheduleItem).ID.FieldName + 
+				" b \n    , " + GameScheduleIntf.ScheduleItem.TableName + 
+				" c \n    , " + GameScheduleIntf.ScheduleItem.TableName + 
+				" d \n where a." + GameGatherIntf.Competitor.ScheduleItemID.FieldName + " = c." + GameScheduleIntf.ScheduleItem.ID.FieldName + 
 				"\n   and c." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + " = " + AEventItemID + 
 				"   and b." + GameGatherIntf.CompetitorDuel.CompetitorBID.FieldName + " = a." + GameGatherIntf.Competitor.ID.FieldName +
 				"\n   and c." + GameScheduleIntf.ScheduleItem.Order.FieldName + " <= d." + GameScheduleIntf.ScheduleItem.Order.FieldName + 
-				"\n   and d." + ((TableIntf)GameScheduleIntf.ScheduleItem).ID.FieldName + " = " + AScheduleItemID;
+				"\n   and d." + GameScheduleIntf.ScheduleItem.ID.FieldName + " = " + AScheduleItemID;
 		}
 
 		public int Insert( WSConnection Connection,

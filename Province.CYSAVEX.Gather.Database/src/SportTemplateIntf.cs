@@ -128,8 +128,8 @@ namespace Province.CYSAVEX.Gather.Database {
                    "\n      , " + TemplateProperty.GetEnumCommandText(pt, "a." + Property.FieldName, PropertyName.FieldName) +
                    "\n      , a." + Param.FieldName +
                    "\n      , a." + Description.FieldName + 
-                   "\n from " + TableName + " a \n    , " + ((TableIntf)FoundationIntf.Sport).TableName + " b " +
-                   "\n where a." + SportID.FieldName + " = b." + ((TableIntf)FoundationIntf.Sport).ID.FieldName +
+                   "\n from " + TableName + " a \n    , " + FoundationIntf.Sport.TableName + " b " +
+                   "\n where a." + SportID.FieldName + " = b." + FoundationIntf.Sport.ID.FieldName +
                    "\n order by a." + Order.FieldName;
         }
 

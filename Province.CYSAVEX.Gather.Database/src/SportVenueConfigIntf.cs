@@ -70,7 +70,7 @@ namespace Province.CYSAVEX.Gather.Database
 			// Joins each config row to its sport and sorts by the sport's own order first, then
 			// the config order, so configs of one sport stay together. SportCode and SportName
 			// come from the sport table under this table's field names.
-			return (" select a." + base.ID.FieldName + "\n      , b." + FoundationIntf.Sport.Code.FieldName + " as " + this.SportCode.FieldName + "\n      , b." + FoundationIntf.Sport.Name.FieldName + " as " + this.SportName.FieldName + "\n      , a." + this.Order.FieldName + "\n      , a." + this.Name.FieldName + "\n      , a." + this.SportID.FieldName + "\n from " + base.TableName + " a \n    , " + ((TableIntf)FoundationIntf.Sport).TableName + " b \n where a." + this.SportID.FieldName + " = b." + ((TableIntf)FoundationIntf.Sport).ID.FieldName + "\n order by b." + FoundationIntf.Sport.Order.FieldName + "\n        , a." + this.Order.FieldName);
+			return (" select a." + base.ID.FieldName + "\n      , b." + FoundationIntf.Sport.Code.FieldName + " as " + this.SportCode.FieldName + "\n      , b." + FoundationIntf.Sport.Name.FieldName + " as " + this.SportName.FieldName + "\n      , a." + this.Order.FieldName + "\n      , a." + this.Name.FieldName + "\n      , a." + this.SportID.FieldName + "\n from " + base.TableName + " a \n    , " + FoundationIntf.Sport.TableName + " b \n where a." + this.SportID.FieldName + " = b." + FoundationIntf.Sport.ID.FieldName + "\n order by b." + FoundationIntf.Sport.Order.FieldName + "\n        , a." + this.Order.FieldName);
 		}
 		public string GetCommandText(int ASportID)
 		{

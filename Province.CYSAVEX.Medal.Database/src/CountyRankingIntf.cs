@@ -169,18 +169,18 @@ namespace Province.CYSAVEX.Medal.Database
        , a." + this.Score.FieldName + @"
        , a." + this.Date.FieldName + @"
  from      " + this.TableName + @" a
-         , " + ((TableIntf)GameManageIntf.EventItem).TableName + @" b 
-         , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + @" c 
-         , " + ((TableIntf)GameManageIntf.Event).TableName + @" d 
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" e
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" e1
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" e2
- where a." + this.EventItemID.FieldName + @" = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName + @"
-   and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = c." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName + @"
-   and c." + GameManageIntf.AgeGroup.EventID.FieldName + @" = d." + ((TableIntf)GameManageIntf.Event).ID.FieldName + @"
-   and a." + this.CountyID.FieldName + @" = e." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-   and e." + SecurityIntf.District.ParentID.FieldName + @" = e1." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-   and e1." + SecurityIntf.District.ParentID.FieldName + @" = e2." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+         , " + GameManageIntf.EventItem.TableName + @" b 
+         , " + GameManageIntf.AgeGroup.TableName + @" c 
+         , " + GameManageIntf.Event.TableName + @" d 
+         , " + SecurityIntf.District.TableName + @" e
+         , " + SecurityIntf.District.TableName + @" e1
+         , " + SecurityIntf.District.TableName + @" e2
+ where a." + this.EventItemID.FieldName + @" = b." + GameManageIntf.EventItem.ID.FieldName + @"
+   and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = c." + GameManageIntf.AgeGroup.ID.FieldName + @"
+   and c." + GameManageIntf.AgeGroup.EventID.FieldName + @" = d." + GameManageIntf.Event.ID.FieldName + @"
+   and a." + this.CountyID.FieldName + @" = e." + SecurityIntf.District.ID.FieldName + @"
+   and e." + SecurityIntf.District.ParentID.FieldName + @" = e1." + SecurityIntf.District.ID.FieldName + @"
+   and e1." + SecurityIntf.District.ParentID.FieldName + @" = e2." + SecurityIntf.District.ID.FieldName + @"
    and e2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
  order by d." + GameManageIntf.Event.Order.FieldName + @"
         , c." + GameManageIntf.AgeGroup.Order.FieldName + @"
@@ -212,18 +212,18 @@ namespace Province.CYSAVEX.Medal.Database
        , a." + this.Score.FieldName + @"
        , a." + this.Date.FieldName + @"
  from      " + this.TableName + @" a
-         , " + ((TableIntf)GameManageIntf.EventItem).TableName + @" b 
-         , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + @" c 
-         , " + ((TableIntf)GameManageIntf.Event).TableName + @" d 
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" e
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" e1
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" e2
- where a." + this.EventItemID.FieldName + @" = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName + @"
-   and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = c." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName + @"
-   and c." + GameManageIntf.AgeGroup.EventID.FieldName + @" = d." + ((TableIntf)GameManageIntf.Event).ID.FieldName + @"
-   and a." + this.CountyID.FieldName + @" = e." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-   and e." + SecurityIntf.District.ParentID.FieldName + @" = e1." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-   and e1." + SecurityIntf.District.ParentID.FieldName + @" = e2." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+         , " + GameManageIntf.EventItem.TableName + @" b 
+         , " + GameManageIntf.AgeGroup.TableName + @" c 
+         , " + GameManageIntf.Event.TableName + @" d 
+         , " + SecurityIntf.District.TableName + @" e
+         , " + SecurityIntf.District.TableName + @" e1
+         , " + SecurityIntf.District.TableName + @" e2
+ where a." + this.EventItemID.FieldName + @" = b." + GameManageIntf.EventItem.ID.FieldName + @"
+   and b." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = c." + GameManageIntf.AgeGroup.ID.FieldName + @"
+   and c." + GameManageIntf.AgeGroup.EventID.FieldName + @" = d." + GameManageIntf.Event.ID.FieldName + @"
+   and a." + this.CountyID.FieldName + @" = e." + SecurityIntf.District.ID.FieldName + @"
+   and e." + SecurityIntf.District.ParentID.FieldName + @" = e1." + SecurityIntf.District.ID.FieldName + @"
+   and e1." + SecurityIntf.District.ParentID.FieldName + @" = e2." + SecurityIntf.District.ID.FieldName + @"
    and e2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
    and d." + GameManageIntf.Event.GameID.FieldName + @" = " + AGameID + @"
  order by d." + GameManageIntf.Event.Order.FieldName + @"
@@ -235,28 +235,28 @@ namespace Province.CYSAVEX.Medal.Database
         public string GetCommandText_ByStat()
         {
             return
-                @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @" as " + this.CountyID.FieldName + @"
+                @" select a." + SecurityIntf.District.ID.FieldName + @" as " + this.CountyID.FieldName + @"
        , (select sum(x." + this.Gold.FieldName + @") 
           from " + this.TableName + @" x 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
           ) as " + this.Gold.FieldName + @"
        , (select sum(x." + this.Silver.FieldName + @") 
           from " + this.TableName + @" x 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
           ) as " + this.Silver.FieldName + @"
        , (select sum(x." + this.Bronze.FieldName + @") 
           from " + this.TableName + @" x 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
           ) as " + this.Bronze.FieldName + @"
        , (select sum(x." + this.Score.FieldName + @") 
           from " + this.TableName + @" x 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
           ) as " + this.Score.FieldName + @"
- from " + ((TableIntf)SecurityIntf.District).TableName + @" a 
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" a1
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" a2
- where a." + SecurityIntf.District.ParentID.FieldName + @" = a1." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-   and a1." + SecurityIntf.District.ParentID.FieldName + @" = a2." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+ from " + SecurityIntf.District.TableName + @" a 
+         , " + SecurityIntf.District.TableName + @" a1
+         , " + SecurityIntf.District.TableName + @" a2
+ where a." + SecurityIntf.District.ParentID.FieldName + @" = a1." + SecurityIntf.District.ID.FieldName + @"
+   and a1." + SecurityIntf.District.ParentID.FieldName + @" = a2." + SecurityIntf.District.ID.FieldName + @"
    and a2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
  order by a." + SecurityIntf.District.Code.FieldName;
         }
@@ -269,56 +269,56 @@ namespace Province.CYSAVEX.Medal.Database
         public string GetCommandText_ByStat(int AGameID)
         {
             return
-                @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @" as " + this.CountyID.FieldName + @"
+                @" select a." + SecurityIntf.District.ID.FieldName + @" as " + this.CountyID.FieldName + @"
        , (select sum(x." + this.Gold.FieldName + @") 
           from " + this.TableName + @" x 
-             , " + ((TableIntf)GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)GameManageIntf.Event).TableName + @" x3 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-            and x." + this.EventItemID.FieldName + @" = x1." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName + @"
-            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName + @"
-            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + ((TableIntf)GameManageIntf.Event).ID.FieldName + @"
+             , " + GameManageIntf.EventItem.TableName + @" x1 
+             , " + GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + GameManageIntf.Event.TableName + @" x3 
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
+            and x." + this.EventItemID.FieldName + @" = x1." + GameManageIntf.EventItem.ID.FieldName + @"
+            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + GameManageIntf.AgeGroup.ID.FieldName + @"
+            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + GameManageIntf.Event.ID.FieldName + @"
             and x3." + GameManageIntf.Event.GameID.FieldName + @" = " + AGameID + @"
           ) as " + this.Gold.FieldName + @"
        , (select sum(x." + this.Silver.FieldName + @") 
           from " + this.TableName + @" x 
-             , " + ((TableIntf)GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)GameManageIntf.Event).TableName + @" x3 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-            and x." + this.EventItemID.FieldName + @" = x1." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName + @"
-            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName + @"
-            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + ((TableIntf)GameManageIntf.Event).ID.FieldName + @"
+             , " + GameManageIntf.EventItem.TableName + @" x1 
+             , " + GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + GameManageIntf.Event.TableName + @" x3 
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
+            and x." + this.EventItemID.FieldName + @" = x1." + GameManageIntf.EventItem.ID.FieldName + @"
+            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + GameManageIntf.AgeGroup.ID.FieldName + @"
+            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + GameManageIntf.Event.ID.FieldName + @"
             and x3." + GameManageIntf.Event.GameID.FieldName + @" = " + AGameID + @"
           ) as " + this.Silver.FieldName + @"
        , (select sum(x." + this.Bronze.FieldName + @") 
           from " + this.TableName + @" x 
-             , " + ((TableIntf)GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)GameManageIntf.Event).TableName + @" x3 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-            and x." + this.EventItemID.FieldName + @" = x1." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName + @"
-            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName + @"
-            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + ((TableIntf)GameManageIntf.Event).ID.FieldName + @"
+             , " + GameManageIntf.EventItem.TableName + @" x1 
+             , " + GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + GameManageIntf.Event.TableName + @" x3 
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
+            and x." + this.EventItemID.FieldName + @" = x1." + GameManageIntf.EventItem.ID.FieldName + @"
+            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + GameManageIntf.AgeGroup.ID.FieldName + @"
+            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + GameManageIntf.Event.ID.FieldName + @"
             and x3." + GameManageIntf.Event.GameID.FieldName + @" = " + AGameID + @"
           ) as " + this.Bronze.FieldName + @"
        , (select sum(x." + this.Score.FieldName + @") 
           from " + this.TableName + @" x 
-             , " + ((TableIntf)GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)GameManageIntf.Event).TableName + @" x3 
-          where x." + this.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-            and x." + this.EventItemID.FieldName + @" = x1." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName + @"
-            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName + @"
-            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + ((TableIntf)GameManageIntf.Event).ID.FieldName + @"
+             , " + GameManageIntf.EventItem.TableName + @" x1 
+             , " + GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + GameManageIntf.Event.TableName + @" x3 
+          where x." + this.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
+            and x." + this.EventItemID.FieldName + @" = x1." + GameManageIntf.EventItem.ID.FieldName + @"
+            and x1." + GameManageIntf.EventItem.AgeGroupID.FieldName + @" = x2." + GameManageIntf.AgeGroup.ID.FieldName + @"
+            and x2." + GameManageIntf.AgeGroup.EventID.FieldName + @" = x3." + GameManageIntf.Event.ID.FieldName + @"
             and x3." + GameManageIntf.Event.GameID.FieldName + @" = " + AGameID + @"
           ) as " + this.Score.FieldName + @"
- from " + ((TableIntf)SecurityIntf.District).TableName + @" a 
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" a1
-         , " + ((TableIntf)SecurityIntf.District).TableName + @" a2
- where a." + SecurityIntf.District.ParentID.FieldName + @" = a1." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
-   and a1." + SecurityIntf.District.ParentID.FieldName + @" = a2." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+ from " + SecurityIntf.District.TableName + @" a 
+         , " + SecurityIntf.District.TableName + @" a1
+         , " + SecurityIntf.District.TableName + @" a2
+ where a." + SecurityIntf.District.ParentID.FieldName + @" = a1." + SecurityIntf.District.ID.FieldName + @"
+   and a1." + SecurityIntf.District.ParentID.FieldName + @" = a2." + SecurityIntf.District.ID.FieldName + @"
    and a2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
  order by a." + SecurityIntf.District.Code.FieldName;
         }

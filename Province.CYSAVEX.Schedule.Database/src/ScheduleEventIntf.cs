@@ -84,13 +84,13 @@ namespace Province.CYSAVEX.Schedule.Database
 				"\n      , 0 as " + GameManageIntf.Event.Order.FieldName +
 				"\n      , '00' as " + EventCode.FieldName +
 				"\n      , '合计' as " + EventName.FieldName +
-				"\n from " + ((TableIntf)GameManageIntf.Game).TableName +
+				"\n from " + GameManageIntf.Game.TableName +
 				"\n union " +
-				"\n select " + ((TableIntf)GameManageIntf.Event).ID.FieldName + " as " + EventID.FieldName +
+				"\n select " + GameManageIntf.Event.ID.FieldName + " as " + EventID.FieldName +
 				"\n      , " + GameManageIntf.Event.Order.FieldName +
 				"\n      , " + GameManageIntf.Event.Code.FieldName + " as " + EventCode.FieldName +
 				"\n      , " + GameManageIntf.Event.Name.FieldName + " as " + EventName.FieldName +
-				"\n from " + ((TableIntf)GameManageIntf.Event).TableName +
+				"\n from " + GameManageIntf.Event.TableName +
 				"\n ) a " +
 				"\n order by a." + GameManageIntf.Event.Order.FieldName;
 			return str;
@@ -129,9 +129,9 @@ namespace Province.CYSAVEX.Schedule.Database
 				"      , c." + GameManageIntf.Event.Code.FieldName + " as " + EventCode.FieldName +
 				" from " + TableName + " a " +
 				"    , " + GameScheduleIntf.Schedule.TableName + " b " +
-				"    , " + ((TableIntf)GameManageIntf.Event).TableName + " c" +
+				"    , " + GameManageIntf.Event.TableName + " c" +
 				" where a." + ScheduleID.FieldName + " = b." + GameScheduleIntf.Schedule.ID.FieldName +
-				"   and a." + EventID.FieldName + " = c." + ((TableIntf)GameManageIntf.Event).ID.FieldName +
+				"   and a." + EventID.FieldName + " = c." + GameManageIntf.Event.ID.FieldName +
 				" order by b." + GameScheduleIntf.Schedule.Order.FieldName +
 				"        , c." + GameManageIntf.Event.Order.FieldName;
 		}
@@ -146,9 +146,9 @@ namespace Province.CYSAVEX.Schedule.Database
 				"      , c." + GameManageIntf.Event.Code.FieldName + " as " + EventCode.FieldName +
 				" from " + TableName + " a " +
 				"    , " + GameScheduleIntf.Schedule.TableName + " b " +
-				"    , " + ((TableIntf)GameManageIntf.Event).TableName + " c" +
+				"    , " + GameManageIntf.Event.TableName + " c" +
 				" where a." + ScheduleID.FieldName + " = b." + GameScheduleIntf.Schedule.ID.FieldName +
-				"   and a." + EventID.FieldName + " = c." + ((TableIntf)GameManageIntf.Event).ID.FieldName +
+				"   and a." + EventID.FieldName + " = c." + GameManageIntf.Event.ID.FieldName +
 				"   and b." + GameScheduleIntf.Schedule.GameID.FieldName + " = " + AGameID.ToString() +
 				" order by b." + GameScheduleIntf.Schedule.Order.FieldName +
 				"        , c." + GameManageIntf.Event.Order.FieldName;

@@ -71,10 +71,10 @@ namespace Province.CYSAVEX.Security.Database
       , c." + FoundationIntf.Sport.Code.FieldName + @" as " + SportCode.FieldName + @"
       , c." + FoundationIntf.Sport.Name.FieldName + @" as " + SportName.FieldName + @"
  from " + TableName + @" a 
-    , " + ((TableIntf)SecurityIntf.Operator).TableName + @" b 
-    , " + ((TableIntf)FoundationIntf.Sport).TableName + @" c 
- where a." + OperatorID.FieldName + @" = b." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + @"
-   and a." + SportID.FieldName + @" = c." + ((TableIntf)FoundationIntf.Sport).ID.FieldName + @"
+    , " + SecurityIntf.Operator.TableName + @" b 
+    , " + FoundationIntf.Sport.TableName + @" c 
+ where a." + OperatorID.FieldName + @" = b." + SecurityIntf.Operator.ID.FieldName + @"
+   and a." + SportID.FieldName + @" = c." + FoundationIntf.Sport.ID.FieldName + @"
  order by b." + SecurityIntf.Operator.Code.FieldName + @"
         , c." + FoundationIntf.Sport.Order.FieldName;
         }
@@ -92,8 +92,8 @@ namespace Province.CYSAVEX.Security.Database
       , b." + FoundationIntf.Sport.Code.FieldName + @" as " + SportCode.FieldName + @"
       , b." + FoundationIntf.Sport.Name.FieldName + @" as " + SportName.FieldName + @"
  from " + TableName + @" a 
-    , " + ((TableIntf)FoundationIntf.Sport).TableName + @" b 
- where a." + SportID.FieldName + @" = b." + ((TableIntf)FoundationIntf.Sport).ID.FieldName + @"
+    , " + FoundationIntf.Sport.TableName + @" b 
+ where a." + SportID.FieldName + @" = b." + FoundationIntf.Sport.ID.FieldName + @"
    and a." + OperatorID.FieldName + @" = " + AOperatorID + @"
  order by b." + FoundationIntf.Sport.Order.FieldName;
         }
@@ -108,20 +108,20 @@ namespace Province.CYSAVEX.Security.Database
             // operator has not been granted yet. An unknown operator id, or an organisation with
             // no sports, gives an empty list. Once every organisation sport has been granted, the
             // list is also empty.
-            return " select a." + ((TableIntf)FoundationIntf.Sport).ID.FieldName + @"
+            return " select a." + FoundationIntf.Sport.ID.FieldName + @"
       , a." + FoundationIntf.Sport.Order.FieldName + @"
       , a." + FoundationIntf.Sport.Code.FieldName + @"
       , a." + FoundationIntf.Sport.Name.FieldName + @"
- from " + ((TableIntf)FoundationIntf.Sport).TableName + @" a 
-    , " + ((TableIntf)SecurityIntf.Operator).TableName + @" b 
+ from " + FoundationIntf.Sport.TableName + @" a 
+    , " + SecurityIntf.Operator.TableName + @" b 
     , " + CYSAVEXSecurityIntf.OrgSport.TableName + @" c 
- where b." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + @" = " + AOperatorID + @"
+ where b." + SecurityIntf.Operator.ID.FieldName + @" = " + AOperatorID + @"
    and b." + SecurityIntf.Operator.OrgID.FieldName + @" = c." + CYSAVEXSecurityIntf.OrgSport.OrgID.FieldName + @"
-   and c." + CYSAVEXSecurityIntf.OrgSport.SportID.FieldName + @" = a." + ((TableIntf)FoundationIntf.Sport).ID.FieldName + @"
+   and c." + CYSAVEXSecurityIntf.OrgSport.SportID.FieldName + @" = a." + FoundationIntf.Sport.ID.FieldName + @"
    and not exists ( 
                     select x." + this.ID.FieldName + @"
                     from " + TableName + @" x 
-                    where x." + SportID.FieldName + @" = a." + ((TableIntf)FoundationIntf.Sport).ID.FieldName + @"
+                    where x." + SportID.FieldName + @" = a." + FoundationIntf.Sport.ID.FieldName + @"
                       and x." + OperatorID.FieldName + @" = " + AOperatorID + @"
                   ) 
  order by a." + FoundationIntf.Sport.Order.FieldName;
@@ -140,8 +140,8 @@ namespace Province.CYSAVEX.Security.Database
       , b." + FoundationIntf.Sport.Code.FieldName + @"
       , b." + FoundationIntf.Sport.Name.FieldName + @"
  from " + TableName + @" a 
-    , " + ((TableIntf)FoundationIntf.Sport).TableName + @" b 
- where a." + SportID.FieldName + @" = b." + ((TableIntf)FoundationIntf.Sport).ID.FieldName + @"
+    , " + FoundationIntf.Sport.TableName + @" b 
+ where a." + SportID.FieldName + @" = b." + FoundationIntf.Sport.ID.FieldName + @"
    and a." + OperatorID.FieldName + @" = " + AOperatorID + @"
    and a." + SportID.FieldName + @" = " + ASportID + @"
  order by b." + FoundationIntf.Sport.Order.FieldName;

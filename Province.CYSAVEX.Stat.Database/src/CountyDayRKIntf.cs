@@ -124,8 +124,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + MedalRank.FieldName + @"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + " = b." + ((TableIntf)SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + " = b." + SecurityIntf.District.ID.FieldName +
 "\n      and a." + ScheduleID.FieldName + " = " + AScheduleID + @"
  order by a." + GoldRank.FieldName + @"
         , a." + GoldOrder.FieldName;
@@ -148,8 +148,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + GoldRank.FieldName + @"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + " = b." + ((TableIntf)SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + " = b." + SecurityIntf.District.ID.FieldName +
 "\n      and a." + ScheduleID.FieldName + " = " + AScheduleID + @"
  order by a." + MedalRank.FieldName + @"
         , a." + MedalOrder.FieldName;
@@ -172,8 +172,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + GoldRank.FieldName + @"
        , a." + MedalRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + " = b." + ((TableIntf)SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + " = b." + SecurityIntf.District.ID.FieldName +
 "\n      and a." + ScheduleID.FieldName + " = " + AScheduleID + @"
  order by a." + ScoreRank.FieldName + @"
         , a." + ScoreOrder.FieldName;
@@ -199,56 +199,56 @@ namespace Province.CYSAVEX.Stat.Database
                     // other top-level district never appear. Rows are ordered by district code,
                     // not by any ranking.
                     return
-                        @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + " as " + CountyID.FieldName + @"
+                        @" select a." + SecurityIntf.District.ID.FieldName + " as " + CountyID.FieldName + @"
        , (select sum(x." + GameMedalIntf.CountyRanking.Gold.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyRanking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Gold.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Gold.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyBreaking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Gold.FieldName + @"2
        , (select sum(x." + GameMedalIntf.CountyRanking.Silver.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyRanking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Silver.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Silver.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyBreaking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Silver.FieldName + @"2
        , (select sum(x." + GameMedalIntf.CountyRanking.Bronze.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyRanking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Bronze.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Bronze.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyBreaking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Bronze.FieldName + @"2
        , (select sum(x." + GameMedalIntf.CountyRanking.Score.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyRanking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Score.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Score.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and to_number(to_char(x." + GameMedalIntf.CountyBreaking.Date.FieldName + @", 'yyyymmdd')) <=                 to_number(to_char(d." + GameScheduleIntf.Schedule.Date.FieldName + @",'yyyymmdd'))
           ) as " + Score.FieldName + @"2
- from " + ((TableIntf)SecurityIntf.District).TableName + @" a 
-        , " + ((TableIntf)SecurityIntf.District).TableName + @" b 
-        , " + ((TableIntf)SecurityIntf.District).TableName + @" c 
-        , " + ((TableIntf)GameScheduleIntf.Schedule).TableName + @" d 
- where a." + SecurityIntf.District.ParentID.FieldName + @" = b." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+ from " + SecurityIntf.District.TableName + @" a 
+        , " + SecurityIntf.District.TableName + @" b 
+        , " + SecurityIntf.District.TableName + @" c 
+        , " + GameScheduleIntf.Schedule.TableName + @" d 
+ where a." + SecurityIntf.District.ParentID.FieldName + @" = b." + SecurityIntf.District.ID.FieldName + @"
    and a." + SecurityIntf.District.Level.FieldName + @" = " + 3.ToString() + @"
-   and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+   and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + SecurityIntf.District.ID.FieldName + @"
    and c." + SecurityIntf.District.Flag.FieldName + @" = " + 1.ToString() + @"
-   and d." + ((TableIntf)GameScheduleIntf.Schedule).ID.FieldName + @" = " + AScheduleID + @"
+   and d." + GameScheduleIntf.Schedule.ID.FieldName + @" = " + AScheduleID + @"
  order by a." + SecurityIntf.District.Code.FieldName;
 
                 // Non-Oracle providers compare the stored date values directly, with no
@@ -259,56 +259,56 @@ namespace Province.CYSAVEX.Stat.Database
                     // Table d is matched only to the given schedule ID. If that schedule does not
                     // exist, the query returns no rows at all.
                     return
-                        @" select a." + ((TableIntf)SecurityIntf.District).ID.FieldName + " as " + CountyID.FieldName + @"
+                        @" select a." + SecurityIntf.District.ID.FieldName + " as " + CountyID.FieldName + @"
        , (select sum(x." + GameMedalIntf.CountyRanking.Gold.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyRanking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Gold.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Gold.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyBreaking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Gold.FieldName + @"2
        , (select sum(x." + GameMedalIntf.CountyRanking.Silver.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyRanking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Silver.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Silver.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyBreaking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Silver.FieldName + @"2
        , (select sum(x." + GameMedalIntf.CountyRanking.Bronze.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyRanking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Bronze.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Bronze.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyBreaking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Bronze.FieldName + @"2
        , (select sum(x." + GameMedalIntf.CountyRanking.Score.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + GameMedalIntf.CountyRanking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyRanking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Score.FieldName + @"1
        , (select sum(x." + GameMedalIntf.CountyBreaking.Score.FieldName + @") 
-          from " + ((TableIntf)GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+          from " + GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + GameMedalIntf.CountyBreaking.CountyID.FieldName + @" =  a." + SecurityIntf.District.ID.FieldName + @"
             and x." + GameMedalIntf.CountyBreaking.Date.FieldName + @" <=                 d." + GameScheduleIntf.Schedule.Date.FieldName + @"
           ) as " + Score.FieldName + @"2
- from " + ((TableIntf)SecurityIntf.District).TableName + @" a 
-        , " + ((TableIntf)SecurityIntf.District).TableName + @" b 
-        , " + ((TableIntf)SecurityIntf.District).TableName + @" c 
-        , " + ((TableIntf)GameScheduleIntf.Schedule).TableName + @" d 
- where a." + SecurityIntf.District.ParentID.FieldName + @" = b." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+ from " + SecurityIntf.District.TableName + @" a 
+        , " + SecurityIntf.District.TableName + @" b 
+        , " + SecurityIntf.District.TableName + @" c 
+        , " + GameScheduleIntf.Schedule.TableName + @" d 
+ where a." + SecurityIntf.District.ParentID.FieldName + @" = b." + SecurityIntf.District.ID.FieldName + @"
    and a." + SecurityIntf.District.Level.FieldName + @" = " + 3.ToString() + @"
-   and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + ((TableIntf)SecurityIntf.District).ID.FieldName + @"
+   and b." + SecurityIntf.District.ParentID.FieldName + @" = c." + SecurityIntf.District.ID.FieldName + @"
    and c." + SecurityIntf.District.Flag.FieldName + @" = " + 1.ToString() + @"
-   and d." + ((TableIntf)GameScheduleIntf.Schedule).ID.FieldName + @" = " + AScheduleID + @"
+   and d." + GameScheduleIntf.Schedule.ID.FieldName + @" = " + AScheduleID + @"
  order by a." + SecurityIntf.District.Code.FieldName;
 
             }

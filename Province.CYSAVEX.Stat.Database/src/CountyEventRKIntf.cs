@@ -109,8 +109,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a."+this.Score.FieldName+@"
        , a."+this.MedalRank.FieldName+@"
        , a."+this.ScoreRank.FieldName+@"
- from      "+this.TableName+" a          , "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" b 
- where   a."+this.CountyID.FieldName+@" = b."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
+ from      "+this.TableName+" a          , "+Synelix.Database.SecurityIntf.District.TableName+@" b 
+ where   a."+this.CountyID.FieldName+@" = b."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
       and a."+this.EventID.FieldName+" = "+AEventID.ToString()+@"
  order by a."+this.GoldRank.FieldName+@"
         , a."+this.GoldOrder.FieldName;
@@ -130,8 +130,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a."+this.Score.FieldName+@"
        , a."+this.GoldRank.FieldName+@"
        , a."+this.ScoreRank.FieldName+@"
- from      "+this.TableName+" a          , "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" b 
- where   a."+this.CountyID.FieldName+@" = b."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
+ from      "+this.TableName+" a          , "+Synelix.Database.SecurityIntf.District.TableName+@" b 
+ where   a."+this.CountyID.FieldName+@" = b."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
       and a."+this.EventID.FieldName+" = "+AEventID.ToString()+@"
  order by a."+this.MedalRank.FieldName+@"
         , a."+this.MedalOrder.FieldName;
@@ -150,8 +150,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a."+this.Score.FieldName+@"
        , a."+this.GoldRank.FieldName+@"
        , a."+this.MedalRank.FieldName+@"
- from      "+this.TableName+" a          , "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" b 
- where   a."+this.CountyID.FieldName+@" = b."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
+ from      "+this.TableName+" a          , "+Synelix.Database.SecurityIntf.District.TableName+@" b 
+ where   a."+this.CountyID.FieldName+@" = b."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
       and a."+this.EventID.FieldName+" = "+AEventID.ToString()+@"
  order by a."+this.ScoreRank.FieldName+@"
         , a."+this.ScoreOrder.FieldName;
@@ -168,85 +168,85 @@ namespace Province.CYSAVEX.Stat.Database
 			// Each tally is summed twice, from CountyRanking (suffix 1) and from CountyBreaking
 			// (suffix 2), so the caller must add the pair to get the figure. Example: Gold1 = 3
 			// and Gold2 = 1 give 4 golds.
-			return @" select a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+" as "+this.CountyID.FieldName+@"
+			return @" select a."+Synelix.Database.SecurityIntf.District.ID.FieldName+" as "+this.CountyID.FieldName+@"
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Gold.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+" = "+AEventID.ToString()+@"
           ) as "+this.Gold.FieldName+@"1
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Gold.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+@" = "+AEventID.ToString()+@"
           ) as "+this.Gold.FieldName+@"2
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Silver.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+" = "+AEventID.ToString()+@"
           ) as "+this.Silver.FieldName+@"1
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Silver.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+@" = "+AEventID.ToString()+@"
           ) as "+this.Silver.FieldName+@"2
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Bronze.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+" = "+AEventID.ToString()+@"
           ) as "+this.Bronze.FieldName+@"1
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Bronze.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+@" = "+AEventID.ToString()+@"
           ) as "+this.Bronze.FieldName+@"2
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Score.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName+" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName+" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+" = "+AEventID.ToString()+@"
           ) as "+this.Score.FieldName+@"1
        , (select sum(x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Score.FieldName+@") 
-          from "+((Synelix.Database.TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName+@" x 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName+@" x1 
-             , "+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName+@" x2 
-          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
-            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName+@"
-            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+((Synelix.Database.TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName+@"
+          from "+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName+@" x 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName+@" x1 
+             , "+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName+@" x2 
+          where x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName+@" =  a."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
+            and x."+Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName+@" = x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName+@"
+            and x1."+Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName+@" = x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName+@"
             and x2."+Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName+" = "+AEventID.ToString()+@"
           ) as "+this.Score.FieldName+@"2
- from "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" a 
-        , "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" b 
-        , "+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).TableName+@" c 
- where a."+Synelix.Database.SecurityIntf.District.ParentID.FieldName+" = b."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
+ from "+Synelix.Database.SecurityIntf.District.TableName+@" a 
+        , "+Synelix.Database.SecurityIntf.District.TableName+@" b 
+        , "+Synelix.Database.SecurityIntf.District.TableName+@" c 
+ where a."+Synelix.Database.SecurityIntf.District.ParentID.FieldName+" = b."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
    and a."+Synelix.Database.SecurityIntf.District.Level.FieldName+" = "+((int)Synelix.Database.DistrictLevel.DataType.County).ToString()+@"
-   and b."+Synelix.Database.SecurityIntf.District.ParentID.FieldName+" = c."+((Synelix.Database.TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName+@"
+   and b."+Synelix.Database.SecurityIntf.District.ParentID.FieldName+" = c."+Synelix.Database.SecurityIntf.District.ID.FieldName+@"
    and c."+Synelix.Database.SecurityIntf.District.Flag.FieldName+" = "+((int)Synelix.Database.DistrictFlag.DataType.Local).ToString()+@"
  order by a."+Synelix.Database.SecurityIntf.District.Code.FieldName;
 		}

@@ -361,8 +361,8 @@ namespace Province.CYSAVEX.Stat.Database {
                    @"
        , a." + ScoreRank.FieldName +
                    @"
- from      " + TableName + @" a          , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + @" = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + @" = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
                    @"
  order by a." + GoldRank.FieldName +
                    @"
@@ -399,8 +399,8 @@ namespace Province.CYSAVEX.Stat.Database {
                    @"
        , a." + ScoreRank.FieldName +
                    @"
- from      " + TableName + @" a          , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + @" = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + @" = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
                    @"
      and a." + GameID.FieldName + " = " + AGameID +
                    @"
@@ -439,8 +439,8 @@ namespace Province.CYSAVEX.Stat.Database {
                    @"
        , a." + ScoreRank.FieldName +
                    @"
- from      " + TableName + @" a          , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + @" = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + @" = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
                    @"
  order by a." + MedalRank.FieldName +
                    @"
@@ -475,8 +475,8 @@ namespace Province.CYSAVEX.Stat.Database {
                    @"
        , a." + ScoreRank.FieldName +
                    @"
- from      " + TableName + @" a          , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + @" = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + @" = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
                    @"
      and a." + GameID.FieldName + " = " + AGameID +
                    @"
@@ -514,8 +514,8 @@ namespace Province.CYSAVEX.Stat.Database {
                    @"
        , a." + MedalRank.FieldName +
                    @"
- from      " + TableName + @" a          , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + @" = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + @" = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
                    @"
  order by a." + ScoreRank.FieldName +
                    @"
@@ -550,8 +550,8 @@ namespace Province.CYSAVEX.Stat.Database {
                    @"
        , a." + MedalRank.FieldName +
                    @"
- from      " + TableName + @" a          , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
- where   a." + CountyID.FieldName + @" = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from      " + TableName + @" a          , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+ where   a." + CountyID.FieldName + @" = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
                    @"
      and a." + GameID.FieldName + " = " + AGameID +
                    @"
@@ -573,112 +573,112 @@ namespace Province.CYSAVEX.Stat.Database {
             // readers of these columns must handle NULL. The column aliases are the field names
             // with a digit appended, so renaming Gold, Silver, Bronze or Score changes every alias
             // that readers look up.
-            return @" select a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName + " as " + CountyID.FieldName +
+            return @" select a." + Synelix.Database.SecurityIntf.District.ID.FieldName + " as " + CountyID.FieldName +
 @"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Gold.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Gold.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Gold.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Gold.FieldName + @"4
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Silver.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Silver.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Silver.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Silver.FieldName + @"4
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Bronze.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Bronze.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Bronze.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Bronze.FieldName + @"4
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Score.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Score.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Score.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
           ) as " + Score.FieldName + @"4
- from " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" a 
-        , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
-        , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" c 
- where a." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from " + Synelix.Database.SecurityIntf.District.TableName + @" a 
+        , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+        , " + Synelix.Database.SecurityIntf.District.TableName + @" c 
+ where a." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
    and a." + Synelix.Database.SecurityIntf.District.Level.FieldName + " = " + (int)Synelix.Database.DistrictLevel.DataType.County +
 @"
-   and b." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+   and b." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = c." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
    and c." + Synelix.Database.SecurityIntf.District.Flag.FieldName + " = " + (int)Synelix.Database.DistrictFlag.DataType.Local +
 @"
@@ -695,208 +695,208 @@ namespace Province.CYSAVEX.Stat.Database {
             // sum rather than counted under another edition. A county with nothing in the edition
             // still gets a row, with NULL sums. AGameID is an int, so the text pasted into the SQL
             // is always a plain number.
-            return @" select a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName + " as " + CountyID.FieldName +
+            return @" select a." + Synelix.Database.SecurityIntf.District.ID.FieldName + " as " + CountyID.FieldName +
 @"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Gold.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Gold.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Gold.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Gold.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Gold.FieldName + @"4
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Silver.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Silver.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Silver.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Silver.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Silver.FieldName + @"4
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Bronze.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Bronze.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Bronze.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Bronze.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Bronze.FieldName + @"4
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyRanking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Score.FieldName + @"1
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking).TableName + @" x 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).TableName + @" x1 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).TableName + @" x2 
-             , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" x3 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.TableName + @" x 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.TableName + @" x1 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.TableName + @" x2 
+             , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" x3 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
-            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem).ID.FieldName +
+            and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBreaking.EventItemID.FieldName + " = x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.ID.FieldName +
 @"
-            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup).ID.FieldName +
+            and x1." + Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.AgeGroupID.FieldName + " = x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.ID.FieldName +
 @"
-            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
+            and x2." + Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.EventID.FieldName + " = x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
 @"
             and x3." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GameID.FieldName + " = " + AGameID +
 @"
           ) as " + Score.FieldName + @"2
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyGame.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Score.FieldName + @"3
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.Score.FieldName +
 @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.CountyID.FieldName + " =  a." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
             and x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.CountyBefore.GameID.FieldName + " = "+ AGameID+@"
           ) as " + Score.FieldName + @"4
- from " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" a 
-        , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" b 
-        , " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" c 
- where a." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = b." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+ from " + Synelix.Database.SecurityIntf.District.TableName + @" a 
+        , " + Synelix.Database.SecurityIntf.District.TableName + @" b 
+        , " + Synelix.Database.SecurityIntf.District.TableName + @" c 
+ where a." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = b." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
    and a." + Synelix.Database.SecurityIntf.District.Level.FieldName + " = " + (int)Synelix.Database.DistrictLevel.DataType.County +
 @"
-   and b." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName +
+   and b." + Synelix.Database.SecurityIntf.District.ParentID.FieldName + " = c." + Synelix.Database.SecurityIntf.District.ID.FieldName +
 @"
    and c." + Synelix.Database.SecurityIntf.District.Flag.FieldName + " = " + (int)Synelix.Database.DistrictFlag.DataType.Local +
 @"

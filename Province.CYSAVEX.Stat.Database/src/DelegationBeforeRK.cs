@@ -172,8 +172,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + MedalRank.FieldName +
 						@"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + @" = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+ from      " + TableName + @" a          , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + @" = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
  order by a." + GoldRank.FieldName +
 						@"
@@ -207,8 +207,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + MedalRank.FieldName +
 						@"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + @" = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+ from      " + TableName + @" a          , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + @" = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
      and b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GameID.FieldName + @" = " + AGameID +
 						@"
@@ -244,8 +244,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + GoldRank.FieldName +
 						@"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + @" = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+ from      " + TableName + @" a          , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + @" = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
  order by a." + MedalRank.FieldName +
 						@"
@@ -277,8 +277,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + GoldRank.FieldName +
 						@"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + @" = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+ from      " + TableName + @" a          , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + @" = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
      and b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GameID.FieldName + @" = " + AGameID +
 						@"
@@ -313,8 +313,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + GoldRank.FieldName +
 						@"
        , a." + MedalRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + @" = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+ from      " + TableName + @" a          , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + @" = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
  order by a." + ScoreRank.FieldName +
 						@"
@@ -346,8 +346,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + GoldRank.FieldName +
 						@"
        , a." + MedalRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + @" = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+ from      " + TableName + @" a          , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + @" = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
      and b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GameID.FieldName + @" = " + AGameID +
 						@"
@@ -365,33 +365,33 @@ namespace Province.CYSAVEX.Stat.Database
 			// including those with no pre-games medal rows. For such a delegation each correlated
 			// sum runs over no rows and returns NULL, not 0. Rows follow the delegation's own
 			// order column, not any rank.
-			return @" select a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName + @" as " + DelegationID.FieldName +
+			return @" select a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @" as " + DelegationID.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Gold.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Gold.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Silver.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Silver.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Bronze.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Bronze.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Score.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Score.FieldName +
 						@"
- from " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" a 
+ from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" a 
  order by a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.Order.FieldName +
 						"";
 		}
@@ -404,33 +404,33 @@ namespace Province.CYSAVEX.Stat.Database
 			// The same background totals, but only for delegations whose game ID equals AGameID.
 			// The sums themselves are not filtered by edition; they cover all of the delegation's
 			// pre-games rows.
-			return @" select a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName + @" as " + DelegationID.FieldName +
+			return @" select a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @" as " + DelegationID.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Gold.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Gold.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Silver.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Silver.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Bronze.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Bronze.FieldName +
 						@"
        , (select sum(x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.Score.FieldName + @") 
-          from " + ((TableIntf)Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore).TableName + @" x 
-          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+          from " + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.TableName + @" x 
+          where x." + Province.CYSAVEX.Medal.Database.GameMedalIntf.DelegationBefore.DelegationID.FieldName + @" =  a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
 						@"
           ) as " + Score.FieldName +
 						@"
- from " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" a 
+ from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" a 
  where a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GameID.FieldName + @" = " + AGameID +
 						@"
  order by a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.Order.FieldName +

@@ -202,8 +202,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + MedalRank.FieldName + @"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+ from      " + TableName + @" a          , " + GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName + @"
  order by a." + GoldRank.FieldName + @"
         , a." + GoldOrder.FieldName;
         }
@@ -225,8 +225,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + MedalRank.FieldName + @"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+ from      " + TableName + @" a          , " + GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName + @"
      and b." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID + @"
  order by a." + GoldRank.FieldName + @"
         , a." + GoldOrder.FieldName;
@@ -250,8 +250,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + GoldRank.FieldName + @"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+ from      " + TableName + @" a          , " + GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName + @"
  order by a." + MedalRank.FieldName + @"
         , a." + MedalOrder.FieldName;
         }
@@ -272,8 +272,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + GoldRank.FieldName + @"
        , a." + ScoreRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+ from      " + TableName + @" a          , " + GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName + @"
      and b." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID + @"
  order by a." + MedalRank.FieldName + @"
         , a." + MedalOrder.FieldName;
@@ -296,8 +296,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + GoldRank.FieldName + @"
        , a." + MedalRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+ from      " + TableName + @" a          , " + GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName + @"
  order by a." + ScoreRank.FieldName + @"
         , a." + ScoreOrder.FieldName;
         }
@@ -318,8 +318,8 @@ namespace Province.CYSAVEX.Stat.Database
        , a." + Score.FieldName + @"
        , a." + GoldRank.FieldName + @"
        , a." + MedalRank.FieldName + @"
- from      " + TableName + @" a          , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" b 
- where   a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+ from      " + TableName + @" a          , " + GameManageIntf.Delegation.TableName + @" b 
+ where   a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName + @"
      and b." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID + @"
  order by a." + ScoreRank.FieldName + @"
         , a." + ScoreOrder.FieldName;
@@ -337,80 +337,80 @@ namespace Province.CYSAVEX.Stat.Database
         {
             // The delegation ID is renamed to F_DelegationID so the result lines up with this
             // table's key column.
-            String SQL = @" select a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @" as " + DelegationID.FieldName + @"
+            String SQL = @" select a." + GameManageIntf.Delegation.ID.FieldName + @" as " + DelegationID.FieldName + @"
        , (select sum(x." + GameMedalIntf.DelegationRanking.Gold.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Gold.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Gold.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Gold.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Gold.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Gold.FieldName + @"3
        , (select sum(x." + GameMedalIntf.DelegationRanking.Silver.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Silver.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Silver.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Silver.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Silver.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Silver.FieldName + @"3
        , (select sum(x." + GameMedalIntf.DelegationRanking.Bronze.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Bronze.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Bronze.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Bronze.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Bronze.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Bronze.FieldName + @"3
        , (select sum(x." + GameMedalIntf.DelegationRanking.Score.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Score.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Score.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Score.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Score.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Score.FieldName + @"3
- from " + ((TableIntf)GameManageIntf.Delegation).TableName + @" a 
+ from " + GameManageIntf.Delegation.TableName + @" a 
  order by a." + GameManageIntf.Delegation.Order.FieldName;
             // Rows come back in the delegation table's own Order column, not in any rank order,
             // because no rank has been worked out at this stage.
@@ -424,80 +424,80 @@ namespace Province.CYSAVEX.Stat.Database
         /// </summary>
         public string GetCommandText_ByStat(Int32 AGameID)
         {
-            String SQL = @" select a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @" as " + DelegationID.FieldName + @"
+            String SQL = @" select a." + GameManageIntf.Delegation.ID.FieldName + @" as " + DelegationID.FieldName + @"
        , (select sum(x." + GameMedalIntf.DelegationRanking.Gold.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Gold.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Gold.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Gold.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Gold.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Gold.FieldName + @"3
        , (select sum(x." + GameMedalIntf.DelegationRanking.Silver.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Silver.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Silver.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Silver.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Silver.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Silver.FieldName + @"3
        , (select sum(x." + GameMedalIntf.DelegationRanking.Bronze.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Bronze.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Bronze.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Bronze.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Bronze.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Bronze.FieldName + @"3
        , (select sum(x." + GameMedalIntf.DelegationRanking.Score.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationRanking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationRanking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationRanking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Score.FieldName + @"1
        , (select sum(x." + GameMedalIntf.DelegationBreaking.Score.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationBreaking).TableName
+            + ") \n          from " + GameMedalIntf.DelegationBreaking.TableName
             + " x \n          where x." + GameMedalIntf.DelegationBreaking.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Score.FieldName + @"2
        , (select sum(x." + GameMedalIntf.DelegationGame.Score.FieldName
-            + ") \n          from " + ((TableIntf)GameMedalIntf.DelegationGame).TableName
+            + ") \n          from " + GameMedalIntf.DelegationGame.TableName
             + " x \n          where x." + GameMedalIntf.DelegationGame.DelegationID.FieldName
-            + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+            + " =  a." + GameManageIntf.Delegation.ID.FieldName
             + @"
           ) as " + Score.FieldName + @"3
- from " + ((TableIntf)GameManageIntf.Delegation).TableName + @" a 
+ from " + GameManageIntf.Delegation.TableName + @" a 
  where a." + GameManageIntf.Delegation.GameID.FieldName + @" = " + AGameID + @"
  order by a." + GameManageIntf.Delegation.Order.FieldName;
             // As in the overload for all games, the result is ordered by delegation order.

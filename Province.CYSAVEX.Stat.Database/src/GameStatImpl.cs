@@ -30,7 +30,7 @@ namespace Province.CYSAVEX.Stat.Database
             DataTable LDataTable = ((WDOleDbConnection)Sender).GetData(GameScheduleIntf.Schedule.GetCommandText_ByDate(GlobalDatabase.LocalParams.ProviderType, LDate));
             for (int i = 0; i < LDataTable.Rows.Count; i++)
             {
-                int LScheduleID = Convert.ToInt32(LDataTable.Rows[i][((TableIntf)GameScheduleIntf.Schedule).ID.FieldName].ToString());
+                int LScheduleID = Convert.ToInt32(LDataTable.Rows[i][GameScheduleIntf.Schedule.ID.FieldName].ToString());
                 // Each schedule is rebuilt independently. An exception part way through leaves the
                 // earlier schedules already rewritten.
                 DoCountyDayRK_CalcByScheduleID((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, LScheduleID);
@@ -816,7 +816,7 @@ namespace Province.CYSAVEX.Stat.Database
             DataTable LDataTable = ((WDOleDbConnection)Sender).GetData(GameScheduleIntf.Schedule.GetCommandText_ByDate(GlobalDatabase.LocalParams.ProviderType, LDate));
             for (int i = 0; i < LDataTable.Rows.Count; i++)
             {
-                int LScheduleID = Convert.ToInt32(LDataTable.Rows[i][((TableIntf)GameScheduleIntf.Schedule).ID.FieldName].ToString());
+                int LScheduleID = Convert.ToInt32(LDataTable.Rows[i][GameScheduleIntf.Schedule.ID.FieldName].ToString());
                 // Each schedule is processed on its own. A failure stops the loop and leaves the
                 // schedules already processed rewritten.
                 DoDelegationDayRK_Calc((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, LScheduleID);
@@ -1013,7 +1013,7 @@ namespace Province.CYSAVEX.Stat.Database
             // removed.
             for (int i = 0; i < LDataTable.Rows.Count; i++)
             {
-                int LDelegationID = Convert.ToInt32(LDataTable.Rows[i][((TableIntf)GameManageIntf.Delegation).ID.FieldName].ToString());
+                int LDelegationID = Convert.ToInt32(LDataTable.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString());
                 CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.DelegationGameRK,
                     new string[] { GameStatIntf.DelegationGameRK.DelegationID.FieldName }, new object[] { LDelegationID }, false);
             }
@@ -1421,7 +1421,7 @@ namespace Province.CYSAVEX.Stat.Database
 
             for (int i = 0; i < LDataTable.Rows.Count; i++)
             {
-                int LDelegationID = Convert.ToInt32(LDataTable.Rows[i][((TableIntf)GameManageIntf.Delegation).ID.FieldName].ToString());
+                int LDelegationID = Convert.ToInt32(LDataTable.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString());
                 CommonImpl.Delete((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, GameStatIntf.DelegationBeforeRK,
                     new string[] { GameStatIntf.DelegationBeforeRK.DelegationID.FieldName }, new object[] { LDelegationID }, false);
             }

@@ -1239,9 +1239,9 @@ namespace Province.CYSAVEX.YearStat.Database
     /// </summary>
     private static object GetYearOrgID(WDOleDbConnection Connection, int AYearStatID, int ADelegationID)
     {
-      object AOrgID = Connection.GetFieldValue(((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName,
+      object AOrgID = Connection.GetFieldValue(Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName,
                                                Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.OrgID.FieldName,
-                                               ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName,
+                                               Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName,
                                                ADelegationID);
       // The lookup matches both the year statistic ID and the organisation ID, so the same
       // organisation in another year's statistic is never picked.

@@ -373,8 +373,8 @@ namespace Province.CYSAVEX.YearStat.Database
                 "\n       ," + "a." + Order.FieldName +
                 "\n       ," + "a." + OrgID.FieldName +
                 "\n       ," + "b." + Synelix.Database.SecurityIntf.Org.ShortName.FieldName + " as " + Name.FieldName +
-                "\n from " + TableName + " a," + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " b " +
-                "\n where a." + OrgID.FieldName + "=b." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                "\n from " + TableName + " a," + Synelix.Database.SecurityIntf.Org.TableName + " b " +
+                "\n where a." + OrgID.FieldName + "=b." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                 "\n   and a." + YearStatID.FieldName + "=" + AYearStatID.ToString() +
                 "\n order by a." + Order.FieldName;
         }
@@ -521,9 +521,9 @@ namespace Province.CYSAVEX.YearStat.Database
                 "\n       , a." + Description.FieldName +
                 "\n from     " + TableName + " a " +
                 "\n        , " + GameYearStatIntf.YearOrg.TableName + " b " +
-                "\n        , " + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " c " +
+                "\n        , " + Synelix.Database.SecurityIntf.Org.TableName + " c " +
                 "\n where a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName +
-                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                 "\n order by a." + Order.FieldName;
             // The string returned is plain SQL text for the caller to run.
             return ret;
@@ -546,10 +546,10 @@ namespace Province.CYSAVEX.YearStat.Database
                 "\n       , a." + Description.FieldName +
                 "\n from      " + TableName + " a " +
                 "\n         , " + GameYearStatIntf.YearOrg.TableName + " b " +
-                "\n         , " + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " c " +
+                "\n         , " + Synelix.Database.SecurityIntf.Org.TableName + " c " +
                 "\n where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName +
                 "\n     and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + " = " + AYearStatID.ToString() +
-                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                 "\n order by a." + Order.FieldName;
         }
 
@@ -732,9 +732,9 @@ namespace Province.CYSAVEX.YearStat.Database
                 "\n       , a." + Description.FieldName +
                 "\n from      " + TableName + " a          , " +
                 GameYearStatIntf.YearOrg.TableName + " b " +
-                "\n         , " + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " c " +
+                "\n         , " + Synelix.Database.SecurityIntf.Org.TableName + " c " +
                 "\n where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName +
-                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                 "\n order by a." + Order.FieldName;
         }
 
@@ -755,10 +755,10 @@ namespace Province.CYSAVEX.YearStat.Database
                 "\n       , a." + Description.FieldName +
                 "\n from      " + TableName + " a          , " +
                 GameYearStatIntf.YearOrg.TableName + " b " +
-                "\n         , " + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " c " +
+                "\n         , " + Synelix.Database.SecurityIntf.Org.TableName + " c " +
                 "\n where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName +
                 "\n     and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + " = " + AYearStatID.ToString() +
-                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                "\n     and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                 "\n order by a." + Order.FieldName;
         }
 

@@ -190,10 +190,10 @@ namespace Province.CYSAVEX.YearStat.Database
                    "\n       , a." + MedalRank.FieldName +
                    "\n       , a." + ScoreRank.FieldName +
                    "\n from      " + this.TableName + " a          , " + GameYearStatIntf.YearOrg.TableName + " b " +
-                   "\n         , " + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " c " +
+                   "\n         , " + Synelix.Database.SecurityIntf.Org.TableName + " c " +
                    "\n where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName +
                    "\n      and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + "=" + AYearStatID +
-                   "\n      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                   "\n      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                    "\n order by a." + GoldRank.FieldName +
                    "\n        , a." + GoldOrder.FieldName;
         }
@@ -212,10 +212,10 @@ namespace Province.CYSAVEX.YearStat.Database
                    "\n       , a." + GoldRank.FieldName +
                    "\n       , a." + ScoreRank.FieldName +
                    "\n from      " + this.TableName + " a          , " + GameYearStatIntf.YearOrg.TableName + " b " +
-                   "\n         , " + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " c " +
+                   "\n         , " + Synelix.Database.SecurityIntf.Org.TableName + " c " +
                    "\n where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName +
                    "\n      and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + "=" + AYearStatID +
-                   "\n      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                   "\n      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                    "\n order by a." + MedalRank.FieldName +
                    "\n        , a." + MedalOrder.FieldName;
         }
@@ -234,10 +234,10 @@ namespace Province.CYSAVEX.YearStat.Database
                    "\n       , a." + GoldRank.FieldName +
                    "\n       , a." + MedalRank.FieldName +
                    "\n from      " + this.TableName + " a          , " + GameYearStatIntf.YearOrg.TableName + " b " +
-                   "\n         , " + ((TableIntf)Synelix.Database.SecurityIntf.Org).TableName + " c " +
+                   "\n         , " + Synelix.Database.SecurityIntf.Org.TableName + " c " +
                    "\n where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName +
                    "\n      and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + "=" + AYearStatID +
-                   "\n      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)Synelix.Database.SecurityIntf.Org).ID.FieldName +
+                   "\n      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + Synelix.Database.SecurityIntf.Org.ID.FieldName +
                    "\n order by a." + ScoreRank.FieldName +
                    "\n        , a." + ScoreOrder.FieldName;
         }
@@ -269,19 +269,19 @@ namespace Province.CYSAVEX.YearStat.Database
             return " select a." + GameYearStatIntf.YearOrg.ID.FieldName + " as " + YearOrgID.FieldName + "" +
                    "\n       , (select sum(x." + GameYearStatIntf.YearByBefore.Gold.FieldName + ") " +
                    "\n          from " + GameYearStatIntf.YearByBefore.TableName + " x " +
-                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName +
+                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + GameManageIntf.Delegation.ID.FieldName +
                    "\n          ) as " + Gold.FieldName + "" +
             "\n       , (select sum(x." + GameYearStatIntf.YearByBefore.Silver.FieldName + ") " +
                    "\n          from " + GameYearStatIntf.YearByBefore.TableName + " x " +
-                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName +
+                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + GameManageIntf.Delegation.ID.FieldName +
                    "\n          ) as " + Silver.FieldName +
                    "\n       , (select sum(x." + GameYearStatIntf.YearByBefore.Bronze.FieldName + ") " +
                    "\n          from " + GameYearStatIntf.YearByBefore.TableName + " x " +
-                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName +
+                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + GameManageIntf.Delegation.ID.FieldName +
                    "\n          ) as " + Bronze.FieldName +
             "\n       , (select sum(x." + GameYearStatIntf.YearByBefore.Score.FieldName + ") " +
                    "\n          from " + GameYearStatIntf.YearByBefore.TableName + " x " +
-                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName +
+                   "\n          where x." + GameYearStatIntf.YearByBefore.YearOrgID.FieldName + " =  a." + GameManageIntf.Delegation.ID.FieldName +
                    "\n          ) as " + Score.FieldName +
                    "\n from " + GameYearStatIntf.YearOrg.TableName + " a " +
                    "\n where a." + GameYearStatIntf.YearOrg.YearStatID.FieldName + " = " + AYearStatID +

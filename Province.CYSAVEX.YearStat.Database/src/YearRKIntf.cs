@@ -125,10 +125,10 @@ namespace Province.CYSAVEX.YearStat.Database
                 "       , a." + MedalRank.FieldName + "\n" +
                 "       , a." + ScoreRank.FieldName + "\n" +
                 " from      " + TableName + " a          , " + GameYearStatIntf.YearOrg.TableName + " b \n" +
-                "         , " + ((TableIntf)SecurityIntf.Org).TableName + " c \n" +
+                "         , " + SecurityIntf.Org.TableName + " c \n" +
                 " where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName + "\n" +
                 "      and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + "=" + AYearStatID + "\n" +
-                "      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)SecurityIntf.Org).ID.FieldName + "\n" +
+                "      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + SecurityIntf.Org.ID.FieldName + "\n" +
                 " order by a." + GoldRank.FieldName + "\n" +
                 "        , a." + GoldOrder.FieldName;
         }
@@ -151,10 +151,10 @@ namespace Province.CYSAVEX.YearStat.Database
                 "       , a." + GoldRank.FieldName + "\n" +
                 "       , a." + ScoreRank.FieldName + "\n" +
                 " from      " + TableName + " a          , " + GameYearStatIntf.YearOrg.TableName + " b \n" +
-                "         , " + ((TableIntf)SecurityIntf.Org).TableName + " c \n" +
+                "         , " + SecurityIntf.Org.TableName + " c \n" +
                 " where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName + "\n" +
                 "      and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + "=" + AYearStatID + "\n" +
-                "      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)SecurityIntf.Org).ID.FieldName + "\n" +
+                "      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + SecurityIntf.Org.ID.FieldName + "\n" +
                 " order by a." + MedalRank.FieldName + "\n" +
                 "        , a." + MedalOrder.FieldName;
         }
@@ -177,10 +177,10 @@ namespace Province.CYSAVEX.YearStat.Database
                 "       , a." + GoldRank.FieldName + "\n" +
                 "       , a." + MedalRank.FieldName + "\n" +
                 " from      " + TableName + " a          , " + GameYearStatIntf.YearOrg.TableName + " b \n" +
-                "         , " + ((TableIntf)SecurityIntf.Org).TableName + " c \n" +
+                "         , " + SecurityIntf.Org.TableName + " c \n" +
                 " where   a." + YearOrgID.FieldName + " = b." + GameYearStatIntf.YearOrg.ID.FieldName + "\n" +
                 "      and b." + GameYearStatIntf.YearOrg.YearStatID.FieldName + "=" + AYearStatID + "\n" +
-                "      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + ((TableIntf)SecurityIntf.Org).ID.FieldName + "\n" +
+                "      and b." + GameYearStatIntf.YearOrg.OrgID.FieldName + " = c." + SecurityIntf.Org.ID.FieldName + "\n" +
                 " order by a." + ScoreRank.FieldName + "\n" +
                 "        , a." + ScoreOrder.FieldName;
         }

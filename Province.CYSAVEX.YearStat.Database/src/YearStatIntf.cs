@@ -66,9 +66,9 @@ namespace Province.CYSAVEX.YearStat.Database
                 "       , a." + YearID.FieldName + "\n" +
                 "       , b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Year.Year.FieldName + "\n" +
                 " from " + TableName + " a \n" +
-                "    , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Year).TableName + " b \n" +
+                "    , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Year.TableName + " b \n" +
                 " where a." + YearID.FieldName + " = b." +
-                ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Year).ID.FieldName + "\n" +
+                Province.CYSAVEX.GameManage.Database.GameManageIntf.Year.ID.FieldName + "\n" +
                 " order by a." + Order.FieldName;
         }
 

@@ -139,7 +139,7 @@ namespace Province.CYSAVEX.Gather.Database
         private static void Check_GameScheduleItemProtect(WDOleDbConnection Connection, int AScheduleItemID)
         {
             int _ScheduleItemProtect = GameScheduleIntf.ScheduleItem.GetProtectByID(Connection, AScheduleItemID);
-            if (_ScheduleItemProtect == 1)
+            if (_ScheduleItemProtect == (int)ProtectState.DataType.Protect)
             {
                 throw new Exception("当前详细日程的数据处于保护状态!");
             }
@@ -192,7 +192,7 @@ namespace Province.CYSAVEX.Gather.Database
             {
                 object[] _Member = (object[])AMemberList[_Idx];
                 int _Gender = System.Convert.ToInt32(_Member[4].ToString());
-                if (_Gender == 1)
+                if (_Gender == (int)GenderType.DataType.男)
                 {
                     _MaleCount = _MaleCount + 1;
                 }

@@ -181,7 +181,7 @@ namespace Province.CYSAVEX.Medal.Database
    and a." + this.CountyID.FieldName + @" = e." + SecurityIntf.District.ID.FieldName + @"
    and e." + SecurityIntf.District.ParentID.FieldName + @" = e1." + SecurityIntf.District.ID.FieldName + @"
    and e1." + SecurityIntf.District.ParentID.FieldName + @" = e2." + SecurityIntf.District.ID.FieldName + @"
-   and e2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
+   and e2." + SecurityIntf.District.Flag.FieldName + @" = " + (int)DistrictFlag.DataType.Local + @"
  order by d." + GameManageIntf.Event.Order.FieldName + @"
         , c." + GameManageIntf.AgeGroup.Order.FieldName + @"
         , b." + GameManageIntf.EventItem.Order.FieldName + @"
@@ -224,7 +224,7 @@ namespace Province.CYSAVEX.Medal.Database
    and a." + this.CountyID.FieldName + @" = e." + SecurityIntf.District.ID.FieldName + @"
    and e." + SecurityIntf.District.ParentID.FieldName + @" = e1." + SecurityIntf.District.ID.FieldName + @"
    and e1." + SecurityIntf.District.ParentID.FieldName + @" = e2." + SecurityIntf.District.ID.FieldName + @"
-   and e2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
+   and e2." + SecurityIntf.District.Flag.FieldName + @" = " + (int)DistrictFlag.DataType.Local + @"
    and d." + GameManageIntf.Event.GameID.FieldName + @" = " + AGameID + @"
  order by d." + GameManageIntf.Event.Order.FieldName + @"
         , c." + GameManageIntf.AgeGroup.Order.FieldName + @"
@@ -257,7 +257,7 @@ namespace Province.CYSAVEX.Medal.Database
          , " + SecurityIntf.District.TableName + @" a2
  where a." + SecurityIntf.District.ParentID.FieldName + @" = a1." + SecurityIntf.District.ID.FieldName + @"
    and a1." + SecurityIntf.District.ParentID.FieldName + @" = a2." + SecurityIntf.District.ID.FieldName + @"
-   and a2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
+   and a2." + SecurityIntf.District.Flag.FieldName + @" = " + (int)DistrictFlag.DataType.Local + @"
  order by a." + SecurityIntf.District.Code.FieldName;
         }
 
@@ -319,7 +319,7 @@ namespace Province.CYSAVEX.Medal.Database
          , " + SecurityIntf.District.TableName + @" a2
  where a." + SecurityIntf.District.ParentID.FieldName + @" = a1." + SecurityIntf.District.ID.FieldName + @"
    and a1." + SecurityIntf.District.ParentID.FieldName + @" = a2." + SecurityIntf.District.ID.FieldName + @"
-   and a2." + SecurityIntf.District.Flag.FieldName + @" = " + 1 + @"
+   and a2." + SecurityIntf.District.Flag.FieldName + @" = " + (int)DistrictFlag.DataType.Local + @"
  order by a." + SecurityIntf.District.Code.FieldName;
         }
 

@@ -377,7 +377,7 @@ namespace Province.CYSAVEX.Medal.Database
                     BreakingInfo FBreakingInfo = new BreakingInfo((WDOleDbConnection)Sender, BreakingID);
                     // Only record breaks with Flag 1 produce county points. Other breaks are still
                     // cleared from the table above but are not rewritten.
-                    if (FBreakingInfo.Flag == 1)
+                    if (FBreakingInfo.Flag == (int)YesOrNo.DataType.Yes)
                     {
                         ScoreParamList CountyScoreList;
                         GetCountyBreakingScoreList((WDOleDbConnection)Sender, FBreakingInfo, out CountyScoreList);

@@ -110,7 +110,7 @@ namespace Province.CYSAVEX.Registration.Database
                                  "\n      , " + State.FieldName +
                                  "\n      , " + SwitchState.GetEnumCommandText(pt, State.FieldName, StateName.FieldName) +
                                  "\n from " + TableName +
-                                 "\n where " + State.FieldName + " = " + 0 +
+                                 "\n where " + State.FieldName + " = " + (int)SwitchState.DataType.Valid +
                                  "\n order by " + Year.FieldName + "";
 
             return FCommandText;
@@ -124,7 +124,7 @@ namespace Province.CYSAVEX.Registration.Database
                                  "\n      , " + End.FieldName +
                                  "\n      , " + State.FieldName +
                                  "\n from " + TableName +
-                                 "\n where " + State.FieldName + " = " + 0 +
+                                 "\n where " + State.FieldName + " = " + (int)SwitchState.DataType.Valid +
                                  "\n order by " + Year.FieldName + "";
 
             return FCommandText;

@@ -100,15 +100,15 @@ namespace Province.CYSAVEX.Gather.Business
                     GameGatherIntf.Competitor.GetCommandText_BySumScore_ByPriorRound(Convert.ToInt32(LocalDataSet.Tables[0].Rows[LocalCount][GameGatherIntf.Competitor.ID.FieldName].ToString())));
                 for (int LocalCount1 = 0; LocalCount1 < LocalTable.Rows.Count; LocalCount1++)
                 {
-                    float SValue1 = ConvertTool.TryToFloat(LocalTable.Rows[LocalCount1][GameGatherIntf.Competitor.Score.FieldName].ToString(), 0);
-                    SValue += SValue1;
+                    float PriorScore = ConvertTool.TryToFloat(LocalTable.Rows[LocalCount1][GameGatherIntf.Competitor.Score.FieldName].ToString(), 0);
+                    SValue += PriorScore;
                 }
                 if (SportItemInfo.MatchType == GameMatchType.DataType.DoubleTrackLadder)
                 {
                     // Example for DoubleTrackLadder: a score of 8, prior rounds of 6 and 7, and a
                     // Return of 2 give a total of 23.
-                    float SValue2 = ConvertTool.TryToFloat(LocalDataSet.Tables[0].Rows[LocalCount][GameGatherIntf.Competitor.Return.FieldName].ToString(), 0);
-                    SValue += SValue2;
+                    float ReturnScore = ConvertTool.TryToFloat(LocalDataSet.Tables[0].Rows[LocalCount][GameGatherIntf.Competitor.Return.FieldName].ToString(), 0);
+                    SValue += ReturnScore;
                 }
                 string SScore = "";
                 // As with the score, a total of zero is written as an empty string.

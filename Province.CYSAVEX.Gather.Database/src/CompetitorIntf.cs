@@ -613,15 +613,15 @@ namespace Province.CYSAVEX.Gather.Database
 		/// </summary>
 		public object GetOtherScheduleCompetitorIDByID(WSConnection Connection, int AID, int AOtherScheduleItemID)
 		{
-			object obj = Connection.GetFieldValue(TableName, Name.FieldName, ID.FieldName, AID);
-			if (ReferenceEquals(obj, null))
+			object competitorName = Connection.GetFieldValue(TableName, Name.FieldName, ID.FieldName, AID);
+			if (ReferenceEquals(competitorName, null))
 				throw new Exception("当前操作的数据被意外删除!");
-			object obj1 = Connection.GetFieldValue(TableName, DelegationID.FieldName, ID.FieldName, AID);
-			if (ReferenceEquals(obj1, null))
+			object delegationID = Connection.GetFieldValue(TableName, DelegationID.FieldName, ID.FieldName, AID);
+			if (ReferenceEquals(delegationID, null))
 				throw new Exception("当前操作的数据被意外删除!");
 			else
 				return Connection.GetFieldValue(TableName, ID.FieldName, new String[] { ScheduleItemID.FieldName, DelegationID.FieldName, Name.FieldName },
-					new object[] { AOtherScheduleItemID, obj1, obj });
+					new object[] { AOtherScheduleItemID, delegationID, competitorName });
 		}
 
 		/// <summary>
@@ -629,15 +629,15 @@ namespace Province.CYSAVEX.Gather.Database
 		/// </summary>
 		public object GetOtherScheduleCompetitorIDByID(WDOleDbConnection Connection, int AID, int AOtherScheduleItemID)
 		{
-			object obj = Connection.GetFieldValue(TableName, Name.FieldName, ID.FieldName, AID);
-			if (ReferenceEquals(obj, null))
+			object competitorName = Connection.GetFieldValue(TableName, Name.FieldName, ID.FieldName, AID);
+			if (ReferenceEquals(competitorName, null))
 				throw new Exception("当前操作的数据被意外删除!");
-			object obj1 = Connection.GetFieldValue(TableName, DelegationID.FieldName, ID.FieldName, AID);
-			if (ReferenceEquals(obj1, null))
+			object delegationID = Connection.GetFieldValue(TableName, DelegationID.FieldName, ID.FieldName, AID);
+			if (ReferenceEquals(delegationID, null))
 				throw new Exception("当前操作的数据被意外删除!");
 			else
 				return Connection.GetFieldValue(TableName, ID.FieldName, new String[] { ScheduleItemID.FieldName, DelegationID.FieldName, Name.FieldName },
-					new object[] { AOtherScheduleItemID, obj1, obj });
+					new object[] { AOtherScheduleItemID, delegationID, competitorName });
 		}
 
         /// <summary>
@@ -645,15 +645,15 @@ namespace Province.CYSAVEX.Gather.Database
         /// </summary>
         public object GetOtherScheduleCompetitorIDByID(System.Data.OleDb.OleDbConnection Connection, int AID, int AOtherScheduleItemID)
         {
-            object obj = DatabaseUtils.GetFieldValue(Connection, TableName, Name.FieldName, ID.FieldName, AID);
-            if (ReferenceEquals(obj, null))
+            object competitorName = DatabaseUtils.GetFieldValue(Connection, TableName, Name.FieldName, ID.FieldName, AID);
+            if (ReferenceEquals(competitorName, null))
                 throw new Exception("当前操作的数据被意外删除!");
-            object obj1 = DatabaseUtils.GetFieldValue(Connection, TableName, DelegationID.FieldName, ID.FieldName, AID);
-            if (ReferenceEquals(obj1, null))
+            object delegationID = DatabaseUtils.GetFieldValue(Connection, TableName, DelegationID.FieldName, ID.FieldName, AID);
+            if (ReferenceEquals(delegationID, null))
                 throw new Exception("当前操作的数据被意外删除!");
             else
                 return DatabaseUtils.GetFieldValue(Connection, TableName, ID.FieldName, new String[] { ScheduleItemID.FieldName, DelegationID.FieldName, Name.FieldName },
-                    new object[] { AOtherScheduleItemID, obj1, obj });
+                    new object[] { AOtherScheduleItemID, delegationID, competitorName });
         }
 
 		/// <summary>

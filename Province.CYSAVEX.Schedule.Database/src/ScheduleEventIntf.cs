@@ -235,13 +235,13 @@ namespace Province.CYSAVEX.Schedule.Database
 		/// </summary>
 		public int GetIDByScheduleID_EventID(Synelix.Database.WSConnection Connection, int AScheduleID, int AEventID)
 		{
-			object a = Connection.GetFieldValue(TableName, ID.FieldName, new string[] {ScheduleID.FieldName, EventID.FieldName},
+			object scheduleEventID = Connection.GetFieldValue(TableName, ID.FieldName, new string[] {ScheduleID.FieldName, EventID.FieldName},
 				new object[] { AScheduleID, AEventID }); ;
-			if (object.ReferenceEquals(a, null))
+			if (object.ReferenceEquals(scheduleEventID, null))
 			{
 				throw new Exception("未找到相对应的分项日程");
 			}
-			return Convert.ToInt32(a.ToString());
+			return Convert.ToInt32(scheduleEventID.ToString());
 		}
 
 		/// <summary>
@@ -250,24 +250,24 @@ namespace Province.CYSAVEX.Schedule.Database
 		/// </summary>
 		public int GetIDByDate(System.Data.OleDb.OleDbConnection Connection, int AScheduleID, int AEventID)
 		{
-			object a = DatabaseUtils.GetFieldValue(Connection, TableName, ID.FieldName, new string[] { ScheduleID.FieldName, EventID.FieldName },
+			object scheduleEventID = DatabaseUtils.GetFieldValue(Connection, TableName, ID.FieldName, new string[] { ScheduleID.FieldName, EventID.FieldName },
 				new object[] { AScheduleID, AEventID }); ;
-			if (object.ReferenceEquals(a, null))
+			if (object.ReferenceEquals(scheduleEventID, null))
 			{
 				throw new Exception("未找到相对应的分项日程");
 			}
-			return Convert.ToInt32(a.ToString());
+			return Convert.ToInt32(scheduleEventID.ToString());
 		}
 
 		public int GetIDByScheduleID_EventID(Synelix.Database.WDOleDbConnection Connection, int AScheduleID, int AEventID)
 		{
-			object a = Connection.GetFieldValue(TableName, ID.FieldName, new string[] { ScheduleID.FieldName, EventID.FieldName },
+			object scheduleEventID = Connection.GetFieldValue(TableName, ID.FieldName, new string[] { ScheduleID.FieldName, EventID.FieldName },
 				new object[] { AScheduleID, AEventID }); ;
-			if (object.ReferenceEquals(a, null))
+			if (object.ReferenceEquals(scheduleEventID, null))
 			{
 				throw new Exception("未找到相对应的分项日程");
 			}
-			return Convert.ToInt32(a.ToString());
+			return Convert.ToInt32(scheduleEventID.ToString());
 		}
 
 		#endregion

@@ -1329,12 +1329,12 @@ namespace Province.CYSAVEX.YearStat.Database
       // Each part is formatted to four decimals and left-padded with '0' to 20 characters, so the
       // key compares as gold first, then silver, then bronze. For example, 3/1/0 gives
       // "000000000000003.0000" + "000000000000001.0000" + "000000000000000.0000".
-      string Result = TheGold.ToString("0.0000").PadLeft(20, '0');
-      string Result2 = TheSilver.ToString("0.0000").PadLeft(20, '0');
-      string Result3 = TheBronze.ToString("0.0000").PadLeft(20, '0');
+      string GoldPart = TheGold.ToString("0.0000").PadLeft(20, '0');
+      string SilverPart = TheSilver.ToString("0.0000").PadLeft(20, '0');
+      string BronzePart = TheBronze.ToString("0.0000").PadLeft(20, '0');
       // Fixed 20-character parts keep each medal in the same character columns, so a tie on gold
       // is settled by silver, then by bronze.
-      return Result + Result2 + Result3;
+      return GoldPart + SilverPart + BronzePart;
     }
   }
 }

@@ -2,7 +2,7 @@ using Synelix.Database;
 using static Synelix.Database.Provider;
 using Province.CYSAVEX.GameManage.Database;
 using Province.CYSAVEX.Medal.Database;
-using IGame = Game.Foundation.Database.MedalRKType;
+using MedalRKType = Game.Foundation.Database.MedalRKType;
 
 namespace Province.CYSAVEX.Stat.Database
 {
@@ -93,12 +93,12 @@ namespace Province.CYSAVEX.Stat.Database
         /// Chooses the standings query by ordering type. Only Medal and Score have their own cases;
         /// Gold and any other value fall to the gold ordering.
         /// </summary>
-        public string GetCommandText(DataType pt, IGame.DataType mt)
+        public string GetCommandText(DataType pt, MedalRKType.DataType mt)
         {
             switch (mt)
             {
-                case IGame.DataType.Medal: return this.GetCommandText_Medal(pt);
-                case IGame.DataType.Score: return this.GetCommandText_Score(pt);
+                case MedalRKType.DataType.Medal: return this.GetCommandText_Medal(pt);
+                case MedalRKType.DataType.Score: return this.GetCommandText_Score(pt);
                 // Falls back to gold ordering for Gold and for any unlisted enum value.
                 default: return this.GetCommandText_Gold(pt);
             }
@@ -259,12 +259,12 @@ namespace Province.CYSAVEX.Stat.Database
         /// Per-event counterpart of the dispatcher above, with the same fallback to gold for any
         /// value other than Medal or Score.
         /// </summary>
-        public string GetCommandText(DataType pt, IGame.DataType mt, int AGameID)
+        public string GetCommandText(DataType pt, MedalRKType.DataType mt, int AGameID)
         {
             switch (mt)
             {
-                case IGame.DataType.Medal: return this.GetCommandText_Medal(pt, AGameID);
-                case IGame.DataType.Score: return this.GetCommandText_Score(pt, AGameID);
+                case MedalRKType.DataType.Medal: return this.GetCommandText_Medal(pt, AGameID);
+                case MedalRKType.DataType.Score: return this.GetCommandText_Score(pt, AGameID);
                 // Any value not listed above, including ones added to the enum later, yields the
                 // gold ordering rather than an error.
                 default: return this.GetCommandText_Gold(pt, AGameID);

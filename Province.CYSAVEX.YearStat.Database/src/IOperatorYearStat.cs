@@ -1,6 +1,5 @@
 using Province.CYSAVEX.GameManage.Database;
 using Synelix.Database;
-using GameYearStatIntf = Province.CYSAVEX.YearStat.Database;
 
 namespace Province.CYSAVEX.YearStat.Database
 {

@@ -1,6 +1,5 @@
 using Synelix.Database;
 using Province.CYSAVEX.GameManage.Database;
-using GameYearStatIntf = Province.CYSAVEX.YearStat.Database;
 
 namespace Province.CYSAVEX.YearStat.Database
 {

@@ -339,15 +339,14 @@ namespace Province.CYSAVEX.GameResult.Database
         /// </summary>
         public int GetGameIDByID(WDOleDbConnection Connection, int AID)
         {
-            object local_FEventItemID = Connection.GetFieldValue(TableName, EventItemID.FieldName, ID.FieldName, AID);
-            if (local_FEventItemID == null || local_FEventItemID == DBNull.Value)
+            object eventItemID = Connection.GetFieldValue(TableName, EventItemID.FieldName, ID.FieldName, AID);
+            if (eventItemID == null || eventItemID == DBNull.Value)
             {
                 throw new Exception(string.Format("未找到指定的{0}!", TableProps.DisplayName));
             }
             // The value goes through ToString before conversion, so any numeric type the provider
             // returns is accepted. The true flag is passed on to the event item lookup unchanged.
-            int local_GameID = GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(local_FEventItemID.ToString()), true);
-            return local_GameID;
+            return GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(eventItemID.ToString()), true);
         }
 
         /// <summary>
@@ -355,13 +354,12 @@ namespace Province.CYSAVEX.GameResult.Database
         /// </summary>
         public int GetGameIDByID(WSConnection Connection, int AID)
         {
-            object local_FEventItemID = Connection.GetFieldValue(TableName, EventItemID.FieldName, ID.FieldName, AID);
-            if (local_FEventItemID == null || local_FEventItemID == DBNull.Value)
+            object eventItemID = Connection.GetFieldValue(TableName, EventItemID.FieldName, ID.FieldName, AID);
+            if (eventItemID == null || eventItemID == DBNull.Value)
             {
                 throw new Exception(string.Format("未找到指定的{0}!", TableProps.DisplayName));
             }
-            int local_GameID = GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(local_FEventItemID.ToString()), true);
-            return local_GameID;
+            return GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(eventItemID.ToString()), true);
         }
 
         /// <summary>
@@ -370,13 +368,12 @@ namespace Province.CYSAVEX.GameResult.Database
         /// </summary>
         public int GetGameIDByID(System.Data.OleDb.OleDbConnection Connection, int AID)
         {
-            object local_FEventItemID = DatabaseUtils.GetFieldValue(Connection, TableName, EventItemID.FieldName, ID.FieldName, AID);
-            if (local_FEventItemID == null || local_FEventItemID == DBNull.Value)
+            object eventItemID = DatabaseUtils.GetFieldValue(Connection, TableName, EventItemID.FieldName, ID.FieldName, AID);
+            if (eventItemID == null || eventItemID == DBNull.Value)
             {
                 throw new Exception(string.Format("未找到指定的{0}!", TableProps.DisplayName));
             }
-            int local_GameID = GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(local_FEventItemID.ToString()), true);
-            return local_GameID;
+            return GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(eventItemID.ToString()), true);
         }
     }
 }

@@ -1248,8 +1248,7 @@ namespace Province.CYSAVEX.Medal.Database
                 Bronze = ConvertTool.TryToSingle(ABronze, 0);
             // The sort key is built from the combined medal count, e.g. 1 + 2 + 0 gives
             // "000000000000003.0000".
-            string AllMedal = (Gold + Silver + Bronze).ToString("0.0000").PadLeft(20, '0');
-            return AllMedal;
+            return (Gold + Silver + Bronze).ToString("0.0000").PadLeft(20, '0');
         }
 
         private static string GetGoldSortResult(object AGold, object ASilver, object ABronze)

@@ -47,9 +47,7 @@ namespace Province.CYSAVEX.Registration.Database
             // as Sender.
             WDOleDbConnection conn = (WDOleDbConnection)Sender;
 
-            object val = CommonImpl.Insert(conn, UserCode, Password, AuthorityCode, RegistrationIntf.RegAthlete, FMustColumns, InputParams, true);
-
-            return val;
+            return CommonImpl.Insert(conn, UserCode, Password, AuthorityCode, RegistrationIntf.RegAthlete, FMustColumns, InputParams, true);
         }
 
         /// <summary>
@@ -154,9 +152,7 @@ namespace Province.CYSAVEX.Registration.Database
             string[] FMustColumns = new string[] { RegistrationIntf.RegOrg.Order.FieldName,
                                                    RegistrationIntf.RegOrg.OrgID.FieldName};
 
-            object val = CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, RegistrationIntf.RegOrg, FMustColumns, InputParams, true);
-
-            return val;
+            return CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, RegistrationIntf.RegOrg, FMustColumns, InputParams, true);
         }
 
         /// <summary>
@@ -195,9 +191,7 @@ namespace Province.CYSAVEX.Registration.Database
             string[] FMustColumns = new string[] { RegistrationIntf.ApproveOrg.OrgID.FieldName,
                                                     RegistrationIntf.ApproveOrg.Order.FieldName };
 
-            object val = CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, RegistrationIntf.ApproveOrg, FMustColumns, InputParams, true);
-
-            return val;
+            return CommonImpl.Insert((WDOleDbConnection)Sender, UserCode, Password, AuthorityCode, RegistrationIntf.ApproveOrg, FMustColumns, InputParams, true);
         }
 
         /// <summary>

@@ -1667,9 +1667,7 @@ namespace Province.CYSAVEX.Stat.Database
             }
             // The sum is taken before formatting, so the key has one 20-character field rather
             // than three.
-            string LMedal = (LGold + LSilver + LBronze).ToString("0.0000").PadLeft(20, '0');
-
-            return LMedal;
+            return (LGold + LSilver + LBronze).ToString("0.0000").PadLeft(20, '0');
         }
 
         /// <summary>

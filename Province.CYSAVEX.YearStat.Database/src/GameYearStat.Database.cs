@@ -1296,8 +1296,7 @@ namespace Province.CYSAVEX.YearStat.Database
       }
       // The key is the total medal count only, so two organisations with the same total compare
       // equal here. For example, 2+1+4 gives "000000000000007.0000".
-      string Result = (TheGold + TheSilver + TheBronze).ToString("0.0000").PadLeft(20, '0');
-      return Result;
+      return (TheGold + TheSilver + TheBronze).ToString("0.0000").PadLeft(20, '0');
     }
 
     /// <summary>

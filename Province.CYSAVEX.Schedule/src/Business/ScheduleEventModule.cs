@@ -60,9 +60,7 @@ namespace Province.CYSAVEX.Schedule.Business
 
             // Events are not filtered by game directly. They are filtered through the set of
             // schedule days chosen above, so an empty day table yields events for no day.
-            string result = (TableIntf as ScheduleEventIntf).GetCommandText_BySchedule(scheduleTable);
-
-            return result;
+            return (TableIntf as ScheduleEventIntf).GetCommandText_BySchedule(scheduleTable);
 
         }
 
@@ -119,8 +117,7 @@ namespace Province.CYSAVEX.Schedule.Business
 
         protected override DataTable GetExportDataTable()
         {
-            DataTable dataTable = Connection.GetData((TableIntf as ScheduleEventIntf).GetCommandText());
-            return dataTable;
+            return Connection.GetData((TableIntf as ScheduleEventIntf).GetCommandText());
         }
 
         public override void DoLoadDataRowFromXMLNode(XmlElement Node)

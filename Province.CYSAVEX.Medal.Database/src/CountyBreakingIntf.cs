@@ -391,27 +391,27 @@ namespace Province.CYSAVEX.Medal.Database
 		/// </summary>
 		public int GetGameIDByID(Synelix.Database.WDOleDbConnection Connection, int AID)
 		{
-			object n_object = Connection.GetFieldValue(this.TableName, EventItemID.FieldName, this.ID.FieldName, AID);
+			object eventItemID = Connection.GetFieldValue(this.TableName, EventItemID.FieldName, this.ID.FieldName, AID);
 			// A null value means no entry has this ID. The error names the table's display name
 			// and is thrown before any event item lookup.
-			if(n_object == null)
+			if(eventItemID == null)
 			{
 				throw new Exception(string.Format("未找到指定的{0}!", this.TableProps.DisplayName));
 			}
 			// The value goes through ToString before conversion, so a stored number of any numeric
 			// type converts to int. The true argument is passed through to the event item lookup
 			// unchanged.
-			return Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(n_object.ToString()), true);
+			return Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(eventItemID.ToString()), true);
 		}
 
 		public int GetGameIDByID(Synelix.Database.WSConnection Connection, int AID)
 		{
-			object n_object = Connection.GetFieldValue(this.TableName, EventItemID.FieldName, this.ID.FieldName, AID);
-			if(n_object == null)
+			object eventItemID = Connection.GetFieldValue(this.TableName, EventItemID.FieldName, this.ID.FieldName, AID);
+			if(eventItemID == null)
 			{
 				throw new Exception(string.Format("未找到指定的{0}!", this.TableProps.DisplayName));
 			}
-			return Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(n_object.ToString()), true);
+			return Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(eventItemID.ToString()), true);
 		}
 
 		/// <summary>
@@ -420,12 +420,12 @@ namespace Province.CYSAVEX.Medal.Database
 		/// </summary>
 		public int GetGameIDByID(OleDbConnection Connection, int AID)
 		{
-			object n_object = DatabaseUtils.GetFieldValue(Connection, this.TableName, EventItemID.FieldName, this.ID.FieldName, AID);
-			if(n_object == null)
+			object eventItemID = DatabaseUtils.GetFieldValue(Connection, this.TableName, EventItemID.FieldName, this.ID.FieldName, AID);
+			if(eventItemID == null)
 			{
 				throw new Exception(string.Format("未找到指定的{0}!", this.TableProps.DisplayName));
 			}
-			return Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(n_object.ToString()), true);
+			return Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetGameIDByID(Connection, Convert.ToInt32(eventItemID.ToString()), true);
 		}
 	}
 }

@@ -350,10 +350,10 @@ namespace Province.CYSAVEX.Medal.Database
 			// Looks up the delegation of row AID. A null result means no such row, and this throws
 			// rather than returning a default game number. The value is converted through
 			// ToString, so a numeric column of any width is accepted.
-			object p_GameID = Connection.GetFieldValue(
+			object delegationID = Connection.GetFieldValue(
 				TableName, DelegationID.FieldName, ID.FieldName, AID);
 
-			if (p_GameID == null)
+			if (delegationID == null)
 			{
 				throw new Exception(String.Format("未找到指定的{0}!", TableProps.DisplayName));
 			}
@@ -361,36 +361,36 @@ namespace Province.CYSAVEX.Medal.Database
 			// The value read above is the row's F_DelegationID, not a game number. The game is
 			// found in a second step, by asking the delegation table which game that delegation
 			// belongs to.
-			return GameManageIntf.Delegation.GetGameIDByID(Connection, Convert.ToInt32(p_GameID.ToString()));
+			return GameManageIntf.Delegation.GetGameIDByID(Connection, Convert.ToInt32(delegationID.ToString()));
 		}
 
 		public int GetGameIDByID(WSConnection Connection, int AID)
 		{
-			object p_GameID = Connection.GetFieldValue(
+			object delegationID = Connection.GetFieldValue(
 				TableName, DelegationID.FieldName, ID.FieldName, AID);
 
-			if (p_GameID == null)
+			if (delegationID == null)
 			{
 				throw new Exception(String.Format("未找到指定的{0}!", TableProps.DisplayName));
 			}
 
 			// Same two-step lookup as the WDOleDbConnection overload: row, then delegation, then
 			// game.
-			return GameManageIntf.Delegation.GetGameIDByID(Connection, Convert.ToInt32(p_GameID.ToString()));
+			return GameManageIntf.Delegation.GetGameIDByID(Connection, Convert.ToInt32(delegationID.ToString()));
 		}
 
 		public int GetGameIDByID(OleDbConnection Connection, int AID)
 		{
-			object p_GameID = DatabaseUtils.GetFieldValue(
+			object delegationID = DatabaseUtils.GetFieldValue(
 				Connection, TableName, DelegationID.FieldName, ID.FieldName, AID);
 
-			if (p_GameID == null)
+			if (delegationID == null)
 			{
 				throw new Exception(String.Format("未找到指定的{0}!", TableProps.DisplayName));
 			}
 
 			// Same two-step lookup on a plain OleDbConnection, using the DatabaseUtils helper.
-			return GameManageIntf.Delegation.GetGameIDByID(Connection, Convert.ToInt32(p_GameID.ToString()));
+			return GameManageIntf.Delegation.GetGameIDByID(Connection, Convert.ToInt32(delegationID.ToString()));
 		}
 	}
 	#endregion//代表团奖牌积分

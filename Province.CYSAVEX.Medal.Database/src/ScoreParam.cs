@@ -29,15 +29,15 @@ namespace Province.CYSAVEX.Medal.Database
         /// </summary>
         public ScoreParam Add(int AKey, float AGold, float ASilver, float ABronze, float AScore, AthleteProtocolType.DataType AProtocolType)
         {
-            ScoreParam _mi = new ScoreParam();
-            _mi.Key = AKey;
-            _mi.Gold = AGold;
-            _mi.Silver = ASilver;
-            _mi.Bronze = ABronze;
-            _mi.Score = AScore;
-            _mi.ProtocolType = AProtocolType;
-            FList.Add(_mi);
-            return _mi;
+            ScoreParam scoreParam = new ScoreParam();
+            scoreParam.Key = AKey;
+            scoreParam.Gold = AGold;
+            scoreParam.Silver = ASilver;
+            scoreParam.Bronze = ABronze;
+            scoreParam.Score = AScore;
+            scoreParam.ProtocolType = AProtocolType;
+            FList.Add(scoreParam);
+            return scoreParam;
         }
 
         public void Add(ScoreParam AParam)

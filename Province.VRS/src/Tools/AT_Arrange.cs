@@ -130,7 +130,7 @@ namespace Province.VRS.Tools
         private void DoArrangeBySnake()
         {
             //参赛人员抽出来一组对待，剩下的人员抽出来一组对待，先用参赛人员签牌。
-            DrawItems l1 = new DrawItems();
+            DrawItems slots = new DrawItems();
             int v;
             int g;
             for (v = 0; v < GroupList.Count; v++)
@@ -139,12 +139,12 @@ namespace Province.VRS.Tools
                 {
                     // One draw slot per lane, keyed by group position v and slot position g. It
                     // holds the lane value so slots can be matched back to entrants later.
-                    l1.Add(v, GroupList[v][g], g);
+                    slots.Add(v, GroupList[v][g], g);
                 }
             }
 
             //几个人就该对应签码的数量
-            if (l1.Count != MemberList.Count)
+            if (slots.Count != MemberList.Count)
                 throw new Exception("签牌数与人员数不相等！");
 
             int t;
@@ -175,23 +175,23 @@ namespace Province.VRS.Tools
                     FMemberList[t].ItemIndex = x;
                     // Takes the snaked slot out of the pool so unranked entrants cannot draw it.
                     // The slot must exist, because later rounds can reach beyond a short group.
-                    l1.RemoveAt(FMemberList[t].GroupIndex, FMemberList[t].ItemIndex);
+                    slots.RemoveAt(FMemberList[t].GroupIndex, FMemberList[t].ItemIndex);
                 }
             }
 
             //其余的非参赛人员随机抽签,放入到签码的空位上
-            Random t2 = new Random();
-            int t3;
+            Random random = new Random();
+            int pick;
             for (t = 0; t < FMemberList.Count; t++)
             {
                 if (FMemberList[t].Rank == 0)
                 {
                     // Unranked entrants draw uniformly from whatever slots the ranked entrants
                     // left.
-                    t3 = t2.Next(l1.Count);
-                    FMemberList[t].GroupIndex = l1[t3].GroupIndex;
-                    FMemberList[t].ItemIndex = l1[t3].ItemIndex;
-                    l1.RemoveAt(t3);
+                    pick = random.Next(slots.Count);
+                    FMemberList[t].GroupIndex = slots[pick].GroupIndex;
+                    FMemberList[t].ItemIndex = slots[pick].ItemIndex;
+                    slots.RemoveAt(pick);
                 }
             }
 
@@ -201,16 +201,16 @@ namespace Province.VRS.Tools
             //group1[1]5 group1[2]3 group1[3]8 group1[4]6 group1[5]7 group1[6]2 group1[7]4 group1[8]1
             //然后，取组内排序前一半的，用于对参赛人员进行签码
 
-            DrawItems l4 = new DrawItems();
-            DrawItems l5 = new DrawItems();
+            DrawItems frontEntrants = new DrawItems();
+            DrawItems restEntrants = new DrawItems();
 
 
             {
                 int my;
                 for (int k = 0; k < FGroupList.Count; k++)
                 {
-                    l4.Clear();
-                    l5.Clear();
+                    frontEntrants.Clear();
+                    restEntrants.Clear();
                     int n;
                     for (n = 0; n < FGroupList[k].Count; n++)
                     {
@@ -221,70 +221,70 @@ namespace Province.VRS.Tools
                         {
                             // Up to half of AGroupMax ranked entrants per group, rounded up, are
                             // kept for the front lanes. Example: AGroupMax 8 gives 4. Further
-                            // ranked entrants and all unranked entrants go into l5.
-                            if (l4.Count < MathUtils.Ceil(FGroupMax, 2.0))
+                            // ranked entrants and all unranked entrants go into restEntrants.
+                            if (frontEntrants.Count < MathUtils.Ceil(FGroupMax, 2.0))
                             {
-                                l4.Add(k, FGroupList[k][n], n);
+                                frontEntrants.Add(k, FGroupList[k][n], n);
                             }
                             else
                             {
-                                l5.Add(k, FGroupList[k][n], n);
+                                restEntrants.Add(k, FGroupList[k][n], n);
                             }
                         }
                         else
                         {
-                            l5.Add(k, FGroupList[k][n], n);
+                            restEntrants.Add(k, FGroupList[k][n], n);
                         }
                     }
 
-                    DrawItems l6 = new DrawItems();
+                    DrawItems lanes = new DrawItems();
                     //只取前一半的道次，供参赛人员抽签
                     for (int j = 0; j < MathUtils.Ceil(FGroupMax, 2.0); j++)
                     {
-                        l6.Add(k, FGroupList[k][j], j);
+                        lanes.Add(k, FGroupList[k][j], j);
                     }
 
 
                     // Random is created per group from the clock. Groups drawn within the same
                     // tick can get identical sequences.
-                    Random l7 = new Random();
-                    for (int j = 0; j < l4.Count; j++)
+                    Random laneRandom = new Random();
+                    for (int j = 0; j < frontEntrants.Count; j++)
                     {
-                        int r = l7.Next(l6.Count);
-                        l4[j].GroupOrder = l6[r].GroupOrder;
-                        l6.RemoveAt(r);
+                        int r = laneRandom.Next(lanes.Count);
+                        frontEntrants[j].GroupOrder = lanes[r].GroupOrder;
+                        lanes.RemoveAt(r);
                     }
 
-                    l6.Clear();
-                    // The remaining entrants draw from every lane not taken by l4.
+                    lanes.Clear();
+                    // The remaining entrants draw from every lane not taken by frontEntrants.
                     for (int j = 0; j < FGroupList[k].Count; j++)
                     {
                         bool taken = false;
-                        for (int q = 0; q < l4.Count; q++)
-                            if (l4[q].GroupOrder == FGroupList[k][j])
+                        for (int q = 0; q < frontEntrants.Count; q++)
+                            if (frontEntrants[q].GroupOrder == FGroupList[k][j])
                                 taken = true;
                         if (!taken)
-                            l6.Add(k, FGroupList[k][j], j);
+                            lanes.Add(k, FGroupList[k][j], j);
                     }
 
-                    for (int j = 0; j < l5.Count; j++)
+                    for (int j = 0; j < restEntrants.Count; j++)
                     {
-                        int r = l7.Next(l6.Count);
-                        l5[j].GroupOrder = l6[r].GroupOrder;
-                        l6.RemoveAt(r);
+                        int r = laneRandom.Next(lanes.Count);
+                        restEntrants[j].GroupOrder = lanes[r].GroupOrder;
+                        lanes.RemoveAt(r);
                     }
 
-                    for (int j = 0; j < l4.Count; j++)
+                    for (int j = 0; j < frontEntrants.Count; j++)
                     {
-                        // Items in l4 and l5 carry slot coordinates, so the lane is written back
+                        // Items in frontEntrants and restEntrants carry slot coordinates, so the lane is written back
                         // to the matching entrant.
-                        my = FMemberList.IndexOf(l4[j].GroupIndex, l4[j].ItemIndex);
-                        FMemberList[my].GroupOrder = l4[j].GroupOrder;
+                        my = FMemberList.IndexOf(frontEntrants[j].GroupIndex, frontEntrants[j].ItemIndex);
+                        FMemberList[my].GroupOrder = frontEntrants[j].GroupOrder;
                     }
-                    for (int j = 0; j < l5.Count; j++)
+                    for (int j = 0; j < restEntrants.Count; j++)
                     {
-                        my = FMemberList.IndexOf(l5[j].GroupIndex, l5[j].ItemIndex);
-                        FMemberList[my].GroupOrder = l5[j].GroupOrder;
+                        my = FMemberList.IndexOf(restEntrants[j].GroupIndex, restEntrants[j].ItemIndex);
+                        FMemberList[my].GroupOrder = restEntrants[j].GroupOrder;
                     }
                 }
             }
@@ -300,27 +300,27 @@ namespace Province.VRS.Tools
         /// </summary>
         private void DoArrangeByRandom()
         {
-            DrawItems l1 = new DrawItems();
+            DrawItems slots = new DrawItems();
             int j;
             int z;
             for (j = 0; j < FGroupList.Count; j++)
             {
                 for (z = 0; z < FGroupList[j].Count; z++)
-                    l1.Add(j, FGroupList[j][z], z);
+                    slots.Add(j, FGroupList[j][z], z);
             }
 
-            if (l1.Count != FMemberList.Count)
+            if (slots.Count != FMemberList.Count)
                 throw new Exception("签牌数与人员数不相等！");
 
-            Random l2 = new Random();
+            Random random = new Random();
             for (int i = 0; i < FMemberList.Count; i++)
             {
                 // Each entrant draws one remaining slot uniformly, so every slot is used exactly
                 // once. ItemIndex is left unset in this mode.
-                int r = l2.Next(l1.Count);
-                FMemberList[i].GroupIndex = l1[r].GroupIndex;
-                FMemberList[i].GroupOrder = l1[r].GroupOrder;
-                l1.RemoveAt(r);
+                int r = random.Next(slots.Count);
+                FMemberList[i].GroupIndex = slots[r].GroupIndex;
+                FMemberList[i].GroupOrder = slots[r].GroupOrder;
+                slots.RemoveAt(r);
             }
         }
 

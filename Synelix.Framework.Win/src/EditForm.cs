@@ -337,17 +337,17 @@ namespace Synelix.Framework.Win
                 {
                     for (int i = 0; i < components.Length; i++)
                     {
-                        string str = this.GetType().FullName;
-                        string str2 = string.Empty;
+                        string typeName = this.GetType().FullName;
+                        string componentName = string.Empty;
                         if (DesignTypeInfo.PropertyExists(components[i], "Name"))
                         {
-                            str2 = DesignTypeInfo.GetPropertyValue(components[i], "Name").ToString();
+                            componentName = DesignTypeInfo.GetPropertyValue(components[i], "Name").ToString();
                         }
                         else
                         {
-                            str2 = components[i].ToString();
+                            componentName = components[i].ToString();
                         }
-                        ControlImageItem item = EnterpriseGlobal.ModuleImageManage.ItemOfControlTypeName(this.GetType(), str, str2, false);
+                        ControlImageItem item = EnterpriseGlobal.ModuleImageManage.ItemOfControlTypeName(this.GetType(), typeName, componentName, false);
                         // The index must fall inside the shared image list; items with no entry or
                         // a negative index keep their current image.
                         if ((!ReferenceEquals(item, null) && (item.ImageIndex >= 0)) && (item.ImageIndex < EnterpriseGlobal.ModuleImageManage.ImageList.Count))
@@ -358,10 +358,10 @@ namespace Synelix.Framework.Win
                 }
                 // Button_Close sits outside the toolbar, so FindComponents does not reach it and
                 // it is looked up by its fixed name.
-                ControlImageItem item2 = EnterpriseGlobal.ModuleImageManage.ItemOfControlTypeName(this.GetType(), this.GetType().FullName, "Button_Close", false);
-                if ((!ReferenceEquals(item2, null) && (item2.ImageIndex >= 0)) && (item2.ImageIndex < EnterpriseGlobal.ModuleImageManage.ImageList.Count))
+                ControlImageItem closeItem = EnterpriseGlobal.ModuleImageManage.ItemOfControlTypeName(this.GetType(), this.GetType().FullName, "Button_Close", false);
+                if ((!ReferenceEquals(closeItem, null) && (closeItem.ImageIndex >= 0)) && (closeItem.ImageIndex < EnterpriseGlobal.ModuleImageManage.ImageList.Count))
                 {
-                    DesignTypeInfo.SetPropertyValue(this.Button_Close, "Image", EnterpriseGlobal.ModuleImageManage.ImageList[item2.ImageIndex]);
+                    DesignTypeInfo.SetPropertyValue(this.Button_Close, "Image", EnterpriseGlobal.ModuleImageManage.ImageList[closeItem.ImageIndex]);
                 }
             }
         }

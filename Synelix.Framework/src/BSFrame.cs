@@ -751,10 +751,10 @@ namespace Synelix.Framework
         sep[0] = ',';
         string[] strings = s.Split(sep);
 
-        int i1 = Convert.ToInt16(strings[0]);
-        int i2 = Convert.ToInt16(strings[1]);
+        int index = Convert.ToInt16(strings[0]);
+        int subIndex = Convert.ToInt16(strings[1]);
 
-        ExecuteSubVerb(i1, i2);
+        ExecuteSubVerb(index, subIndex);
       }
     }
 

@@ -371,7 +371,7 @@ namespace Province.VRS.SW.Business
             {
                 // Values pass through ToString before conversion, so a DBNull becomes an empty
                 // string and Convert.ToInt32 throws a FormatException.
-                LSportTemplateID = (int)Convert.ToInt32(LDataTable.Rows[I][GameGatherIntf.SportTemplateConfig.SportTemplateID.FieldName].ToString());
+                LSportTemplateID = Convert.ToInt32(LDataTable.Rows[I][GameGatherIntf.SportTemplateConfig.SportTemplateID.FieldName].ToString());
                 LProperty = (TemplateProperty.DataType)Convert.ToInt32(LDataTable.Rows[I][GameGatherIntf.SportTemplateConfig.Property.FieldName].ToString());
                 // General templates always apply. Final templates apply only to gold-point
                 // schedules, and Preliminary templates only to non gold-point schedules.
@@ -381,7 +381,7 @@ namespace Province.VRS.SW.Business
                 {
                     LSportTemplateConfigDataTable = Connection.GetData(GameGatherIntf.SportTemplate.GetCommandText_ByID(LSportTemplateID));
                     // Assumes the template ID returns a row; an empty result throws on Rows[0].
-                    LReportType = (int)Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString());
+                    LReportType = Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString());
                     // If Param is missing or not a number, it falls back to 0.
                     LParam = ConvertTool.TryToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.Param.FieldName], 0);
  //0为不限制
@@ -398,7 +398,7 @@ namespace Province.VRS.SW.Business
                             // Each report is stored first, then created from its returned ID. The
                             // order passed is LOrder + 1, so numbering starts at 1.
                             LMatchReportID = GameGatherIntf.MatchReport.Insert(Connection, ScheduleItemID, LOrder + 1, MatchReportType.ToLocal((MatchReportType.DataType)LReportType),
-								(int)Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
+								Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
                                 LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.Template.FieldName], "", 1);
                             AMatchReportFrame.CreateReport(LMatchReportID);
                             LOrder++;
@@ -418,21 +418,21 @@ namespace Province.VRS.SW.Business
                                 }
                             }
                             LMatchReportID = GameGatherIntf.MatchReport.Insert(Connection, ScheduleItemID, LOrder + 1, MatchReportType.ToLocal((MatchReportType.DataType)LReportType),
-								(int)Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
+								Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
                                 LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.Template.FieldName], "", 1);
                             AMatchReportFrame.CreateReport(LMatchReportID);
                             LOrder++;
                             break;
 						case MatchReportType.DataType.CompetitorStartList:
 							LMatchReportID = GameGatherIntf.MatchReport.Insert(Connection, ScheduleItemID, LOrder + 1, MatchReportType.ToLocal((MatchReportType.DataType)LReportType),
-								(int)Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
+								Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
                                 LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.Template.FieldName], "", 1);
 							AMatchReportFrame.CreateReport(LMatchReportID);
 							LOrder++;
 							break;
 						default:
 							LMatchReportID = GameGatherIntf.MatchReport.Insert(Connection, ScheduleItemID, LOrder + 1, MatchReportType.ToLocal((MatchReportType.DataType)LReportType),
-								(int)Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
+								Convert.ToInt32(LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.ReportType.FieldName].ToString()),
 								LSportTemplateConfigDataTable.Rows[0][GameGatherIntf.SportTemplate.Template.FieldName], "", 1);
 							AMatchReportFrame.CreateReport(LMatchReportID);
 							LOrder++;

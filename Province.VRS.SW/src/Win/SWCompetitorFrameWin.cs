@@ -69,10 +69,10 @@ namespace Province.VRS.SW.Win
                     if (SelectForm.ShowSelect() == System.Windows.Forms.DialogResult.OK)
                     {
                         // OutParams is read as an object array holding the ResultOnly flag first
-                        // and the prior result type second. Both casts fail if the dialog returns
+                        // and the prior result type second. Both conversions fail if the dialog returns
                         // anything else.
-                        bool ResultOnly = Convert.ToBoolean(((object[])SelectForm.OutParams)[0]);
-                        PriorResultType.DataType AType = (PriorResultType.DataType)Convert.ToInt32(((object[])SelectForm.OutParams)[1]);
+                        bool ResultOnly = Convert.ToBoolean(SelectForm.OutParams[0]);
+                        PriorResultType.DataType AType = (PriorResultType.DataType)Convert.ToInt32(SelectForm.OutParams[1]);
                         DataGridViewRowList CheckedList = SelectForm.CheckedList;
                         for (int i = 0; i < CheckedList.Count; i++)
                         {

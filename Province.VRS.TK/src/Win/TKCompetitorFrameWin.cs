@@ -146,8 +146,8 @@ namespace Province.VRS.TK.Win
                     {
                         // OutParams holds two items: index 0 says whether the source is in the
                         // same category, and index 1 is a PriorResultType.DataType code.
-                        bool isSameCategory = Convert.ToBoolean(((object[])selectForm.OutParams)[0]);
-                        PriorResultType.DataType resultType = (PriorResultType.DataType)Convert.ToInt32(((object[])selectForm.OutParams)[1]);
+                        bool isSameCategory = Convert.ToBoolean(selectForm.OutParams[0]);
+                        PriorResultType.DataType resultType = (PriorResultType.DataType)Convert.ToInt32(selectForm.OutParams[1]);
 
                         DataGridViewRowList rowList = selectForm.CheckedList;
 

@@ -77,7 +77,7 @@ namespace Province.VRS.Forms
             {
                 // The competitor ID is parsed from the cell named by the Competitor ID field. A
                 // null or non-numeric cell throws, and rows already processed stay processed.
-                int competitorid = Convert.ToInt32(rows[i].Cells[((TableIntf)GameGatherIntf.Competitor).ID.FieldName].Value.ToString());
+                int competitorid = Convert.ToInt32(rows[i].Cells[GameGatherIntf.Competitor.ID.FieldName].Value.ToString());
                 // The flag text is passed as typed, including empty; it defaults to "Q".
                 GameGatherIntf.Competitor.Promotioning(Connection, competitorid, this.textBox_Flag.Text);
             }

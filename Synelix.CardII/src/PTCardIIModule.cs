@@ -104,7 +104,7 @@ namespace Synelix.CardII
         /// </summary>
         public static DataType IndexToDataType(Int32 dt)
         {
-            switch ((Int32)dt)
+            switch (dt)
             {
                 case 0:
                     return DataType.COM01;
@@ -181,7 +181,7 @@ namespace Synelix.CardII
         /// </summary>
         public static Int32 DataTypeToIndex(DataType dt)
         {
-            switch ((DataType)dt)
+            switch (dt)
             {
                 case DataType.COM01:
                     return 0;

@@ -58,7 +58,7 @@ namespace Synelix.CardII
                 throw new Exception(String.Format(MSG_GetAddress_Failed, PT_OpenPort_Name));
             }
             // iPort is the raw CardIIPort.DataType value, e.g. 1 for COM01 or 1001 for USB01.
-            Int32 nRet = Func((Int32)iPort, 4);
+            Int32 nRet = Func(iPort, 4);
             return nRet == PT_OK;
         }
 

@@ -518,7 +518,7 @@ namespace Synelix.Database
 		{
 			// Direct cast. It throws if the service returns anything other than a boxed bool, such
 			// as null.
-			return (bool)this.WebClient.GetIDFSwitch(Parent.UserInfo.Code, Parent.UserInfo.Password);
+			return this.WebClient.GetIDFSwitch(Parent.UserInfo.Code, Parent.UserInfo.Password);
 		}
 		#endregion
 		#endregion

@@ -70,7 +70,7 @@ namespace Synelix.Framework.Win
 
 			for (int i = 0; i < Count; i++)
 			{
-				Result[i] = (DataGridViewRow)this[i];
+				Result[i] = this[i];
 			}
 
 			return Result;

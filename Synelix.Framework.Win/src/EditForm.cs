@@ -35,7 +35,7 @@ namespace Synelix.Framework.Win
             // yet; ShowInsert, ShowUpdate and ShowProperty overwrite this caption through
             // DoShowFormText.
             this.Text = DataOperatorType.ToLocal(this.OperationMode);
-            this.Page1.Text = ((SynelixFrame)frame).Caption;
+            this.Page1.Text = frame.Caption;
             // False limits image loading to the toolbar items and Button_Close; set it to true to
             // let the base class load images for every control.
             this.FLoadAllControlImage = false;

@@ -721,20 +721,20 @@ namespace Synelix.Framework.Win {
                 Toolbar.BackgroundImage = ImageResources.ToolbarBackImage1;
                 if( !ReferenceEquals( null, DataSetFrame ) ) {
 
-                    if( !ReferenceEquals( null, ((BSFrame)DataSetFrame).SiteForm ) ) {
-                        if( ((BSFrame)DataSetFrame).SiteForm is MainForm ) {
+                    if( !ReferenceEquals( null, DataSetFrame.SiteForm ) ) {
+                        if( DataSetFrame.SiteForm is MainForm ) {
                             // Borrows the main form's context menu for the grid, but only when the
                             // frame is hosted in a MainForm.
-                            Grid.ContextMenu = ((Control)(((BSFrame)DataSetFrame).SiteForm as MainForm)).ContextMenu;
+                            Grid.ContextMenu = (DataSetFrame.SiteForm as MainForm).ContextMenu;
                         }
                     }
 
-                    ((BSFrame)DataSetFrame).OnFillDataSet += OnFillDataSet;
+                    DataSetFrame.OnFillDataSet += OnFillDataSet;
                     DataSetFrame.OnFillDataSetError += OnFillDataSetError;
-                    ((BSFrame)DataSetFrame).OnRowIndexChanged += OnRowIndexChanged;
+                    DataSetFrame.OnRowIndexChanged += OnRowIndexChanged;
                     DataSetFrame.OnPageIndexChanged += OnPageIndexChanged;
                 }
-                Page1.Text = ((SynelixFrame)DataFrame).Caption;
+                Page1.Text = DataFrame.Caption;
 
                 SetToolbarParams();
             }
@@ -743,9 +743,9 @@ namespace Synelix.Framework.Win {
         protected override void DoClosed() {
             base.DoClosed();
             if( !ReferenceEquals( null, DataSetFrame ) ) {
-                ((BSFrame)DataSetFrame).OnFillDataSet -= OnFillDataSet;
+                DataSetFrame.OnFillDataSet -= OnFillDataSet;
                 DataSetFrame.OnFillDataSetError -= OnFillDataSetError;
-                ((BSFrame)DataSetFrame).OnRowIndexChanged -= OnRowIndexChanged;
+                DataSetFrame.OnRowIndexChanged -= OnRowIndexChanged;
                 DataSetFrame.OnPageIndexChanged -= OnPageIndexChanged;
             }
         }
@@ -767,7 +767,7 @@ namespace Synelix.Framework.Win {
         /// A page change rebinds the grid to the new page table and updates the 1-based index box.
         /// </summary>
         protected virtual void OnPageIndexChanged( object sender, EventArgs e ) {
-            Grid.DataSource = ((BSFrame)DataSetFrame).PageTable;
+            Grid.DataSource = DataSetFrame.PageTable;
             TextBox_PageIndex.Text = (DataSetFrame.PageIndex + 1).ToString();
         }
 
@@ -1050,14 +1050,14 @@ namespace Synelix.Framework.Win {
 
         private void ProcessByPage() {
             // With an empty page, the progress bar and label keep their previous values.
-            if( ((BSFrame)DataSetFrame).PageTable.Rows.Count == 0 ) {
+            if( DataSetFrame.PageTable.Rows.Count == 0 ) {
                 return;
             }
             progressBar_Total.Minimum = 0;
             progressBar_Total.Value = 0;
-            progressBar_Total.Maximum = ((BSFrame)DataSetFrame).PageTable.Rows.Count;
-            for( var I = 0; I < ((BSFrame)DataSetFrame).PageTable.Rows.Count; I++ ) {
-                label_Progress.Text = String.Format( "正在处理[{0}/{1}]", I + 1, ((BSFrame)DataSetFrame).PageTable.Rows.Count );
+            progressBar_Total.Maximum = DataSetFrame.PageTable.Rows.Count;
+            for( var I = 0; I < DataSetFrame.PageTable.Rows.Count; I++ ) {
+                label_Progress.Text = String.Format( "正在处理[{0}/{1}]", I + 1, DataSetFrame.PageTable.Rows.Count );
                 // Same stop check as in ProcessBySelected: rows before the stop are kept, and the
                 // row reached is not processed.
                 if( FStop ) {
@@ -1065,7 +1065,7 @@ namespace Synelix.Framework.Win {
                     return;
                 }
                 Application.DoEvents();
-                ProcessByRow( ((BSFrame)DataSetFrame).PageTable.Rows[I] );
+                ProcessByRow( DataSetFrame.PageTable.Rows[I] );
                 progressBar_Total.Value += 1;
             }
         }

@@ -150,7 +150,7 @@ namespace Synelix.Framework
 		{
 			if(!Object.ReferenceEquals(Value, null))
 			{
-				((SynelixComponent)Value).Dispose();
+				Value.Dispose();
 				// Clears only the local parameter; the caller's reference stays set.
 				Value = null;
 				GC.Collect();
@@ -299,7 +299,7 @@ namespace Synelix.Framework
 			if(!Object.ReferenceEquals(Value, null))
 			{
 				Value.ParentModule = null;
-				((SynelixComponent)Value).Dispose();
+				Value.Dispose();
 				Value = null;
 				GC.Collect();
 			}

@@ -57,7 +57,7 @@ namespace Synelix.Security.Business
                 // Convert.ToInt32 fail.
                 return (AuthorityState.DataType)Convert.ToInt32(this.PageTable.Rows[this.RowIndex][(this.TableIntf as RoleAuthorityIntf).State.FieldName].ToString());
             }
-            return (AuthorityState.DataType)0;
+            return AuthorityState.DataType.Readonly;
         }
 
         public override int GetVerbCount()
@@ -111,9 +111,9 @@ namespace Synelix.Security.Business
                 case 2:
                     // Read-write is offered only when the row's state is 0, and read-only only
                     // when it is 1, so each verb acts as a toggle.
-                    return CanEdit && GetCurrentState() == (AuthorityState.DataType)(0);
+                    return CanEdit && GetCurrentState() == AuthorityState.DataType.Readonly;
                 case 3:
-                    return CanEdit && GetCurrentState() == (AuthorityState.DataType)(1);
+                    return CanEdit && GetCurrentState() == AuthorityState.DataType.Write;
                 default:
                     return false;
             }

@@ -578,24 +578,23 @@ namespace Province.VRS.Forms
         private void Button_OK_Click(object sender, EventArgs e) {
             if (listBox_This.Items.Count > 0) {
                 LineSplitMode_Changed(this, EventArgs.Empty);
-                string s = textBox_LineFirst.Text;
-                string[] ss = s.Split(',');
+                string[] laneTexts = textBox_LineFirst.Text.Split(',');
                 // There must be at least one lane entry per member. Otherwise the dialog throws
                 // instead of saving a partial arrangement.
-                if (ss.Length < listBox_This.Items.Count) {
+                if (laneTexts.Length < listBox_This.Items.Count) {
                     throw new Exception("道次数不得小于组中人数！");
                 }
-                int[] ls = new int[ss.Length];
+                int[] lanes = new int[laneTexts.Length];
                 for (int i = 0; i < listBox_This.Items.Count; i++) {
                     try {
-                        ls[i] = Convert.ToInt32(ss[i]);
+                        lanes[i] = Convert.ToInt32(laneTexts[i]);
                     } catch {
                         throw new Exception("道次系列串含有非数字字符！");
                     }
                 }
                 for (int i = 0; i < listBox_This.Items.Count; i++) {
                     MemberList m = listBox_This.Items[i] as MemberList;
-                    GameGatherIntf.Competitor.Arranage(Connection, m.ID, Group, ls[i]);
+                    GameGatherIntf.Competitor.Arranage(Connection, m.ID, Group, lanes[i]);
                 }
             }
             // Everyone left in the unassigned list is saved with group 0 and lane 0, which clears

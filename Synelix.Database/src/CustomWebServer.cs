@@ -1009,11 +1009,11 @@ namespace Synelix.Database
 			{
 				using(FileStream fs = new FileStream(strFileName,FileMode.Open,FileAccess.Read))
 				{
-					byte[] bb = new byte[fs.Length];
-					fs.Read(bb,0,bb.Length);
+					byte[] fileBytes = new byte[fs.Length];
+					fs.Read(fileBytes,0,fileBytes.Length);
 					fs.Close();
 
-					return ZipTool.DeflateBytes(bb);	//压缩后的下载文件
+					return ZipTool.DeflateBytes(fileBytes);	//压缩后的下载文件
 				}
 			}
 			else return null;

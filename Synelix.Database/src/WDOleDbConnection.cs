@@ -1362,16 +1362,16 @@ namespace Synelix.Database
                 dr = dt.Select();
             }
 
-            string[] ss = new string[dr.Length];
+            string[] tableNames = new string[dr.Length];
             for (int i = 0; i < dr.Length; i++)
             {
-                ss[i] = dr[i]["TABLE_NAME"].ToString();
+                tableNames[i] = dr[i]["TABLE_NAME"].ToString();
             }
 
             dt.Dispose();
             dt = null;
 
-            return ss;
+            return tableNames;
         }
 
         /// <summary>
@@ -1399,16 +1399,16 @@ namespace Synelix.Database
                 dr = dt.Select();
             }
 
-            string[] ss = new string[dr.Length];
+            string[] tableNames = new string[dr.Length];
             for (int i = 0; i < dr.Length; i++)
             {
-                ss[i] = dr[i]["TABLE_NAME"].ToString();
+                tableNames[i] = dr[i]["TABLE_NAME"].ToString();
             }
 
             dt.Dispose();
             dt = null;
 
-            return ss;
+            return tableNames;
         }
 
         /// <summary>
@@ -1425,16 +1425,16 @@ namespace Synelix.Database
 
             DataTable dt = Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns,
                                                           new object[] { null, null, TableName.ToUpper(), null });
-            string[] ss = new string[dt.Rows.Count];
+            string[] fieldNames = new string[dt.Rows.Count];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                ss[i] = dt.Rows[i]["COLUMN_NAME"].ToString();
+                fieldNames[i] = dt.Rows[i]["COLUMN_NAME"].ToString();
             }
 
             dt.Dispose();
             dt = null;
 
-            return ss;
+            return fieldNames;
         }
 
         #region 维护表记录的操作

@@ -53,45 +53,42 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         public string GetCommandText(DataTable ADelegation, Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.All)
         {
-            string s, s1, s3;
+            string sSQL;
             int i;
-            string s2;
+            string sState;
 
             // The state filter is added only for a specific state; DataType.All leaves every state
             // in. The enum is written as its integer value.
             if (AState != Synelix.Framework.DataFlowState2.DataType.All)
-                s2 = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
+                sState = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
             else
-                s2 = "";
+                sState = "";
 
-            s = " select a." + Gender.FieldName +
+            sSQL = " select a." + Gender.FieldName +
                 "\n      , a." + GenderName.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")" +
                 "\n          from " + GameEntryIntf.TeamMember.TableName + " x " +
                 "\n          where (x." + GameEntryIntf.TeamMember.Gender.FieldName + " = a." + Gender.FieldName +
                 " or a." + Gender.FieldName + " = 2 ) " +
-                "\n" + s2 +
+                "\n" + sState +
                 "\n        ) as " + Total.FieldName +
                 "\n";
 
-            s1 = s;
             // One count column is added per delegation row, aliased DelegationName0,
             // DelegationName1 and so on. An empty ADelegation leaves only the gender, name and
             // total columns.
             for (i = 0; i < ADelegation.Rows.Count; i++)
             {
-                s3 = s1;
-                s1 = s3 +
+                sSQL +=
                       "      , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")" +
                       "\n          from " + GameEntryIntf.TeamMember.TableName + " x " +
                       "\n          where (x." + GameEntryIntf.TeamMember.Gender.FieldName + " = a." + Gender.FieldName + " or a." + Gender.FieldName + " = 2 ) " +
                       "\n            and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString() +
-                      "\n" + s2 +
+                      "\n" + sState +
                       "\n        ) as " + GameEntryIntf.TeamMember.DelegationName.FieldName + i + "\n";
             }
 
-            s3 = s1;
-            s1 = s3 +
+            sSQL +=
                    " from        ( select 0 as " + Gender.FieldName +
                    "\n              , '女' as " + GenderName.FieldName +
                    "\n         from " + GameManageIntf.Game.TableName +
@@ -105,7 +102,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                    "         from " + GameManageIntf.Game.TableName +
                    "\n       ) a  order by a." + Gender.FieldName + " desc ";
 
-            return s1;
+            return sSQL;
         }
 
         /// <summary>
@@ -114,16 +111,16 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// </summary>
         public string GetCommandText(DataTable ADelegation, int AGameID, Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.All)
         {
-            string s, s1, s3;
+            string sSQL;
             int i;
-            string s2;
+            string sState;
 
             if (AState != Synelix.Framework.DataFlowState2.DataType.All)
-                s2 = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
+                sState = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (int)AState;
             else
-                s2 = "";
+                sState = "";
 
-            s = " select a." + Gender.FieldName +
+            sSQL = " select a." + Gender.FieldName +
                 "\n      , a." + GenderName.FieldName +
                 "\n      , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")" +
                 "\n          from " + GameEntryIntf.TeamMember.TableName + " x " +
@@ -131,25 +128,22 @@ namespace Province.CYSAVEX.GameEntry.Database
                 "\n          where (x." + GameEntryIntf.TeamMember.Gender.FieldName + " = a." + Gender.FieldName + " or a." + Gender.FieldName + " = 2 ) " +
                 "\n           and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = x1." + GameManageIntf.Delegation.ID.FieldName +
                 "\n           and x1." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID +
-                "\n" + s2 +
+                "\n" + sState +
                 "\n        ) as " + Total.FieldName +
                 "\n";
 
-            s1 = s;
             for (i = 0; i < ADelegation.Rows.Count; i++)
             {
-                s3 = s1;
-                s1 = s3 +
+                sSQL +=
                       "      , ( select count(x." + GameEntryIntf.TeamMember.ID.FieldName + ")" +
                       "\n          from " + GameEntryIntf.TeamMember.TableName + " x " +
                       "\n          where (x." + GameEntryIntf.TeamMember.Gender.FieldName + " = a." + Gender.FieldName + " or a." + Gender.FieldName + " = 2 ) " +
                       "\n            and x." + GameEntryIntf.TeamMember.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString() +
-                      "\n" + s2 +
+                      "\n" + sState +
                       "\n        ) as " + GameEntryIntf.TeamMember.DelegationName.FieldName + i + "\n";
             }
 
-            s3 = s1;
-            s1 = s3 +
+            sSQL +=
                    " from        ( select 0 as " + Gender.FieldName +
                    "\n              , '女' as " + GenderName.FieldName +
                    "\n         from " + GameManageIntf.Game.TableName +
@@ -166,7 +160,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                    "\n         where " + GameManageIntf.Game.ID.FieldName + " = " + AGameID +
                    "\n       ) a  order by a." + Gender.FieldName + " desc ";
 
-            return s1;
+            return sSQL;
         }
 
         public void CreateParams(DataTable ADelegation)

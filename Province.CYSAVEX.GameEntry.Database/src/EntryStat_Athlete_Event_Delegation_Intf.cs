@@ -14,18 +14,18 @@ namespace Province.CYSAVEX.GameEntry.Database {
         /// one per delegation row; the same delegation table must be passed to CreateParams.
         /// </summary>
         public string GetCommandText(System.Data.DataTable ADelegation, DataFlowState2.DataType AState = DataFlowState2.DataType.All) {
-            string str1, str2, str3;
+            string sState, sEventRows, sTotalRow;
             int i;
             // The state filter is appended inside every count subquery, so the per-event,
             // per-delegation and total counts all apply the same condition; with All no filter is
             // added.
-            str1 = (AState != DataFlowState2.DataType.All) ? (" and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState) : "";
-            str2 = " select a." + GameManageIntf.Event.Order.FieldName
+            sState = (AState != DataFlowState2.DataType.All) ? (" and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState) : "";
+            sEventRows = " select a." + GameManageIntf.Event.Order.FieldName
                 + "\n      , a." + GameManageIntf.Event.Name.FieldName
                 + "\n      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) " 
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                 + "\n     where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName
-                + "\n" + str1
+                + "\n" + sState
                 + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName
                 + "\n";
 
@@ -33,42 +33,42 @@ namespace Province.CYSAVEX.GameEntry.Database {
                 // The delegation id is written into the SQL text as it comes from the row's
                 // ToString, so it must be a numeric value; a DBNull gives an empty string and
                 // broken SQL.
-                str2 += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) " 
+                sEventRows += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) " 
                     + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
                     + "\n     where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName 
                     + "\n       and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString() 
-                    + "\n" + str1
+                    + "\n" + sState
                     + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName + i + "\n";
             }
 
-            str2 += " from " + GameManageIntf.Event.TableName + " a \n";
+            sEventRows += " from " + GameManageIntf.Event.TableName + " a \n";
 
             // The totals row reuses the event column names so that both halves of the UNION line
             // up column for column; with N delegation rows each half has N + 3 columns.
-            str3 = " select 0 as " + GameManageIntf.Event.Order.FieldName
+            sTotalRow = " select 0 as " + GameManageIntf.Event.Order.FieldName
                 + "\n      , '合计' as " + GameManageIntf.Event.Name.FieldName
                 + "\n      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
-                + "\n         where 1 = 1 " + str1
+                + "\n         where 1 = 1 " + sState
                 + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName
                 + "\n";
 
             for (i = 0; i < ADelegation.Rows.Count; i++) {
-                str3 += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
+                sTotalRow += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
                     + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
                      + "\n     where x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
-                     + "\n" + str1
+                     + "\n" + sState
                      + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName + i + "\n";
             }
 
             // Selecting from the game table gives the totals row once per game row, with no filter
             // here, so two games yield two identical totals rows that the UNION then merges.
-            str3 += " from " + GameManageIntf.Game.TableName + " a \n";
+            sTotalRow += " from " + GameManageIntf.Game.TableName + " a \n";
 
             // UNION, unlike UNION ALL, drops duplicate rows, and the totals row is told apart from
             // event rows only by its order value of 0 sorting first, so an event whose order is
             // also 0 ties with it.
-            return " select * \n from ( \n" + str2 + " union \n" + str3 + "      ) \n order by " + GameManageIntf.Event.Order.FieldName;
+            return " select * \n from ( \n" + sEventRows + " union \n" + sTotalRow + "      ) \n order by " + GameManageIntf.Event.Order.FieldName;
         }
 
         /// <summary>
@@ -76,56 +76,56 @@ namespace Province.CYSAVEX.GameEntry.Database {
         /// game with AGameID.
         /// </summary>
         public string GetCommandText(System.Data.DataTable ADelegation, int AGameID, DataFlowState2.DataType AState = DataFlowState2.DataType.All) {
-            string str1, str2, str3;
+            string sState, sEventRows, sTotalRow;
             int i;
-            str1 = (AState != DataFlowState2.DataType.All) ? (" and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState) : "";
-            str2 = " select a." + GameManageIntf.Event.Order.FieldName
+            sState = (AState != DataFlowState2.DataType.All) ? (" and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState) : "";
+            sEventRows = " select a." + GameManageIntf.Event.Order.FieldName
                 + "\n      , a." + GameManageIntf.Event.Name.FieldName
                 + "\n      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                 + "\n     where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName
-                  + "\n" + str1
+                  + "\n" + sState
                 + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName
                 + "\n";
 
             for (i = 0; i < ADelegation.Rows.Count; i++) {
-                str2 += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
+                sEventRows += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
                     + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
                     + "\n     where x." + GameEntryIntf.Athlete.EventID.FieldName + " = a." + GameManageIntf.Event.ID.FieldName
                     + "\n       and x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
-                 + "\n" + str1
+                 + "\n" + sState
                     + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName + i + "\n";
             }
 
-            str2 += " from " + GameManageIntf.Event.TableName + " a \n"
+            sEventRows += " from " + GameManageIntf.Event.TableName + " a \n"
                                 + " where a." + GameManageIntf.Event.GameID.FieldName + " = " + AGameID.ToString() + "\n";
 
 
-            str3 = " select 0 as " + GameManageIntf.Event.Order.FieldName
+            sTotalRow = " select 0 as " + GameManageIntf.Event.Order.FieldName
                 + "\n      , '合计' as " + GameManageIntf.Event.Name.FieldName
                 + "\n      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
                 + "\n         from " + GameEntryIntf.Athlete.TableName + " x "
                 + "\n         where x." + GameEntryIntf.Athlete.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName
-                + "\n" + str1
+                + "\n" + sState
 
                 + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName
                 + "\n";
 
             for (i = 0; i < ADelegation.Rows.Count; i++) {
-                str3 += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
+                sTotalRow += "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
                     + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
                      + "\n     where x." + GameEntryIntf.Athlete.DelegationID.FieldName + " = " + ADelegation.Rows[i][GameManageIntf.Delegation.ID.FieldName].ToString()
                       + "\n       and x." + GameEntryIntf.Athlete.GameID.FieldName + " = a." + GameManageIntf.Game.ID.FieldName
-                     + "\n" + str1
+                     + "\n" + sState
                      + "\n     ) as " + GameEntryIntf.Athlete.DelegationName.FieldName + i + "\n";
             }
 
             // Filtering to one game makes this half yield a single totals row, or none when
             // AGameID matches no game.
-            str3 += " from " + GameManageIntf.Game.TableName + " a \n"
+            sTotalRow += " from " + GameManageIntf.Game.TableName + " a \n"
                                 + " where a." + GameManageIntf.Game.ID.FieldName + " = " + AGameID.ToString();
 
-            return " select * \n from ( \n" + str2 + " union \n" + str3 + "      ) \n order by " + GameManageIntf.Event.Order.FieldName;
+            return " select * \n from ( \n" + sEventRows + " union \n" + sTotalRow + "      ) \n order by " + GameManageIntf.Event.Order.FieldName;
         }
 
         protected override void DoCreate() {

@@ -151,27 +151,27 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static void Athlete_CheckApplyOperator(WDOleDbConnection Connection
                     , object KeyValue, string UserCode)
         {
-            object obj = DatabaseUtils.GetFieldValue(Connection
+            object ApplyOperatorID = DatabaseUtils.GetFieldValue(Connection
                         , GAMEENTRY.Athlete.TableName
                         , GAMEENTRY.Athlete.ApplyOperatorID.FieldName
                         , GAMEENTRY.Athlete.ID.FieldName
                         , KeyValue);
-            if (object.ReferenceEquals(obj, null))
+            if (object.ReferenceEquals(ApplyOperatorID, null))
             {
                 throw new Exception("当前数据已经被其它操作员删除!");
             }
 
-            object obj1 = DatabaseUtils.GetFieldValue(Connection
+            object OperatorID = DatabaseUtils.GetFieldValue(Connection
                         , SecurityIntf.Operator.TableName
                         , SecurityIntf.Operator.ID.FieldName
                         , SecurityIntf.Operator.Code.FieldName
                         , UserCode);
-            if (object.ReferenceEquals(obj1, null))
+            if (object.ReferenceEquals(OperatorID, null))
             {
                 throw new Exception("当前操作员已经被其它操作员删除!");
             }
 
-            if (System.Convert.ToInt32(obj1.ToString()) != System.Convert.ToInt32(obj.ToString()))
+            if (System.Convert.ToInt32(OperatorID.ToString()) != System.Convert.ToInt32(ApplyOperatorID.ToString()))
             {
                 throw new Exception("所操作数据的申请人不是当前操作员!");
             }
@@ -184,27 +184,27 @@ namespace Province.CYSAVEX.GameEntry.Database
         private static void Athlete_CheckApproveOperator(WDOleDbConnection Connection
                     , object KeyValue, string UserCode)
         {
-            object obj = DatabaseUtils.GetFieldValue(Connection
+            object ApproveOperatorID = DatabaseUtils.GetFieldValue(Connection
                         , GAMEENTRY.Athlete.TableName
                         , GAMEENTRY.Athlete.ApproveOperatorID.FieldName
                         , GAMEENTRY.Athlete.ID.FieldName
                         , KeyValue);
-            if (object.ReferenceEquals(obj, null))
+            if (object.ReferenceEquals(ApproveOperatorID, null))
             {
                 throw new Exception("当前数据未指定审核人!");
             }
 
-            object obj1 = DatabaseUtils.GetFieldValue(Connection
+            object OperatorID = DatabaseUtils.GetFieldValue(Connection
                         , SecurityIntf.Operator.TableName
                         , SecurityIntf.Operator.ID.FieldName
                         , SecurityIntf.Operator.Code.FieldName
                         , UserCode);
-            if (object.ReferenceEquals(obj1, null))
+            if (object.ReferenceEquals(OperatorID, null))
             {
                 throw new Exception("当前操作员已经被其它操作员删除!");
             }
 
-            if (System.Convert.ToInt32(obj1.ToString()) != System.Convert.ToInt32(obj.ToString()))
+            if (System.Convert.ToInt32(OperatorID.ToString()) != System.Convert.ToInt32(ApproveOperatorID.ToString()))
             {
                 throw new Exception("所操作数据的审核人不是当前操作员!");
             }

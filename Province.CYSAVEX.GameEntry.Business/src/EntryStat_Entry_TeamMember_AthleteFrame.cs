@@ -39,8 +39,7 @@ namespace Province.CYSAVEX.GameEntry.Business
                GameID = iArr[0];
                DelegationID = iArr[1];
            }
-            string strCommand = GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText(Connection.ProviderType, GameID, DelegationID, DataState);
-            return strCommand;
+            return GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText(Connection.ProviderType, GameID, DelegationID, DataState);
        }
 
        /// <summary>
@@ -59,19 +58,19 @@ namespace Province.CYSAVEX.GameEntry.Business
                DelegationID = iArr[1];
            }
 
-           System.Data.DataTable dtData = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByNameList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Pass));
+           System.Data.DataTable dtEntryByName = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByNameList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Pass));
            // Each table is given a fixed name so that report bands can bind to it. The second
            // table below is named after Entry instead.
-           dtData.TableName = GameEntryIntf.Athlete.TableName;
-           DataTableItem dtItem = Report.DataSet.SourceList.Add(dtData, "代表队工作人员与报名运动员名单");
+           dtEntryByName.TableName = GameEntryIntf.Athlete.TableName;
+           DataTableItem dtItem = Report.DataSet.SourceList.Add(dtEntryByName, "代表队工作人员与报名运动员名单");
            FrameworkGlobal.LoadTableIntfToDataTableItem(TableIntf, dtItem);
            // Field definitions come from this statistic's interface and are then overlaid with
            // Athlete metadata. Both sources get the Athlete overlay.
            FrameworkGlobal.UpdateDataTableItemFromTableIntf(dtItem, GameEntryIntf.Athlete);
 
-           System.Data.DataTable dtData2 = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByEventList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Pass));
-           dtData2.TableName = GameEntryIntf.Entry.TableName;
-           dtItem = Report.DataSet.SourceList.Add(dtData2, "代表队工作人员与报项运动员名单");
+           System.Data.DataTable dtEntryByEvent = Connection.GetData(GameEntryIntf.EntryStat_Entry_TeamMember_Athlete.GetCommandText_EntryByEventList(Connection.ProviderType, GameID, DelegationID, Synelix.Framework.DataFlowState2.DataType.Pass));
+           dtEntryByEvent.TableName = GameEntryIntf.Entry.TableName;
+           dtItem = Report.DataSet.SourceList.Add(dtEntryByEvent, "代表队工作人员与报项运动员名单");
            FrameworkGlobal.LoadTableIntfToDataTableItem(TableIntf, dtItem);
            FrameworkGlobal.UpdateDataTableItemFromTableIntf(dtItem, GameEntryIntf.Athlete);
 

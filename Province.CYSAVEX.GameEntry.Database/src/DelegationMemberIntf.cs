@@ -304,18 +304,18 @@ namespace Province.CYSAVEX.GameEntry.Database
       , d." + Synelix.Database.SecurityIntf.Operator.Name.FieldName + @" as " + ApplyOperatorName.FieldName + @"
       , a." + ApproveOperatorID.FieldName + @"
       ,       (select x." + SecurityIntf.Operator.Name.FieldName + @"
-               from " + ((TableIntf)SecurityIntf.Operator).TableName + @" x
-                where a." + ApproveOperatorID.FieldName + @" = x." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + @"
+               from " + SecurityIntf.Operator.TableName + @" x
+                where a." + ApproveOperatorID.FieldName + @" = x." + SecurityIntf.Operator.ID.FieldName + @"
               ) as " + ApproveOperatorName.FieldName + @"
  from     " + TableName + @" a
-         , " + ((TableIntf)FoundationIntf.Nation).TableName + @" b
-         , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" c
-         , " + ((TableIntf)SecurityIntf.Operator).TableName + @" d
-         , " + ((TableIntf)FoundationIntf.MemberType).TableName + @" e
- where  a." + NationID.FieldName + @" = b." + ((TableIntf)FoundationIntf.Nation).ID.FieldName + @"
-   and a." + DelegationID.FieldName + @" = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
-   and a." + ApplyOperatorID.FieldName + @" = d." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + @"
-   and a." + MemberTypeID.FieldName + @" = e." + ((TableIntf)FoundationIntf.MemberType).ID.FieldName + @"
+         , " + FoundationIntf.Nation.TableName + @" b
+         , " + GameManageIntf.Delegation.TableName + @" c
+         , " + SecurityIntf.Operator.TableName + @" d
+         , " + FoundationIntf.MemberType.TableName + @" e
+ where  a." + NationID.FieldName + @" = b." + FoundationIntf.Nation.ID.FieldName + @"
+   and a." + DelegationID.FieldName + @" = c." + GameManageIntf.Delegation.ID.FieldName + @"
+   and a." + ApplyOperatorID.FieldName + @" = d." + SecurityIntf.Operator.ID.FieldName + @"
+   and a." + MemberTypeID.FieldName + @" = e." + FoundationIntf.MemberType.ID.FieldName + @"
  order by a." + Code.FieldName;
         }
         
@@ -347,18 +347,18 @@ namespace Province.CYSAVEX.GameEntry.Database
       , d." + Synelix.Database.SecurityIntf.Operator.Name.FieldName + @" as " + ApplyOperatorName.FieldName + @"
       , a." + ApproveOperatorID.FieldName + @"
       ,       (select x." + SecurityIntf.Operator.Name.FieldName + @"
-               from " + ((TableIntf)SecurityIntf.Operator).TableName + @" x
-                where a." + ApproveOperatorID.FieldName + @" = x." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + @"
+               from " + SecurityIntf.Operator.TableName + @" x
+                where a." + ApproveOperatorID.FieldName + @" = x." + SecurityIntf.Operator.ID.FieldName + @"
               ) as " + ApproveOperatorName.FieldName + @"
  from     " + TableName + @" a
-         , " + ((TableIntf)FoundationIntf.Nation).TableName + @" b
-         , " + ((TableIntf)GameManageIntf.Delegation).TableName + @" c
-         , " + ((TableIntf)SecurityIntf.Operator).TableName + @" d
-         , " + ((TableIntf)FoundationIntf.MemberType).TableName + @" e
- where  a." + NationID.FieldName + @" = b." + ((TableIntf)FoundationIntf.Nation).ID.FieldName + @"
-   and a." + DelegationID.FieldName + @" = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
-   and a." + ApplyOperatorID.FieldName + @" = d." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + @"
-   and a." + MemberTypeID.FieldName + @" = e." + ((TableIntf)FoundationIntf.MemberType).ID.FieldName + @"
+         , " + FoundationIntf.Nation.TableName + @" b
+         , " + GameManageIntf.Delegation.TableName + @" c
+         , " + SecurityIntf.Operator.TableName + @" d
+         , " + FoundationIntf.MemberType.TableName + @" e
+ where  a." + NationID.FieldName + @" = b." + FoundationIntf.Nation.ID.FieldName + @"
+   and a." + DelegationID.FieldName + @" = c." + GameManageIntf.Delegation.ID.FieldName + @"
+   and a." + ApplyOperatorID.FieldName + @" = d." + SecurityIntf.Operator.ID.FieldName + @"
+   and a." + MemberTypeID.FieldName + @" = e." + FoundationIntf.MemberType.ID.FieldName + @"
    and a." + GameID.FieldName + @" = " + AGameID + @" order by a." + Code.FieldName;
         }
         
@@ -372,7 +372,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             string LDelegationSql = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetCommandText_ByGrant(AOperatorID);
             return @" select a.*  from ( " + GetCommandText(pt) + @") a
      , (" + LDelegationSql + @") b
-  where a." + DelegationID.FieldName + @" = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName;
+  where a." + DelegationID.FieldName + @" = b." + GameManageIntf.Delegation.ID.FieldName;
         }
         
         /// <summary>
@@ -384,7 +384,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             string LDelegationSql = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetCommandText_ByGrant_ByGameID(AOperatorID, AGameID);
             return @" select a.*  from ( " + GetCommandText_ByGameID(pt, AGameID) + @") a
      , (" + LDelegationSql + @") b
-  where a." + DelegationID.FieldName + @" = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName;
+  where a." + DelegationID.FieldName + @" = b." + GameManageIntf.Delegation.ID.FieldName;
         }
         
         /// <summary>
@@ -395,7 +395,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             string LDelegationSql = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetCommandText_ByGrant(AOperatorID);
             return @" select a.*  from ( " + GetCommandText(pt) + @") a
      , (" + LDelegationSql + @") b
-  where a." + DelegationID.FieldName + @" = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+  where a." + DelegationID.FieldName + @" = b." + GameManageIntf.Delegation.ID.FieldName + @"
    and a." + State.FieldName + @" = " + (int)(st);
         }
         
@@ -404,7 +404,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             string LDelegationSql = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetCommandText_ByGrant_ByGameID(AOperatorID, AGameID);
             return @" select a.*  from ( " + GetCommandText_ByGameID(pt, AGameID) + @") a
      , (" + LDelegationSql + @") b
-  where a." + DelegationID.FieldName + @" = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName + @"
+  where a." + DelegationID.FieldName + @" = b." + GameManageIntf.Delegation.ID.FieldName + @"
    and a." + State.FieldName + @" = " + (int)(st);
         }
         

@@ -86,7 +86,7 @@ namespace Province.CYSAVEX.GameEntry.Database
   + "         , a." + Name.FieldName
   + "         , a." + DelegationID.FieldName
   + "         , b." + GameManageIntf.Delegation.ShortName.FieldName + " as " + DelegationName.FieldName
-  + "         , e." + ((TableIntf)GameManageIntf.Event).ID.FieldName + " as " + EventID.FieldName
+  + "         , e." + GameManageIntf.Event.ID.FieldName + " as " + EventID.FieldName
   + "         , e." + GameManageIntf.Event.Name.FieldName + " as " + EventName.FieldName
   + "         , c." + GameManageIntf.EventItem.AgeGroupID.FieldName
   + "         , d." + GameManageIntf.AgeGroup.Name.FieldName + " as " + AgeGroupName.FieldName
@@ -100,20 +100,20 @@ namespace Province.CYSAVEX.GameEntry.Database
   + "         , f." + SecurityIntf.Operator.Name.FieldName + " as " + ApplyOperatorName.FieldName
   + "         , a." + ApproveOperatorID.FieldName
   + "         ,       (select x." + SecurityIntf.Operator.Name.FieldName
-  + "                 from " + ((TableIntf)SecurityIntf.Operator).TableName
-  + " x                  where x." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + " = a." + ApproveOperatorID.FieldName
+  + "                 from " + SecurityIntf.Operator.TableName
+  + " x                  where x." + SecurityIntf.Operator.ID.FieldName + " = a." + ApproveOperatorID.FieldName
   + "                ) as " + ApproveOperatorName.FieldName
   + " from        " + TableName
-  + " a            , " + ((TableIntf)GameManageIntf.Delegation).TableName
-  + " b            , " + ((TableIntf)GameManageIntf.EventItem).TableName
-  + " c            , " + ((TableIntf)GameManageIntf.AgeGroup).TableName
-  + " d            , " + ((TableIntf)GameManageIntf.Event).TableName
-  + " e            , " + ((TableIntf)SecurityIntf.Operator).TableName
-  + " f  where    a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
-  + "      and a." + EventItemID.FieldName + " = c." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-  + "      and c." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = d." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName
-  + "      and d." + GameManageIntf.AgeGroup.EventID.FieldName + " = e." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-  + "      and a." + ApplyOperatorID.FieldName + " = f." + ((TableIntf)SecurityIntf.Operator).ID.FieldName
+  + " a            , " + GameManageIntf.Delegation.TableName
+  + " b            , " + GameManageIntf.EventItem.TableName
+  + " c            , " + GameManageIntf.AgeGroup.TableName
+  + " d            , " + GameManageIntf.Event.TableName
+  + " e            , " + SecurityIntf.Operator.TableName
+  + " f  where    a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName
+  + "      and a." + EventItemID.FieldName + " = c." + GameManageIntf.EventItem.ID.FieldName
+  + "      and c." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = d." + GameManageIntf.AgeGroup.ID.FieldName
+  + "      and d." + GameManageIntf.AgeGroup.EventID.FieldName + " = e." + GameManageIntf.Event.ID.FieldName
+  + "      and a." + ApplyOperatorID.FieldName + " = f." + SecurityIntf.Operator.ID.FieldName
   + " order by b." + GameManageIntf.Delegation.Order.FieldName
   + "        , e." + GameManageIntf.Event.Order.FieldName
   + "        , d." + GameManageIntf.AgeGroup.Order.FieldName
@@ -129,7 +129,7 @@ namespace Province.CYSAVEX.GameEntry.Database
   + "         , a." + Name.FieldName
   + "         , a." + DelegationID.FieldName
   + "         , b." + GameManageIntf.Delegation.ShortName.FieldName + " as " + DelegationName.FieldName
-  + "         , e." + ((TableIntf)GameManageIntf.Event).ID.FieldName + " as " + EventID.FieldName
+  + "         , e." + GameManageIntf.Event.ID.FieldName + " as " + EventID.FieldName
   + "         , e." + GameManageIntf.Event.Name.FieldName + " as " + EventName.FieldName
   + "         , c." + GameManageIntf.EventItem.AgeGroupID.FieldName
   + "         , d." + GameManageIntf.AgeGroup.Name.FieldName + " as " + AgeGroupName.FieldName
@@ -143,22 +143,22 @@ namespace Province.CYSAVEX.GameEntry.Database
   + "         , f." + SecurityIntf.Operator.Name.FieldName + " as " + ApplyOperatorName.FieldName
   + "         , a." + ApproveOperatorID.FieldName
   + "         ,       (select x." + SecurityIntf.Operator.Name.FieldName
-  + "                 from " + ((TableIntf)SecurityIntf.Operator).TableName
-  + " x                  where x." + ((TableIntf)SecurityIntf.Operator).ID.FieldName + " = a." + ApproveOperatorID.FieldName
+  + "                 from " + SecurityIntf.Operator.TableName
+  + " x                  where x." + SecurityIntf.Operator.ID.FieldName + " = a." + ApproveOperatorID.FieldName
   + "                ) as " + ApproveOperatorName.FieldName
   + " from        " + TableName
-  + " a            , " + ((TableIntf)GameManageIntf.Delegation).TableName
-  + " b            , " + ((TableIntf)GameManageIntf.EventItem).TableName
-  + " c            , " + ((TableIntf)GameManageIntf.AgeGroup).TableName
-  + " d            , " + ((TableIntf)GameManageIntf.Event).TableName
-  + " e            , " + ((TableIntf)SecurityIntf.Operator).TableName
-  + " f  where    a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+  + " a            , " + GameManageIntf.Delegation.TableName
+  + " b            , " + GameManageIntf.EventItem.TableName
+  + " c            , " + GameManageIntf.AgeGroup.TableName
+  + " d            , " + GameManageIntf.Event.TableName
+  + " e            , " + SecurityIntf.Operator.TableName
+  + " f  where    a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName
   + "      and b." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID
-  + "      and a." + EventItemID.FieldName + " = c." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-  + "      and c." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = d." + ((TableIntf)GameManageIntf.AgeGroup).ID.FieldName
-  + "      and d." + GameManageIntf.AgeGroup.EventID.FieldName + " = e." + ((TableIntf)GameManageIntf.Event).ID.FieldName
+  + "      and a." + EventItemID.FieldName + " = c." + GameManageIntf.EventItem.ID.FieldName
+  + "      and c." + GameManageIntf.EventItem.AgeGroupID.FieldName + " = d." + GameManageIntf.AgeGroup.ID.FieldName
+  + "      and d." + GameManageIntf.AgeGroup.EventID.FieldName + " = e." + GameManageIntf.Event.ID.FieldName
   + "      and e." + GameManageIntf.Event.GameID.FieldName + " = " + AGameID
-  + "      and a." + ApplyOperatorID.FieldName + " = f." + ((TableIntf)SecurityIntf.Operator).ID.FieldName
+  + "      and a." + ApplyOperatorID.FieldName + " = f." + SecurityIntf.Operator.ID.FieldName
   + " order by b." + GameManageIntf.Delegation.Order.FieldName
   + "        , e." + GameManageIntf.Event.Order.FieldName
   + "        , d." + GameManageIntf.AgeGroup.Order.FieldName
@@ -177,8 +177,8 @@ namespace Province.CYSAVEX.GameEntry.Database
   + "         , a." + Result.FieldName
   + "         , a." + Description.FieldName
   + " from        " + TableName
-  + " a            , " + ((TableIntf)GameManageIntf.Delegation).TableName
-  + " b  where    a." + DelegationID.FieldName + " = b." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+  + " a            , " + GameManageIntf.Delegation.TableName
+  + " b  where    a." + DelegationID.FieldName + " = b." + GameManageIntf.Delegation.ID.FieldName
   + "      and a." + EventItemID.FieldName + " = " + AEventItemID
   + " order by b." + GameManageIntf.Delegation.Order.FieldName
   + "        , a." + Name.FieldName;
@@ -211,8 +211,8 @@ namespace Province.CYSAVEX.GameEntry.Database
   + " from ( " + GetCommandText(pt) + ") a "
   + "    , ( " + lvEventGrant + ") b "
   + "    , ( " + lvDelegationGrant + ") c "
-  + " where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-  + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName;
+  + " where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+  + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName;
         }
         public string GetCommandText_ByGrant_ByGameID(DataType pt, int AOperatorID, int AGameID)
         {
@@ -224,8 +224,8 @@ namespace Province.CYSAVEX.GameEntry.Database
   + " from ( " + GetCommandText_ByGameID(pt, AGameID) + ") a "
   + "    , ( " + lvEventGrant + ") b "
   + "    , ( " + lvDelegationGrant + ") c "
-  + " where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-  + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName;
+  + " where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+  + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName;
         }
 
         public string GetCommandText_ByGrant_ByState( DataType pt, int AOperatorID, DataFlowState2.DataType st )
@@ -238,8 +238,8 @@ namespace Province.CYSAVEX.GameEntry.Database
   + " from ( " + GetCommandText( pt ) + ") a "
   + "    , (" + lvEventGrant + ") b "
   + "    , (" + lvDelegationGrant + ") c "
-  + " where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-  + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+  + " where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+  + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName
   + "   and a." + State.FieldName + " = " + ((int)st);
         }
         public string GetCommandText_ByGrant_ByState_ByGameID(DataType pt, int AOperatorID, DataFlowState2.DataType st,int AGameID)
@@ -250,8 +250,8 @@ namespace Province.CYSAVEX.GameEntry.Database
   + " from ( " + GetCommandText_ByGameID(pt,AGameID) + ") a "
   + "    , (" + lvEventGrant + ") b "
   + "    , (" + lvDelegationGrant + ") c "
-  + " where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-  + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+  + " where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+  + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName
   + "   and a." + State.FieldName + " = " + ((int)st);
         }
         public string GetCommandText_ByApplyOperatorID(DataType pt, int AOperatorID)
@@ -317,12 +317,12 @@ namespace Province.CYSAVEX.GameEntry.Database
             // and the sport item together.
             return " select * "
   + " from ( " + GetCommandText( pt ) + " ) a "
-  + "    , "+((TableIntf)GameManageIntf.EventItem).TableName+" b "
-  + "    , "+((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).TableName+" c "
+  + "    , "+GameManageIntf.EventItem.TableName+" b "
+  + "    , "+Game.Foundation.Database.FoundationIntf.SportItem.TableName+" c "
   + " where a." + DelegationID.FieldName + " = " + ADelegationID
   + "   and a." + EventID.FieldName + " = " + AEventID
-  + "   and a." + EventItemID.FieldName + " = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName+" = c." + ((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).ID.FieldName
+  + "   and a." + EventItemID.FieldName + " = b." + GameManageIntf.EventItem.ID.FieldName
+  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName+" = c." + Game.Foundation.Database.FoundationIntf.SportItem.ID.FieldName
   + "   and (c."+Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName
   + " = "+MatchTypeInd.ToString()
   + "       or "+Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName
@@ -334,12 +334,12 @@ namespace Province.CYSAVEX.GameEntry.Database
             // other match type is excluded by both this query and the individual one.
             return " select * "
   + " from ( " + GetCommandText( pt ) + " ) a "
-  + "    , "+((TableIntf)GameManageIntf.EventItem).TableName+" b "
-  + "    , "+((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).TableName+" c "
+  + "    , "+GameManageIntf.EventItem.TableName+" b "
+  + "    , "+Game.Foundation.Database.FoundationIntf.SportItem.TableName+" c "
   + " where a." + DelegationID.FieldName + " = " + ADelegationID
   + "   and a." + EventID.FieldName + " = " + AEventID
-  + "   and a." + EventItemID.FieldName + " = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName+" = c." + ((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).ID.FieldName
+  + "   and a." + EventItemID.FieldName + " = b." + GameManageIntf.EventItem.ID.FieldName
+  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName+" = c." + Game.Foundation.Database.FoundationIntf.SportItem.ID.FieldName
   + "   and (c."+Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName
   + " = "+MatchTypeTwoGroup.ToString()
   + "       or "+Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName
@@ -367,11 +367,11 @@ namespace Province.CYSAVEX.GameEntry.Database
             // for one event.
             return " select * "
   + " from ( " + GetCommandText(pt) + " ) a "
-  + "    , " + ((TableIntf)GameManageIntf.EventItem).TableName + " b "
-  + "    , " + ((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).TableName + " c "
+  + "    , " + GameManageIntf.EventItem.TableName + " b "
+  + "    , " + Game.Foundation.Database.FoundationIntf.SportItem.TableName + " c "
   + " where a." + EventID.FieldName + " = " + AEventID
-  + "   and a." + EventItemID.FieldName + " = b." + ((TableIntf)GameManageIntf.EventItem).ID.FieldName
-  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName + " = c." + ((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).ID.FieldName
+  + "   and a." + EventItemID.FieldName + " = b." + GameManageIntf.EventItem.ID.FieldName
+  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName + " = c." + Game.Foundation.Database.FoundationIntf.SportItem.ID.FieldName
   + "   and (c." + Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName
   + " = " + MatchTypeInd.ToString()
   + "       or " + Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName
@@ -389,11 +389,11 @@ namespace Province.CYSAVEX.GameEntry.Database
             // for one event.
             return " select * "
   + " from ( " + GetCommandText(pt) + " ) a "
-  + "    , " + ((TableIntf)GameManageIntf.EventItem).TableName + " b "
-  + "    , " + ((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).TableName + " c "
+  + "    , " + GameManageIntf.EventItem.TableName + " b "
+  + "    , " + Game.Foundation.Database.FoundationIntf.SportItem.TableName + " c "
   + " where a." + EventID.FieldName + " = " + AEventID
-  + "   and a." + EventItemID.FieldName +" = b."+((TableIntf)GameManageIntf.EventItem).ID.FieldName
-  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName + " = c." + ((TableIntf)Game.Foundation.Database.FoundationIntf.SportItem).ID.FieldName
+  + "   and a." + EventItemID.FieldName +" = b."+GameManageIntf.EventItem.ID.FieldName
+  + "   and b." + GameManageIntf.EventItem.SportItemID.FieldName + " = c." + Game.Foundation.Database.FoundationIntf.SportItem.ID.FieldName
   + "   and (c."+Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName
   + " = "+MatchTypeTwoGroup.ToString()
   + "       or "+Game.Foundation.Database.FoundationIntf.SportItem.MatchType.FieldName

@@ -26,7 +26,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                 throw new Exception("当前数据未指定审核人!");
             }
 
-            Object AuditOperatorID = DatabaseUtils.GetFieldValue(Connection, ((TableIntf)SecurityIntf.Operator).TableName, ((TableIntf)SecurityIntf.Operator).ID.FieldName, SecurityIntf.Operator.Code.FieldName, UserCode);
+            Object AuditOperatorID = DatabaseUtils.GetFieldValue(Connection, SecurityIntf.Operator.TableName, SecurityIntf.Operator.ID.FieldName, SecurityIntf.Operator.Code.FieldName, UserCode);
             if (object.ReferenceEquals(AuditOperatorID, null))
             {
                 // The operator is looked up by code. A code with no row means the account was

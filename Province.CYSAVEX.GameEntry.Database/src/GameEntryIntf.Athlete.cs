@@ -529,8 +529,8 @@ namespace Province.CYSAVEX.GameEntry.Database
       , a." + Weight.FieldName + @"
       , a." + CountyID.FieldName + @"
       ,       ( select x." + Synelix.Database.SecurityIntf.District.ShortName.FieldName + @"
-                from " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" x 
-                where a." + CountyID.FieldName + @" = x." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName + @"
+                from " + Synelix.Database.SecurityIntf.District.TableName + @" x 
+                where a." + CountyID.FieldName + @" = x." + Synelix.Database.SecurityIntf.District.ID.FieldName + @"
               ) as " + CountyName.FieldName + @"
       , a." + RegCode.FieldName + @"
       , a." + TechRank.FieldName + @"
@@ -543,19 +543,19 @@ namespace Province.CYSAVEX.GameEntry.Database
       , f." + Synelix.Database.SecurityIntf.Operator.Name.FieldName + " as " + ApplyOperatorName.FieldName + @"
       , a." + ApproveOperatorID.FieldName + @"
       ,       (select x." + Synelix.Database.SecurityIntf.Operator.Name.FieldName + @"
-               from " + ((TableIntf)Synelix.Database.SecurityIntf.Operator).TableName + @" x 
-               where a." + ApproveOperatorID.FieldName + @" = x." + ((TableIntf)Synelix.Database.SecurityIntf.Operator).ID.FieldName + @"
+               from " + Synelix.Database.SecurityIntf.Operator.TableName + @" x 
+               where a." + ApproveOperatorID.FieldName + @" = x." + Synelix.Database.SecurityIntf.Operator.ID.FieldName + @"
               ) as " + ApproveOperatorName.FieldName + @"
       , a." + Description.FieldName + @"
  from     " + TableName + @" a 
-        , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
-        , " + ((TableIntf)Game.Foundation.Database.FoundationIntf.Nation).TableName + @" c 
-        , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" d 
-        , " + ((TableIntf)Synelix.Database.SecurityIntf.Operator).TableName + @" f 
- where  a." + DelegationID.FieldName + " = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName + @"
-    and a." + NationID.FieldName + " = c." + ((TableIntf)Game.Foundation.Database.FoundationIntf.Nation).ID.FieldName + @"
-    and a." + EventID.FieldName + " = d." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName + @"
-    and a." + ApplyOperatorID.FieldName + " = f." + ((TableIntf)Synelix.Database.SecurityIntf.Operator).ID.FieldName + @"
+        , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+        , " + Game.Foundation.Database.FoundationIntf.Nation.TableName + @" c 
+        , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" d 
+        , " + Synelix.Database.SecurityIntf.Operator.TableName + @" f 
+ where  a." + DelegationID.FieldName + " = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
+    and a." + NationID.FieldName + " = c." + Game.Foundation.Database.FoundationIntf.Nation.ID.FieldName + @"
+    and a." + EventID.FieldName + " = d." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName + @"
+    and a." + ApplyOperatorID.FieldName + " = f." + Synelix.Database.SecurityIntf.Operator.ID.FieldName + @"
  order by a." + Code.FieldName;
         }
         #endregion
@@ -587,8 +587,8 @@ namespace Province.CYSAVEX.GameEntry.Database
       , a." + Weight.FieldName + @"
       , a." + CountyID.FieldName + @"
       ,       ( select x." + Synelix.Database.SecurityIntf.District.ShortName.FieldName + @"
-                from " + ((TableIntf)Synelix.Database.SecurityIntf.District).TableName + @" x 
-                where a." + CountyID.FieldName + @" = x." + ((TableIntf)Synelix.Database.SecurityIntf.District).ID.FieldName + @"
+                from " + Synelix.Database.SecurityIntf.District.TableName + @" x 
+                where a." + CountyID.FieldName + @" = x." + Synelix.Database.SecurityIntf.District.ID.FieldName + @"
               ) as " + CountyName.FieldName + @"
       , a." + RegCode.FieldName + @"
       , a." + TechRank.FieldName + @"
@@ -601,19 +601,19 @@ namespace Province.CYSAVEX.GameEntry.Database
       , f." + Synelix.Database.SecurityIntf.Operator.Name.FieldName + " as " + ApplyOperatorName.FieldName + @"
       , a." + ApproveOperatorID.FieldName + @"
       ,       (select x." + Synelix.Database.SecurityIntf.Operator.Name.FieldName + @"
-               from " + ((TableIntf)Synelix.Database.SecurityIntf.Operator).TableName + @" x 
-               where a." + ApproveOperatorID.FieldName + @" = x." + ((TableIntf)Synelix.Database.SecurityIntf.Operator).ID.FieldName + @"
+               from " + Synelix.Database.SecurityIntf.Operator.TableName + @" x 
+               where a." + ApproveOperatorID.FieldName + @" = x." + Synelix.Database.SecurityIntf.Operator.ID.FieldName + @"
               ) as " + ApproveOperatorName.FieldName + @"
       , a." + Description.FieldName + @"
  from     " + TableName + @" a 
-        , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).TableName + @" b 
-        , " + ((TableIntf)Game.Foundation.Database.FoundationIntf.Nation).TableName + @" c 
-        , " + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).TableName + @" d 
-        , " + ((TableIntf)Synelix.Database.SecurityIntf.Operator).TableName + @" f 
- where  a." + DelegationID.FieldName + " = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName + @"
-    and a." + NationID.FieldName + " = c." + ((TableIntf)Game.Foundation.Database.FoundationIntf.Nation).ID.FieldName + @"
-    and a." + EventID.FieldName + " = d." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName + @"
-    and a." + ApplyOperatorID.FieldName + " = f." + ((TableIntf)Synelix.Database.SecurityIntf.Operator).ID.FieldName + @"
+        , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.TableName + @" b 
+        , " + Game.Foundation.Database.FoundationIntf.Nation.TableName + @" c 
+        , " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" d 
+        , " + Synelix.Database.SecurityIntf.Operator.TableName + @" f 
+ where  a." + DelegationID.FieldName + " = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName + @"
+    and a." + NationID.FieldName + " = c." + Game.Foundation.Database.FoundationIntf.Nation.ID.FieldName + @"
+    and a." + EventID.FieldName + " = d." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName + @"
+    and a." + ApplyOperatorID.FieldName + " = f." + Synelix.Database.SecurityIntf.Operator.ID.FieldName + @"
     and a." + GameID.FieldName + " = " + AGameID + @" order by a." + Code.FieldName;
         }
         #endregion
@@ -635,8 +635,8 @@ namespace Province.CYSAVEX.GameEntry.Database
             return @" select a.*  from ( " + GetCommandText(pt) + @") a" +
      "     , (" + VSQLEvent + @") b" +
      "     , (" + VSQLDelegation + @") c" +
-  "  where a." + EventID.FieldName + " = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
-   "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName;
+  "  where a." + EventID.FieldName + " = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
+   "   and a." + DelegationID.FieldName + " = c." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName;
         }
         #endregion
 
@@ -653,8 +653,8 @@ namespace Province.CYSAVEX.GameEntry.Database
             return @" select a.*  from ( " + GetCommandText_ByGameID(pt, AGameID) + @") a" +
      "     , (" + VSQLEvent + @") b" +
      "     , (" + VSQLDelegation + @") c" +
-  "  where a." + EventID.FieldName + " = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
-   "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName;
+  "  where a." + EventID.FieldName + " = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
+   "   and a." + DelegationID.FieldName + " = c." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName;
         }
         #endregion
 
@@ -673,8 +673,8 @@ namespace Province.CYSAVEX.GameEntry.Database
             return @" select a.*  from ( " + GetCommandText(pt) + @") a" +
      "     , (" + VSQLEvent + @") b" +
      "     , (" + VSQLDelegation + @") c" +
-  "  where a." + EventID.FieldName + " = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
-   "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+  "  where a." + EventID.FieldName + " = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
+   "   and a." + DelegationID.FieldName + " = c." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
    "   and a." + State.FieldName + " = " + ((int)st);
         }
         #endregion
@@ -691,8 +691,8 @@ namespace Province.CYSAVEX.GameEntry.Database
             return @" select a.*  from ( " + GetCommandText_ByGameID(pt, AGameID) + @") a" +
      "     , (" + VSQLEvent + @") b" +
      "     , (" + VSQLDelegation + @") c" +
-  "  where a." + EventID.FieldName + " = b." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Event).ID.FieldName +
-   "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation).ID.FieldName +
+  "  where a." + EventID.FieldName + " = b." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName +
+   "   and a." + DelegationID.FieldName + " = c." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName +
    "   and a." + State.FieldName + " = " + ((int)st);
         }
         #endregion
@@ -808,7 +808,7 @@ namespace Province.CYSAVEX.GameEntry.Database
  " where not exists (" +
                     "                    select x." + ID.FieldName +
                    "                   from " + TableName + @" x " +
-                    "                   where x." + RegAthleteID.FieldName + @" = a." + ((TableIntf)Province.CYSAVEX.Registration.Database.RegistrationIntf.RegAthlete).ID.FieldName +
+                    "                   where x." + RegAthleteID.FieldName + @" = a." + Province.CYSAVEX.Registration.Database.RegistrationIntf.RegAthlete.ID.FieldName +
                      "                     and x." + GameID.FieldName + " = " + AGameID +
                   "                  ) ";
             return VSQL;

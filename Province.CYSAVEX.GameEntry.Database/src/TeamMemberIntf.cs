@@ -261,22 +261,22 @@ namespace Province.CYSAVEX.GameEntry.Database
                  + "      , a." + ApproveOperatorID.FieldName
                  + "      ,"
                  + "       (select x." + SecurityIntf.Operator.Name.FieldName
-                 + "               from " + ((TableIntf)SecurityIntf.Operator).TableName + " x "
-                 + "               where a." + ApproveOperatorID.FieldName + " = x." + ((TableIntf)SecurityIntf.Operator).ID.FieldName
+                 + "               from " + SecurityIntf.Operator.TableName + " x "
+                 + "               where a." + ApproveOperatorID.FieldName + " = x." + SecurityIntf.Operator.ID.FieldName
                  + "              ) as " + ApproveOperatorName.FieldName
                  + " from    "
                  + " " + TableName + " a"
-                 + "         , " + ((TableIntf)FoundationIntf.Nation).TableName + " b"
-                 + "         , " + ((TableIntf)GameManageIntf.Delegation).TableName + " c"
-                 + "         , " + ((TableIntf)SecurityIntf.Operator).TableName + " d"
-                 + "         , " + ((TableIntf)FoundationIntf.MemberType).TableName + " e"
-                 + "         , " + ((TableIntf)GameManage.Database.GameManageIntf.Event).TableName + " f"
+                 + "         , " + FoundationIntf.Nation.TableName + " b"
+                 + "         , " + GameManageIntf.Delegation.TableName + " c"
+                 + "         , " + SecurityIntf.Operator.TableName + " d"
+                 + "         , " + FoundationIntf.MemberType.TableName + " e"
+                 + "         , " + GameManage.Database.GameManageIntf.Event.TableName + " f"
                  + "  where "
-                 + " a." + NationID.FieldName + " = b." + ((TableIntf)FoundationIntf.Nation).ID.FieldName
-                 + "    and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
-                 + "    and a." + ApplyOperatorID.FieldName + " = d." + ((TableIntf)SecurityIntf.Operator).ID.FieldName
-                 + "    and a." + MemberTypeID.FieldName + " = e." + ((TableIntf)FoundationIntf.MemberType).ID.FieldName
-                 + "    and a." + EventID.FieldName + " = f." + ((TableIntf)GameManageIntf.Event).ID.FieldName
+                 + " a." + NationID.FieldName + " = b." + FoundationIntf.Nation.ID.FieldName
+                 + "    and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName
+                 + "    and a." + ApplyOperatorID.FieldName + " = d." + SecurityIntf.Operator.ID.FieldName
+                 + "    and a." + MemberTypeID.FieldName + " = e." + FoundationIntf.MemberType.ID.FieldName
+                 + "    and a." + EventID.FieldName + " = f." + GameManageIntf.Event.ID.FieldName
                  + " order by a." + Code.FieldName;
         }
 
@@ -312,22 +312,22 @@ namespace Province.CYSAVEX.GameEntry.Database
                  + "      , a." + ApproveOperatorID.FieldName
                  + "      ,"
                  + "       (select x." + SecurityIntf.Operator.Name.FieldName
-                 + "               from " + ((TableIntf)SecurityIntf.Operator).TableName + " x "
-                 + "               where a." + ApproveOperatorID.FieldName + " = x." + ((TableIntf)SecurityIntf.Operator).ID.FieldName
+                 + "               from " + SecurityIntf.Operator.TableName + " x "
+                 + "               where a." + ApproveOperatorID.FieldName + " = x." + SecurityIntf.Operator.ID.FieldName
                  + "              ) as " + ApproveOperatorName.FieldName
                  + " from    "
                  + " " + TableName + " a"
-                 + "         , " + ((TableIntf)FoundationIntf.Nation).TableName + " b"
-                 + "         , " + ((TableIntf)GameManageIntf.Delegation).TableName + " c"
-                 + "         , " + ((TableIntf)SecurityIntf.Operator).TableName + " d"
-                 + "         , " + ((TableIntf)FoundationIntf.MemberType).TableName + " e"
-                 + "         , " + ((TableIntf)GameManage.Database.GameManageIntf.Event).TableName + " f"
+                 + "         , " + FoundationIntf.Nation.TableName + " b"
+                 + "         , " + GameManageIntf.Delegation.TableName + " c"
+                 + "         , " + SecurityIntf.Operator.TableName + " d"
+                 + "         , " + FoundationIntf.MemberType.TableName + " e"
+                 + "         , " + GameManage.Database.GameManageIntf.Event.TableName + " f"
                  + "  where "
-                 + " a." + NationID.FieldName + " = b." + ((TableIntf)FoundationIntf.Nation).ID.FieldName
-                 + "    and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
-                 + "    and a." + ApplyOperatorID.FieldName + " = d." + ((TableIntf)SecurityIntf.Operator).ID.FieldName
-                 + "    and a." + MemberTypeID.FieldName + " = e." + ((TableIntf)FoundationIntf.MemberType).ID.FieldName
-                 + "    and a." + EventID.FieldName + " = f." + ((TableIntf)GameManageIntf.Event).ID.FieldName
+                 + " a." + NationID.FieldName + " = b." + FoundationIntf.Nation.ID.FieldName
+                 + "    and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName
+                 + "    and a." + ApplyOperatorID.FieldName + " = d." + SecurityIntf.Operator.ID.FieldName
+                 + "    and a." + MemberTypeID.FieldName + " = e." + FoundationIntf.MemberType.ID.FieldName
+                 + "    and a." + EventID.FieldName + " = f." + GameManageIntf.Event.ID.FieldName
                  + "    and f." + GameManageIntf.Event.GameID.FieldName + " = " + AGameID
                  + " order by a." + Code.FieldName;
         }
@@ -347,8 +347,8 @@ namespace Province.CYSAVEX.GameEntry.Database
                  + "  from ( " + GetCommandText(pt) + ") a"
                  + "     , (" + EventGrant + ") b"
                  + "     , (" + DelegationGrant + ") c"
-                 + "  where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                 + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName;
+                 + "  where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+                 + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName;
         }
 
         /// <summary>
@@ -364,8 +364,8 @@ namespace Province.CYSAVEX.GameEntry.Database
                  + "  from ( " + GetCommandText_ByGameID(pt, AGameID) + ") a"
                  + "     , (" + EventGrant + ") b"
                  + "     , (" + DelegationGrant + ") c"
-                 + "  where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                 + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName;
+                 + "  where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+                 + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName;
         }
 
         /// <summary>
@@ -380,8 +380,8 @@ namespace Province.CYSAVEX.GameEntry.Database
                  + "  from ( " + GetCommandText(pt) + ") a"
                  + "     , (" + EventGrant + ") b"
                  + "     , (" + DelegationGrant + ") c"
-                 + "  where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                 + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+                 + "  where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+                 + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName
                  + "   and a." + State.FieldName + " = " + ((int)st).ToString();
         }
 
@@ -397,8 +397,8 @@ namespace Province.CYSAVEX.GameEntry.Database
                  + "  from ( " + GetCommandText_ByGameID(pt, AGameID) + ") a"
                  + "     , (" + EventGrant + ") b"
                  + "     , (" + DelegationGrant + ") c"
-                 + "  where a." + EventID.FieldName + " = b." + ((TableIntf)GameManageIntf.Event).ID.FieldName
-                 + "   and a." + DelegationID.FieldName + " = c." + ((TableIntf)GameManageIntf.Delegation).ID.FieldName
+                 + "  where a." + EventID.FieldName + " = b." + GameManageIntf.Event.ID.FieldName
+                 + "   and a." + DelegationID.FieldName + " = c." + GameManageIntf.Delegation.ID.FieldName
                  + "   and a." + State.FieldName + " = " + ((int)st).ToString();
         }
 

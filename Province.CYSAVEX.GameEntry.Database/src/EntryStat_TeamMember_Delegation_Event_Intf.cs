@@ -22,8 +22,8 @@ namespace Province.CYSAVEX.GameEntry.Database
 			String tmpCommandText;
 			int tmpInt;
       String tmpRightSql = "";
-      String tmpSQL1= "";
-      String tmpSQL2 = "";
+      String tmpDelegationRowsSql= "";
+      String tmpTotalRowSql = "";
 			// ddtDataField means no state filter; any other value restricts every count to team
 			// members in that state, e.g. a state of 2 adds "and x.State = 2".
 			if(AState != DataFlowState2.DataType.All)
@@ -54,7 +54,7 @@ namespace Province.CYSAVEX.GameEntry.Database
              "\n";
       }
 
-      tmpSQL1 = tmpCommandText + " from " + GameManageIntf.Delegation.TableName + " a \n";
+      tmpDelegationRowsSql = tmpCommandText + " from " + GameManageIntf.Delegation.TableName + " a \n";
 
       // Grand-total row: order 0 and a fixed name so it can be told apart from delegation rows
       // after the union.
@@ -81,12 +81,12 @@ namespace Province.CYSAVEX.GameEntry.Database
       // Total row reads from the game table only to get one row per game; nothing from the game is
       // selected, so with several games the rows are identical and the union collapses them into
       // one.
-      tmpSQL2 = tmpCommandText + " from " + GameManageIntf.Game.TableName + " a \n";
+      tmpTotalRowSql = tmpCommandText + " from " + GameManageIntf.Game.TableName + " a \n";
 
       // UNION (not UNION ALL) drops duplicate rows; the total row is kept apart from delegation
       // rows only by its order value 0 and its name column.
-      tmpCommandText = " select * \n from ( \n" + tmpSQL1 + 
-                       " union \n" + tmpSQL2 + 
+      tmpCommandText = " select * \n from ( \n" + tmpDelegationRowsSql + 
+                       " union \n" + tmpTotalRowSql + 
                        "      ) \n order by " + GameManageIntf.Delegation.Order.FieldName;
             
       return tmpCommandText;
@@ -100,8 +100,8 @@ namespace Province.CYSAVEX.GameEntry.Database
       String tmpCommandText;
       int tmpInt;
       String tmpRightSql = "";
-      String tmpSQL1 = "";
-      String tmpSQL2 = "";
+      String tmpDelegationRowsSql = "";
+      String tmpTotalRowSql = "";
       if (AState != DataFlowState2.DataType.All)
         tmpRightSql = " and x." + GameEntryIntf.TeamMember.State.FieldName + " = " + (Int32)AState;
 
@@ -127,7 +127,7 @@ namespace Province.CYSAVEX.GameEntry.Database
              "\n";
       }
 
-      tmpSQL1 = tmpCommandText +
+      tmpDelegationRowsSql = tmpCommandText +
                 " from " + GameManageIntf.Delegation.TableName + " a \n" +
                 " where a." + GameManageIntf.Delegation.GameID.FieldName + " = " + AGameID + "\n";
 
@@ -156,14 +156,14 @@ namespace Province.CYSAVEX.GameEntry.Database
              "\n";
       }
 
-      tmpSQL2 = tmpCommandText + 
+      tmpTotalRowSql = tmpCommandText + 
                 " from " + GameManageIntf.Game.TableName + " a \n" +
                 " where a." + GameManageIntf.Game.ID.FieldName + " = " + AGameID + "\n";
 
       // Total row sorts first when every delegation order is above 0; it draws one row only if the
       // game table holds the row with ID = AGameID.
-      tmpCommandText = " select * \n from ( \n" + tmpSQL1 +
-                       " union \n" + tmpSQL2 +
+      tmpCommandText = " select * \n from ( \n" + tmpDelegationRowsSql +
+                       " union \n" + tmpTotalRowSql +
                        "      ) \n order by " + GameManageIntf.Delegation.Order.FieldName;
 
       return tmpCommandText;

@@ -35,8 +35,8 @@ namespace Province.CYSAVEX.GameEntry.Database
             // 4 the gender and 8 the position.
             object[] vMemberList = (object[])InputParams[6];
             //--
-            EventItemInfo vInfo = new EventItemInfo((WDOleDbConnection)Sender, vEventItemID);
-            AgeGroupInfo vInfo1 = new AgeGroupInfo((WDOleDbConnection)Sender, vInfo.AgeGroupID);
+            EventItemInfo vEventItem = new EventItemInfo((WDOleDbConnection)Sender, vEventItemID);
+            AgeGroupInfo vAgeGroup = new AgeGroupInfo((WDOleDbConnection)Sender, vEventItem.AgeGroupID);
             //--
             if (FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2)
             {
@@ -44,11 +44,11 @@ namespace Province.CYSAVEX.GameEntry.Database
             }
             else
             {
-                int vGameID = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, vInfo1.EventID);
+                int vGameID = Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.GetGameIDByID((WDOleDbConnection)Sender, vAgeGroup.EventID);
                 GameConfigGlobal.Check_Game_Switch((WDOleDbConnection)Sender, vGameID);
             }
             //--
-            CheckEntryByEventApplySwitch_ByEventID((WDOleDbConnection)Sender, vInfo1.EventID);
+            CheckEntryByEventApplySwitch_ByEventID((WDOleDbConnection)Sender, vAgeGroup.EventID);
             //--
             Entry_CheckOperatorDelegationAuthorityByDelegationID((WDOleDbConnection)Sender, vDelegationID, UserCode);
             Entry_CheckOperatorEventAuthorityByEventItemID((WDOleDbConnection)Sender, vEventItemID, UserCode);
@@ -90,7 +90,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                     vValues,
                     true);
                 //--
-                string[] vFields1 = new string[]
+                string[] vMemberFields = new string[]
                     {
                         GameEntryIntf.EntryMember.Order.FieldName,
                         GameEntryIntf.EntryMember.EntryID.FieldName,
@@ -109,7 +109,7 @@ namespace Province.CYSAVEX.GameEntry.Database
                         Convert.ToInt32(sRow[2].ToString()),
                         Convert.ToInt32(InputParams[2].ToString()));
                     //--
-                    object[] vValues1 = new object[]
+                    object[] vMemberValues = new object[]
                     {
                         i + 1,
                         vNum,
@@ -120,8 +120,8 @@ namespace Province.CYSAVEX.GameEntry.Database
                     DatabaseUtils.InsertRecord((WDOleDbConnection)Sender,
                         GameEntryIntf.EntryMember.TableName,
                         GameEntryIntf.EntryMember.ID.FieldName,
-                        vFields1,
-                        vValues1,
+                        vMemberFields,
+                        vMemberValues,
                         true);
                 }
                 //--

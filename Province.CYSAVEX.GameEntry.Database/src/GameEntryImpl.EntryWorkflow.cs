@@ -28,7 +28,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
             // InputParams[4] is an array of member rows, and each row is itself an object array. A
             // row with fewer than 9 items fails when index 8 is read.
-            object[] objs = (object[])InputParams[4];
+            object[] MemberRows = (object[])InputParams[4];
 
             // In Info mode the switch for game 0 is checked. Otherwise the switch of the game that
             // owns this entry is checked, which needs the entry to exist.
@@ -51,22 +51,22 @@ namespace Province.CYSAVEX.GameEntry.Database
             Entry_CheckOperatorEventAuthorityByEventItemID((WDOleDbConnection)Sender, EventItemID, UserCode);
             // The member list is checked against the event item before the transaction opens, so a
             // rejected list leaves the entry and its members unchanged.
-            Entry_CheckMember((WDOleDbConnection)Sender, EventItemID, objs);
+            Entry_CheckMember((WDOleDbConnection)Sender, EventItemID, MemberRows);
             ((WDOleDbConnection)Sender).BeginTransaction();
             try
             {
                 //1.修改基本信息
-                string[] FieldNames1 = new string[] { 
+                string[] FieldNames = new string[] { 
 					GameEntryIntf.Entry.Name.FieldName,
                     GameEntryIntf.Entry.Result.FieldName,
 					GameEntryIntf.Entry.Description.FieldName
 				};
-                object[] FieldValues1 = new object[] { Name, Result, Description };
-                DatabaseUtils.UpdateRecord((WDOleDbConnection)Sender, GameEntryIntf.Entry.TableName, FieldNames1, FieldValues1, new string[] { GameEntryIntf.Entry.ID.FieldName }, new object[] { KeyValue }, true);
+                object[] FieldValues = new object[] { Name, Result, Description };
+                DatabaseUtils.UpdateRecord((WDOleDbConnection)Sender, GameEntryIntf.Entry.TableName, FieldNames, FieldValues, new string[] { GameEntryIntf.Entry.ID.FieldName }, new object[] { KeyValue }, true);
                 //2.删除成员数据
                 DatabaseUtils.DeleteRecord((WDOleDbConnection)Sender, GameEntryIntf.EntryMember.TableName, new string[] { GameEntryIntf.EntryMember.EntryID.FieldName }, new object[] { KeyValue }, true);
                 //3.增加成员数据
-                string[] FieldNames_EntryMember1 = new string[] { 
+                string[] FieldNames_EntryMember = new string[] { 
 					GameEntryIntf.EntryMember.Order.FieldName,
 					GameEntryIntf.EntryMember.EntryID.FieldName,
 					GameEntryIntf.EntryMember.AthleteID.FieldName,
@@ -74,15 +74,15 @@ namespace Province.CYSAVEX.GameEntry.Database
 				};
                 // The member order is taken from each row's position in the list, starting at 1.
                 // For example, three rows get orders 1, 2 and 3, whatever order they had before.
-                for (int i = 0; i < objs.Length; i++)
+                for (int i = 0; i < MemberRows.Length; i++)
                 {
-                    object[] VS1 = (object[])objs[i];
+                    object[] MemberRow = (object[])MemberRows[i];
                     // Each athlete is checked inside the transaction. If any athlete fails, the
                     // rollback restores both the basic fields and the deleted members.
-                    Entry_Check_AthleteEntry((WDOleDbConnection)Sender, DelegationID, Convert.ToInt32(VS1[2].ToString()), EventItemID);
+                    Entry_Check_AthleteEntry((WDOleDbConnection)Sender, DelegationID, Convert.ToInt32(MemberRow[2].ToString()), EventItemID);
                     // Index 2 of each member row is the athlete ID and index 8 is the position.
                     // The other indexes of the row are not stored here.
-                    DatabaseUtils.InsertRecord((WDOleDbConnection)Sender, GameEntryIntf.EntryMember.TableName, GameEntryIntf.EntryMember.ID.FieldName, FieldNames_EntryMember1, new object[] { i + 1, KeyValue, VS1[2], VS1[8] }, true);
+                    DatabaseUtils.InsertRecord((WDOleDbConnection)Sender, GameEntryIntf.EntryMember.TableName, GameEntryIntf.EntryMember.ID.FieldName, FieldNames_EntryMember, new object[] { i + 1, KeyValue, MemberRow[2], MemberRow[8] }, true);
                 }
                 ((WDOleDbConnection)Sender).CommitTransaction();
             }

@@ -216,15 +216,15 @@ namespace Province.CYSAVEX.GameEntry.Database
             int vMaleCount = 0;
             int vFemaleCount = 0;
             //--
-            object[] sRow1 = DatabaseUtils.GetFieldValues(Connection, Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetCommandText_ByID(AEventItemID));
+            object[] vEventItemLimits = DatabaseUtils.GetFieldValues(Connection, Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetCommandText_ByID(AEventItemID));
             // Column order of the item row: total max, total min, male max, male min, female max,
             // female min.
-            int vMaxValue = Convert.ToInt32(sRow1[0]);
-            int vMinValue = Convert.ToInt32(sRow1[1]);
-            int vMaleMaxValue = Convert.ToInt32(sRow1[2]);
-            int vMaleMinValue = Convert.ToInt32(sRow1[3]);
-            int vFemaleMaxValue = Convert.ToInt32(sRow1[4]);
-            int vFemaleMinValue = Convert.ToInt32(sRow1[5]);
+            int vMaxValue = Convert.ToInt32(vEventItemLimits[0]);
+            int vMinValue = Convert.ToInt32(vEventItemLimits[1]);
+            int vMaleMaxValue = Convert.ToInt32(vEventItemLimits[2]);
+            int vMaleMinValue = Convert.ToInt32(vEventItemLimits[3]);
+            int vFemaleMaxValue = Convert.ToInt32(vEventItemLimits[4]);
+            int vFemaleMinValue = Convert.ToInt32(vEventItemLimits[5]);
             for (int i = 0; i < AMemberList.Length; i++)
             {
                 object[] sRow = (object[])AMemberList[i];
@@ -282,7 +282,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             int vAgeGroupID = Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetAgeGroupIDByID(Connection, AEventItemID, true);
             int vEventID = Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.GetEventIDByID(Connection, vAgeGroupID);
             //--
-            object[] sRow1 = (object[])Synelix.Database.DatabaseUtils.GetFieldValues
+            object[] vEventLimits = Synelix.Database.DatabaseUtils.GetFieldValues
             (
                 Connection,
                 Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName,
@@ -300,11 +300,11 @@ namespace Province.CYSAVEX.GameEntry.Database
             );
             // Caps for total, individual and group entries per delegation in this event; 0 or less
             // disables that cap.
-            int vMaxValue = Convert.ToInt32(sRow1[0].ToString());
-            int vMaxValueInd = Convert.ToInt32(sRow1[1].ToString());
-            int vMaxValueGroup = Convert.ToInt32(sRow1[2].ToString());
+            int vMaxValue = Convert.ToInt32(vEventLimits[0].ToString());
+            int vMaxValueInd = Convert.ToInt32(vEventLimits[1].ToString());
+            int vMaxValueGroup = Convert.ToInt32(vEventLimits[2].ToString());
 
-            int vHostValue = Convert.ToInt32(sRow1[3].ToString());
+            int vHostValue = Convert.ToInt32(vEventLimits[3].ToString());
 
             int vFlag = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetFlagByID(Connection, ADelegationID);
             // && binds tighter than ||, so this reads flag 0, or flag 1 with HostException 0.
@@ -324,22 +324,22 @@ namespace Province.CYSAVEX.GameEntry.Database
                     throw new Exception(string.Format("代表队的报项总数已达到规定上限[{0}]!", vMaxValue));
                 }
                 //--
-                int vRecordCount1 = Synelix.Database.DatabaseUtils.GetRecordCount
+                int vRecordCountInd = Synelix.Database.DatabaseUtils.GetRecordCount
                 (
                     Connection,
                     GameEntryIntf.Entry.GetCommandText_ByDelegationID_ByEventID_ByInd(GlobalDatabase.LocalParams.ProviderType, ADelegationID, vEventID)
                 );
-                if (vMaxValueInd > 0 && vRecordCount1 >= vMaxValueInd)
+                if (vMaxValueInd > 0 && vRecordCountInd >= vMaxValueInd)
                 {
                     throw new Exception(string.Format("代表队单人项目的报项总数已达到规定上限[{0}]!", vMaxValueInd));
                 }
                 //--
-                int vRecordCount2 = Synelix.Database.DatabaseUtils.GetRecordCount
+                int vRecordCountGroup = Synelix.Database.DatabaseUtils.GetRecordCount
                 (
                     Connection,
                     GameEntryIntf.Entry.GetCommandText_ByDelegationID_ByEventID_ByGroup(GlobalDatabase.LocalParams.ProviderType, ADelegationID, vEventID)
                 );
-                if (vMaxValueGroup > 0 && vRecordCount2 >= vMaxValueGroup)
+                if (vMaxValueGroup > 0 && vRecordCountGroup >= vMaxValueGroup)
                 {
                     throw new Exception(string.Format("代表队多人项目的报项总数已达到规定上限[{0}]!", vMaxValueGroup));
                 }
@@ -356,7 +356,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             // individual or group cap by the sport item's match type.
             int vAgeGroupID = Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetAgeGroupIDByID(Connection, AEventItemID, true);
             int vEventID = Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.GetEventIDByID(Connection, vAgeGroupID);
-            object[] sRow1 = (object[])Synelix.Database.DatabaseUtils.GetFieldValues
+            object[] vEventLimits = Synelix.Database.DatabaseUtils.GetFieldValues
             (
                 Connection,
                 Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName,
@@ -371,14 +371,14 @@ namespace Province.CYSAVEX.GameEntry.Database
                 Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName,
                 vEventID
             );
-            int vMaxValue = Convert.ToInt32(sRow1[0].ToString());
-            int vMaxValueGroup = Convert.ToInt32(sRow1[1].ToString());
+            int vMaxValue = Convert.ToInt32(vEventLimits[0].ToString());
+            int vMaxValueGroup = Convert.ToInt32(vEventLimits[1].ToString());
 
             int vSportItemID = (Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetSportItemIDByID(Connection, AEventItemID, true));
             int vMatchType = (Game.Foundation.Database.FoundationIntf.SportItem.GetMatchTypeByID(Connection, vSportItemID, true));
             //--
             int vFlag = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetFlagByID(Connection, ADelegationID);
-            int vHostValue = Convert.ToInt32(sRow1[2].ToString());
+            int vHostValue = Convert.ToInt32(vEventLimits[2].ToString());
             if (vFlag == 0 || vFlag == 1 && vHostValue == 0)
             {
                 int vRecordCount = Synelix.Database.DatabaseUtils.GetRecordCount
@@ -415,7 +415,7 @@ namespace Province.CYSAVEX.GameEntry.Database
             int vAgeGroupID = Province.CYSAVEX.GameManage.Database.GameManageIntf.EventItem.GetAgeGroupIDByID(Connection, AEventItemID, true);
             int vEventID = Province.CYSAVEX.GameManage.Database.GameManageIntf.AgeGroup.GetEventIDByID(Connection, vAgeGroupID);
             //--
-            object[] sRow1 = (object[])Synelix.Database.DatabaseUtils.GetFieldValues
+            object[] vEventLimits = Synelix.Database.DatabaseUtils.GetFieldValues
             (
                 Connection,
                 Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName,
@@ -431,11 +431,11 @@ namespace Province.CYSAVEX.GameEntry.Database
                 Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName,
                 vEventID
             );
-            int vMaxValue = Convert.ToInt32(sRow1[0].ToString());
-            int vMaxValueInd = Convert.ToInt32(sRow1[1].ToString());
-            int vMaxValueGroup = Convert.ToInt32(sRow1[2].ToString());
+            int vMaxValue = Convert.ToInt32(vEventLimits[0].ToString());
+            int vMaxValueInd = Convert.ToInt32(vEventLimits[1].ToString());
+            int vMaxValueGroup = Convert.ToInt32(vEventLimits[2].ToString());
 
-            int vHostValue = Convert.ToInt32(sRow1[3].ToString());
+            int vHostValue = Convert.ToInt32(vEventLimits[3].ToString());
 
             int vFlag = Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.GetFlagByID(Connection, ADelegationID);
             // The name is read only for the error message, before the caps are known to apply.
@@ -457,24 +457,24 @@ namespace Province.CYSAVEX.GameEntry.Database
                 // Same individual/group split as the event item check: 0 and 1 are individual.
                 if (vMatchType == 0 || vMatchType == 1)
                 {
-                    int vRecordCount1 = Synelix.Database.DatabaseUtils.GetRecordCount
+                    int vRecordCountInd = Synelix.Database.DatabaseUtils.GetRecordCount
                     (
                         Connection,
                         GameEntryIntf.Entry.GetCommandText_ByEventID_ByAthleteID_ByInd(GlobalDatabase.LocalParams.ProviderType, AAthleteID, vEventID)
                     );
-                    if (vMaxValueInd > 0 && vRecordCount1 >= vMaxValueInd)
+                    if (vMaxValueInd > 0 && vRecordCountInd >= vMaxValueInd)
                     {
                         throw new Exception(string.Format("运动员[{0}]的单人项目的报项总数已达到规定上限[{1}]!", vAthleteName, vMaxValueInd));
                     }
                 }
                 else
                 {
-                    int vRecordCount1 = Synelix.Database.DatabaseUtils.GetRecordCount
+                    int vRecordCountGroup = Synelix.Database.DatabaseUtils.GetRecordCount
                             (
                             Connection,
                             GameEntryIntf.Entry.GetCommandText_ByEventID_ByAthleteID_ByGroup(GlobalDatabase.LocalParams.ProviderType, AAthleteID, vEventID)
                             );
-                    if (vMaxValueGroup > 0 && vRecordCount1 >= vMaxValueGroup)
+                    if (vMaxValueGroup > 0 && vRecordCountGroup >= vMaxValueGroup)
                     {
                         throw new Exception(string.Format("运动员[{0}]的多人项目的报项总数已达到规定上限[{1}]!", vAthleteName, vMaxValueGroup));
                     }

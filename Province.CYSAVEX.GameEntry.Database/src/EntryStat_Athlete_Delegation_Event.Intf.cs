@@ -46,7 +46,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       }
 
       // 运动员分代表团人数统计
-      string _selText1 = 
+      string _selDelegationRows = 
           " select a." + GameManageIntf.Delegation.Order.FieldName
         + "\n      , a." + GameManageIntf.Delegation.ShortName.FieldName 
         + " as " + GameManageIntf.Delegation.Name.FieldName
@@ -65,7 +65,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         // One extra count column per event row; the alias is EventName plus the row index, so the
         // columns are EventName0, EventName1 and so on, in the order of AEvent. This must match
         // the columns CreateParams builds.
-        _selText1 +=
+        _selDelegationRows +=
             "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
           + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
           + "\n     where x." + GameEntryIntf.Athlete.DelegationID.FieldName +
@@ -79,10 +79,10 @@ namespace Province.CYSAVEX.GameEntry.Database
       }
 
       // 完整SQL语句1
-      _selText1 += " from " + GameManageIntf.Delegation.TableName + " a \n";
+      _selDelegationRows += " from " + GameManageIntf.Delegation.TableName + " a \n";
 
       // 合计行查询语句
-      string _selText2 =
+      string _selTotalRow =
           " select 0 as " + GameManageIntf.Delegation.Order.FieldName
         + "\n      , '合计' as " + GameManageIntf.Delegation.Name.FieldName
         + "\n      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
@@ -97,7 +97,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       for (int i = 0; i < AEvent.Rows.Count; i++)
       { 
         // 按项目记录数增加子查询语句
-        _selText2 += 
+        _selTotalRow += 
             "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
           + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
           + "\n     where x." + GameEntryIntf.Athlete.EventID.FieldName + " = "
@@ -109,10 +109,10 @@ namespace Province.CYSAVEX.GameEntry.Database
       }
 
       // 完整SQL语句2
-      _selText2 += " from " + GameManageIntf.Game.TableName + " a \n";
+      _selTotalRow += " from " + GameManageIntf.Game.TableName + " a \n";
 
       // 组合UNION完整SQL语句
-      return " select * \n from ( \n" + _selText1 + " union \n" + _selText2
+      return " select * \n from ( \n" + _selDelegationRows + " union \n" + _selTotalRow
            + "      ) \n order by " + GameManageIntf.Delegation.Order.FieldName;
     }
 
@@ -133,7 +133,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       }
 
       // 运动员分代表团人数统计
-      string _selText1 =
+      string _selDelegationRows =
           " select a." + GameManageIntf.Delegation.Order.FieldName
         + "\n      , a." + GameManageIntf.Delegation.ShortName.FieldName
         + " as " + GameManageIntf.Delegation.Name.FieldName
@@ -151,7 +151,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       {
         // Event IDs are put into the SQL text as written by ToString, so they are used as literal
         // values.
-        _selText1 +=
+        _selDelegationRows +=
             "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
           + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
           + "\n     where x." + GameEntryIntf.Athlete.DelegationID.FieldName +
@@ -165,12 +165,12 @@ namespace Province.CYSAVEX.GameEntry.Database
       }
 
       // 完整SQL语句1
-      _selText1 += " from " + GameManageIntf.Delegation.TableName + " a "
+      _selDelegationRows += " from " + GameManageIntf.Delegation.TableName + " a "
                   +"\n where a." + GameManageIntf.Delegation.GameID.FieldName 
                   +" = " + AGameID + "";
 
       // 合计行查询语句
-      string _selText2 =
+      string _selTotalRow =
           " select 0 as " + GameManageIntf.Delegation.Order.FieldName
         + "\n      , '合计' as " + GameManageIntf.Delegation.Name.FieldName
         + "\n      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
@@ -186,7 +186,7 @@ namespace Province.CYSAVEX.GameEntry.Database
       for (int i = 0; i < AEvent.Rows.Count; i++)
       {
         // 按项目记录数增加子查询语句
-        _selText2 +=
+        _selTotalRow +=
             "      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + " ) "
           + "\n     from " + GameEntryIntf.Athlete.TableName + " x "
           + "\n     where x." + GameEntryIntf.Athlete.EventID.FieldName + " = "
@@ -198,12 +198,12 @@ namespace Province.CYSAVEX.GameEntry.Database
       }
 
       // 完整SQL语句2
-      _selText2 += " from " + GameManageIntf.Game.TableName + " a "
+      _selTotalRow += " from " + GameManageIntf.Game.TableName + " a "
                   +"\n where a." + GameManageIntf.Game.ID.FieldName
                   +" = " + AGameID + "";
 
       // 组合UNION完整SQL语句
-      return " select * \n from ( \n" + _selText1 + " union \n" + _selText2
+      return " select * \n from ( \n" + _selDelegationRows + " union \n" + _selTotalRow
            + "      ) \n order by " + GameManageIntf.Delegation.Order.FieldName;
     }
 

@@ -18,7 +18,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 			string StateCondition = AState == Synelix.Framework.DataFlowState2.DataType.All ? "" : " and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState;
 			// A row with gender 2 matches every athlete through the "or" test, so each event gets
 			// a female row, a male row and a combined row.
-			string sqlText1 = 
+			string sqlEventRows = 
 				@" select a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Order.FieldName + 
 				@"
       , a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Name.FieldName + 
@@ -44,7 +44,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 			// counts.
 			for ( i = 0 ; i < ADelegation.Rows.Count ; i++ )
 			{
-				sqlText1 = sqlText1 + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
+				sqlEventRows = sqlEventRows + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
      from " + GameEntryIntf.Athlete.TableName + @" x 
      where x." + GameEntryIntf.Athlete.EventID.FieldName + @" = a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName + 
 					@"
@@ -63,7 +63,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 			// repeats into three rows. If the Game table is empty, b is empty and the report has
 			// no rows. The b.Gender and b.GenderName references resolve only while those fields
 			// are named F_Gender and F_GenderName.
-			sqlText1 = sqlText1 + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" a 
+			sqlEventRows = sqlEventRows + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" a 
     ,    ( select 0 as F_Gender, '女' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 1 as F_Gender, '男' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 2 as F_Gender, '计' from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + @"          ) b ";
@@ -71,7 +71,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
 			// The totals row takes order 0, so it sorts before any event with a positive order.
 			// Its counts ignore the event, so it sums all athletes in the table.
-			string sqlText2 =
+			string sqlTotalRow =
 				@" select 0 as " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Order.FieldName + @"
       , '合计' as " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Name.FieldName + 
 				@"
@@ -91,7 +91,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 ";
 			for ( i = 0 ; i < ADelegation.Rows.Count ; i++ )
 			{
-				sqlText2 = sqlText2 + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
+				sqlTotalRow = sqlTotalRow + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
      from " + GameEntryIntf.Athlete.TableName + @" x 
      where x." + GameEntryIntf.Athlete.DelegationID.FieldName + @" = " + ADelegation.Rows[i][Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName].ToString() + 
 					@"
@@ -104,7 +104,7 @@ namespace Province.CYSAVEX.GameEntry.Database
      ) as " + GameEntryIntf.Athlete.DelegationName.FieldName + i + @"
 ";
 			}
-			sqlText2 = sqlText2 + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + @" a 
+			sqlTotalRow = sqlTotalRow + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + @" a 
     ,    ( select 0 as F_Gender, '女' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 1 as F_Gender, '男' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 2 as F_Gender, '计' from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + @"          ) b ";
@@ -115,8 +115,8 @@ namespace Province.CYSAVEX.GameEntry.Database
 			return string.Concat(
 				@" select * 
  from ( 
-", sqlText1, @" union 
-", sqlText2, @"      ) 
+", sqlEventRows, @" union 
+", sqlTotalRow, @"      ) 
  order by ", Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Order.FieldName, 
 				@"         , ", GameEntryIntf.Athlete.Gender.FieldName, @" desc ");
 		}
@@ -127,7 +127,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 		public string GetCommandText( System.Data.DataTable ADelegation , int AGameID, Synelix.Framework.DataFlowState2.DataType AState = Synelix.Framework.DataFlowState2.DataType.All )
 		{
 			string StateCondition = AState == Synelix.Framework.DataFlowState2.DataType.All ? "" : " and x." + GameEntryIntf.Athlete.State.FieldName + " = " + (int)AState;
-			string sqlText1 = 
+			string sqlEventRows = 
 				@" select a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Order.FieldName + 
 				@"
       , a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Name.FieldName + 
@@ -151,7 +151,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 			int i ;
 			for ( i = 0 ; i < ADelegation.Rows.Count ; i++ )
 			{
-				sqlText1 = sqlText1 + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
+				sqlEventRows = sqlEventRows + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
      from " + GameEntryIntf.Athlete.TableName + @" x 
      where x." + GameEntryIntf.Athlete.EventID.FieldName + @" = a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.ID.FieldName + 
 					@"
@@ -167,7 +167,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 ";
 			}
 			// Only events of the chosen game are listed.
-			sqlText1 = sqlText1 + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" a 
+			sqlEventRows = sqlEventRows + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.TableName + @" a 
     ,    ( select 0 as F_Gender, '女' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 1 as F_Gender, '男' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 2 as F_Gender, '计' from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
@@ -176,7 +176,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 
 			// Here each count is tied to a through the game ID, so the totals cover only the
 			// chosen game.
-			string sqlText2 =
+			string sqlTotalRow =
 				@" select 0 as " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Order.FieldName + @"
       , '合计' as " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Name.FieldName + 
 				@"
@@ -197,7 +197,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 ";
 			for ( i = 0 ; i < ADelegation.Rows.Count ; i++ )
 			{
-				sqlText2 = sqlText2 + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
+				sqlTotalRow = sqlTotalRow + @"      , (select Count(x." + GameEntryIntf.Athlete.ID.FieldName + @" ) 
      from " + GameEntryIntf.Athlete.TableName + @" x 
      where x." + GameEntryIntf.Athlete.DelegationID.FieldName + @" = " + ADelegation.Rows[i][Province.CYSAVEX.GameManage.Database.GameManageIntf.Delegation.ID.FieldName].ToString() + 
 					"\n        and x." + GameEntryIntf.Athlete.GameID.FieldName + " = a." + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.ID.FieldName + @"
@@ -212,7 +212,7 @@ namespace Province.CYSAVEX.GameEntry.Database
 			}
 			// If no game has this ID, the totals row is absent while the event rows may still
 			// appear.
-			sqlText2 = sqlText2 + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + @" a 
+			sqlTotalRow = sqlTotalRow + @" from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + @" a 
     ,    ( select 0 as F_Gender, '女' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 1 as F_Gender, '男' as F_GenderName from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
 				@"           union            select 2 as F_Gender, '计' from " + Province.CYSAVEX.GameManage.Database.GameManageIntf.Game.TableName + 
@@ -221,8 +221,8 @@ namespace Province.CYSAVEX.GameEntry.Database
 			return string.Concat(
 				@" select * 
  from ( 
-", sqlText1, @" union 
-", sqlText2, @"      ) 
+", sqlEventRows, @" union 
+", sqlTotalRow, @"      ) 
  order by ", Province.CYSAVEX.GameManage.Database.GameManageIntf.Event.Order.FieldName,
 				 @"         , ", GameEntryIntf.Athlete.Gender.FieldName, @" desc ");
 		}

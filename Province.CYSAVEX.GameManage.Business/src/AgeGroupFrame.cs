@@ -87,20 +87,8 @@ namespace Province.CYSAVEX.GameManage.Business
             //判断是否需要新增项目组别，只在编码不存在时添加，否则直接使用已有的组别。
             //////////////////////////////////////////////////////////////////////////
 
-            AgeGroupFrame Groups = new AgeGroupFrame();
-            Groups.Connection = this.Connection;
-            Groups.EventID = this.EventID;
-            Groups.CreateDataSet();
-            Groups.FillDataSet();
-            object EventIDKey = null;
-            foreach (DataRow GroupRow in Groups.LocalDataSet.Tables[0].Rows)
-            {
-                if (GroupRow[(TableIntf as AgeGroupIntf).Code.FieldName].ToString() == ACode)
-                {
-                    EventIDKey = GroupRow[TableIntf.ID.FieldName];
-                    break;
-                }
-            }
+            object EventIDKey = this.Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName,
+                new string[] { (TableIntf as AgeGroupIntf).EventID.FieldName, (TableIntf as AgeGroupIntf).Code.FieldName }, new object[] { this.EventID, ACode });
             // The group's code is the matching key on import: an existing group with the same code
             // is reused and the XML's order, name and dates are ignored, otherwise a new group is
             // inserted under the current EventID.

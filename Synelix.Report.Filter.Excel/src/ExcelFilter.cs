@@ -99,9 +99,16 @@ namespace Synelix.Report.Filter.Excel
                 // After Quit, the process that owns the Excel main window is looked up by its
                 // window handle and killed. This stops the instance lingering in the background
                 // while COM references are still held. The handle must be read before the
-                // application reference is cleared.
-                Win32.GetWindowThreadProcessId(new IntPtr(FExcelApplication.Hwnd), out TmepID);
-                System.Diagnostics.Process.GetProcessById(TmepID).Kill();
+                // application reference is cleared. If the process has already exited after Quit,
+                // there is nothing left to end and the fields below are still cleared.
+                try
+                {
+                    Win32.GetWindowThreadProcessId(new IntPtr(FExcelApplication.Hwnd), out TmepID);
+                    System.Diagnostics.Process.GetProcessById(TmepID).Kill();
+                }
+                catch (Exception)
+                {
+                }
                 // The fields are cleared, so a second call finds FExcelApplication null and does
                 // nothing.
                 FWorkBook = null;

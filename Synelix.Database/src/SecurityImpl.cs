@@ -35,6 +35,10 @@ namespace Synelix.Database
 					{
 						throw new Exception ("不能给[系统管理员]分配角色！");
 					}
+					if (UserCode == _Operator	.Code)
+					{
+						throw new Exception ("不能给自己分配角色！");
+					}
 					
 					_OrgBelonged = new OrgInfo (_OperateCon, _Operator	.OrgID);
 					

@@ -35,7 +35,8 @@ namespace Province.CYSAVEX.Gather.Database
             UnionTableInf = GameGatherIntf.Competitor;
 
 			// The FieldParams are added in this order. The object arrays passed to Insert and
-			// Update below list their values by position, so they depend on this order.
+			// Update below follow the field lists of the CompetitorItem_Insert and _Update
+			// handlers instead, which put CompetitorID before Order.
 			FOrder = FieldParams.Add("F_Order", typeof(Int32), 0, "轮次", 4);
 			FCompetitorID = FieldParams.Add("F_CompetitorID", typeof(Int32), 0, "参赛者ID", 0);
 			FName = FieldParams.Add("F_Name", typeof(System.String), 0, "参赛者", 10);
@@ -328,10 +329,11 @@ namespace Province.CYSAVEX.Gather.Database
 		/// <returns></returns>
         public int Insert(WSConnection Connection, int ACompetitorID, int AOrder, int APosition, string AResult, string ADIFF, object ARank, int ARankOrder)
         {
-            // Values are passed by position, and the array includes APosition, for which DoCreate
-            // defines no field. Any change to the field list or the parameter list must keep the
+            // Values are passed by position, in the order of the field list that the
+            // CompetitorItem_Insert handler names. APosition has no field in this table and is not
+            // sent. Any change to the handler's field list or the parameter list must keep the
             // two in step.
-            return Insert(Connection, new object[] { ACompetitorID, AOrder, APosition, AResult, ADIFF, ARank, ARankOrder });
+            return Insert(Connection, new object[] { ACompetitorID, AOrder, AResult, ADIFF, ARank, ARankOrder });
         }
 
         /// <summary>
@@ -348,7 +350,7 @@ namespace Province.CYSAVEX.Gather.Database
         public void Update(WSConnection Connection, object KeyValue, int ACompetitorID, int AOrder, int APosition, string AResult, string ADIFF, object ARank, int ARankOrder)
         {
             // The key value comes first, followed by the same positional values as Insert.
-            Update(Connection, new object[] { KeyValue, ACompetitorID, AOrder, APosition, AResult, ADIFF, ARank, ARankOrder });
+            Update(Connection, new object[] { KeyValue, ACompetitorID, AOrder, AResult, ADIFF, ARank, ARankOrder });
         }
 
 

@@ -61,5 +61,60 @@ namespace GameTests
                 Db.Sql("delete from T_Event where F_ID = ?", ev);
             }
         }
+
+        /// <summary>
+        /// 011 过程成绩 (CompetitorItem_Insert/_Update): a round's result row keeps each value in
+        /// its own column, on insert and on update.
+        /// </summary>
+        [Fact]
+        public void CompetitorRowsKeepTheirColumnsAndTheirScheduleItem()
+        {
+            WSConnection c = Db.Login();
+            int ev = Db.NewGameID();
+            try
+            {
+                NewScheduleItems(ev);
+                Db.Sql("insert into T_Delegation (F_ID, F_GameID, F_Order, F_Code, F_Name, F_ShortName) values (?, ?, 1, 'HB', '河北', '河北')", ev, ev);
+                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '预赛选手', 0, 0, 0, 0)", ev, ev, ev);
+                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '决赛选手', 0, 0, 0, 0)", ev + 1, ev + 1, ev);
+                string itemRow = "select F_CompetitorID||','||F_Order||','||F_Result||','||F_DIFF||','||F_Rank||','||F_RankOrder from T_CompetitorItem where F_ID = ?";
+                int item = GameGatherIntf.CompetitorItem.Insert(c, ev, 1, 0, "10.85", "0.12", 2, 2);
+                Assert.Equal(ev + ",1,10.85,0.12,2,2", c.GetFieldValue(itemRow, new object[] { item }).ToString());
+                GameGatherIntf.CompetitorItem.Update(c, item, ev, 2, 0, "10.80", "0.07", 1, 1);
+                Assert.Equal(ev + ",2,10.80,0.07,1,1", c.GetFieldValue(itemRow, new object[] { item }).ToString());
+            }
+            finally
+            {
+                Db.Sql("delete from T_CompetitorItem where F_CompetitorID in (?, ?)", ev, ev + 1);
+                Db.Sql("delete from T_CompetitorMember where F_CompetitorID in (?, ?)", ev, ev + 1);
+                Db.Sql("delete from T_Competitor where F_ID in (?, ?)", ev, ev + 1);
+                Db.Sql("delete from T_Delegation where F_ID = ?", ev);
+                DeleteScheduleItems(ev);
+            }
+        }
+
+        /// <summary>An event of 田径 (sport 1, granted to the administrator) with one event item
+        /// (sport item 1) and its schedule items ev and ev + 1.</summary>
+        private static void NewScheduleItems(int ev)
+        {
+            Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_MaxNum, F_MaxMember, F_MaxAthlete, F_MaxMale, F_MaxFemale,"
+                + " F_MaxTeamEntry, F_MaxTeamEntryInd, F_MaxTeamEntryGroup, F_MaxAthleteEntry, F_MaxAthleteEntryInd, F_MaxAthleteEntryGroup, F_MaxIndInTeam, F_MaxGroupInTeam,"
+                + " F_HostException, F_TeamApplySwitch, F_TeamAuditSwitch, F_TeamAdminSwitch, F_EntryByNameApplySwitch, F_EntryByNameAuditSwitch, F_EntryByNameAdminSwitch,"
+                + " F_EntryByEventApplySwitch, F_EntryByEventAuditSwitch, F_EntryByEventAdminSwitch, F_ResultGatherSwitch, F_ResultManageSwitch)"
+                + " values (?, ?, 1, 'TJ', '田径', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, ev);
+            Db.Sql("insert into T_AgeGroup (F_ID, F_GameID, F_Order, F_Name, F_EventID) values (?, ?, 1, '甲组', ?)", ev, ev, ev);
+            Db.Sql("insert into T_EventItem (F_ID, F_GameID, F_Order, F_Name, F_EventID, F_AgeGroupID, F_SportItemID) values (?, ?, 1, '男子100米', ?, ?, 1)", ev, ev, ev, ev);
+            for (int si = ev; si <= ev + 1; si++)
+                Db.Sql("insert into T_ScheduleItem (F_ID, F_Order, F_Name, F_EventID, F_EventItemID, F_ScheduleEventID, F_Round, F_GoldPoint, F_VenueID, F_StartTime, F_State, F_Protect)"
+                    + " values (?, 1, '男子100米', ?, ?, 0, 1, 1, 0, sysdate, 0, 0)", si, ev, ev);
+        }
+
+        private static void DeleteScheduleItems(int ev)
+        {
+            Db.Sql("delete from T_ScheduleItem where F_ID in (?, ?)", ev, ev + 1);
+            Db.Sql("delete from T_EventItem where F_ID = ?", ev);
+            Db.Sql("delete from T_AgeGroup where F_ID = ?", ev);
+            Db.Sql("delete from T_Event where F_ID = ?", ev);
+        }
     }
 }

@@ -33,9 +33,9 @@ namespace Province.CYSAVEX.Gather.Database
         {
             base.DoCreate();
             // The last argument appears to be a display width; 0 is used for ID-like fields that
-            // are not shown. Only the first four fields are written by Insert and Update, in the
-            // order CompetitorID, Order, Position, AthleteID. The other fields are filled only by
-            // the join queries.
+            // are not shown. Only four fields are written: Insert writes CompetitorID, Order,
+            // Position and AthleteID, in that order, and Update the last three of them. The other
+            // fields are filled only by the join queries.
             FOrder = base.FieldParams.Add("F_Order", typeof(int), 0, "次序", 4);
             FPosition = base.FieldParams.Add("F_Position", typeof(string), 20, "位置", 10);
             FAthleteID = base.FieldParams.Add("F_AthleteID", typeof(int), 0, "运动员ID", 0);

@@ -1339,8 +1339,7 @@ namespace Province.CYSAVEX.Gather.Database
 
             #endregion
 
-            string[] _FieldList = new string[4] {   GameGatherIntf.CompetitorMember.CompetitorID.FieldName, 
-                                                    GameGatherIntf.CompetitorMember.Order.FieldName,
+            string[] _FieldList = new string[3] {   GameGatherIntf.CompetitorMember.Order.FieldName,
 	                                                GameGatherIntf.CompetitorMember.Position.FieldName,
 	                                                GameGatherIntf.CompetitorMember.AthleteID.FieldName };
             object[] _ParamList = new object[InputParams.Length - 1];

@@ -63,8 +63,9 @@ namespace GameTests
         }
 
         /// <summary>
-        /// 011 过程成绩 (CompetitorItem_Insert/_Update): a round's result row keeps each value in
-        /// its own column, on insert and on update.
+        /// 011 过程成绩 and 参赛成员 (CompetitorItem_Insert/_Update, CompetitorMember_Insert/_Update):
+        /// a round's result row and a member row keep each value in its own column, on insert and
+        /// on update.
         /// </summary>
         [Fact]
         public void CompetitorRowsKeepTheirColumnsAndTheirScheduleItem()
@@ -82,6 +83,12 @@ namespace GameTests
                 Assert.Equal(ev + ",1,10.85,0.12,2,2", c.GetFieldValue(itemRow, new object[] { item }).ToString());
                 GameGatherIntf.CompetitorItem.Update(c, item, ev, 2, 0, "10.80", "0.07", 1, 1);
                 Assert.Equal(ev + ",2,10.80,0.07,1,1", c.GetFieldValue(itemRow, new object[] { item }).ToString());
+
+                string memberRow = "select F_CompetitorID||','||F_Order||','||F_Position||','||F_AthleteID from T_CompetitorMember where F_ID = ?";
+                int member = GameGatherIntf.CompetitorMember.Insert(c, ev, 1, "一棒", 11);
+                Assert.Equal(ev + ",1,一棒,11", c.GetFieldValue(memberRow, new object[] { member }).ToString());
+                GameGatherIntf.CompetitorMember.Update(c, member, 2, "二棒", 12);
+                Assert.Equal(ev + ",2,二棒,12", c.GetFieldValue(memberRow, new object[] { member }).ToString());
             }
             finally
             {

@@ -98,9 +98,9 @@ namespace Province.CYSAVEX.Gather.Business
             }
 
             string result = string.Empty;
-            // Selects only Score rows for the competitor frame's schedule item, within the sport
-            // item's section.
-            result = GameGatherIntf.CompetitorItem.GetCommandText_ByScheduleItemID_BySection(this.Connection.ProviderType, MatchReportType.DataType.Score, Competitor.ScheduleItemID, complexItemInfo.Section, 0);
+            // Selects only Score rows for this frame's schedule item, within the sport item's
+            // section.
+            result = GameGatherIntf.CompetitorItem.GetCommandText_ByScheduleItemID_BySection(this.Connection.ProviderType, MatchReportType.DataType.Score, FScheduleItemID, complexItemInfo.Section, 0);
             if (GetValueEvent != null)
             {
                 object[] values = (object[])GetValueEvent(this, null);

@@ -1,4 +1,5 @@
 using System;
+using Province.CYSAVEX.Gather.Business;
 using Province.CYSAVEX.Gather.Database;
 using Synelix.Database;
 using Xunit;
@@ -65,7 +66,7 @@ namespace GameTests
         /// <summary>
         /// 011 过程成绩 and 参赛成员 (CompetitorItem_Insert/_Update, CompetitorMember_Insert/_Update):
         /// a round's result row and a member row keep each value in its own column, on insert and
-        /// on update.
+        /// on update; CompetitorItemFrame lists the competitors of the schedule item it is given.
         /// </summary>
         [Fact]
         public void CompetitorRowsKeepTheirColumnsAndTheirScheduleItem()
@@ -89,6 +90,11 @@ namespace GameTests
                 Assert.Equal(ev + ",1,一棒,11", c.GetFieldValue(memberRow, new object[] { member }).ToString());
                 GameGatherIntf.CompetitorMember.Update(c, member, 2, "二棒", 12);
                 Assert.Equal(ev + ",2,二棒,12", c.GetFieldValue(memberRow, new object[] { member }).ToString());
+
+                CompetitorItemFrame items = new CompetitorItemFrame(new CompetitorFrame { Connection = c, ScheduleItemID = ev }) { Connection = c };
+                items.ScheduleItemID = ev + 1;
+                Assert.False(items.FillDataSetError);
+                Assert.Equal("决赛选手", Assert.Single(items.LocalDataSet.Tables[0].Select())["F_Name"].ToString());
             }
             finally
             {

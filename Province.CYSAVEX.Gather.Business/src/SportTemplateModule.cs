@@ -109,9 +109,9 @@ namespace Province.CYSAVEX.Gather.Business
 
         #region 重写
         /// <summary>
-        /// Imports one template from XML. Rows are matched by Order alone: an existing row with
-        /// that order is updated, otherwise a new one is inserted. Template content is written
-        /// afterwards in a separate call.
+        /// Imports one template from XML. Rows are matched by Order within the frame's sport: an
+        /// existing row of the sport with that order is updated, otherwise a new one is inserted.
+        /// Template content is written afterwards in a separate call.
         /// </summary>
         public override void DoLoadDataRowFromXMLNode(XmlElement Node)
         {
@@ -129,8 +129,9 @@ namespace Province.CYSAVEX.Gather.Business
             {
                 AData = ConvertTool.ToBytes(ATemplate);
             }
-            // Looks up the ID of the row whose Order equals AOrder; null means no such row exists.
-            object AValue = this.Connection.GetFieldValue(GameGatherIntf.SportTemplate.TableName, GameGatherIntf.SportTemplate.ID.FieldName, GameGatherIntf.SportTemplate.Order.FieldName, AOrder);
+            // Looks up the ID of the sport's row whose Order equals AOrder; null means no such row
+            // exists.
+            object AValue = this.Connection.GetFieldValue(GameGatherIntf.SportTemplate.TableName, GameGatherIntf.SportTemplate.ID.FieldName, new string[] { GameGatherIntf.SportTemplate.SportID.FieldName, GameGatherIntf.SportTemplate.Order.FieldName }, new object[] { SportID, AOrder });
             if (!ReferenceEquals(AValue, null))
             {
                 GameGatherIntf.SportTemplate.Update(this.Connection, AValue, SportID, AOrder, AName, AReportType, AProperty, AParam, ADescription);

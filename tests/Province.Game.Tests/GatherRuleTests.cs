@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 using Province.CYSAVEX.Gather.Business;
 using Province.CYSAVEX.Gather.Database;
 using Synelix.Database;
@@ -103,6 +104,35 @@ namespace GameTests
                 Db.Sql("delete from T_Competitor where F_ID in (?, ?)", ev, ev + 1);
                 Db.Sql("delete from T_Delegation where F_ID = ?", ev);
                 DeleteScheduleItems(ev);
+            }
+        }
+
+        /// <summary>
+        /// 011 模板 import (SportTemplateFrame): a template row is matched by its order within the
+        /// frame's sport; another sport's template with the same order stays as it is.
+        /// </summary>
+        [Fact]
+        public void SportTemplateImportMatchesOrderWithinItsSport()
+        {
+            WSConnection c = Db.Login();
+            int sport = Db.NewGameID(), order = sport % 100000;
+            try
+            {
+                int other = GameGatherIntf.SportTemplate.Insert(c, sport, order, "田径成绩", 0, 0, "", "");
+                SportTemplateFrame frame = new SportTemplateFrame { Connection = c, SportID = sport + 1 };
+                XmlElement node = new XmlDocument().CreateElement("Row");
+                node.SetAttribute("F_ORDER", order.ToString());
+                node.SetAttribute("F_NAME", "游泳成绩");
+                node.SetAttribute("F_REPORTTYPE", "0");
+                node.SetAttribute("F_PROPERTY", "0");
+                frame.DoLoadDataRowFromXMLNode(node);
+
+                Assert.Equal(sport + ",田径成绩", c.GetFieldValue("select F_SportID||','||F_Name from T_SportTemplate where F_ID = ?", new object[] { other }).ToString());
+                Assert.Equal("游泳成绩", c.GetFieldValue("select F_Name from T_SportTemplate where F_SportID = ? and F_Order = ?", new object[] { sport + 1, order }).ToString());
+            }
+            finally
+            {
+                Db.Sql("delete from T_SportTemplate where F_SportID in (?, ?)", sport, sport + 1);
             }
         }
 

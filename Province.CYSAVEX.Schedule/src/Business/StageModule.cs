@@ -103,9 +103,12 @@ namespace Province.CYSAVEX.Schedule.Business
             DateTime AStart = ExpParams.ItemOfName(GameScheduleIntf.Stage.Start.FieldName).AsDateTime;
             DateTime AEnd = ExpParams.ItemOfName(GameScheduleIntf.Stage.End.FieldName).AsDateTime;
 
-            // An existing stage is matched by order alone, not by game, so reimporting updates the
-            // stage with the same order.
-            object KeyValue = Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName, (TableIntf as StageIntf).Order.FieldName, AOrder);
+            // An existing stage is matched by order within the current game (by order alone under
+            // CYSAVEXAdmin, where stages carry no game), so reimporting updates the stage with the
+            // same order.
+            object KeyValue = FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2
+                ? Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName, (TableIntf as StageIntf).Order.FieldName, AOrder)
+                : Connection.GetFieldValue(TableIntf.TableName, TableIntf.ID.FieldName, new string[] { (TableIntf as StageIntf).GameID.FieldName, (TableIntf as StageIntf).Order.FieldName }, new object[] { this.GameID, AOrder });
             if (KeyValue == null)
             {
                 // This path writes the game ID as Insert does and updates the local rows.

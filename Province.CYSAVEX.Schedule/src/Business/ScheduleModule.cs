@@ -193,10 +193,13 @@ namespace Province.CYSAVEX.Schedule.Business
             int stat = ExpParams.ItemOfName(GameScheduleIntf.Schedule.Stat.FieldName).AsInteger;
             string stageName = ExpParams.ItemOfName(GameScheduleIntf.Schedule.StageName.FieldName).AsString;
 
-            // The stage is found by name. An import row whose stage name is unknown stops the
-            // whole import with a message.
-            object stageID = Connection.GetFieldValue(GameScheduleIntf.Stage.TableName, GameScheduleIntf.Stage.ID.FieldName,
-                                                        GameScheduleIntf.Stage.Name.FieldName, stageName);
+            // The stage is found by name within the current game (by name alone under CYSAVEXAdmin).
+            // An import row whose stage name is unknown stops the whole import with a message.
+            object stageID = FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2
+                ? Connection.GetFieldValue(GameScheduleIntf.Stage.TableName, GameScheduleIntf.Stage.ID.FieldName,
+                                                        GameScheduleIntf.Stage.Name.FieldName, stageName)
+                : Connection.GetFieldValue(GameScheduleIntf.Stage.TableName, GameScheduleIntf.Stage.ID.FieldName,
+                                                        new string[] { GameScheduleIntf.Stage.GameID.FieldName, GameScheduleIntf.Stage.Name.FieldName }, new object[] { GameID, stageName });
             if (stageID == null)
             {
                 throw new Exception(String.Format("未找到{0}为{1}的{2}!",
@@ -205,13 +208,20 @@ namespace Province.CYSAVEX.Schedule.Business
                                         GameScheduleIntf.Stage.DisplayName));
             }
 
-            // Existing days are matched by Order alone, not by date or stage. Importing a row with
-            // an existing order overwrites that day.
-            object rowID = Connection.GetFieldValue(
+            // Existing days are matched by Order within the current game (by Order alone under
+            // CYSAVEXAdmin), not by date or stage. Importing a row with an existing order overwrites
+            // that day.
+            object rowID = FrameworkGlobal.BusinessType == BusinessType.DataType.BusinessType2
+                ? Connection.GetFieldValue(
                                     TableIntf.TableName
                                     , TableIntf.ID.FieldName
                                     , GameScheduleIntf.Schedule.Order.FieldName
-                                    , order);
+                                    , order)
+                : Connection.GetFieldValue(
+                                    TableIntf.TableName
+                                    , TableIntf.ID.FieldName
+                                    , new string[] { GameScheduleIntf.Schedule.GameID.FieldName, GameScheduleIntf.Schedule.Order.FieldName }
+                                    , new object[] { GameID, order });
             if (rowID == null)
             {
                 GameScheduleIntf.Schedule.Insert(Connection, order, name, date, medal, flag, mark, stat, Convert.ToInt32(stageID.ToString()));

@@ -30,9 +30,9 @@ namespace Province.CYSAVEX.GameEntry.Database
 		{
 			base.DoCreate();
 			
-			// The values passed to Insert and Update are positional. Their order has to follow the
-			// order of these Add calls, GameID, AthleteID, then on through Remark. Inserting or
-			// reordering a field here shifts which column each argument lands in.
+			// The values passed to Insert and Update go, by position, to the fields that the
+			// Protocol_Insert and Protocol_Update handlers name (GameID, AthleteID, OtherDelegationID,
+			// Property, Remark), not by the order of these Add calls.
 			FGameID             = FieldParams.Add("F_GameID"             , typeof(int)    , 0  , "赛事ID" , 0  );
 			FAthleteID          = FieldParams.Add("F_AthleteID"          , typeof(int)    , 0  , "运动员ID" , 0  );
 			FName               = FieldParams.Add("F_Name"               , typeof(string) , 0  , "运动员" , 40 );
@@ -228,9 +228,8 @@ namespace Province.CYSAVEX.GameEntry.Database
         /// <returns></returns>
         public int Insert(WSConnection Connection,  int AAthleteID, int AOtherDelegationID, int AProperty, string ARemark)
         {
-            // This overload gives no GameID, so the values start at AthleteID. Which column each
-            // value lands in depends on how base.Insert maps values that run short of the field
-            // list.
+            // This overload gives no GameID, so the values start at AthleteID, as Protocol_Insert's
+            // field list does under BusinessType2.
             return  base.Insert(Connection, AAthleteID, AOtherDelegationID , AProperty , ARemark);
         }
 
@@ -247,7 +246,7 @@ namespace Province.CYSAVEX.GameEntry.Database
         public int Insert(WSConnection Connection, int AGameID, int AAthleteID, int AOtherDelegationID, int AProperty, string ARemark)
         {
             // This overload starts at GameID, so AGameID is the first value, then AAthleteID, and
-            // so on in field order.
+            // so on in the order of Protocol_Insert's field list.
             return base.Insert(Connection, AGameID, AAthleteID, AOtherDelegationID, AProperty, ARemark);
         }
 

@@ -53,8 +53,8 @@ namespace Province.CYSAVEX.Security.Database
     
 
         /// <summary>
-        /// Field registration order matters: Insert passes positional values, so OperatorID and
-        /// RelationOrgID must remain the first two fields added after the base fields.
+        /// Insert passes its values by position to the fields that OperatorRegOrg_Insert names
+        /// (OperatorID, RelationOrgID), not in the order of these Add calls.
         /// </summary>
         protected override void DoCreate()
         {
@@ -182,7 +182,7 @@ namespace Province.CYSAVEX.Security.Database
 
         /// <summary>
         /// Values are positional: operator first, registered organisation second, matching the
-        /// field order in DoCreate. No duplicate check happens here.
+        /// field list of OperatorRegOrg_Insert. No duplicate check happens here.
         /// </summary>
         public int Insert( WSConnection Connection, int AOperatorID, int ARelationOrgID)
         {

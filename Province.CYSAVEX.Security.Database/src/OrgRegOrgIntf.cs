@@ -54,8 +54,8 @@ namespace Province.CYSAVEX.Security.Database
     
 
         /// <summary>
-        /// OrgID and RelationOrgID must remain the first two fields added, because Insert passes
-        /// its values by position.
+        /// Insert passes its values by position to the fields that OrgRegOrg_Insert names (OrgID,
+        /// RelationOrgID), not in the order of these Add calls.
         /// </summary>
         protected override void DoCreate()
         {

@@ -63,9 +63,10 @@ namespace Province.CYSAVEX.Security.Database
         }
 
         /// <summary>
-        /// Registers the six columns in this order. The first two are the ones stored by Insert,
-        /// which passes only an org ID and a sport ID. The code and name columns are aliases filled
-        /// from the joined org and sport tables, so they must stay after the ID columns.
+        /// Registers the six columns in this order. Insert passes only an org ID and a sport ID,
+        /// which OrgSport_Insert stores in the OrgID and SportID fields it names. The code and name
+        /// columns are aliases filled from the joined org and sport tables, so they must stay after
+        /// the ID columns.
         /// </summary>
         protected override void DoCreate()
         {
@@ -238,7 +239,7 @@ namespace Province.CYSAVEX.Security.Database
         /// <returns></returns>
         public int Insert(WSConnection Connection, int AOrgID, int ASportID)
         {
-            // The value order must follow the field order set in DoCreate: org ID first, then
+            // The value order must follow the field list of OrgSport_Insert: org ID first, then
             // sport ID.
             return base.Insert(Connection, new Object[] { AOrgID, ASportID });
         } 

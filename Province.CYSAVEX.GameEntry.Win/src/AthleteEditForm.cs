@@ -1101,10 +1101,11 @@ namespace Province.CYSAVEX.GameEntry.Win
             RegCode = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.RegCode.FieldName].Value.ToString();
             Bone = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Bone.FieldName].Value.ToString());
             TechRank = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.TechRank.FieldName].Value.ToString());
-            // The raw cell value is passed on, so the CountyID setter can tell DBNull apart from a
-            // real ID.
-            CountyID = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.CountyID.FieldName].Value;
+            // CountyID is set after DelegationID, as in ShowRegAthleteInfo: when counties follow the
+            // delegation, the delegation change reloads the county list first. The raw cell value
+            // is passed on, so the CountyID setter can tell DBNull apart from a real ID.
             DelegationID = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.DelegationID.FieldName].Value.ToString());
+            CountyID = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.CountyID.FieldName].Value;
             EventID = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.EventID.FieldName].Value.ToString());
             Bib = Convert.ToInt32(Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Bib.FieldName].Value.ToString());
             Description = Grid.CurrentRow.Cells[GameEntryIntf.Athlete.Description.FieldName].Value.ToString();

@@ -586,6 +586,7 @@ namespace Province.CYSAVEX.GameManage.Win
             // makes the SelectedIndex setter throw ArgumentOutOfRangeException.
             Level = Convert.ToInt32(Grid.CurrentRow.Cells[intf.Level.FieldName].Value.ToString());
             Property = Convert.ToInt32(Grid.CurrentRow.Cells[intf.Property.FieldName].Value.ToString());
+            GameTypeID = Convert.ToInt32(Grid.CurrentRow.Cells[intf.GameTypeID.FieldName].Value.ToString());
             OpenDate = Convert.ToDateTime(Grid.CurrentRow.Cells[intf.OpenDate.FieldName].Value.ToString());
             CloseDate = Convert.ToDateTime(Grid.CurrentRow.Cells[intf.CloseDate.FieldName].Value.ToString());
             // Images are read from the table by record ID rather than from the grid cells.

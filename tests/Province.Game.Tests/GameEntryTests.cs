@@ -54,11 +54,7 @@ namespace GameTests
                 c.ProviderType, c.UserInfo.ID, st, game)).Rows.Cast<DataRow>().ToArray();
             try
             {
-                Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_MaxNum, F_MaxMember, F_MaxAthlete, F_MaxMale, F_MaxFemale,"
-                    + " F_MaxTeamEntry, F_MaxTeamEntryInd, F_MaxTeamEntryGroup, F_MaxAthleteEntry, F_MaxAthleteEntryInd, F_MaxAthleteEntryGroup, F_MaxIndInTeam, F_MaxGroupInTeam,"
-                    + " F_HostException, F_TeamApplySwitch, F_TeamAuditSwitch, F_TeamAdminSwitch, F_EntryByNameApplySwitch, F_EntryByNameAuditSwitch, F_EntryByNameAdminSwitch,"
-                    + " F_EntryByEventApplySwitch, F_EntryByEventAuditSwitch, F_EntryByEventAdminSwitch, F_ResultGatherSwitch, F_ResultManageSwitch)"
-                    + " values (?, ?, 1, 'TJ', '田径', ?, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, game, sport);
+                Db.NewEvent(ev, game, sport);
                 Db.Sql("insert into T_Nation (F_ID, F_Order, F_Name) values (?, 1, '汉族')", nation);
                 Db.Sql("insert into T_RegOrg (F_ID, F_Order, F_OrgID) values (?, 1, 1)", regOrg);
                 Db.Sql("insert into T_OperatorRegOrg (F_ID, F_OperatorID, F_RelationOrgID) values (?, ?, ?)", regOrg, c.UserInfo.ID, regOrg);

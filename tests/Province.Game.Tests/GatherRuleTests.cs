@@ -24,15 +24,7 @@ namespace GameTests
             int ev = Db.NewGameID(), si = ev;
             try
             {
-                Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_MaxNum, F_MaxMember, F_MaxAthlete, F_MaxMale, F_MaxFemale,"
-                    + " F_MaxTeamEntry, F_MaxTeamEntryInd, F_MaxTeamEntryGroup, F_MaxAthleteEntry, F_MaxAthleteEntryInd, F_MaxAthleteEntryGroup, F_MaxIndInTeam, F_MaxGroupInTeam,"
-                    + " F_HostException, F_TeamApplySwitch, F_TeamAuditSwitch, F_TeamAdminSwitch, F_EntryByNameApplySwitch, F_EntryByNameAuditSwitch, F_EntryByNameAdminSwitch,"
-                    + " F_EntryByEventApplySwitch, F_EntryByEventAuditSwitch, F_EntryByEventAdminSwitch, F_ResultGatherSwitch, F_ResultManageSwitch)"
-                    + " values (?, ?, 1, 'TJ', '田径', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, ev);
-                Db.Sql("insert into T_AgeGroup (F_ID, F_GameID, F_Order, F_Name, F_EventID) values (?, ?, 1, '甲组', ?)", ev, ev, ev);
-                Db.Sql("insert into T_EventItem (F_ID, F_GameID, F_Order, F_Name, F_EventID, F_AgeGroupID) values (?, ?, 1, '男子100米', ?, ?)", ev, ev, ev, ev);
-                Db.Sql("insert into T_ScheduleItem (F_ID, F_Order, F_Name, F_EventID, F_EventItemID, F_ScheduleEventID, F_Round, F_GoldPoint, F_VenueID, F_StartTime, F_State, F_Protect)"
-                    + " values (?, 1, '男子100米决赛', ?, ?, 0, 1, 1, 0, sysdate, 0, 0)", si, ev, ev);
+                NewScheduleItems(ev);
 
                 int report = GameGatherIntf.MatchReport.Insert(c, si, 1, "成绩公告", 0, null, "", 0);
                 GameGatherIntf.MatchReport.Update(c, report, 1, "成绩公告(正式)", 0, "", 0);
@@ -57,10 +49,7 @@ namespace GameTests
             finally
             {
                 Db.Sql("delete from T_MatchReport where F_ScheduleItemID = ?", si);
-                Db.Sql("delete from T_ScheduleItem where F_ID = ?", si);
-                Db.Sql("delete from T_EventItem where F_ID = ?", ev);
-                Db.Sql("delete from T_AgeGroup where F_ID = ?", ev);
-                Db.Sql("delete from T_Event where F_ID = ?", ev);
+                DeleteScheduleItems(ev);
             }
         }
 
@@ -140,11 +129,7 @@ namespace GameTests
         /// (sport item 1) and its schedule items ev and ev + 1.</summary>
         private static void NewScheduleItems(int ev)
         {
-            Db.Sql("insert into T_Event (F_ID, F_GameID, F_Order, F_Code, F_Name, F_SportID, F_MaxNum, F_MaxMember, F_MaxAthlete, F_MaxMale, F_MaxFemale,"
-                + " F_MaxTeamEntry, F_MaxTeamEntryInd, F_MaxTeamEntryGroup, F_MaxAthleteEntry, F_MaxAthleteEntryInd, F_MaxAthleteEntryGroup, F_MaxIndInTeam, F_MaxGroupInTeam,"
-                + " F_HostException, F_TeamApplySwitch, F_TeamAuditSwitch, F_TeamAdminSwitch, F_EntryByNameApplySwitch, F_EntryByNameAuditSwitch, F_EntryByNameAdminSwitch,"
-                + " F_EntryByEventApplySwitch, F_EntryByEventAuditSwitch, F_EntryByEventAdminSwitch, F_ResultGatherSwitch, F_ResultManageSwitch)"
-                + " values (?, ?, 1, 'TJ', '田径', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)", ev, ev);
+            Db.NewEvent(ev, ev, 1);
             Db.Sql("insert into T_AgeGroup (F_ID, F_GameID, F_Order, F_Name, F_EventID) values (?, ?, 1, '甲组', ?)", ev, ev, ev);
             Db.Sql("insert into T_EventItem (F_ID, F_GameID, F_Order, F_Name, F_EventID, F_AgeGroupID, F_SportItemID) values (?, ?, 1, '男子100米', ?, ?, 1)", ev, ev, ev, ev);
             for (int si = ev; si <= ev + 1; si++)

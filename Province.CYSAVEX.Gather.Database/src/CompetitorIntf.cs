@@ -383,9 +383,8 @@ namespace Province.CYSAVEX.Gather.Database
 		/// <summary>
 		/// Lists the competitors of one schedule item in RankOrder order. Total is returned under
 		/// the Result column name, so callers reading Result get the total here. EntryResult is a
-		/// correlated subquery that finds the same name and delegation in a round-1 schedule item.
-		/// The subquery's EventItemID must equal c's ID, not c's EventItemID, and if it matches
-		/// more than one row the database raises an error.
+		/// correlated subquery that finds the same name and delegation in a round-1 schedule item
+		/// of c's EventItemID; if it matches more than one row the database raises an error.
 		/// </summary>
 		public string GetCommandText_ByInductFromOtherMatch1(int AScheduleItemID)
 		{
@@ -403,7 +402,7 @@ namespace Province.CYSAVEX.Gather.Database
             and x." + DelegationID.FieldName + @" = a." + DelegationID.FieldName + @"
             and x." + ScheduleItemID.FieldName + @" = x1." + GameScheduleIntf.ScheduleItem.ID.FieldName + @"
             and x1." + GameScheduleIntf.ScheduleItem.Round.FieldName + @" = 1 
-            and x1." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + @" = c." + GameScheduleIntf.ScheduleItem.ID.FieldName + @"
+            and x1." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + @" = c." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + @"
          ) as " + EntryResult.FieldName + @"
  from " + TableName + @" a 
     , " + GameManageIntf.Delegation.TableName + @" b 
@@ -435,7 +434,7 @@ namespace Province.CYSAVEX.Gather.Database
             and x." + DelegationID.FieldName + @" = a." + DelegationID.FieldName + @"
             and x." + ScheduleItemID.FieldName + @" = x1." + GameScheduleIntf.ScheduleItem.ID.FieldName + @"
             and x1." + GameScheduleIntf.ScheduleItem.Round.FieldName + @" = 1 
-            and x1." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + @" = c." + GameScheduleIntf.ScheduleItem.ID.FieldName + @"
+            and x1." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + @" = c." + GameScheduleIntf.ScheduleItem.EventItemID.FieldName + @"
          ) as " + EntryResult.FieldName + @"
  from " + TableName + @" a 
     , " + GameManageIntf.Delegation.TableName + @" b 

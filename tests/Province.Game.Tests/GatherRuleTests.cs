@@ -97,6 +97,39 @@ namespace GameTests
         }
 
         /// <summary>
+        /// 011 其他比赛项目引入 (CompetitorFrame.SelectFromOtherFrame): the competitors of a later
+        /// round are listed with the prior result that the same name and delegation hold in round 1
+        /// of the same event item (EntryResult).
+        /// </summary>
+        [Fact]
+        public void InductFromOtherMatchShowsTheRoundOneEntryResult()
+        {
+            WSConnection c = Db.Login();
+            int ev = Db.NewGameID();
+            try
+            {
+                NewScheduleItems(ev);
+                Db.Sql("update T_ScheduleItem set F_Round = 2 where F_ID = ?", ev + 1);
+                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_PriorResult, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '张三', '10.85', 0, 0, 0, 0)", ev, ev, ev);
+                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_PriorResult, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '张三', '', 0, 0, 0, 0)", ev + 1, ev + 1, ev);
+                Db.Sql("insert into T_Delegation (F_ID, F_GameID, F_Order, F_Code, F_Name, F_ShortName) values (?, ?, 1, 'HB', '河北', '河北')", ev, ev);
+
+                CompetitorFrame.SelectFromOtherFrame frame = new CompetitorFrame.SelectFromOtherFrame(new CompetitorFrame { Connection = c, ScheduleItemID = ev + 1 }) { Connection = c, SelectedScheduleItemID = ev + 1 };
+                frame.FillDataSet();
+                Assert.False(frame.FillDataSetError);
+                Assert.Equal("10.85", Assert.Single(frame.LocalDataSet.Tables[0].Select())["F_EntryResult"].ToString());
+                // The query for a 竞赛/阶梯 sport item (sport item 1 is 个人) gives the same.
+                Assert.Equal("10.85", c.GetData(GameGatherIntf.Competitor.GetCommandText_ByInductFromOtherMatch1(ev + 1)).Rows[0]["F_EntryResult"].ToString());
+            }
+            finally
+            {
+                Db.Sql("delete from T_Competitor where F_ID in (?, ?)", ev, ev + 1);
+                Db.Sql("delete from T_Delegation where F_ID = ?", ev);
+                DeleteScheduleItems(ev);
+            }
+        }
+
+        /// <summary>
         /// 011 模板 import (SportTemplateFrame): a template row is matched by its order within the
         /// frame's sport; another sport's template with the same order stays as it is.
         /// </summary>

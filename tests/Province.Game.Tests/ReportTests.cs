@@ -300,6 +300,34 @@ namespace GameTests
         }
 
         /// <summary>
+        /// A child table related to its parent by a text column gets the rows whose value equals
+        /// the parent row's, a value with a space and a quote included.
+        /// </summary>
+        [Fact]
+        public void AChildTableRelatedByATextColumnGetsTheParentRowsChildren()
+        {
+            ProgramStart.Run();
+            var report = new GridReport();
+            var delegations = new DataTable("T_Deleg");
+            delegations.Columns.Add("F_Name");
+            delegations.Rows.Add("O'Neil 队");
+            var athletes = new DataTable("T_Athlete");
+            athletes.Columns.Add("F_Deleg");
+            athletes.Columns.Add("F_Name");
+            athletes.Rows.Add("O'Neil 队", "张三");
+            athletes.Rows.Add("田径队", "李四");
+            report.DataSet.SourceList.Add(delegations);
+            report.DataSet.SourceList.Add(athletes);
+            Synelix.Report.DataSet.ReportTable parent = report.DataSet.Tables.Add("Deleg", "", "", "T_Deleg"),
+                child = report.DataSet.Tables.Add("Athlete", "", "", "T_Athlete");
+            report.DataSet.Relations.Add("DelegAthlete", "Deleg", "F_Name", "Athlete", "F_Deleg");
+            parent.RefreshMapping();
+            parent.RowIndex = 0;
+            Assert.Equal(1, child.Mapping.Rows.Count);
+            Assert.Equal("张三", child.Mapping.Rows[0]["F_Name"]);
+        }
+
+        /// <summary>
         /// The text shown on the PDF's one page: each shown string's glyph codes mapped back to
         /// characters through the font's ToUnicode table.
         /// </summary>

@@ -303,11 +303,12 @@ namespace Synelix.Report.DataSet
             string strRowFilter = "";
             if (!object.ReferenceEquals(r,null) && !object.ReferenceEquals(r.ParentColumn,null) && !object.ReferenceEquals(r.ChildColumnName,null))
             {
-                // The child filter compares against the parent's current row value inserted as raw
-                // text without quoting, for example "ORDERID = 17"; with no current parent row it
-                // becomes "= null", which matches no rows.
+                // The child filter compares against the parent's current row value as a string
+                // literal with its quotes doubled, for example "ORDERID = '17'", which the select
+                // converts to the child column's type; with no current parent row it becomes
+                // "= null", which matches no rows.
                 if (r.ParentTable.RowIndex >= 0 && r.ParentTable.RowIndex < r.ParentTable.Mapping.Rows.Count)
-                    strRowFilter = string.Format("{0} = {1}", r.ChildColumnName, r.ParentTable.Mapping.Rows[r.ParentTable.RowIndex][r.ParentColumnName].ToString());
+                    strRowFilter = string.Format("{0} = '{1}'", r.ChildColumnName, r.ParentTable.Mapping.Rows[r.ParentTable.RowIndex][r.ParentColumnName].ToString().Replace("'", "''"));
                 else
                     strRowFilter = string.Format("{0} = null", r.ChildColumnName);
             }

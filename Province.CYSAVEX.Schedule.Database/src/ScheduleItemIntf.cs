@@ -805,16 +805,14 @@ namespace Province.CYSAVEX.Schedule.Database
         /// <param name="Connection">数据库联接</param>
         /// <param name="AID">ID</param>
         /// <returns>名称</returns>
-        public int GetNameByID(WSConnection Connection, int AID)
+        public string GetNameByID(WSConnection Connection, int AID)
         {
-            // The Name field's value is passed through Convert.ToInt32. The call returns only when
-            // that text parses as an integer.
             object o = Connection.GetFieldValue(TableName, Name.FieldName, ID.FieldName, AID);
             if (object.ReferenceEquals(o, null))
             {
                 throw new Exception("当前操作的数据被意外删除!");
             }
-            return Convert.ToInt32(o.ToString());
+            return o.ToString();
         }
 
         /// <summary>
@@ -823,15 +821,15 @@ namespace Province.CYSAVEX.Schedule.Database
         /// <param name="Connection">数据库联接</param>
         /// <param name="AID">ID</param>
         /// <returns>名称</returns>
-        public int GetNameByID(WDOleDbConnection Connection, int AID)
+        public string GetNameByID(WDOleDbConnection Connection, int AID)
         {
-            // This is the same Name read and conversion over a WDOleDbConnection.
+            // This is the same Name read over a WDOleDbConnection.
             object o = Connection.GetFieldValue(TableName, Name.FieldName, ID.FieldName, AID);
             if (object.ReferenceEquals(o, null))
             {
                 throw new Exception("当前操作的数据被意外删除!");
             }
-            return Convert.ToInt32(o.ToString());
+            return o.ToString();
         }
 
         /// <summary>
@@ -840,15 +838,15 @@ namespace Province.CYSAVEX.Schedule.Database
         /// <param name="Connection">数据库联接</param>
         /// <param name="AID">ID</param>
         /// <returns>名称</returns>
-        public int GetNameByID(OleDbConnection Connection, int AID)
+        public string GetNameByID(OleDbConnection Connection, int AID)
         {
-            // This is the same Name read and conversion through DatabaseUtils.
+            // This is the same Name read through DatabaseUtils.
             object o = DatabaseUtils.GetFieldValue(Connection, TableName, Name.FieldName, ID.FieldName, AID);
             if (object.ReferenceEquals(o, null))
             {
                 throw new Exception("当前操作的数据被意外删除!");
             }
-            return Convert.ToInt32(o.ToString());
+            return o.ToString();
         }
       
     }

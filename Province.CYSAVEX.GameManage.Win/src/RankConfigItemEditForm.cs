@@ -747,6 +747,14 @@ namespace Province.CYSAVEX.GameManage.Win
 
         #region 自定义
         /// <summary>
+        /// The place that InitParams or DoAfterInsert set, and the four scores shown for it. A change
+        /// of the rank text in insert mode lowers these, not what an earlier keystroke left.
+        /// </summary>
+        private int rankShown;
+        private float rankScore, rankScore1, rankScore2, rankScore3;
+
+
+        /// <summary>
         /// 构造函数
         /// </summary>
         public RankConfigItemEditForm()
@@ -1082,6 +1090,8 @@ namespace Province.CYSAVEX.GameManage.Win
             Silver3 = 0f;
             Bronze3 = 0f;
             Score3 = 9f;
+
+            rankShown = Rank; rankScore = Score; rankScore1 = Score1; rankScore2 = Score2; rankScore3 = Score3;
         }
 
 
@@ -1209,6 +1219,8 @@ namespace Province.CYSAVEX.GameManage.Win
             Bronze3 = 0f;
 
             DoSetRankParams();
+
+            rankShown = Rank; rankScore = Score; rankScore1 = Score1; rankScore2 = Score2; rankScore3 = Score3;
         }
 
 
@@ -1985,11 +1997,22 @@ namespace Province.CYSAVEX.GameManage.Win
         {
             if (!Locked)
             {
-                // Every edit of the rank text in insert mode runs DoSetRankParams once, lowering
-                // the scores again, even for text that cannot be parsed as a number.
+                // Every edit of the rank text in insert mode starts again from the scores shown for
+                // the place before the edit and no medals, so the typed place gets its own medal
+                // alone and its scores lowered once, however many keystrokes it took; that place
+                // typed again keeps its own scores.
                 if (OperationMode == DataOperatorType.DataType.Insert)
                 {
+                    Score = rankScore; Score1 = rankScore1; Score2 = rankScore2; Score3 = rankScore3;
+                    Gold = 0f; Silver = 0f; Bronze = 0f;
+                    Gold1 = 0f; Silver1 = 0f; Bronze1 = 0f;
+                    Gold2 = 0f; Silver2 = 0f; Bronze2 = 0f;
+                    Gold3 = 0f; Silver3 = 0f; Bronze3 = 0f;
                     DoSetRankParams();
+                    if (Rank == rankShown)
+                    {
+                        Score = rankScore; Score1 = rankScore1; Score2 = rankScore2; Score3 = rankScore3;
+                    }
                 }
             }
         }

@@ -422,7 +422,9 @@ namespace Synelix.Report.Filter.Excel
             {
                 TempPrintValuesStr = TempPrintValues.ToString();
             }
-            if ((TempPrintValuesStr != null) && (TempPrintValuesStr.Length > 0))
+            // With a picture in the cell the text is left for the text box below, since the
+            // picture would hide text written into the cell.
+            if ((!TempExportedObjectImage) && (TempPrintValuesStr != null) && (TempPrintValuesStr.Length > 0))
             {
                 TempExportedText = true;
 
@@ -443,9 +445,9 @@ namespace Synelix.Report.Filter.Excel
                     }
                 }
             }
-            // The value is assigned even when the string is empty, so the cell ends up blank
-            // rather than keeping earlier content.
-            TempRange.Value = TempPrintValuesStr;
+            // The value is assigned even when there is no text for the cell, so the cell ends up
+            // blank rather than keeping earlier content.
+            TempRange.Value = TempExportedText ? TempPrintValuesStr : "";
             TempRange.Font.Size = Cell.Font.Size;
             TempRange.Font.Name = Cell.Font.Name;
             TempRange.Font.FontStyle = Cell.Font.Style;

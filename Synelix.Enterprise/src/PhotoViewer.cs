@@ -146,15 +146,17 @@ namespace Synelix.Enterprise
         public void RemoveImage(string item)
         {
             int Index = FImageList.IndexOf(item);
-            DeleteImage(Index);
+            if (Index >= 0)
+            {
+                DeleteImage(Index);
+            }
         }
         /// <summary>
-        /// Removes by value, so with duplicate paths the first equal entry goes rather than the one
-        /// at Index.
+        /// Removes the entry at Index, so with duplicate paths only that one goes.
         /// </summary>
         public void DeleteImage(int Index)
         {
-            FImageList.Remove(FImageList[Index]);
+            FImageList.RemoveAt(Index);
         }
         public void ClearImage()
         {

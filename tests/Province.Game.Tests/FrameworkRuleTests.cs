@@ -68,5 +68,24 @@ namespace GameTests
 
             Assert.Equal(Enumerable.Range(1, 11).ToArray(), frame.LocalDataSet.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (int)r[0]).ToArray());
         }
+
+        /// <summary>
+        /// PhotoViewer holding a.jpg, b.jpg, a.jpg: removing a path it doesn't hold leaves the list as
+        /// it was, and DeleteImage(2) removes the entry at 2, not the first a.jpg.
+        /// </summary>
+        [Fact]
+        public void PhotoViewerRemovesOnlyWhatItHoldsAndDeletesAtTheIndex()
+        {
+            using (var viewer = new PhotoViewer())
+            {
+                foreach (string name in new[] { "a.jpg", "b.jpg", "a.jpg" })
+                    viewer.AddImage(name);
+                viewer.RemoveImage("c.jpg");
+                viewer.DeleteImage(2);
+                viewer.AddImage("c.jpg");
+
+                Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg" }, Enumerable.Range(0, 3).Select(viewer.Images).ToArray());
+            }
+        }
     }
 }

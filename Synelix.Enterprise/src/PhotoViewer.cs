@@ -220,9 +220,8 @@ namespace Synelix.Enterprise
         {
             get
             {
-                // Integer division drops a partly filled last row: 7 images over 3 columns gives
-                // 2.
-                return FImageList.Count / ColumnCount;
+                // A partly filled last row counts: 7 images over 3 columns gives 3.
+                return MathUtils.Ceil(FImageList.Count, ColumnCount);
             }
         }
         #endregion

@@ -71,7 +71,8 @@ namespace GameTests
 
         /// <summary>
         /// PhotoViewer holding a.jpg, b.jpg, a.jpg: removing a path it doesn't hold leaves the list as
-        /// it was, and DeleteImage(2) removes the entry at 2, not the first a.jpg.
+        /// it was, and DeleteImage(2) removes the entry at 2, not the first a.jpg; three images in
+        /// two columns take two rows.
         /// </summary>
         [Fact]
         public void PhotoViewerRemovesOnlyWhatItHoldsAndDeletesAtTheIndex()
@@ -85,6 +86,8 @@ namespace GameTests
                 viewer.AddImage("c.jpg");
 
                 Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg" }, Enumerable.Range(0, 3).Select(viewer.Images).ToArray());
+                viewer.Width = 2 * viewer.ItemWidth;
+                Assert.Equal(2, viewer.RowCount);
             }
         }
     }

@@ -32,9 +32,9 @@ namespace Synelix.InfoDiffusion.Database
             // exists before these columns are added.
             base.DoCreate();
 
-            // The order of these Add calls is kept in step with the positional value arrays passed
-            // by Insert and Update below; reordering columns here without changing those arrays
-            // would shift values into the wrong columns.
+            // Insert and Update below pass their values by position to the fields that the
+            // JpegFile_Insert and JpegFile_Update handlers name (Order through Directory, then
+            // FileCatalogID), not in the order of these Add calls.
             FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序", 4);
             FName = FieldParams.Add("F_Name", typeof(string), 400, "名称", 60);
             FTable = FieldParams.Add("F_Table", typeof(string), 200, "源表", 60);
@@ -335,8 +335,8 @@ namespace Synelix.InfoDiffusion.Database
         /// <returns>标识值。如果是-1，则出错</returns>
         public int Insert(WSConnection Connection, int AOrder, string AName, string ATable, string AKeyField, string AFileField, string AImageField, string ANameField, string ADirectory, int AFileCatalogID)
         {
-            // Values go in the same order as the columns added in DoCreate, after the ID and with
-            // the catalogue ID last. The base call returns the new ID, or -1 on failure.
+            // Values go in the order of JpegFile_Insert's field list, after the ID and with the
+            // catalogue ID last. The base call returns the new ID, or -1 on failure.
             return Insert(Connection, new object[] { AOrder, AName, ATable, AKeyField, AFileField, AImageField, ANameField, ADirectory, AFileCatalogID });
         }
 

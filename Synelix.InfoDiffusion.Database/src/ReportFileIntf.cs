@@ -24,7 +24,8 @@ namespace Synelix.InfoDiffusion.Database
     {
       base.DoCreate();
       // The declaration order here sets the layout of FieldParams. Insert and Update below pass
-      // their values by position, so keep those arrays in step when a field is added or moved.
+      // their values by position to the fields that the ReportFile_Insert and ReportFile_Update
+      // handlers name (Order through Directory, then FileCatalogID), not in this order.
       FOrder = FieldParams.Add("F_Order", typeof(int), 0, "次序", 4);
       FName = FieldParams.Add("F_Name", typeof(string), 400, "名称", 60);
       FTable = FieldParams.Add("F_Table", typeof(string), 200, "源表", 60);
@@ -288,8 +289,8 @@ namespace Synelix.InfoDiffusion.Database
 		}
 
     /// <summary>
-    /// The values go in column order, without ID and without F_SQL. The new key comes back as an
-    /// int from the base Insert.
+    /// The values go in the order of ReportFile_Insert's field list, without ID and F_SQL. The new
+    /// key comes back as an int from the base Insert.
     /// </summary>
     public int Insert(WSConnection Connection, int AOrder, string AName, string ATable, string AKeyField, string AFileField, string AReportField, 
       string ANameField, string ADirectory, int AFileCatalogID)

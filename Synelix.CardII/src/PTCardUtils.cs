@@ -101,9 +101,10 @@ namespace Synelix.CardII
                 throw new Exception(String.Format(MSG_GetAddress_Failed, PT_ReadBaseMsg_Name));
             }
 
-            // Every read writes its photo to the same Photo.bmp beside the application, replacing
-            // the previous one.
+            // Every read writes its photo to the same Photo.bmp beside the application. The previous
+            // one is removed first, so a read that writes no photo leaves Photo null.
             String PhotoFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo.bmp");
+            System.IO.File.Delete(PhotoFile);
             int iRet = Windows32.GetPersonMsgW(ref PTInfo, PhotoFile);
             if (iRet == PT_OK)
             {

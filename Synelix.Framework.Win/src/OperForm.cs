@@ -859,7 +859,7 @@ namespace Synelix.Framework.Win
       // button_Stop
       // 
       this.button_Stop.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-      this.button_Stop.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+      this.button_Stop.DialogResult = System.Windows.Forms.DialogResult.None;
       this.button_Stop.ImageAlign = System.Drawing.ContentAlignment.BottomLeft;
       this.button_Stop.ImageIndex = 9;
       this.button_Stop.Location = new System.Drawing.Point(585, 23);
@@ -1081,7 +1081,7 @@ namespace Synelix.Framework.Win
       // Button_OK
       // 
       this.Button_OK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.Button_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
+      this.Button_OK.DialogResult = System.Windows.Forms.DialogResult.None;
       this.Button_OK.Enabled = false;
       this.Button_OK.ImageAlign = System.Drawing.ContentAlignment.BottomLeft;
       this.Button_OK.ImageIndex = 8;

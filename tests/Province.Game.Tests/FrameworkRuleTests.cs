@@ -5,10 +5,12 @@ using Province.CYSAVEX.GameManage.Business;
 using Synelix.Enterprise;
 using Synelix.Framework;
 using Synelix.Framework.Win;
+using Synelix.InfoDiffusion.Database;
 using Xunit;
 
 namespace GameTests
 {
+    [Collection("Database")]
     public class FrameworkRuleTests
     {
         /// <summary>
@@ -89,6 +91,45 @@ namespace GameTests
                 viewer.Width = 2 * viewer.ItemWidth;
                 Assert.Equal(2, viewer.RowCount);
             }
+        }
+
+        private class OneRowFrame : BSDataSetFrame
+        {
+            public override string GetCommandText() { return "select 1 as F_ID from dual"; }
+        }
+
+        /// <summary>
+        /// OperForm.ShowOper with AfterOperClose off: after 处理 has processed the row, with or without
+        /// 中止 pressed while it runs, the dialog is still open.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void OperFormStaysOpenAfterProcessingWhenAfterOperCloseIsOff(bool stop)
+        {
+            var frame = new OneRowFrame { Connection = Db.Login(), TableIntf = InfoDiffusionIntf.Subscriber, AuthorityCode = InfoDiffusionIntf.GrantCode.Subscriber };
+            int processed = 0, ticks = 0;
+            bool openAfter = false;
+            using (var form = new OperForm(frame))
+            using (var timer = new Timer { Interval = 300 })
+            {
+                // Tick 1 presses 处理; tick 2, reached only while the dialog is still shown, closes it.
+                timer.Tick += (s, e) =>
+                {
+                    if (++ticks == 1)
+                        form.Button_OK.PerformClick();
+                    else
+                    {
+                        timer.Stop();
+                        openAfter = form.Visible;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                form.ShowOper((s, e) => { processed++; if (stop) form.button_Stop.PerformClick(); }, AfterOperClose: false);
+            }
+            Assert.Equal(1, processed);
+            Assert.True(openAfter);
         }
     }
 }

@@ -66,9 +66,7 @@ namespace GameTests
             try
             {
                 NewScheduleItems(ev);
-                Db.Sql("insert into T_Delegation (F_ID, F_GameID, F_Order, F_Code, F_Name, F_ShortName) values (?, ?, 1, 'HB', '河北', '河北')", ev, ev);
-                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '预赛选手', 0, 0, 0, 0)", ev, ev, ev);
-                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '决赛选手', 0, 0, 0, 0)", ev + 1, ev + 1, ev);
+                NewCompetitors(ev, new[] { "预赛选手", "决赛选手" }, new[] { "", "" });
                 string itemRow = "select F_CompetitorID||','||F_Order||','||F_Result||','||F_DIFF||','||F_Rank||','||F_RankOrder from T_CompetitorItem where F_ID = ?";
                 int item = GameGatherIntf.CompetitorItem.Insert(c, ev, 1, 0, "10.85", "0.12", 2, 2);
                 Assert.Equal(ev + ",1,10.85,0.12,2,2", c.GetFieldValue(itemRow, new object[] { item }).ToString());
@@ -90,8 +88,7 @@ namespace GameTests
             {
                 Db.Sql("delete from T_CompetitorItem where F_CompetitorID in (?, ?)", ev, ev + 1);
                 Db.Sql("delete from T_CompetitorMember where F_CompetitorID in (?, ?)", ev, ev + 1);
-                Db.Sql("delete from T_Competitor where F_ID in (?, ?)", ev, ev + 1);
-                Db.Sql("delete from T_Delegation where F_ID = ?", ev);
+                DeleteCompetitors(ev);
                 DeleteScheduleItems(ev);
             }
         }
@@ -110,9 +107,7 @@ namespace GameTests
             {
                 NewScheduleItems(ev);
                 Db.Sql("update T_ScheduleItem set F_Round = 2 where F_ID = ?", ev + 1);
-                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_PriorResult, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '张三', '10.85', 0, 0, 0, 0)", ev, ev, ev);
-                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_PriorResult, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, '张三', '', 0, 0, 0, 0)", ev + 1, ev + 1, ev);
-                Db.Sql("insert into T_Delegation (F_ID, F_GameID, F_Order, F_Code, F_Name, F_ShortName) values (?, ?, 1, 'HB', '河北', '河北')", ev, ev);
+                NewCompetitors(ev, new[] { "张三", "张三" }, new[] { "10.85", "" });
 
                 CompetitorFrame.SelectFromOtherFrame frame = new CompetitorFrame.SelectFromOtherFrame(new CompetitorFrame { Connection = c, ScheduleItemID = ev + 1 }) { Connection = c, SelectedScheduleItemID = ev + 1 };
                 frame.FillDataSet();
@@ -123,8 +118,7 @@ namespace GameTests
             }
             finally
             {
-                Db.Sql("delete from T_Competitor where F_ID in (?, ?)", ev, ev + 1);
-                Db.Sql("delete from T_Delegation where F_ID = ?", ev);
+                DeleteCompetitors(ev);
                 DeleteScheduleItems(ev);
             }
         }
@@ -168,6 +162,22 @@ namespace GameTests
             for (int si = ev; si <= ev + 1; si++)
                 Db.Sql("insert into T_ScheduleItem (F_ID, F_Order, F_Name, F_EventID, F_EventItemID, F_ScheduleEventID, F_Round, F_GoldPoint, F_VenueID, F_StartTime, F_State, F_Protect)"
                     + " values (?, 1, '男子100米', ?, ?, 0, 1, 1, 0, sysdate, 0, 0)", si, ev, ev);
+        }
+
+        /// <summary>Delegation ev (河北) with a competitor in each schedule item: ev in ev and ev + 1
+        /// in ev + 1, under the names and prior results given.</summary>
+        private static void NewCompetitors(int ev, string[] names, string[] priorResults)
+        {
+            Db.Sql("insert into T_Delegation (F_ID, F_GameID, F_Order, F_Code, F_Name, F_ShortName) values (?, ?, 1, 'HB', '河北', '河北')", ev, ev);
+            for (int i = 0; i < 2; i++)
+                Db.Sql("insert into T_Competitor (F_ID, F_ScheduleItemID, F_DelegationID, F_Name, F_PriorResult, F_RankOrder, F_Group, F_GroupOrder, F_GroupRankOrder) values (?, ?, ?, ?, ?, 0, 0, 0, 0)",
+                    ev + i, ev + i, ev, names[i], priorResults[i]);
+        }
+
+        private static void DeleteCompetitors(int ev)
+        {
+            Db.Sql("delete from T_Competitor where F_ID in (?, ?)", ev, ev + 1);
+            Db.Sql("delete from T_Delegation where F_ID = ?", ev);
         }
 
         private static void DeleteScheduleItems(int ev)
